@@ -1,0 +1,11 @@
+namespace QuareTix.Drawing
+{
+    /// <summary>
+    /// Two vertical orientations; Up is the default value here.
+    /// </summary>
+    public enum YRichtung
+    {
+        Up,
+        Down
+    }
+}

@@ -1,0 +1,11 @@
+namespace Meteonorm.Models
+{
+    class LocationCity : Location
+    {
+        public LocationCity() : base()
+        {
+            this.type = DllAccess.LocationTypes.City;
+            this.dbtype = LocationDBTypes.city;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Meteonorm.Models
+{
+    class LocationSwissCity : LocationCity
+    {
+        public LocationSwissCity() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using FluentValidation;
+using Model = QuareTix.GeoTSol.Database;
+using QuareTix.GeoTSol.Deklarationen;
+
+namespace QuareTix.GeoTSol.Models
+{
+    public class WpWasserWasserValidator : ModelItemValidator<Model.FbWaermepumpe>, IModelCheckable
+    {
+        public Model.FbWaermepumpe Candidate { private get; set; }
+
+        /// <summary>
+        /// Checks only the source pump flow and adds no messages, for a pass or fail answer without
+        /// a message list.
+        /// </summary>
+        public bool CheckVolumenstromGrundwasserpumpe()
+        {
+            return CheckValue(Candidate, (Model.FbWaermepumpe x) => x.VpQuelleNenn, null);
+        }
+
+
+        public WpWasserWasserValidator()
+        {
+            // Inclusive range 1 to 500000, so 0 and any negative flow fail.
+            RuleFor(x => x.VpQuelleNenn)
+                .GreaterThanOrEqualTo(1, "",
+                Deklarationen.Properties.Resources.RS_VolumenstromSolepumpeGroesserGleich)
+                .LessThanOrEqualTo(500000, "",
+                Deklarationen.Properties.Resources.RS_VolumenstromSolepumpeKleinerGleich);
+        }
+
+        /// <summary>
+        /// Same rule as CheckVolumenstromGrundwasserpumpe, but failures go into the given list.
+        /// </summary>
+        public void Check(List<StatusMessage> messages)
+        {
+            CheckValue(Candidate, x => x.VpQuelleNenn, messages);
+        }
+
+        protected override int _pageId => 5;
+    }
+}

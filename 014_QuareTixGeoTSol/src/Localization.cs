@@ -1,0 +1,21 @@
+using System.Xml.Serialization;
+using QuareTix.GeoTSol.Properties;
+
+namespace QuareTix.GeoTSol
+{
+    /// <summary>
+    /// Plain data holder for one selectable language; its public properties carry the state, so the
+    /// XML serializer can read and write it.
+    /// </summary>
+    public class Localization
+    {
+        #region Public properties
+		public string TwoLetterCode { get; set; }
+		public string NameInLandessprache { get; set; }
+		public string HelpFile { get; set; }
+		public string LicensingprovisionsFile { get; set; }
+		public string RegistrationHelpFile { get; set; }
+        public string TSolLanguageCode { get; set; }
+        #endregion
+	}
+}
