@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using QuareTix.Common;
 using QuareTix.Drawing;
-using QuareTix.GeoTSol.Database.EntityFramework;
 using FirebirdSql.Data.FirebirdClient;
 
 namespace QuareTix.GeoTSol.Database
@@ -65,6 +64,7 @@ namespace QuareTix.GeoTSol.Database
       PictureFilename = "";
       Description = FbHelper.SqlToString(row["DESCRIPTION"]);
       CompanyID = new Guid((string)row["COMPANY_ID"]);
+      Hersteller = FbHelper.SqlToString(row["HERSTELLER"]);
       // The integer column is cast straight to the enum, so unknown ids produce an undefined enum
       // value without any error.
       Datasource = (FbDatasource)((int)row["DATASOURCE_ID"]);
@@ -96,6 +96,14 @@ namespace QuareTix.GeoTSol.Database
       Ruecklaufbeimischung = (short)row["RUECKLAUFBEIMISCHUNG"] == 1;
     }
 
+
+    /// <summary>
+    /// Head of a PRODUKT row only, for product lists; Select loads the boiler data.
+    /// </summary>
+    public void Read(DataRow row)
+    {
+      ReadProdukt(row);
+    }
 
     public static FbKessel Select(Guid id, Func<FbCommand> createCommand)
     {

@@ -85,6 +85,7 @@ namespace QuareTix.GeoTSol.Database
       PictureFilename = "";
       Description = FbHelper.SqlToString(row["DESCRIPTION"]);
       CompanyID = new Guid((string)row["COMPANY_ID"]);
+      Hersteller = FbHelper.SqlToString(row["HERSTELLER"]);
       Datasource = (FbDatasource)(int)row["DATASOURCE_ID"];
       DateOfDatasource = (DateTime)row["DATASOURCE_DATE"];
       Bruttoflaeche = (double)row["BRUTTOFLAECHE"];
@@ -115,6 +116,14 @@ namespace QuareTix.GeoTSol.Database
       HatSolarKeymark = (short)row["HAT_SOLAR_KEYMARK"] == 1;
       HatTestreport = (short)row["HAT_TESTREPORT"] == 1;
       IstBezugAufKollektoreintritt = (short)row["IST_BEZUG_AUF_KOLLEKTOREINTRITT"] == 1;
+    }
+
+    /// <summary>
+    /// Head of a PRODUKT row only, for product lists; Select loads the collector data.
+    /// </summary>
+    public void Read(DataRow row)
+    {
+      ReadProdukt(row);
     }
 
     /// <summary>

@@ -1,4 +1,3 @@
-using QuareTix.GeoTSol.Database.Firebird;
 using firebird = FirebirdSql.Data.FirebirdClient;
 using System;
 using System.Collections.Generic;

@@ -239,6 +239,31 @@ namespace QuareTix.GeoTSol.Database
         }
 
         /// <summary>
+        /// Head of a PRODUKT row and the tank data from whichever of the three storage tables
+        /// holds its ID; connections, sensors and heat exchangers are left to Select.
+        /// </summary>
+        public void Read(DataRow row, params DataTable[] speicherTabellen)
+        {
+            ReadProdukt(row);
+            Anschluesse.Clear();
+            Waermeuebertrager.Clear();
+            Fuehler.Clear();
+            var ext = speicherTabellen.SelectMany(t => t.Rows.Cast<DataRow>()).FirstOrDefault(r => ID.Equals(new Guid((string)r["ID"])));
+            if (ext == null)
+                return;
+            Volumen = (double)ext["VOLUMEN"];
+            Durchmesser = (double)ext["DURCHMESSER"];
+            DaemmungDicke = (double)ext["DAEMMUNG_DICKE"];
+            DaemmungLeitwert = (double)ext["DAEMMUNG_LEITFAEHIGKEIT"];
+            HeizstabVorhanden = (Int16)ext["HEIZSTAB_VORHANDEN"] == 1;
+            HeizstabHoehe = (double)ext["HEIZSTAB_HOEHE"];
+            HeizstabLeistung = (double)ext["HEIZSTAB_LEISTUNG"];
+            BrennerVorhanden = (Int16)ext["BRENNER_VORHANDEN"] == 1;
+            BrennerHoehe = (double)ext["BRENNER_HOEHE"];
+            BrennerLeistung = (double)ext["BRENNER_LEISTUNG"];
+        }
+
+        /// <summary>
         /// Fills the base data and connections from already-read rows. Connections always start
         /// with IstWT false; only Select sets it for heat-exchanger connections.
         /// </summary>
@@ -257,6 +282,7 @@ namespace QuareTix.GeoTSol.Database
             PictureFilename = "";
             Description = FbHelper.SqlToString(row["DESCRIPTION"]);
             CompanyID = new Guid((string)row["COMPANY_ID"]);
+            Hersteller = FbHelper.SqlToString(row["HERSTELLER"]);
             Datasource = (FbDatasource)(int)row["DATASOURCE_ID"];
             DateOfDatasource = (DateTime)row["DATASOURCE_DATE"];
 

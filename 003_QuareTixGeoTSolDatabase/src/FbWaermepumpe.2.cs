@@ -285,6 +285,7 @@ namespace QuareTix.GeoTSol.Database
             Visible = 1 == (short)row["VISIBLE"];
             Description = FbHelper.SqlToString(row["DESCRIPTION"]);
             CompanyID = new Guid((string)row["COMPANY_ID"]);
+            Hersteller = FbHelper.SqlToString(row["HERSTELLER"]);
             Datasource = (FbDatasource)(int)row["DATASOURCE_ID"];
             // These direct casts throw on DBNull, so these columns must be non-null.
             DateOfDatasource = (DateTime)row["DATASOURCE_DATE"];
@@ -587,6 +588,152 @@ namespace QuareTix.GeoTSol.Database
             command.Parameters.AddWithValue("@KAELTEMITTEL", Kaeltemittel ?? string.Empty);
             command.Parameters.AddWithValue("@STROMVERSORGUNG", Convert.ToInt32(Stromversorgung));
         }
+
+        /// <summary>
+        /// Head of a PRODUKT row and the heat-pump data of its WAERMEPUMPEN row; test points and
+        /// limits are left to Select, so the product stays not Complete.
+        /// </summary>
+        public void Read(DataRow row, DataTable waermepumpen)
+        {
+            ReadProdukt(row);
+            Pruefpunkte.Clear();
+            Einsatzgrenzen.Clear();
+            _betriebspunkte = null;
+            var ext = waermepumpen.Rows.Cast<DataRow>().FirstOrDefault(r => ID.Equals(new Guid((string)r["ID"])));
+            if (ext == null)
+                return;
+            VpQuelleMax = (double)ext["VP_QUELLE_MAX"];
+            VpQuelleMin = (double)ext["VP_QUELLE_MIN"];
+            VpQuelleNenn = (double)ext["VP_QUELLE_NENN"];
+            VpSenkeMax = (double)ext["VP_SENKE_MAX"];
+            VpSenkeMin = (double)ext["VP_SENKE_MIN"];
+            VpSenkeNenn = (double)ext["VP_SENKE_NENN"];
+            HeizstabElLeistung = (double)ext["HEIZSTAB_EL_LEISTUNG"];
+            Kaeltemittel = this.ReadSqlValue<string>(ext["KAELTEMITTEL"], null);
+            Stromversorgung = (FbStromversorgung)this.ReadSqlValue<int>(ext["STROMVERSORGUNG"], 0);
+            var elLeistung = (double)ext["EL_LEISTUNG"];
+            switch (ProductClass)
+            {
+                case FbProductClass.LuftWasserWaermepumpe:
+                    VentilatorElLeistung = elLeistung;
+                    break;
+                case FbProductClass.SoleWasserWaermepumpe:
+                    SolepumpeElLeistung = elLeistung;
+                    break;
+                case FbProductClass.WasserWasserWaermepumpe:
+                    GrundwasserpumpeElLeistung = elLeistung;
+                    break;
+            }
+        }
+
+        #region Kennwerte (Nennpunkt, Prüfpunkte nach Namen)
+
+        /// <summary>
+        /// Heizleistung am Nennleistungspunkt in W.
+        /// </summary>
+        [XmlIgnore]
+        public double Nennheizleistung => Nennleistungspunkt.Nenn.P_Heizen;
+
+        /// <summary>
+        /// Elektrische Leistung am Nennleistungspunkt in W.
+        /// </summary>
+        [XmlIgnore]
+        public double ElektrischeNennleistung => Nennleistungspunkt.Nenn.P_Antrieb;
+
+        [XmlIgnore]
+        public double COP_Nennleistungspunkt => Nennleistungspunkt.Nenn.COP;
+
+        /// <summary>
+        /// Eine Inverter-Wärmepumpe moduliert: ihre Prüfpunkte haben eine kleinere Minimal- als
+        /// Nennleistung. Setzen skaliert Minimal- und Maximalpunkte aller Prüfpunkte entsprechend.
+        /// </summary>
+        [XmlIgnore]
+        public bool HatInverter
+        {
+            get { return Pruefpunkte.Any(p => p.Min != null && p.Nenn != null && p.Min.P_Heizen < p.Nenn.P_Heizen); }
+            set
+            {
+                if (value == HatInverter)
+                    return;
+                foreach (var p in Pruefpunkte.Where(p => p.Nenn != null))
+                {
+                    p.Min = value ? p.Nenn.Skalieren(STANDARD_CD, MIN_LEISTUNG) : p.Nenn.Copy();
+                    p.Max = value ? p.Nenn.Skalieren(STANDARD_CD, MAX_LEISTUNG) : p.Nenn.Copy();
+                }
+                InvalidateBetriebspunkte();
+            }
+        }
+
+        /// <summary>
+        /// Produkt aus der BAFA-Liste; die Datenbank führt dazu keine Spalte.
+        /// </summary>
+        [XmlIgnore]
+        public bool FromBafaListe { get; set; }
+
+        /// <summary>
+        /// Der Prüfpunkt, der als Nennleistungspunkt markiert ist, sonst der bei
+        /// Nenn-Quellentemperatur/35 °C.
+        /// </summary>
+        public FbPruefpunkt GetNennleistungsPruefpunkt()
+        {
+            return WithName(Pruefpunkte.FirstOrDefault(p => p.Nennleistungspunkt)) ?? GetPruefpunkt(T_InQuelle_NennCelsius, T_OutSenke_NennCelsius);
+        }
+
+        /// <summary>
+        /// Gemessener Prüfpunkt mit dem Namen, z.B. "B0/W35", oder null.
+        /// </summary>
+        public FbPruefpunkt GetPruefpunktOrNull(string name)
+        {
+            return WithName(Pruefpunkte.FirstOrDefault(p => GetPruefpunktName(p).Equals(name?.Trim(), StringComparison.OrdinalIgnoreCase)));
+        }
+
+        public FbPruefpunkt GetPruefpunktOrNull(WpWerteFilter filter)
+        {
+            var (tq, ts) = filter.Temperaturen(T_InQuelle_NennCelsius);
+            return WithName(Pruefpunkte.FirstOrDefault(p => p.T_InQuelleCelsius == tq && p.T_OutSenkeCelsius == ts));
+        }
+
+        /// <summary>
+        /// Prüfpunkt nach Namen; ohne Messung an dieser Stelle ein Punkt aus dem Kennfeld der
+        /// Betriebspunkte.
+        /// </summary>
+        public FbPruefpunkt GetPruefpunkt(string name)
+        {
+            var p = GetPruefpunktOrNull(name);
+            if (p != null)
+                return p;
+            var m = System.Text.RegularExpressions.Regex.Match(name ?? "", @"^\s*[A-Z](-?\d+)\s*/\s*W(-?\d+)\s*$");
+            if (!m.Success)
+                throw new ArgumentException("Unbekannter Prüfpunkt: " + name, nameof(name));
+            return GetPruefpunkt(int.Parse(m.Groups[1].Value), double.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture));
+        }
+
+        public FbPruefpunkt GetPruefpunkt(WpWerteFilter filter)
+        {
+            var (tq, ts) = filter.Temperaturen(T_InQuelle_NennCelsius);
+            return GetPruefpunkt(tq, ts);
+        }
+
+        public FbPruefpunkt GetPruefpunkt(int T_InQuelleCelsius, double T_OutSenkeCelsius)
+        {
+            var ts = Convert.ToInt32(T_OutSenkeCelsius);
+            var p = Pruefpunkte.FirstOrDefault(x => x.T_InQuelleCelsius == T_InQuelleCelsius && x.T_OutSenkeCelsius == ts);
+            if (p == null)
+            {
+                var b = Betriebspunkte.Get(T_InQuelleCelsius, ts);
+                p = new FbPruefpunkt { WaermepumpeID = ID, T_InQuelleCelsius = T_InQuelleCelsius, T_OutSenkeCelsius = ts, Min = b.Min, Nenn = b.Nenn, Max = b.Max, Typ = FbPruefpunktTyp.Hilfspunkt };
+            }
+            return WithName(p);
+        }
+
+        private FbPruefpunkt WithName(FbPruefpunkt p)
+        {
+            if (p != null && string.IsNullOrEmpty(p.Name))
+                p.Name = GetPruefpunktName(p);
+            return p;
+        }
+
+        #endregion
 
         public override FbAbstractEntity Copy()
         {

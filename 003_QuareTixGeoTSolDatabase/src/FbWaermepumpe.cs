@@ -35,6 +35,12 @@ namespace QuareTix.GeoTSol.Database
         [XmlElement("T_GrenzSenke")]
         public int T_OutSenkeCelsius { get; set; }
 
+        [XmlIgnore]
+        public int T_GrenzQuelle { get => T_InQuelleCelsius; set => T_InQuelleCelsius = value; }
+
+        [XmlIgnore]
+        public int T_GrenzSenke { get => T_OutSenkeCelsius; set => T_OutSenkeCelsius = value; }
+
         /// <summary>
         /// Shown as source temperature / sink temperature, for example "10/60".
         /// </summary>
@@ -135,6 +141,41 @@ namespace QuareTix.GeoTSol.Database
         /// Typ des Prüfpunkts.
         /// </summary>
         public FbPruefpunktTyp Typ { get; set; }
+
+        [XmlIgnore]
+        public string Name { get => Name_notUsed; set => Name_notUsed = value; }
+
+        [XmlIgnore]
+        public int T_InQuelle { get => T_InQuelleCelsius; set => T_InQuelleCelsius = value; }
+
+        [XmlIgnore]
+        public int T_OutSenke { get => T_OutSenkeCelsius; set => T_OutSenkeCelsius = value; }
+
+        [XmlIgnore]
+        public bool Nennleistungspunkt => Typ == FbPruefpunktTyp.Nennleistungspunkt || Typ == FbPruefpunktTyp.DIN14511_Nennleistungspunkt;
+
+        /// <summary>
+        /// Heizleistung am Nennbetrieb des Prüfpunkts in W.
+        /// </summary>
+        [XmlIgnore]
+        public double Heizleistung
+        {
+            get => Nenn?.P_Heizen ?? 0d;
+            set => Nenn = new WpLeistungspunkt { P_Antrieb = Antriebsleistung, P_Heizen = value, Auslastung = Nenn?.Auslastung ?? 1d };
+        }
+
+        /// <summary>
+        /// Elektrische Antriebsleistung am Nennbetrieb des Prüfpunkts in W.
+        /// </summary>
+        [XmlIgnore]
+        public double Antriebsleistung
+        {
+            get => Nenn?.P_Antrieb ?? 0d;
+            set => Nenn = new WpLeistungspunkt { P_Antrieb = value, P_Heizen = Heizleistung, Auslastung = Nenn?.Auslastung ?? 1d };
+        }
+
+        [XmlIgnore]
+        public double COP => Nenn?.COP ?? 0d;
 
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using QuareTix.GeoTSol.Database.Helper;
 
 namespace QuareTix.GeoTSol.Database
 {

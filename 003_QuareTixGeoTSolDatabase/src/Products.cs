@@ -24,6 +24,11 @@ namespace QuareTix.GeoTSol.Database
     public bool Complete { get; set; }
 
     /// <summary>
+    /// Name of the manufacturer (HERSTELLER.NAME of CompanyID), filled where products are read.
+    /// </summary>
+    public string Hersteller { get; set; }
+
+    /// <summary>
     /// Returns null when no public property has that name.
     /// </summary>
     public object GetPropertyValue(string propertyName)
@@ -54,6 +59,30 @@ namespace QuareTix.GeoTSol.Database
     public virtual void Init()
     {
       InitNew();
+    }
+
+    /// <summary>
+    /// Reads the head columns of a PRODUKT row (the list view of all products); the class data
+    /// are not part of it, so the product stays not Complete.
+    /// </summary>
+    protected void ReadProdukt(DataRow row)
+    {
+      Complete = false;
+      ID = new Guid((string)row["ID"]);
+      Name = (string)row["NAME"];
+      ProductClass = (FbProductClass)(int)row["GERAETECLASS"];
+      CompanyID = new Guid((string)row["HERSTELLER"]);
+      Hersteller = FbHelper.SqlToString(row["HERSTELLERNAME"]);
+      Visible = (short)row["VISIBLE"] == 1;
+      UserDefined = (short)row["USERDEFINED"] == 1;
+      PictureFilename = FbHelper.SqlToString(row["PICTURE_FILENAME"]);
+      Description = FbHelper.SqlToString(row["DESCRIPTION"]);
+      Datasource = (FbDatasource)(int)row["DATASOURCE_ID"];
+      DateOfDatasource = (DateTime)row["DATASOURCE_DATE"];
+      CreatedAt = (DateTime)row["CREATED_AT"];
+      CreatedBy = FbHelper.SqlToString(row["CREATED_BY"]);
+      UpdatedAt = (DateTime)row["UPDATED_AT"];
+      UpdatedBy = FbHelper.SqlToString(row["UPDATED_BY"]);
     }
 
     /// <summary>
@@ -113,6 +142,17 @@ namespace QuareTix.GeoTSol.Database
       UpdatedBy = (string)row["UPDATED_BY"];
       Description = (string)row["DESCRIPTION"];
       CompanyID = new Guid((string)row["COMPANY_ID"]);
+    }
+
+    /// <summary>
+    /// A SYSTEMEXTENDED row holds the whole template; a PRODUKT row only its head.
+    /// </summary>
+    public void Read(DataRow row)
+    {
+      if (row.Table.Columns.Contains("FILENAME"))
+        ReadBase(row);
+      else
+        ReadProdukt(row);
     }
 
     public static FbSystemTemplate Select(Guid id, Func<FbCommand> createCommand)

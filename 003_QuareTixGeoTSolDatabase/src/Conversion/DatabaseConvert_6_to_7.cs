@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using QuareTix.GeoTSol.Database.Helper;
 
 // ReSharper disable InconsistentNaming
 

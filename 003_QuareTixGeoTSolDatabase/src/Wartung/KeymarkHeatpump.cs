@@ -5,12 +5,21 @@ using System.Text;
 using System.Text.RegularExpressions;
 using static System.Convert;
 using QuareTix.Common;
-using QuareTix.GeoTSol.ErzeugerKennlinienProvider;
 
 namespace QuareTix.GeoTSol.Database.Wartung
 {
     public class KeymarkHeatpump
     {
+        /// <summary>
+        /// Keymark "application" of a space-heating heat pump: the water side as heat sink or
+        /// as heat source; other values are hot-water heat pumps.
+        /// </summary>
+        public enum SourceOrSink
+        {
+            AsSink = 1,
+            AsSource = 2
+        }
+
         public string Herstellername { get; set; }
 
         public string CsvFileFullPath { get; set; }

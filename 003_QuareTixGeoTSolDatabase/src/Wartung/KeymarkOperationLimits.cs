@@ -1,3 +1,4 @@
+using QuareTix.Common;
 using QuareTix.Drawing;
 using System;
 using System.Collections.Generic;

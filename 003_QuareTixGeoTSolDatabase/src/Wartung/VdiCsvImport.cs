@@ -3,8 +3,6 @@ using System.IO;
 using QuareTix.Common;
 using QuareTix.Drawing;
 using QuareTix.GeoTSol.Deklarationen;
-using QuareTix.GeoTSol.Deklarationen.Wartung;
-using QuareTix.GeoTSol.Import;
 using Microsoft.VisualBasic.FileIO;
 
 namespace QuareTix.GeoTSol.Database.Wartung
