@@ -16,6 +16,11 @@ namespace QuareTix.GeoTSol.Database
         private static FbConnection _connection;
         private static FbConnectionStringBuilder _connectionstringBuilder;
 
+        /// <summary>
+        /// The installed database, relative to the program folder.
+        /// </summary>
+        public static string TsolDatabasePath => System.IO.Path.Combine("Database", "tsol.fdb");
+
 
         /// <summary>
         /// Empties WATERCYCLE completely, with no filter.
@@ -42,8 +47,8 @@ namespace QuareTix.GeoTSol.Database
                 {
                     using (var da = new FbDataAdapter(cmd))
                     {
-                        cmd.CommandText = "SELECT * FROM PRODUKT WHERE HERSTELLER > 0 " + 
-                            $"AND UPDATED_AT > {FbHelper.DateTimeToSql(sinceDate)} ORDER BY GERAETETYP, NAME;";
+                        cmd.CommandText = "SELECT * FROM PRODUKT WHERE HERSTELLER <> '' " + 
+                            $"AND UPDATED_AT > '{FbHelper.DateTimeToSql(sinceDate)}' ORDER BY GERAETETYP, NAME;";
                         da.Fill(dt);
                         foreach (DataRow row in dt.Rows)
                         {
@@ -297,8 +302,8 @@ namespace QuareTix.GeoTSol.Database
         {
             using (var cmd = FbGetCommand())
             {
-                // Removes rows from WATERCYCLE only.
-                cmd.CommandText = $"DELETE FROM WATERCYCLE WHERE WATERCYCLEID = '{id}'";
+                // Removes the product; its class data, test points and tank parts go with it.
+                cmd.CommandText = $"DELETE FROM PRODUKT WHERE ID = '{id}'";
                 cmd.ExecuteNonQuery();
             }
         }
@@ -439,7 +444,7 @@ namespace QuareTix.GeoTSol.Database
                         using (var da = new FbDataAdapter(cmd))
                         {
                             cmd.CommandText =
-                            $"SELECT * FROM HERSTELLER WHERE ID IN (SELECT HERSTELLER FROM PRODUKT WHERE REALINUSE <> 1 AND GRUPPENNR = {Enum.GetName(group.GetType(), group)});";
+                            $"SELECT * FROM HERSTELLER WHERE ID IN (SELECT HERSTELLER FROM PRODUKT WHERE REALINUSE <> 1 AND GRUPPENNR = {(int)group});";
                             da.Fill(dt);
                             var result = dt.Rows.Cast<DataRow>().Select((row) => new FbCompany
                             {
@@ -656,7 +661,7 @@ namespace QuareTix.GeoTSol.Database
                         cmd.CommandText =
                             $"SELECT COUNT(*) FROM PRODUKT WHERE INUSE = 0 AND REALINUSE = 0 AND HERSTELLER = '{companyID}';";
                         da.Fill(dt);
-                        return (int)dt.Rows[0][0];
+                        return Convert.ToInt32(dt.Rows[0][0]);
                     }
                 }
             }
@@ -685,16 +690,16 @@ namespace QuareTix.GeoTSol.Database
         }
 
         /// <summary>
-        /// The companies list becomes the comma-separated content of the IN clause; a null list
-        /// becomes an empty string.
+        /// The companies list becomes the comma-separated, quoted content of the IN clause; a null
+        /// list means every manufacturer.
         /// </summary>
         public static List<FbProduct> GetProducts(FbProductGroup productGroup, List<Guid> companies = null)
         {
             var products = new List<FbProduct>();
 
-            var companiesString = "";
+            var companiesString = "SELECT ID FROM HERSTELLER";
             if (companies != null)
-                companiesString = string.Join(",", companies.Select(g => g.ToString()).ToList());
+                companiesString = string.Join(",", companies.Select(g => $"'{g}'").ToList());
 
             using (var cmd = FbGetCommand())
             {
@@ -805,10 +810,10 @@ namespace QuareTix.GeoTSol.Database
         {
             var products = new List<FbProduct>();
 
-            var companiesString = "";
+            var companiesString = "SELECT ID FROM HERSTELLER";
             if (companies != null)
                 companiesString =
-                    string.Join(",", companies.Select(delegate (Guid g) { return g.ToString(); }).ToList());
+                    string.Join(",", companies.Select(delegate (Guid g) { return $"'{g}'"; }).ToList());
 
             using (var cmd = FbGetCommand())
             {
@@ -922,8 +927,8 @@ namespace QuareTix.GeoTSol.Database
             // all nine columns are written either way.
             cmd.CommandText =
                 $"UPDATE OR INSERT INTO HERSTELLER (ID, NAME, BEMERKUNG, WEBSEITE, BENUTZER, ERSTELLT, ERSTELLTVON, GEAENDERT, GEAENDERTVON)"
-                + $" VALUES ('{company.ID}', @name, {FbHelper.MultiLineTextToSql(company.Description)}, @webseite, {Convert.ToInt32(company.UserDefined)}, "
-                + $"{FbHelper.DateTimeToSql(company.CreatedAt)}, @createdBy, {FbHelper.DateTimeToSql(company.UpdatedAt)}, @updatedBy)"
+                + $" VALUES ('{company.ID}', @name, '{FbHelper.MultiLineTextToSql(company.Description)}', @webseite, {Convert.ToInt32(company.UserDefined)}, "
+                + $"'{FbHelper.DateTimeToSql(company.CreatedAt)}', @createdBy, '{FbHelper.DateTimeToSql(company.UpdatedAt)}', @updatedBy)"
                 + " MATCHING(ID)";
             // Null text fields are stored as empty strings, not as NULL.
             cmd.Parameters.AddWithValue("@name", company.Name ?? "");
@@ -935,7 +940,7 @@ namespace QuareTix.GeoTSol.Database
         }
 
         /// <summary>
-        /// Deletes only the manufacturer's products; the HERSTELLER row itself stays.
+        /// Deletes the manufacturer's products and then the HERSTELLER row itself.
         /// </summary>
         public static void DeleteCompanyWithProducts(Guid companyID)
         {
@@ -947,6 +952,8 @@ namespace QuareTix.GeoTSol.Database
                     {
                         cmd.CommandText = $"DELETE FROM PRODUKT WHERE HERSTELLER = '{companyID}';";
                         // Fill executes the DELETE statement; the DataTable stays empty.
+                        da.Fill(dt);
+                        cmd.CommandText = $"DELETE FROM HERSTELLER WHERE ID = '{companyID}';";
                         da.Fill(dt);
                     }
                 }

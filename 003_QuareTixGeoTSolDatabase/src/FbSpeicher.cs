@@ -67,6 +67,8 @@ namespace QuareTix.GeoTSol.Database
         public System.Collections.Generic.List<FbSpeicherFuehler> Fuehler { get; set; }
         // Tankdaten
         public double Volumen { get; set; } //in m³
+        [XmlIgnore]
+        public double Speichervolumen => Volumen; // in m³, Spaltenname der Produktauswahl
         public double Durchmesser { get; set; } // in m
         public double DaemmungDicke { get; set; } // in m
         public double DaemmungLeitwert { get; set; } // in W/mK

@@ -353,5 +353,28 @@ namespace QuareTix.GeoTSol.Database {
             return database.GetBodenart(1);
         }
 
+        // The same look-ups on the program's shared connection (FbDataModule).
+
+        public static FbKollektor GetStandardKollektor() {
+            var id = FbDataModule.GetProductIdByNameAndCompanyName(KollektorStandardprodukt, StandardCompany);
+            return FbDataModule.GetProduct<FbKollektor>(id);
+        }
+
+        public static FbWaermepumpe GetStandardSoleWasserWaermepumpe() {
+            return FbDataModule.GetProduct<FbWaermepumpe>(new Guid(StandardSoleWasserWpId));
+        }
+
+        public static FbWaermepumpe GetStandardLuftWasserWaermepumpe() {
+            return FbDataModule.GetProduct<FbWaermepumpe>(new Guid(StandardLuftWasserWpId));
+        }
+
+        public static FbWaermepumpe GetStandardWasserWasserWaermepumpe() {
+            return FbDataModule.GetProduct<FbWaermepumpe>(new Guid(StandardWasserWasserWpId));
+        }
+
+        public static FbBodenart GetStandardBodenart() {
+            return FbDataModule.GetBodenart(1);
+        }
+
     }
 }

@@ -671,6 +671,12 @@ namespace QuareTix.GeoTSol.Database
         public bool FromBafaListe { get; set; }
 
         /// <summary>
+        /// Gültigkeit des BAFA-Listeneintrags.
+        /// </summary>
+        [XmlIgnore]
+        public DateTime BafaListeDatum { get; set; }
+
+        /// <summary>
         /// Der Prüfpunkt, der als Nennleistungspunkt markiert ist, sonst der bei
         /// Nenn-Quellentemperatur/35 °C.
         /// </summary>

@@ -36,10 +36,13 @@ namespace QuareTix.GeoTSol.Database
         public int T_OutSenkeCelsius { get; set; }
 
         [XmlIgnore]
-        public int T_GrenzQuelle { get => T_InQuelleCelsius; set => T_InQuelleCelsius = value; }
+        public string Name { get => Name_notUsed; set => Name_notUsed = value; }
 
         [XmlIgnore]
-        public int T_GrenzSenke { get => T_OutSenkeCelsius; set => T_OutSenkeCelsius = value; }
+        public double T_GrenzQuelle { get => T_InQuelleCelsius; set => T_InQuelleCelsius = Convert.ToInt32(value); }
+
+        [XmlIgnore]
+        public double T_GrenzSenke { get => T_OutSenkeCelsius; set => T_OutSenkeCelsius = Convert.ToInt32(value); }
 
         /// <summary>
         /// Shown as source temperature / sink temperature, for example "10/60".
@@ -146,13 +149,26 @@ namespace QuareTix.GeoTSol.Database
         public string Name { get => Name_notUsed; set => Name_notUsed = value; }
 
         [XmlIgnore]
-        public int T_InQuelle { get => T_InQuelleCelsius; set => T_InQuelleCelsius = value; }
+        public double T_InQuelle { get => T_InQuelleCelsius; set => T_InQuelleCelsius = Convert.ToInt32(value); }
 
         [XmlIgnore]
-        public int T_OutSenke { get => T_OutSenkeCelsius; set => T_OutSenkeCelsius = value; }
+        public double T_OutSenke { get => T_OutSenkeCelsius; set => T_OutSenkeCelsius = Convert.ToInt32(value); }
 
+        /// <summary>
+        /// Punkt mit dem Typ Nennleistungspunkt; zurückgesetzt wird er ein normaler Prüfpunkt.
+        /// </summary>
         [XmlIgnore]
-        public bool Nennleistungspunkt => Typ == FbPruefpunktTyp.Nennleistungspunkt || Typ == FbPruefpunktTyp.DIN14511_Nennleistungspunkt;
+        public bool Nennleistungspunkt
+        {
+            get => Typ == FbPruefpunktTyp.Nennleistungspunkt || Typ == FbPruefpunktTyp.DIN14511_Nennleistungspunkt;
+            set
+            {
+                if (value)
+                    Typ = FbPruefpunktTyp.Nennleistungspunkt;
+                else if (Nennleistungspunkt)
+                    Typ = FbPruefpunktTyp.Normal;
+            }
+        }
 
         /// <summary>
         /// Heizleistung am Nennbetrieb des Prüfpunkts in W.

@@ -25,6 +25,68 @@ namespace QuareTix.GeoTSol.Database
       TrinkwasserspeicherMonovalent,
       TrinkwasserspeicherBivalent,
       Kombispeicher,
+
+      // Names of the same classes used by older parts of the program.
+      UNDEFINED = NichtDefiniert,
+      Flach = Flachkollektor,
+      Roehren = Roehrenkollektor,
+      Röhrenkollektor = Roehrenkollektor,
+      Abs = Absorbermatte,
+      Air = Luftkollektor,
+      Sole = SoleWasserWaermepumpe,
+      Earth2Water = SoleWasserWaermepumpe,
+      HeatPumpBrineWater = SoleWasserWaermepumpe,
+      WpSoleWasser = SoleWasserWaermepumpe,
+      SolarHybrid = SoleWasserWaermepumpe,
+      Big = SoleWasserWaermepumpe,
+      Wasser = WasserWasserWaermepumpe,
+      BrineWater = WasserWasserWaermepumpe,
+      HeatPumpWaterWater = WasserWasserWaermepumpe,
+      WpWasserWasser = WasserWasserWaermepumpe,
+      SolarWater = WasserWasserWaermepumpe,
+      Compact = WasserWasserWaermepumpe,
+      Luft = LuftWasserWaermepumpe,
+      Air2Water = LuftWasserWaermepumpe,
+      HeatPumpAirWater = LuftWasserWaermepumpe,
+      WpLuftWasser = LuftWasserWaermepumpe,
+      SolarAir = LuftWasserWaermepumpe,
+      ACS = LuftWasserWaermepumpe,
+      Pufferspeicher = HeizungspufferspeicherOhneWT,
+      PufferSpeicherAuerd = HeizungspufferspeicherOhneWT,
+      PuffereinschichtSandwich = HeizungspufferspeicherOhneWT,
+      ZweiwendigGemischt = HeizungspufferspeicherOhneWT,
+      PufferspeicherSolar = HeizungspufferspeicherMitWT,
+      GlasAuERDSehrEffizient = HeizungspufferspeicherMitWT,
+      PuffermehrschichtSandwich = HeizungspufferspeicherMitWT,
+      SchichtungEinwendigLiegend = HeizungspufferspeicherMitWT,
+      StahlAuERDUniverasal = TrinkwasserspeicherOhneWT,
+      WWeinschichtSandwich = TrinkwasserspeicherOhneWT,
+      EinwendigGemischt = TrinkwasserspeicherOhneWT,
+      Trinkwasserspeicher = TrinkwasserspeicherMonovalent,
+      EdelstahlAuERDUniverasal = TrinkwasserspeicherMonovalent,
+      WWmehrschichtSandwich = TrinkwasserspeicherMonovalent,
+      SchichtungEinwendigStehend = TrinkwasserspeicherMonovalent,
+      TrinkwasserspeicherSolar = TrinkwasserspeicherBivalent,
+      GlasAuERDUniverasal = TrinkwasserspeicherBivalent,
+      Solaranlage = TrinkwasserspeicherBivalent,
+      SchichtungZweiwendigStehend = TrinkwasserspeicherBivalent,
+      PufferSpeicherOhneAuerdIndustrie = Kombispeicher,
+      PuffermehrschichtSchicht = Kombispeicher,
+      SchichtungZweiwendigLiegend = Kombispeicher,
+
+      // Classes named by project conversions that this database has no products of.
+      PVT = 100,
+      PVT_UNGLAZED,
+      PVT_GLAZED,
+      PVT_CONCENTRATING,
+      PVT_FACADE,
+      PVT_IN_ROOF,
+      PVT_INTEGRATED_ROOFTOP,
+      SsUgs,
+      SsCooling,
+      SsRemediation,
+      SsIndustrial,
+      SsGeophysical,
    }
 
    public enum FbProductGroup
@@ -39,6 +101,12 @@ namespace QuareTix.GeoTSol.Database
       SystemTemplates,
       Luftkollektoren,
       Speicher,
+
+      // Older names of the same groups.
+      Kollektor = Kollektoren,
+      HeatPump = Waermepumpen,
+      heatpump = Waermepumpen,
+      Water = Speicher,
    }
 
    /// <summary>
@@ -69,7 +137,14 @@ namespace QuareTix.GeoTSol.Database
       TrinkwasserOben,
       TrinkwasserMitte,
       TrinkwasserUnten,
-      TrinkwasserZirkRL
+      TrinkwasserZirkRL,
+
+      // Older names of the same connections.
+      Kollektor_vl = KollektorOben,
+      Kollektor_rl = KollektorUnten,
+      Nachheizung_vl = NachheizungOben,
+      Nachheizung_rl = NachheizungUnten,
+      KaltwasserUnten = TrinkwasserUnten
    }
 
    public enum FbSpeicherFuehlerTyp
@@ -81,7 +156,12 @@ namespace QuareTix.GeoTSol.Database
       HeizungEin,
       HeizungAus,
       Ruecklaufanhebung,
-      Umschaltventil
+      Umschaltventil,
+
+      // Older names of the same sensors.
+      Kollektor = KollektorEinAus,
+      NachheizungTop = NachheizungEin,
+      NachheizungBottom = NachheizungAus
    }
 
    public enum FbSpeicherWTTyp
