@@ -927,12 +927,15 @@ namespace QuareTix.GeoTSol.Database
             // all nine columns are written either way.
             cmd.CommandText =
                 $"UPDATE OR INSERT INTO HERSTELLER (ID, NAME, BEMERKUNG, WEBSEITE, BENUTZER, ERSTELLT, ERSTELLTVON, GEAENDERT, GEAENDERTVON)"
-                + $" VALUES ('{company.ID}', @name, '{FbHelper.MultiLineTextToSql(company.Description)}', @webseite, {Convert.ToInt32(company.UserDefined)}, "
-                + $"'{FbHelper.DateTimeToSql(company.CreatedAt)}', @createdBy, '{FbHelper.DateTimeToSql(company.UpdatedAt)}', @updatedBy)"
+                + $" VALUES ('{company.ID}', @name, @bemerkung, @webseite, {Convert.ToInt32(company.UserDefined)}, "
+                + $"@erstellt, @createdBy, @geaendert, @updatedBy)"
                 + " MATCHING(ID)";
             // Null text fields are stored as empty strings, not as NULL.
             cmd.Parameters.AddWithValue("@name", company.Name ?? "");
             cmd.Parameters.AddWithValue("@webseite", company.Webseite ?? "");
+            cmd.Parameters.AddWithValue("@bemerkung", (company.Description ?? "").Trim());
+            cmd.Parameters.AddWithValue("@erstellt", company.CreatedAt);
+            cmd.Parameters.AddWithValue("@geaendert", company.UpdatedAt);
             cmd.Parameters.AddWithValue("@createdBy", company.CreatedBy ?? "");
             cmd.Parameters.AddWithValue("@updatedBy", company.UpdatedBy ?? "");
             cmd.ExecuteNonQuery();
