@@ -177,7 +177,7 @@ namespace QuareTix.GeoTSol.Database
         public double Heizleistung
         {
             get => Nenn?.P_Heizen ?? 0d;
-            set => Nenn = new WpLeistungspunkt { P_Antrieb = Antriebsleistung, P_Heizen = value, Auslastung = Nenn?.Auslastung ?? 1d };
+            set => SetNenn(new WpLeistungspunkt { P_Antrieb = Antriebsleistung, P_Heizen = value, Auslastung = Nenn?.Auslastung ?? 1d });
         }
 
         /// <summary>
@@ -187,7 +187,19 @@ namespace QuareTix.GeoTSol.Database
         public double Antriebsleistung
         {
             get => Nenn?.P_Antrieb ?? 0d;
-            set => Nenn = new WpLeistungspunkt { P_Antrieb = value, P_Heizen = Heizleistung, Auslastung = Nenn?.Auslastung ?? 1d };
+            set => SetNenn(new WpLeistungspunkt { P_Antrieb = value, P_Heizen = Heizleistung, Auslastung = Nenn?.Auslastung ?? 1d });
+        }
+
+        /// <summary>
+        /// Ohne eigene Minimal- und Maximalpunkte (nicht modulierend) folgen diese dem Nennpunkt.
+        /// </summary>
+        private void SetNenn(WpLeistungspunkt nenn)
+        {
+            if (Min == null || Min.Equals(Nenn))
+                Min = nenn;
+            if (Max == null || Max.Equals(Nenn))
+                Max = nenn;
+            Nenn = nenn;
         }
 
         [XmlIgnore]

@@ -99,6 +99,15 @@ namespace QuareTix.GeoTSol.Database
 		}
 
 
+		/// <summary>
+		/// A compact unit carries the fields of an air/water heat pump.
+		/// </summary>
+		private static void Importiere_WP_Kompakt(XmlNode c)
+		{
+			Importiere_WP_Luft(c);
+		}
+
+
 		private static void Importiere_WP_Sole(XmlNode c)
 		{
 			var WP = new FbWaermepumpe()
