@@ -19,11 +19,16 @@ fi
 
 # The client library under the name the .NET provider looks for in embedded mode.
 libdir="$(dirname "$(readlink -f "$(ldconfig -p | awk '/libfbclient.so.2 /{print $NF; exit}')")")"
-[ -e "$libdir/libfbembed.so" ] || ln -s libfbclient.so.2 "$libdir/libfbembed.so"
+[ -e "$libdir/libfbembed.so" ] || ln -s libfbclient.so.2 "$libdir/libfbembed.so" 2>/dev/null ||
+  echo "setup-firebird.sh: cannot link $libdir/libfbembed.so (embedded mode needs it)" >&2
 
+# The server is needed for server mode only; creating the file below works without it.
 if ! (echo >/dev/tcp/127.0.0.1/3050) 2>/dev/null; then
-  /etc/init.d/firebird3.0 start >/dev/null
-  for _ in $(seq 1 50); do (echo >/dev/tcp/127.0.0.1/3050) 2>/dev/null && break; sleep 0.2; done
+  if /etc/init.d/firebird3.0 start >/dev/null 2>&1; then
+    for _ in $(seq 1 50); do (echo >/dev/tcp/127.0.0.1/3050) 2>/dev/null && break; sleep 0.2; done
+  else
+    echo "setup-firebird.sh: Firebird server not started" >&2
+  fi
 fi
 
 targets=("$@")
