@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Linq;
 using QuareTix.Common;
 using QuareTix.GeoTSol.Database.Wartung;
+using QuareTix.GeoTSol.Deklarationen;
 using FirebirdSql.Data.FirebirdClient;
 using System.Xml.Serialization;
 

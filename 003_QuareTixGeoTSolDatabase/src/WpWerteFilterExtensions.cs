@@ -1,23 +1,12 @@
+using QuareTix.GeoTSol.Deklarationen;
+
 namespace QuareTix.GeoTSol.Database
 {
-   /// <summary>
-   /// Prüfpunkte, die Bericht und Auswahl nach Namen abfragen: Quellentemperatur / Senkentemperatur.
-   /// W35 ist der Punkt bei Nenn-Quellentemperatur der Wärmepumpe.
-   /// </summary>
-   public enum WpWerteFilter
-   {
-      A7_W35,
-      B0_W35,
-      B0_W55,
-      B10_W35,
-      W7_W35,
-      W35
-   }
-
    public static class WpWerteFilterExtensions
    {
       /// <summary>
-      /// Quellen- und Senkentemperatur in °C; W35 nimmt die Nenn-Quellentemperatur.
+      /// Quellen- und Senkentemperatur des Prüfpunkts in °C; W35 nimmt die Nenn-Quellentemperatur
+      /// der Wärmepumpe.
       /// </summary>
       public static (int quelle, int senke) Temperaturen(this WpWerteFilter filter, int nennQuelle)
       {
