@@ -12,7 +12,7 @@ namespace BravoMex.Simulation.Core {
     /// Base class for time-step components. Each component owns its parameters, state variables,
     /// ports and sub-components, and it can save and restore its state across iterations.
     /// </summary>
-    public abstract class Component : IComponent {
+    public abstract partial class Component : IComponent {
         /// <summary>
         /// Holds the value of loop at each RememberState call. The position in this list is the
         /// index that Reset and ForgetState(int) take.

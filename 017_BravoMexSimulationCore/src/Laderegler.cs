@@ -17,7 +17,7 @@ namespace BravoMex.Simulation.Core {
             SubLeitungen = new List<Leitung>();
 
             InU = new Port<double>(this, "InU", info, Voltage, Input);
-            InC = new Port<double>(this, "InC", info, Capacitance, Input);
+            InC = new Port<double>(this, "InC", info, Contexts.Capacitance, Input);
             OutI = new Port<double>(this, "OutI", info, Current, Output);
             Ladekoeffizient = new Parameter<double>(this, "Ladekoeffizient");
 

@@ -309,7 +309,7 @@ namespace BravoMex.Simulation.Core
             finally
             {
                 // Logging-Stream muss geschlossen werden
-                logging.CloseResultFileStreams();
+                logging.CloseFileStreams();
                 // Destroy()-Methode für alle simulierten Komponenten aufrufen
 
                 foreach (var simulatedComponent in simulatedComponents)
