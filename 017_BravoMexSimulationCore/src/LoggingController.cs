@@ -406,7 +406,7 @@ namespace BravoMex.Simulation.Core
 
                 for (int i = 0; i < resultsInMemory.Count; i++)
                 {
-                    if (resultsInMemory[i][0].Equals(componentName + ";" + resultName))
+                    if (resultsInMemory[i][0].Equals(componentName + "." + resultName))
                     {
                         componentNameIndex = i;
                         break;
@@ -479,7 +479,7 @@ namespace BravoMex.Simulation.Core
 
                 for (int i = 0; i < resultsInMemory.Count; i++)
                 {
-                    if (resultsInMemory[i][0].Equals(componentName + ";" + resultName))
+                    if (resultsInMemory[i][0].Equals(componentName + "." + resultName))
                     {
                         componentNameIndex = i;
                         break;
@@ -564,7 +564,7 @@ namespace BravoMex.Simulation.Core
                     componentNameIndex = 0;
                     for (int i = 0; i < words.Length; i++)
                     {
-                        if (words[i].Equals(componentName + ";" + resultName))
+                        if (words[i].Equals(componentName + "." + resultName))
                         {
                             componentNameIndex = i;
                             break;

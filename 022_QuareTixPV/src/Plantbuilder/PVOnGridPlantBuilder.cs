@@ -1,0 +1,103 @@
+using System;
+using System.Linq;
+using BravoMex.PV.Main;
+using BravoMex.Simulation.Core;
+
+namespace QuareTix.PV.Plantbuilder
+{
+    /// <summary>
+    /// Builds the simulation plant of a grid-connected PV system from its project model, out of
+    /// the simulation core's components:
+    /// Meteo (MeteoBlock: sun position, split of the global irradiance into direct and diffuse)
+    /// → Modulebene (MeteoBlockModule: irradiance on the module plane, shading) →
+    /// "1" PV generator (irradiance × modules' STC power per 1000 W/m², less soiling) →
+    /// "2" inverter (× European efficiency) → "3" grid connection, whose output is the power fed
+    /// into the grid (W). Module temperature and inverter clipping are not modelled.
+    /// </summary>
+    public class PVOnGridPlantBuilder
+    {
+        public const string Meteo = "Meteo";
+        public const string ModulePlane = "Modulebene";
+        public const string Generator = "1";
+        public const string Inverter = "2";
+        public const string GridConnection = "3";
+        /// <summary>Output port of the grid connection: power fed into the grid, W.</summary>
+        public const string PowerPort = "wertOut";
+
+        public PVOnGridPlantBuilder(string projectPath, string productDatabasePath)
+        {
+            ProjectPath = projectPath;
+            ProductDatabasePath = productDatabasePath;
+        }
+
+        public string ProjectPath { get; }
+        public string ProductDatabasePath { get; }
+        public ProjectModel Model { get; set; }
+
+        /// <summary>
+        /// The plant runs one year in hourly steps until LoadSystem of the
+        /// SimulationFrameworkManager sets other times.
+        /// </summary>
+        public Plant BuildPlant()
+        {
+            var meteo = Model.MeteoModel.Data;
+            var area = Model.PvGeneratorModel.Data.ModuleAreaList[0].Data;
+            var module = area.PvModuleModel.Data;
+            var losses = area.PvModuleLossesModel.Data;
+            var inverter = Model.AllInverterModel.Data.Verschaltungen.Inverters.First().Data.Inverter.Data.DbInverter;
+
+            var plant = new PlantDescription();
+            plant.Add(Meteo, nameof(MeteoBlock))
+                .Set("Temperatur", meteo.Temperature)
+                .Set("Strahlung", meteo.Irradiance)
+                .Set("Latitude", meteo.Latitude)
+                .Set("Longitude", meteo.Longitude)
+                .Set("Timezone", meteo.Timezone)
+                .Set("Height", meteo.Height)
+                .Set("DiffuseModel", MeteoDiffuseModel.ModelReindl1990);
+
+            // Tilt against the horizontal; orientation from compass degrees (180 = south) to the
+            // sun model's azimuth (0 = south, west positive), both in radians.
+            plant.Add("Modulneigung", nameof(KonstanteVorgabe)).Set("wert", area.ModulneigungDirekteEingabe.Value * Math.PI / 180);
+            plant.Add("Modulausrichtung", nameof(KonstanteVorgabe)).Set("wert", (area.ModulausrichtungDirekteEingabe.Value - 180) * Math.PI / 180);
+            // The incidence angle only feeds the reflection model, which is off here: the
+            // transposition finds the incidence from the sun's and the module's angles.
+            plant.Add("Einfallswinkel", nameof(KonstanteVorgabe)).Set("wert", 1.0);
+
+            double shading = area.ShadingModel.Data.ShadingInPercent.Value / 100;
+            plant.Add(ModulePlane, nameof(MeteoBlockModule))
+                .Set("TranspositionModel", meteo.TranspositionModel == TranspositionModelType.Hay ? MeteoTranspositionModel.ModelHay : MeteoTranspositionModel.ModelIsotropic)
+                .Set("ShadowModel", shading > 0 ? MeteoShadowModel.ModelPercentage : MeteoShadowModel.ModelNone)
+                .Set("ShadowPercentage", shading)
+                .Set("ReflexionModel", MeteoReflexionModel.ModelNone)
+                .Set("BacksideIrradianceModel", MeteoBacksideIrradianceModel.ModelNone)
+                .Set("Albedo", Enumerable.Repeat(losses.AlbedoYearlyValue.Value, 12));
+            plant.Connect(Meteo, "ElevationSun", ModulePlane, "ElevationSunIn");
+            plant.Connect(Meteo, "AzimuthSun", ModulePlane, "AzimuthSunIn");
+            plant.Connect(Meteo, "IrradianceClearSky", ModulePlane, "IrradianceClearSkyIn");
+            plant.Connect(Meteo, "IrradianceDiffuse", ModulePlane, "IrradianceDiffuseIn");
+            plant.Connect(Meteo, "IrradianceDirect", ModulePlane, "IrradianceDirectIn");
+            plant.Connect("Modulneigung", "wertOut", ModulePlane, "ElevationModuleIn");
+            plant.Connect("Modulausrichtung", "wertOut", ModulePlane, "AzimuthModuleIn");
+            plant.Connect("Einfallswinkel", "wertOut", ModulePlane, "CosineOfAngleOfIncidenceIn");
+
+            // W of the generator per W/m² on the module plane.
+            double generatorFactor = area.ModulanzahlDirekteEingabe.Value * module.SpecifiedOutputPower / 1000.0 * (1 - losses.SoilingYearlyValue.Value);
+            plant.Add("Generatorfaktor", nameof(KonstanteVorgabe)).Set("wert", generatorFactor);
+            plant.Add(Generator, nameof(Multiplikation));
+            plant.Connect(ModulePlane, "IrradianceGlobalTiltedAfterReflexionOut", Generator, "Faktor1");
+            plant.Connect("Generatorfaktor", "wertOut", Generator, "Faktor2");
+
+            plant.Add("Wirkungsgrad", nameof(KonstanteVorgabe)).Set("wert", inverter.EuropeanEfficiency);
+            plant.Add(Inverter, nameof(Multiplikation));
+            plant.Connect(Generator, "Produkt", Inverter, "Faktor1");
+            plant.Connect("Wirkungsgrad", "wertOut", Inverter, "Faktor2");
+
+            plant.Add(GridConnection, nameof(AusgangGleichEingang)).Log(PowerPort);
+            plant.Connect(Inverter, "Produkt", GridConnection, "wertIn");
+
+            var year = new SimulationInfos((double)SimTimes.EineStunde, 0, (double)SimTimes.EineStunde, (double)SimTimes.Beginn0, (double)SimTimes.EinJahr, false);
+            return new InterfaceConverter().Interface2SimulationPlant(plant, year);
+        }
+    }
+}
