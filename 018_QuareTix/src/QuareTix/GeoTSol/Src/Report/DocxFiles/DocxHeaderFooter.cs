@@ -321,7 +321,7 @@ namespace QuareTix.GeoTSol.Src.Report.DocxFiles
         /// <param name="width"></param>
         /// <param name="height"></param>
         /// <returns></returns>
-        private static DocumentFormat.OpenXml.Wordprocessing.Drawing
+        internal static DocumentFormat.OpenXml.Wordprocessing.Drawing
           GenerateDrawing(string embedId, string filename, string description, double width, double height)
         {
             // 9525 EMU is one pixel at 96 DPI (914400 EMU per inch / 96), so width and height are
