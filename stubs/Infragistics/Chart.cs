@@ -309,7 +309,6 @@ namespace Infragistics.Win.UltraWinChart
         private List<Layer> BuildLayers()
         {
             var result = new List<Layer>();
-            int colour = 0;
             if (ChartType == ChartType.Composite)
             {
                 foreach (var cl in CompositeChart.ChartLayers)
@@ -320,8 +319,7 @@ namespace Infragistics.Win.UltraWinChart
                     int n = 0;
                     foreach (var s in cl.Series.OfType<NumericSeries>().Where(s => s.Visible))
                     {
-                        var pe = s.PEs.Count > 0 ? s.PEs[0] : ColorModel.ForSeries(colour);
-                        colour++;
+                        var pe = s.PEs.Count > 0 ? s.PEs[0] : ColorModel.ForSeries(n);
                         layer.Plots.Add(new Plot
                         {
                             Label = s.Label,

@@ -349,7 +349,8 @@ namespace Infragistics.Win.UltraWinTree
 
         protected override void OnBeforeCheck(TreeViewCancelEventArgs e)
         {
-            if (e.Node is UltraTreeNode n && !n.Enabled) e.Cancel = true;
+            // A disabled node can't be checked by the user; code may still set its state.
+            if (e.Node is UltraTreeNode n && !n.Enabled && e.Action != TreeViewAction.Unknown) e.Cancel = true;
             base.OnBeforeCheck(e);
         }
 

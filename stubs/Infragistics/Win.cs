@@ -34,11 +34,16 @@ namespace Infragistics.Win
     /// <summary>Font settings of an appearance; unset members keep the control's font.</summary>
     public class FontData
     {
-        public string Name { get; set; }
-        public float SizeInPoints { get; set; }
-        public DefaultableBoolean Bold { get; set; }
-        public DefaultableBoolean Italic { get; set; }
-        public DefaultableBoolean Underline { get; set; }
+        private string name;
+        private float sizeInPoints;
+        private DefaultableBoolean bold, italic, underline;
+        internal Action Changed;
+
+        public string Name { get => name; set { name = value; Changed?.Invoke(); } }
+        public float SizeInPoints { get => sizeInPoints; set { sizeInPoints = value; Changed?.Invoke(); } }
+        public DefaultableBoolean Bold { get => bold; set { bold = value; Changed?.Invoke(); } }
+        public DefaultableBoolean Italic { get => italic; set { italic = value; Changed?.Invoke(); } }
+        public DefaultableBoolean Underline { get => underline; set { underline = value; Changed?.Invoke(); } }
 
         /// <summary>The control's font with the members set here applied.</summary>
         public Font Apply(Font font)
@@ -64,7 +69,7 @@ namespace Infragistics.Win
         private HAlign textHAlign;
         private VAlign textVAlign;
 
-        public Appearance() { FontData = new FontData(); }
+        public Appearance() { FontData = new FontData { Changed = OnChanged }; }
         public Appearance(string key) : this() { Key = key; }
 
         public event EventHandler Changed;
