@@ -212,7 +212,7 @@ namespace Infragistics.Win.UltraWinTree
         public UltraTreeNode this[string key] => nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Key == key);
 
         public UltraTreeNode Add() => Add(new UltraTreeNode());
-        public UltraTreeNode Add(string text) => Add(new UltraTreeNode(null, text));
+        public UltraTreeNode Add(string key) => Add(new UltraTreeNode(key, key));
         public UltraTreeNode Add(string key, string text) => Add(new UltraTreeNode(key, text));
         public UltraTreeNode Add(UltraTreeNode node)
         {
@@ -299,7 +299,13 @@ namespace Infragistics.Win.UltraWinTree
             set { borderStyle = value; base.BorderStyle = value == UIElementBorderStyle.None ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
         }
         private UIElementBorderStyle borderStyle;
-        public ViewStyle ViewStyle { get; set; }
+        /// <summary>In the multi-column view the cells of a node are drawn side by side in their columns.</summary>
+        public ViewStyle ViewStyle
+        {
+            get => viewStyle;
+            set { viewStyle = value; DrawMode = value == ViewStyle.MultiColumnTree ? TreeViewDrawMode.OwnerDrawText : TreeViewDrawMode.Normal; }
+        }
+        private ViewStyle viewStyle;
         public UltraTreeDisplayStyle DisplayStyle { get; set; }
         public bool AllowAutoDragScrolling { get; set; }
         public bool AllowKeyboardSearch { get; set; }
@@ -319,6 +325,29 @@ namespace Infragistics.Win.UltraWinTree
         public new event BeforeNodeChangedEventHandler BeforeLabelEdit;
         public new event AfterNodeSelectEventHandler AfterSelect;
         public new event BeforeNodeSelectEventHandler BeforeSelect;
+
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        {
+            base.OnDrawNode(e);
+            if (!(e.Node is UltraTreeNode node) || node.Cells.Count == 0) { e.DrawDefault = true; return; }
+            var columns = node.HasOverride ? node.Override.ColumnSet?.Columns : null;
+            var font = e.Node.NodeFont ?? Font;
+            var color = e.Node.ForeColor.IsEmpty ? ForeColor : e.Node.ForeColor;
+            int x = e.Bounds.X, width = Math.Max(1, ClientSize.Width - x);
+            int i = 0;
+            foreach (var cell in node.Cells.All)
+            {
+                int w = columns != null && i < columns.Count && columns[i].LayoutInfo.PreferredCellSize.Width > 0
+                    ? columns[i].LayoutInfo.PreferredCellSize.Width : width / node.Cells.Count;
+                var r = new Rectangle(x, e.Bounds.Y, w, e.Bounds.Height);
+                if (cell.Appearance.ImageAsImage is Image img && img.Height > 0)
+                    e.Graphics.DrawImage(img, new Rectangle(x, r.Y, Math.Min(w, img.Width * r.Height / img.Height), r.Height));
+                else
+                    TextRenderer.DrawText(e.Graphics, cell.Text, font, r, color, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                x += w;
+                i++;
+            }
+        }
 
         public UltraTreeNode GetNodeFromPoint(Point point) => GetNodeAt(point) as UltraTreeNode;
         public UltraTreeNode GetNodeByKey(string key) => Find(base.Nodes, key);
