@@ -6,6 +6,10 @@
  * with Xlib. Mono maps the DLL names to this library through <dllmap> entries in the
  * program's .config files. Strings are the UTF-8 char* that Mono passes for Ansi/Auto.
  * X11, Xcursor and libgdiplus are opened at run time, so no development headers are needed.
+ * Each assembly with such imports needs the map in its own config file, e.g. GeoTSol.exe.config:
+ *   <dllmap dll="i:kernel32.dll" target="libwinshim.so" os="!windows"/>   (also "i:kernel32",
+ *   "i:user32.dll", "i:gdi32.dll", "i:shlwapi.dll"), and QuareTix.GeoTSol.Simulation.dll.config
+ *   for "i:kernel32" (LoadLibrary/FreeLibrary).
  */
 #define _GNU_SOURCE
 #include <ctype.h>
