@@ -90,11 +90,32 @@ namespace Infragistics.Win.FormattedLinkLabel
         private object value;
         private Infragistics.Win.Appearance appearance;
 
+        private bool autoSize = true;
+
         public UltraFormattedLinkLabel()
         {
-            AutoSize = true;
+            base.AutoSize = false;
             Appearance = new Infragistics.Win.Appearance();
         }
+
+        /// <summary>When set, the label takes the size of its text, wrapped at MaximumSize's width.</summary>
+        public override bool AutoSize { get => autoSize; set { autoSize = value; base.AutoSize = false; Fit(); } }
+        public override Size MaximumSize { get => base.MaximumSize; set { base.MaximumSize = value; Fit(); } }
+
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            int limit = MaximumSize.Width > 0 ? MaximumSize.Width : int.MaxValue;
+            var size = TextRenderer.MeasureText(Text, Font, new Size(limit, int.MaxValue), TextFormatFlags.WordBreak);
+            return new Size(Math.Min(limit, size.Width + Padding.Horizontal + 2), size.Height + Padding.Vertical + 2);
+        }
+
+        private void Fit()
+        {
+            if (autoSize) Size = GetPreferredSize(Size.Empty);
+        }
+
+        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Fit(); }
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); Fit(); }
 
         public object Value
         {
