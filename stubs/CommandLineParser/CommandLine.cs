@@ -151,14 +151,12 @@ namespace CommandLine.Text
 
         public void AddOptions(object target)
         {
-            var type = target.GetType();
-            foreach (var m in type.GetMembers(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
-            {
-                var o = m.GetCustomAttribute<OptionAttribute>();
-                if (o != null) AddOptionLine(o.ShortName, o.LongName, o.Required, o.HelpText);
-                var h = m.GetCustomAttribute<HelpOptionAttribute>();
-                if (h != null) AddOptionLine(h.ShortName, h.LongName, false, h.HelpText);
-            }
+            var members = target.GetType().GetMembers(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (var o in members.Select(m => m.GetCustomAttribute<OptionAttribute>()).Where(o => o != null))
+                AddOptionLine(o.ShortName, o.LongName, o.Required, o.HelpText);
+            // The help switch comes last.
+            foreach (var h in members.Select(m => m.GetCustomAttribute<HelpOptionAttribute>()).Where(h => h != null))
+                AddOptionLine(h.ShortName, h.LongName, false, h.HelpText);
         }
 
         private void AddOptionLine(string shortName, string longName, bool required, string help)
