@@ -135,7 +135,6 @@ namespace BravoMex.Simulation.Core
             double irradianceGlobal = Irradiance.Value[indexIrradiance];
             this.IrradianceGlobalOut.NewValue = irradianceGlobal;
             this.TemperatureOut.NewValue = temperature;
-            this.IrradiationGlobalOut.NewValue = irradianceGlobal * info.StepSize;
 
             // Get current sunpositioin and set output
             double elevation = sun.Sunpositions[secondsInYear].Elevation;
@@ -148,6 +147,9 @@ namespace BravoMex.Simulation.Core
             // Elevation, azimuth, temperature and global irradiance are still written above.
             if (irradianceGlobal <= 0)
                 return setEverythingToZero();
+            // Written after the night test only: setEverythingToZero writes it too, and a second
+            // write in one step is refused by the connection.
+            this.IrradiationGlobalOut.NewValue = irradianceGlobal * info.StepSize;
 
             double irradianceAfterLosses = irradianceGlobal * (1 - SpectralLosses.Value);
             this.IrradianceAfterSpectralLossesOut.NewValue = irradianceAfterLosses;

@@ -57,6 +57,8 @@ namespace BravoMex.Simulation.Core
     public class Port<T> : Port
     {
         protected Connection<T> connection;
+        /// <summary>Value of a port without connection (an output nobody reads).</summary>
+        private T ownValue;
 
         public Port(Component owner, string name, SimulationInfo info, ContextType context, PortClassification classification)
             : base(owner, null, name, info, context, classification) { }
@@ -71,16 +73,16 @@ namespace BravoMex.Simulation.Core
 
         public T NewValue
         {
-            get { return connection.NewValue; }
+            get { return connection == null ? ownValue : connection.NewValue; }
             set
             {
-                MakeConnection();
-                connection.NewValue = value;
+                if (connection == null) ownValue = value;
+                else connection.NewValue = value;
                 Written(value);
             }
         }
 
-        public T OldValue => connection.OldValue;
+        public T OldValue => connection == null ? ownValue : connection.OldValue;
 
         public override Connection MakeConnection()
         {
@@ -93,15 +95,15 @@ namespace BravoMex.Simulation.Core
         /// <summary>Starting value of an iteration for the ports reading this port.</summary>
         public void SetIterationStartValue(T value)
         {
-            MakeConnection();
-            connection.SetIterationStartValue(value);
+            if (connection == null) ownValue = value;
+            else connection.SetIterationStartValue(value);
         }
 
         protected virtual void Written(T value) { }
 
         public override string Log()
         {
-            if (connection == null) return "";
+            if (connection == null) return Format(ownValue);
             return Format(connection.NewValueAvailable ? connection.NewValue : connection.OldValue);
         }
     }
@@ -199,8 +201,7 @@ namespace BravoMex.Simulation.Core
 
         public void PrepareConnectionForIteration()
         {
-            MakeConnection();
-            connection.PrepareForNextIteration();
+            connection?.PrepareForNextIteration();
         }
     }
 }

@@ -75,7 +75,7 @@ namespace BravoMex.Simulation.Core
                 return;
             }
             Value = default(T);
-            if (Context.InitialValue != "" && typeof(T) != typeof(string))
+            if (!string.IsNullOrEmpty(Context.InitialValue) && typeof(T) != typeof(string))
             {
                 try { Value = Parameter.Parse<T>(Context.InitialValue); } catch (FormatException) { }
             }
