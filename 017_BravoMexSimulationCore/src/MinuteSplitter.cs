@@ -451,9 +451,9 @@ namespace BravoMex.Simulation.Core
         /// <returns>Die drei Koeffiziententabellen des DiffuseModels</returns>
         private static double[][][] ReadDiffuseModelCoefficientsFromFile()
         {
-            // The tables are expected next to the process executable rather than the assembly. The
-            // path is joined with a backslash, which assumes Windows-style paths.
-            string directoryOfLoadedAssembly = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName) + @"\";
+            // The tables are expected in the program's folder. (The process executable's folder is
+            // not that folder under Mono, whose executable is mono itself.)
+            string directoryOfLoadedAssembly = AppDomain.CurrentDomain.BaseDirectory;
 
             string[] fileNames =
             {
@@ -472,7 +472,7 @@ namespace BravoMex.Simulation.Core
             {
                 int category = (fileName.Contains("Cloudy")) ? 0 : ((fileName.Contains("Sunny")) ? 1 : 2);
 
-                string[] lines = File.ReadAllLines(directoryOfLoadedAssembly + fileNames[category]);
+                string[] lines = File.ReadAllLines(Path.Combine(directoryOfLoadedAssembly, fileNames[category]));
 
                 // Einlesen der Datei
                 List<double[]> coefficientCategory = new List<double[]>();

@@ -16,7 +16,7 @@ namespace QuareTix.GeoTSol.Simulation
         private readonly string tmpFolder;
 
         public bool MitPV { get => model.PhotovoltaikInfo.HasPhotovoltaics; }
-        public bool PVSimulationSuccessfull { get => pvSimulation.ReturnState == PvReturnState.SUCCESS; }
+        public bool PVSimulationSuccessfull { get => pvSimulation.ReturnState == PvReturnState.OK; }
 
         public SimulationManager(Models.Model model, string tmpFolder)
         {

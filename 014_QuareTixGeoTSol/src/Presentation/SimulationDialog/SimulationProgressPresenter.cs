@@ -106,7 +106,7 @@ namespace QuareTix.GeoTSol.Presentation.SimulationDialog
 
                 // A failed PV run skips the heat-pump simulation. A null result then tells
                 // SimulateCompleted that PV failed.
-                if (_simulation.RunPvSimulation() != PvReturnState.SUCCESS)
+                if (_simulation.RunPvSimulation() != PvReturnState.OK)
                 {
                     e.Result = null;
                     e.Cancel = _simulationWorker.CancellationPending;
