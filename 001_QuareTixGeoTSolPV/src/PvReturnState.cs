@@ -1,9 +1,5 @@
 using System.Drawing.Imaging;
-using BravoMex.PV.Calculation.Simulation.Model;
-using BravoMex.PV.Calculation.Services.Model;
-using BravoMex.PV.Main.Threading;
 using BravoMex.Simulation.Core;
-using BravoMex.Simulation.Core.Services;
 
 namespace QuareTix.GeoTSol.PV
 {

@@ -78,7 +78,6 @@ namespace BravoMex.Simulation.Core.Interfaces { }
 namespace BravoMex.Simulation.Core.Outputs { }
 namespace BravoMex.Simulation.Core.Ports { }
 namespace BravoMex.Simulation.Core.Structure { }
-namespace BravoMex.Simulation.Core.Services { }
 namespace BravoMex.Infrastructure { }
 namespace BravoMex.Infrastructure.Shared { }
 namespace BravoMex.Datatypes { }

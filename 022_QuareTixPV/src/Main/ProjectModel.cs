@@ -156,8 +156,3 @@ namespace BravoMex.PV.Main
         }
     }
 }
-
-namespace BravoMex.PV.Main.Threading { }
-namespace BravoMex.PV.Calculation.Simulation.Model { }
-namespace BravoMex.PV.Calculation.Services.Model { }
-namespace BravoMex.PV.Calculation.Services.Products { }

@@ -2,32 +2,11 @@ using System;
 using System.Collections.Generic;
 using BravoMex.PV.Main;
 using BravoMex.PV.Models;
+using BravoMex.PV.Calculation.Services.Products;
 using BravoMex.Simulation.Core;
 
 namespace BravoMex.PV.Calculation.Services
 {
-    /// <summary>One inverter type of the plant with its count and its MPP trackers.</summary>
-    public class WrModel : ModelPart<WrModel.WrData>
-    {
-        public WrModel(Guid id) { Data.Id = id; }
-
-        public class WrData
-        {
-            public Guid Id { get; set; }
-            public InverterModel Inverter { get; } = new InverterModel();
-            public List<MPPTrackerConfiguration> ListOfMppTrackers { get; } = new List<MPPTrackerConfiguration>();
-            public int Quantity { get; set; }
-        }
-    }
-
-    public class InverterModel : ModelPart<InverterModel.InverterData>
-    {
-        public class InverterData
-        {
-            public ProductsPVInverter DbInverter { get; set; }
-        }
-    }
-
     /// <summary>
     /// An MPP tracker: strings in parallel and modules per string of a module area, and the
     /// indices of the module areas (RelatedMpps) it takes.
@@ -141,4 +120,30 @@ namespace BravoMex.PV.Calculation.Services
             return manager;
         }
     }
+}
+
+namespace BravoMex.PV.Calculation.Services.Products
+{
+    /// <summary>One inverter type of the plant with its count and its MPP trackers.</summary>
+    public class WrModel : ModelPart<WrModel.WrData>
+    {
+        public WrModel(Guid id) { Data.Id = id; }
+
+        public class WrData
+        {
+            public Guid Id { get; set; }
+            public InverterModel Inverter { get; } = new InverterModel();
+            public List<MPPTrackerConfiguration> ListOfMppTrackers { get; } = new List<MPPTrackerConfiguration>();
+            public int Quantity { get; set; }
+        }
+    }
+
+    public class InverterModel : ModelPart<InverterModel.InverterData>
+    {
+        public class InverterData
+        {
+            public ProductsPVInverter DbInverter { get; set; }
+        }
+    }
+
 }

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using BravoMex.PV.Calculation.Services;
+using BravoMex.PV.Calculation.Services.Products;
 using BravoMex.PV.Main;
 using BravoMex.PV.Models;
 using QuareTix.PV.Main.Meteo;
