@@ -12,16 +12,22 @@ namespace BravoMex.Simulation.Core
     }
 
     /// <summary>
-    /// Sun positions of the year, indexed by the second of the (non-leap) year; each is computed
-    /// when it is asked for.
+    /// Sun positions of the year, indexed by the second of the (non-leap) year at which a step
+    /// starts; each is computed when asked for, at the middle of the current step, which the
+    /// step's mean irradiance belongs to (an hour 12:00-13:00 takes the sun of 12:30).
     /// </summary>
     public class SunpositionSeries
     {
         private readonly LocationInfo location;
+        private readonly SimulationInfo info;
 
-        internal SunpositionSeries(LocationInfo location) { this.location = location; }
+        internal SunpositionSeries(LocationInfo location, SimulationInfo info)
+        {
+            this.location = location;
+            this.info = info;
+        }
 
-        public Sunposition this[int secondOfYear] => MeteoSunpositionModel.Calculate(location, secondOfYear);
+        public Sunposition this[int secondOfYear] => MeteoSunpositionModel.Calculate(location, secondOfYear + (int)(info.StepSize / 2));
     }
 
     /// <summary>
@@ -42,11 +48,12 @@ namespace BravoMex.Simulation.Core
 
         public void Initialize(SimulationInfo info, LocationInfo location)
         {
-            Sunpositions = new SunpositionSeries(location);
+            Sunpositions = new SunpositionSeries(location, info);
         }
 
         internal static Sunposition Calculate(LocationInfo location, int secondOfYear)
         {
+            secondOfYear %= 31536000;
             double dayAngle = 2 * Math.PI * Math.Floor(secondOfYear / 86400.0) / 365.0;
             double declination = 0.006918 - 0.399912 * Math.Cos(dayAngle) + 0.070257 * Math.Sin(dayAngle)
                 - 0.006758 * Math.Cos(2 * dayAngle) + 0.000907 * Math.Sin(2 * dayAngle)

@@ -99,7 +99,8 @@ namespace BravoMex.PV.Calculation.Services
     {
         /// <summary>
         /// The result groups of a plant made by PVOnGridPlantBuilder: the power fed into the grid
-        /// and, unless shortVersion, the generator's and the inverter's power with the irradiance
+        /// and, unless shortVersion, the generator's and the inverter's power, the curtailed
+        /// energy, with the irradiance
         /// on the horizontal and on the module plane as infos.
         /// </summary>
         public SimulationFrameworkResultsManager MakeSimulationFrameworkResultsManager(SimulationType type, ProjectModel model, bool shortVersion, Plant plant, string resultPath)
@@ -113,6 +114,7 @@ namespace BravoMex.PV.Calculation.Services
                 var generator = new ResultGroup("PV-Generator");
                 generator.Loggings.Add(new ResultLogging(QuareTix.PV.Plantbuilder.PVOnGridPlantBuilder.Generator, "Produkt"));
                 generator.Loggings.Add(new ResultLogging(QuareTix.PV.Plantbuilder.PVOnGridPlantBuilder.Inverter, "Produkt"));
+                generator.Loggings.Add(new ResultLogging(QuareTix.PV.Plantbuilder.PVOnGridPlantBuilder.GridTerminal, "Einspeiseabregelung"));
                 generator.InfoLoggings.Add(new ResultLogging(QuareTix.PV.Plantbuilder.PVOnGridPlantBuilder.Meteo, "IrradianceGlobal"));
                 generator.InfoLoggings.Add(new ResultLogging(QuareTix.PV.Plantbuilder.PVOnGridPlantBuilder.ModulePlane, "IrradianceGlobalTiltedAfterReflexionOut"));
                 manager.ResultGroups.Add(generator);

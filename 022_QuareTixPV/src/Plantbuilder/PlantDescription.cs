@@ -21,14 +21,21 @@ namespace QuareTix.PV.Plantbuilder
             return component;
         }
 
-        /// <summary>Joins the output port of one component to the input port of another.</summary>
+        /// <summary>
+        /// Joins the output port of one component to the input port of another; further readers
+        /// of an output join its existing connection.
+        /// </summary>
         public void Connect(string fromComponent, string fromPort, string toComponent, string toPort)
         {
-            ConnectionInterfaces.Add(new ConnectionDescription
+            var connection = ConnectionInterfaces.Cast<ConnectionDescription>()
+                .FirstOrDefault(c => c.Components[0] == fromComponent && c.Ports[0] == fromPort);
+            if (connection == null)
             {
-                Components = { fromComponent, toComponent },
-                Ports = { fromPort, toPort },
-            });
+                connection = new ConnectionDescription { Components = { fromComponent }, Ports = { fromPort } };
+                ConnectionInterfaces.Add(connection);
+            }
+            connection.Components.Add(toComponent);
+            connection.Ports.Add(toPort);
         }
     }
 

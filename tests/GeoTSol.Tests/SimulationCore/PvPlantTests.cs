@@ -16,18 +16,21 @@ namespace GeoTSol.Tests.SimulationCore
     public class PvPlantTests
     {
         /// <summary>
-        /// Writes a year of hourly meteo data (Munich): the sun shines 6:00-18:00 with up to
-        /// 700 W/m², nothing at night, 10 °C.
+        /// Global irradiance (W/m²) of hour i of a year in Munich: days of 8 to 16 hours with a noon
+        /// value of 250 W/m² in winter to 850 W/m² in summer, nothing at night.
         /// </summary>
+        private static double Irradiance(int i)
+        {
+            double season = Math.Cos(2 * Math.PI * (i / 24 - 171) / 365.0);
+            double dayLength = 12 + 4 * season;
+            double sinceSunrise = i % 24 + 0.5 - (12.5 - dayLength / 2);
+            return sinceSunrise > 0 && sinceSunrise < dayLength ? (550 + 300 * season) * Math.Sin(Math.PI * sinceSunrise / dayLength) : 0;
+        }
+
         private static string WriteMeteoFile(string folder)
         {
             var lines = new[] { "Latitude=48.1", "Longitude=11.6", "Timezone=1", "Height=520" }.Concat(
-                Enumerable.Range(0, 8760).Select(i =>
-                {
-                    int hour = i % 24;
-                    double g = hour >= 6 && hour < 18 ? 700 * Math.Sin(Math.PI * (hour - 5.5) / 12) : 0;
-                    return g.ToString(CultureInfo.InvariantCulture) + ";10";
-                }));
+                Enumerable.Range(0, 8760).Select(i => Irradiance(i).ToString(CultureInfo.InvariantCulture) + ";10"));
             string file = Path.Combine(folder, "meteoTempFile.wif");
             File.WriteAllLines(file, lines);
             return file;
@@ -42,8 +45,10 @@ namespace GeoTSol.Tests.SimulationCore
             area.ModulneigungDirekteEingabe.Value = 30;
             area.ModulausrichtungDirekteEingabe.Value = 180;
             area.PvModuleModel.Data.SpecifiedOutputPower = 270;
+            area.PvModuleModel.Data.OutputpowerCoefficient = -0.004;
             var wr = new WrModel(Guid.NewGuid());
-            wr.Data.Inverter.Data.DbInverter = new ProductsPVInverter { E5 = 0.89, E10 = 0.93, E20 = 0.94, E30 = 0.94, E50 = 0.95, E75 = 0.94, E100 = 0.94 };
+            wr.Data.Inverter.Data.DbInverter = new ProductsPVInverter { MaxAC_Power = 5000, E5 = 0.89, E10 = 0.93, E20 = 0.94, E30 = 0.94, E50 = 0.95, E75 = 0.94, E100 = 0.94 };
+            wr.Data.Quantity = 1;
             var automatic = new AutomaticPvSystem { wr };
             model.AllInverterModel.Data.Verschaltungen = new WRVerschaltungen();
             model.AllInverterModel.Data.Verschaltungen.InsertVs(model.PvGeneratorModel.Data.ModuleAreaList, automatic);
@@ -74,15 +79,14 @@ namespace GeoTSol.Tests.SimulationCore
                 double[] twelve = SimulateYear(meteoFile, 12);
 
                 Assert.Equal(8760, six.Length);
-                // Row i holds the hour ending at (i + 1) h; hours 0-6 and 18-24 have no sun.
-                Assert.All(Enumerable.Range(0, 8760).Where(i => i % 24 < 6 || i % 24 >= 18), i => Assert.Equal(0.0, six[i]));
-                // Midsummer noon: 1.62 kWp at about 700-800 W/m² on the plane, less inverter losses.
-                double juneNoon = six[171 * 24 + 12];
-                Assert.InRange(juneNoon, 700, 1400);
+                // Row i holds hour i; no sun, no power.
+                Assert.All(Enumerable.Range(0, 8760).Where(i => Irradiance(i) == 0), i => Assert.Equal(0.0, six[i]));
+                // Midsummer noon: 1.62 kWp at about 850 W/m² on the plane, less inverter losses.
+                Assert.InRange(six[171 * 24 + 12], 1000, 1400);
                 // Yield per kWp against the horizontal irradiation (kWh/m²): the 30° tilt gains,
                 // the inverter loses a few percent. Twice the modules give twice the yield.
-                double horizontalKWh = File.ReadAllLines(meteoFile).Skip(4).Sum(l => double.Parse(l.Split(';')[0], CultureInfo.InvariantCulture)) / 1000;
-                Assert.InRange(six.Sum() / 1000 / 1.62, 0.9 * horizontalKWh, 1.5 * horizontalKWh);
+                double horizontalKWh = Enumerable.Range(0, 8760).Sum(Irradiance) / 1000;
+                Assert.InRange(six.Sum() / 1000 / 1.62, 0.9 * horizontalKWh, 1.4 * horizontalKWh);
                 Assert.Equal(2 * six.Sum(), twelve.Sum(), 6);
                 Assert.True(File.Exists(Path.Combine(folder, "result.sysResult")));
             }
