@@ -21,8 +21,6 @@ namespace BravoMex.Simulation.Core
 
         public string Name { get; set; }
         public SimulationInfo Info { get; }
-        public ContextType ContextType => contextType;
-        public System.Type DataType => dataType;
 
         public bool NewValueAvailable => validUntil == Info.EndOfTimeStep || iterationValueAvailable;
 

@@ -40,8 +40,6 @@ namespace BravoMex.Simulation.Core
             { typeof(SimulationFrameworkWarning), false },
         };
 
-        public static void Set(Type exceptionType, bool throwIt) { handling[exceptionType] = throwIt; }
-
         public static bool DoExceptionHandling(Type exceptionType)
         {
             return handling.TryGetValue(exceptionType, out bool throwIt) && throwIt;

@@ -83,8 +83,6 @@ namespace BravoMex.Simulation.Core
 
         public CircularBuffer(int capacity) { buffer = new T[Math.Max(1, capacity)]; }
 
-        public int Capacity => buffer.Length;
-
         public void Add(T value)
         {
             buffer[next] = value;

@@ -27,7 +27,6 @@ namespace BravoMex.Simulation.Core
         public string Name => name;
         /// <summary>Component name and port name, the column name in the result table.</summary>
         public string FullName => component.Name + "." + name;
-        public Component Component => component;
         public ContextType Context { get; }
         public PortClassification Classification { get; }
         public bool LogThis { get; set; }

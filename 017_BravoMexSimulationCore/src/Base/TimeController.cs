@@ -36,7 +36,6 @@ namespace BravoMex.Simulation.Core
         public double MinStepSize { get; }
         public double MaxStepSize { get; }
         public bool CanReduceStepSize => StepSize > MinStepSize;
-        public bool IsStartTimeReached => startTimeReached;
 
         public void Initialise()
         {

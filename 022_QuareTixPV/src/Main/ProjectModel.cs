@@ -17,13 +17,13 @@ namespace BravoMex.PV.Main
         public TData Data { get; } = new TData();
     }
 
-    public enum DiffuseModelType { ReindlKlucher, Isotropic }
+    public enum DiffuseModelType { ReindlKlucher }
 
     public enum TranspositionModelType { Hay, Isotropic }
 
     public static class Enums
     {
-        public enum SystemTypeId { PVAnlage, PVAnlageMitBatterie, Inselanlage }
+        public enum SystemTypeId { PVAnlage }
     }
 
     public class SystemType

@@ -9,7 +9,6 @@ namespace BravoMex.PV.Main
     {
         Beginn0 = 0,
         EineStunde = 3600,
-        EinTag = 86400,
         EinJahr = 31536000
     }
 

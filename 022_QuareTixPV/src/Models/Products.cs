@@ -5,9 +5,6 @@ namespace BravoMex.PV.Models.Enums
 {
     public enum DbEntryType
     {
-        Undefined,
-        Company,
-        CompanyPVModule,
         CompanyPVInverter,
         ProductsPVModule,
         ProductsPVInverter
@@ -17,8 +14,7 @@ namespace BravoMex.PV.Models.Enums
     {
         Undefined,
         CellTypeMonocrystalline,
-        CellTypePolycrystalline,
-        CellTypeAmorphous
+        CellTypePolycrystalline
     }
 }
 
