@@ -153,5 +153,125 @@ namespace QuareTix.GeoTSol.Properties
                 return ((System.Drawing.Bitmap)(ResourceManager.GetObject("x", resourceCulture)));
             }
         }
+
+        internal static string RS_WpEnergieAufWW
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_WpEnergieAufWW", resourceCulture);
+            }
+        }
+
+        internal static string RS_KesselEnergieAufHK
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_KesselEnergieAufHK", resourceCulture);
+            }
+        }
+
+        internal static string RS_SolarEnergieAufWW
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_SolarEnergieAufWW", resourceCulture);
+            }
+        }
+
+        internal static string RS_ZusatzheizerEnergieAufHK
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_ZusatzheizerEnergieAufHK", resourceCulture);
+            }
+        }
+
+        internal static string RS_VerlusteSolarspeicher
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_VerlusteSolarspeicher", resourceCulture);
+            }
+        }
+
+        internal static string RS_EnergieInGesamt
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_EnergieInGesamt", resourceCulture);
+            }
+        }
+
+        internal static string RS_EnergieHeizkreis
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_EnergieHeizkreis", resourceCulture);
+            }
+        }
+
+        internal static string RS_EnergieHeizkreisNachtbetrieb
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_EnergieHeizkreisNachtbetrieb", resourceCulture);
+            }
+        }
+
+        internal static string RS_EnergieTrinkwarmwasser
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_EnergieTrinkwarmwasser", resourceCulture);
+            }
+        }
+
+        internal static string RS_EnergieZirkulationsverlust
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_EnergieZirkulationsverlust", resourceCulture);
+            }
+        }
+
+        internal static string RS_EnergieHKSpeicherverluste
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_EnergieHKSpeicherverluste", resourceCulture);
+            }
+        }
+
+        internal static string RS_SolarspeicherverlusteWW
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_SolarspeicherverlusteWW", resourceCulture);
+            }
+        }
+
+        internal static string RS_GesamtRelativerwertInPercent
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_GesamtRelativerwertInPercent", resourceCulture);
+            }
+        }
+
+        internal static string RS_Copyright_Resources
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_Copyright_Resources", resourceCulture);
+            }
+        }
+
+        internal static string RS_Commandlineparameter
+        {
+            get
+            {
+                return ResourceManager.GetString("RS_Commandlineparameter", resourceCulture);
+            }
+        }
     }
 }
