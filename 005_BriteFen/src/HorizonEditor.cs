@@ -11,6 +11,7 @@ using System.Windows.Media;
 using System.Windows.Media.Effects;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
+using BriteFen.Support;
 using ClipperLib;
 using DllAccess.Calculations.Helpers;
 using Point = System.Windows.Point;
