@@ -11,15 +11,12 @@ using Meteonorm.Models;
 using Meteonorm.Properties;
 using Meteonorm.Helpers.Misc;
 using DORLATRA.Shared.Translation;
-using DORLATRA.Shared.Updates;
 using DORLATRA.Shared.Logging;
 using Meteonorm.Windows;
 
 using WPFCustomMessageBox;
 using Serilog;
-using DORLATRA.Shared.Communication;
 using mnd_70;
-using DORLATRA.Shared.Model;
 
 namespace Meteonorm
 {
@@ -191,7 +188,7 @@ namespace Meteonorm
             var licenseStatus = LicenseManager.LicenseIsValid();
             // Any status other than valid leads to the welcome screen; expired and
             // previous-version cases first show a specific notice.
-            if (licenseStatus != LicenseErrorCodes.LicenseValid)
+            if (licenseStatus != LicenseErrorCodes.Ok)
             {
                 if (licenseStatus == LicenseErrorCodes.LicenseExpired)
                 {
@@ -237,7 +234,7 @@ namespace Meteonorm
             }
 
             //Check if there is no license available even after the welcome window (i.e. at least 5 preselected locations have to be selecteble (evaluation version)
-            if (LicenseManager.CurrentLicense == null || LicenseManager.CurrentLicense.Type == LicenseTypes.EvaluationVersion)
+            if (LicenseManager.CurrentLicense == null || LicenseManager.CurrentLicense.Type == LicenseType.Demo)
             {
                 _logger.Information("Running in demo mode");
                 CustomMessageBox.Show(StringTranslateExtension.Translate("Meteonorm currently runs in demo mode, you will be unable to save output, except for the five preselected favorite locations."), StringTranslateExtension.Translate("Demo mode"), MessageBoxButton.OK, MessageBoxImage.Information);

@@ -987,7 +987,7 @@ namespace Meteonorm
         {
             SystemOutputFormat sof = _myApp.State.DataSettings.GetOutputFormat(_myApp.State.SystemOutputFormats);
             SaveDataDialog sdd = new SaveDataDialog(sof) { Owner = this };
-            if (sdd.ShowDialog() == true && sdd.Choice != OutputFiletypes.None)
+            if (sdd.ShowDialog() == true && sdd.Choice != OutputDataTimeFormatCodes.None)
             {
                 // Every file needs the LOCATIONNAME placeholder, or all locations would write to
                 // the same name. A missing one is prefixed to the bare file name, and the
@@ -1124,7 +1124,7 @@ namespace Meteonorm
             if (location == null || !location.Data.IsCalculated) return;
             SystemOutputFormat sof = _myApp.State.DataSettings.GetOutputFormat(_myApp.State.SystemOutputFormats);
             SaveDataDialog sdd = new SaveDataDialog(sof, location ) { Owner = this };
-            if (sdd.ShowDialog() == true && sdd.Choice != OutputFiletypes.None)
+            if (sdd.ShowDialog() == true && sdd.Choice != OutputDataTimeFormatCodes.None)
             {
                 // This licence check is per location, unlike the all-locations save.
                 if (!_myApp.LicenseManager.IsAllowedToSaveOutputDataForLocation(location))
@@ -1653,7 +1653,7 @@ namespace Meteonorm
         /// </summary>
         private void RevocationCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            if (_licensingService.LicenseStatus == LicensingService.LicenseServiceCallStatus.Successful)
+            if (_licensingService.LicenseStatus == LicenseErrorCodes.Ok)
             {
                 // Saving null clears the stored licence, so after the restart the program runs in
                 // demo mode.

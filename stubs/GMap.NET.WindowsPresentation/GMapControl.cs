@@ -53,14 +53,16 @@ namespace GMap.NET.WindowsPresentation
         public void CancelTileCaching() { }
     }
 
-    public class GMapControl : Canvas
+    public class GMapControl : UserControl
     {
+        private readonly Canvas _canvas = new Canvas();
         private PointLatLng _position;
         private double _zoom = 2;
         private Point? _dragStart;
 
         public GMapControl()
         {
+            Content = _canvas;
             ClipToBounds = true;
             Background = Brushes.LightSteelBlue;
             Markers.CollectionChanged += (s, e) => Arrange();
@@ -141,7 +143,7 @@ namespace GMap.NET.WindowsPresentation
 
         private void Arrange()
         {
-            Children.Clear();
+            _canvas.Children.Clear();
             var centre = ToWorld(Position);
             foreach (var marker in Markers)
             {
@@ -149,9 +151,9 @@ namespace GMap.NET.WindowsPresentation
                 marker.Moved -= Arrange;
                 marker.Moved += Arrange;
                 var w = ToWorld(marker.Position);
-                SetLeft(marker.Shape, w.X - centre.X + ActualWidth / 2 + marker.Offset.X);
-                SetTop(marker.Shape, w.Y - centre.Y + ActualHeight / 2 + marker.Offset.Y);
-                Children.Add(marker.Shape);
+                Canvas.SetLeft(marker.Shape, w.X - centre.X + ActualWidth / 2 + marker.Offset.X);
+                Canvas.SetTop(marker.Shape, w.Y - centre.Y + ActualHeight / 2 + marker.Offset.Y);
+                _canvas.Children.Add(marker.Shape);
             }
         }
     }

@@ -1,5 +1,4 @@
 using Meteonorm.Helpers.Misc;
-using Meteonorm.Models.Repositories;
 using DORLATRA.Shared.Logging;
 using System;
 using System.Collections.Generic;

@@ -616,7 +616,7 @@ namespace Meteonorm.Models
             // The format returned by the helper is changed in place. Whether this leaks into a
             // shared instance depends on the helper, so the extension is overwritten only for
             // CUSTOM with a custom format present.
-            if (id == (int)OutputFormatsHelper.IDs.CUSTOM && this.customOutputformat != null)
+            if (id == OutputFormatsHelper.IDForCustomOutputFormats && this.customOutputformat != null)
                 format.Extension = this.customOutputformat.Extension;
             return format;
         }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using Meteonorm.Helpers.Misc;
 using Meteonorm.Models.Importers;
-using Meteonorm.Models.Output;
 using DORLATRA.Shared.Logging;
 
 namespace Meteonorm.Models

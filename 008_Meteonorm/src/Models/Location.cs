@@ -6,7 +6,6 @@ using System.Windows;
 using DllAccess;
 using Meteonorm.Helpers.Coordinates;
 using Meteonorm.Helpers.Misc;
-using Meteonorm.Helpers.Misc.Grouping;
 using DORLATRA.Shared.Logging;
 
 namespace Meteonorm.Models

@@ -1,7 +1,4 @@
-using C1.WPF.DataGrid;
 using Meteonorm.Helpers.Coordinates;
-using Meteonorm.Messages;
-using Meteonorm.ViewModels;
 using Meteonorm.Views;
 using DORLATRA.Shared.Logging;
 

@@ -2,10 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using C1.WPF.C1Report;
 using Meteonorm.Helpers.Misc;
 using Meteonorm.Models;
-using Meteonorm.Models.GraphicReport;
 using DORLATRA.Shared.Logging;
 using DORLATRA.Shared.Translation;
 

@@ -2,7 +2,6 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using DllAccess;
-using BriteFen.Extensions;
 using BriteFen.Support;
 using Meteonorm.Helpers.Misc;
 using Meteonorm.Models;

@@ -6,7 +6,6 @@ using System.IO;
 using System.Xml.Linq;
 using Meteonorm.Helpers.Misc;
 using Newtonsoft.Json.Linq;
-using BadgerFish = Meteonorm.Helpers.LocationDbDrivers.SQLiteDriver.Jsons.BadgerFish;
 
 namespace Meteonorm.Models.Importers
 {
@@ -119,7 +118,7 @@ namespace Meteonorm.Models.Importers
             {
                 JObject json = JObject.Parse(license);                
                 status = (LicenseErrorCodes) (int) json["errorcode"];
-                if (status != LicenseErrorCodes.Success)
+                if (status != LicenseErrorCodes.Ok)
                 {
                     return null;
                 }

@@ -1,6 +1,5 @@
 using DllAccess;
 using Meteonorm.Helpers.Coordinates;
-using Meteonorm.Helpers.GeoJSON;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
