@@ -22,6 +22,8 @@ namespace DllAccess
         Thirty = 30,
         Fourty = 40,
         Hundred = 100,
+        // names of the same values used by the climate program (008)
+        RANDOM_SEED_TAG_OFF = Automatic,
     }
 
     public enum OutputDataTimeFormatCodes
@@ -37,6 +39,10 @@ namespace DllAccess
         [Description("Fifteen Minutes")] FifteenMinutes = 3,
         [Description("Ten Minutes")] TenMinutes = 4,
         [Description("Minutes")] Minutes = 5,
+        // names of the same values used by the climate program (008)
+        Undefined = None,
+        Minute = Minutes,
+        HOURLY = Hour,
     }
 
     public enum Timesystems
@@ -46,6 +52,8 @@ namespace DllAccess
         /// </summary>
         [Description("Legal")] Legal = 0,
         [Description("Solar")] Solar = 2,
+        // names of the same values used by the climate program (008)
+        TS_UT = Legal,
     }
 
     public enum RadiationModels
@@ -65,6 +73,14 @@ namespace DllAccess
         /// </summary>
         [Description("Skartveit & Olseth")] MinuteSkartveit = 7,
         [Description("Hofmann")] MinuteHofmann = 11,
+        // names of the same values used by the climate program (008)
+        Default = Standard,
+        DIFFUSE_HYBRID = Standard,
+        Randommodell = TenYears,
+        Perez = Minute,
+        DIRECT_MUELLER_ET_AL = Minute,
+        DIRECT_PEETERS_ET_AL = MinuteSkartveit,
+        DIRECT_ENGERER_ET_AL = MinuteHofmann,
     }
 
     public enum TemperatureModels
@@ -72,6 +88,10 @@ namespace DllAccess
         [Description("Standard")] Standard = 0,
         [Description("10 year extremes")] TenYearExtremes = 1,
         [Description("Clear sky")] Clearsky = 2,
+        // names of the same values used by the climate program (008)
+        LINKE_PERIODS = Standard,
+        Stundenkurve = Standard,
+        Perez = Clearsky,
     }
 
     public enum LocationTypes
@@ -87,6 +107,28 @@ namespace DllAccess
         [Description("Design Reference Year")] DRY = 1,
         [Description("User defined")] Userdefined = 5,
         [Description("Batch mode user defined")] BatchMode = 6,
+        // names of the same values used by the climate program (008)
+        Station = Weatherstation,
+        Stations = Weatherstation,
+        MeasuringStation = Weatherstation,
+        StationWithoutGlobalRadiation = WeatherstationWithoutGlobalRadiation,
+        Stations_without_radiation = WeatherstationWithoutGlobalRadiation,
+        AdditionalStation = WeatherstationWithoutGlobalRadiation,
+        MeasuringStationInterpolation = WeatherstationWithoutGlobalRadiation,
+        Cities = City,
+        Interpolated = City,
+        Limited = DRY,
+        DesignReferenceYear = DRY,
+        LocationDesignreferenceyear = DRY,
+        User = Userdefined,
+        UserDefined = Userdefined,
+        USERDEFINED = Userdefined,
+        LocationUserDefined = Userdefined,
+        SITES_NOT_MET_STATION = Userdefined,
+        Batch = BatchMode,
+        BATCHMODE = BatchMode,
+        LocationBatchMode = BatchMode,
+        PVModuleFixedInstallation = BatchMode,
     }
 
     public enum ImportedDataQuality
@@ -95,6 +137,13 @@ namespace DllAccess
         [Description("Low")] Low = 1,
         [Description("Medium")] Medium = 2,
         [Description("High")] High = 3,
+        // names of the same values used by the climate program (008)
+        Undefined = NA,
+        Poor = Low,
+        Incomplete = Low,
+        Good = Medium,
+        VeryGood = High,
+        Complete = High,
     }
 
     public enum TemperatureTimeperiods
@@ -105,7 +154,14 @@ namespace DllAccess
         /// </summary>
         [Description("Historic")] Period1990 = 0,
         [Description("Contemporary")] Period2005 = 1,
-        [Description("Future")] Future = 2
+        [Description("Future")] Future = 2,
+        // names of the same values used by the climate program (008)
+        Historic = Period1990,
+        MeteoNormAlternateDateRangeSetting = Period1990,
+        Contemporary = Period2005,
+        YEARLY = Period2005,
+        MeteoNormCurrentDateRangeSetting = Period2005,
+        MeteonormFuture = Future,
     }
 
     public enum GlobalRadiationTimeperiods
@@ -115,7 +171,16 @@ namespace DllAccess
         /// This member's name carries 2000, while the matching temperature member carries 2005.
         /// </summary>
         [Description("Contemporary")] Period2000 = 1,
-        [Description("Future")] Future = 2
+        [Description("Future")] Future = 2,
+        // names of the same values used by the climate program (008)
+        Historic = Period1990,
+        MeteoNormAlternateDateRangeSetting = Period1990,
+        Contemporary = Period2000,
+        YEARLY = Period2000,
+        MeteoNormCurrentDateRangeSetting = Period2000,
+        MeteonormFuture = Future,
+        FutureData = Future,
+        PERIODS = Future,
     }
 
     public enum FuturePeriods
@@ -132,7 +197,10 @@ namespace DllAccess
         [Description("2070")] Period2070 = 6,
         [Description("2080")] Period2080 = 7,
         [Description("2090")] Period2090 = 8,
-        [Description("2100")] Period2100 = 9
+        [Description("2100")] Period2100 = 9,
+        // names of the same values used by the climate program (008)
+        TWENTY_TEN_TWENTYNINETEEN = Period2010,
+        Period_2011_2020 = Period2010,
     }
 
     public enum LocationSituations
@@ -155,12 +223,18 @@ namespace DllAccess
         ValleysideS = 11,
         ValleysideWE = 12,
         Summit = 13,
+        // names of the same values used by the climate program (008)
+        FREE = Open,
+        urban = City,
+        URBAN = City,
     }
 
     public enum DiffuseRadiationModels
     {
         [Description("Perez")] Perez = 0,
-        [Description("Boland/Ridley/Lauret")] Brl = 1
+        [Description("Boland/Ridley/Lauret")] Brl = 1,
+        // names of the same values used by the climate program (008)
+        DIFFUSE_ORD_ROO = Perez,
     }
 
     public enum TiltModels
@@ -168,20 +242,38 @@ namespace DllAccess
         [Description("Perez")] Perez = 0,
         [Description("Hay")] Hay = 1,
         [Description("Gueymard")] Gueymard = 2,
-        [Description("Skartveit & Olseth")] Skartveit = 3
+        [Description("Skartveit & Olseth")] Skartveit = 3,
+        // names of the same values used by the climate program (008)
+        PEREZ = Perez,
+        ISOTROPIC_PEREZ_1990 = Perez,
+        HAY = Hay,
+        GUEYMARD = Gueymard,
+        SKARTVEIT = Skartveit,
     }
 
     public enum HorizonType
     {
         [Description("None")] None = 0,
         [Description("Topographical")] Automatic = 1,
-        [Description("Custom")] Custom = 2
+        [Description("Custom")] Custom = 2,
+        // names of the same values used by the climate program (008)
+        NONE = None,
+        Flat = None,
+        AUTO = Automatic,
+        Auto = Automatic,
+        CUSTOM = Custom,
+        FROMFILE = Custom,
+        File = Custom,
     }
 
     public enum Horizoncorrections
     {
         [Description("Standard")] Standard = 0,
-        [Description("Replace high horizons")] ReplaceHighHorizons = 1
+        [Description("Replace high horizons")] ReplaceHighHorizons = 1,
+        // names of the same values used by the climate program (008)
+        None = Standard,
+        Simple = Standard,
+        HorizonEnabled = ReplaceHighHorizons,
     }
 
     public enum RadiationExtremes
@@ -194,7 +286,9 @@ namespace DllAccess
         /// <summary>
         /// The values run 0 to 5 and match TemperatureExtremes one to one.
         /// </summary>
-        [Description("Summer/Winter")] SummerWinter = 5
+        [Description("Summer/Winter")] SummerWinter = 5,
+        // names of the same values used by the climate program (008)
+        CV_IEC = Averages,
     }
 
     public enum TemperatureExtremes
@@ -204,7 +298,9 @@ namespace DllAccess
         [Description("Yearly maxima")] YearlyMaxima = 2,
         [Description("Monthly minima")] MonthlyMinima = 3,
         [Description("Monthly maxima")] MonthlyMaxima = 4,
-        [Description("Summer/Winter")] SummerWinter = 5
+        [Description("Summer/Winter")] SummerWinter = 5,
+        // names of the same values used by the climate program (008)
+        IEC = Averages,
     }
 
     public enum RadiationExtremesSummer
@@ -214,34 +310,47 @@ namespace DllAccess
         /// </summary>
         [Description("Averages")] Averages = 0,
         [Description("Minima")] Minima = 1,
-        [Description("Maxima")] Maxima = 2
+        [Description("Maxima")] Maxima = 2,
+        // names of the same values used by the climate program (008)
+        IEC_G = Averages,
     }
 
     public enum TemperatureExtremesSummer
     {
         [Description("Averages")] Averages = 0,
         [Description("Minima")] Minima = 1,
-        [Description("Maxima")] Maxima = 2
+        [Description("Maxima")] Maxima = 2,
+        // names of the same values used by the climate program (008)
+        IEC_T = Averages,
     }
 
     public enum RadiationExtremesWinter
     {
         [Description("Averages")] Averages = 0,
         [Description("Minima")] Minima = 1,
-        [Description("Maxima")] Maxima = 2
+        [Description("Maxima")] Maxima = 2,
+        // names of the same values used by the climate program (008)
+        DAY365_G = Averages,
     }
 
     public enum TemperatureExtremesWinter
     {
         [Description("Averages")] Averages = 0,
         [Description("Minima")] Minima = 1,
-        [Description("Maxima")] Maxima = 2
+        [Description("Maxima")] Maxima = 2,
+        // names of the same values used by the climate program (008)
+        DAY365_T = Averages,
     }
 
     public enum DataSource
     {
         [Description("Meteonorm data")] Meteonorm = 0,
         [Description("Imported data")] ImportedData = 1,
+        // names of the same values used by the climate program (008)
+        Simulation = Meteonorm,
+        Import = ImportedData,
+        IMPORT = ImportedData,
+        BestSource = 2,
     }
 
     public enum DataSourceSpecific
@@ -249,25 +358,41 @@ namespace DllAccess
         [Description("Meteonorm data")] Meteonorm = 0,
         [Description("Imported hourly data")] ImportedHourlyData = 1,
         [Description("Imported monthly data")] ImportedMonthlyData = 2,
+        // names of the same values used by the climate program (008)
+        None = Meteonorm,
+        HourlyImportedData = ImportedHourlyData,
+        MonthlyImportedData = ImportedMonthlyData,
     }
 
     public enum AlbedoType
     {
         [Description("Automatic")] Automatic = 0,
         [Description("Custom")] Custom = 1,
+        // names of the same values used by the climate program (008)
+        DefaultForGroundType = Automatic,
+        AlbedoDayly = Automatic,
+        AlbedoFixed = Custom,
     }
 
     public enum ClearSkyModels
     {
         [Description("ESRA")] ESRA = 0,
         [Description("Solis 2017")] Solis2017 = 1,
+        // names of the same values used by the climate program (008)
+        CLEAR_SKY_LINKE = ESRA,
     }
 
     public enum TurbidityType
     {
         Interpolated = 0,
         NearestSite = 1,
-        Custom = 2
+        Custom = 2,
+        // names of the same values used by the climate program (008)
+        interpolated = Interpolated,
+        Calculate = Interpolated,
+        AeronetSolar = NearestSite,
+        aeronet = NearestSite,
+        custom = Custom,
     }
 
     public enum TurbidityVariance

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using DllAccess;
 using Meteonorm.Helpers.Misc;
 using Meteonorm.Models.Importers;
 using DORLATRA.Shared.Logging;

@@ -19,6 +19,15 @@ namespace DORLATRA.Shared.Types
         [Description("Climate-fit.city RCP 4.5")]
         ClimateFitCityRCP45,
         [Description("Climate-fit.city RCP 8.5")]
-        ClimateFitCityRCP85
+        ClimateFitCityRCP85,
+        [Description("ERA5")]
+        ERA5,
+        [Description("ERA5-Land")]
+        ERA5Land,
+        // names of the same values used by the climate program (008)
+        ALL = None,
+        HadGem2Es_RCP26 = Rcp26,
+        HadGem2Es_RCP45 = Rcp45,
+        HadGem2Es_RCP85 = Rcp85
     };
 }

@@ -7,13 +7,16 @@ namespace Meteonorm.Helpers.Misc
     public static class Attributes
     {
         /// <summary>
-        /// Text of the enum member's [Description] attribute, else the member's name.
+        /// Text of the enum value's [Description] attribute, else the value's name.
         /// </summary>
         public static string Description(Enum value)
         {
             if (value == null) return null;
-            var member = value.GetType().GetField(value.ToString());
-            var attribute = member?.GetCustomAttributes(typeof(DescriptionAttribute), false).OfType<DescriptionAttribute>().FirstOrDefault();
+            // Several names may share one value; the one that carries the description counts.
+            var attribute = value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
+                .Where(f => Equals(f.GetValue(null), value))
+                .SelectMany(f => f.GetCustomAttributes(typeof(DescriptionAttribute), false).OfType<DescriptionAttribute>())
+                .FirstOrDefault();
             return attribute?.Description ?? value.ToString();
         }
     }
