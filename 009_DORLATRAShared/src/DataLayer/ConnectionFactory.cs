@@ -11,12 +11,14 @@ namespace DORLATRA.Shared.DataLayer
     public class ConnectionFactory
     {
         private readonly string _dataDir;
+        private readonly string _password;
 
         /// <summary>
         /// Checks the directory up front, so a bad path fails at construction rather than at the
         /// first connection.
         /// </summary>
-        public ConnectionFactory(string dataDir)
+        /// <param name="password">Password of the bundled database; null or empty when it has none.</param>
+        public ConnectionFactory(string dataDir, string password = null)
         {
 
             if (!Directory.Exists(dataDir))
@@ -25,17 +27,18 @@ namespace DORLATRA.Shared.DataLayer
             }
 
             _dataDir = dataDir;
+            _password = string.IsNullOrEmpty(password) ? null : password;
         }
 
         /// <summary>
-        /// Opens the bundled database read-only and with a password.
+        /// Opens the bundled database read-only, with the password given to the constructor.
         /// </summary>
         public SQLiteConnection GetConnection()
         {
             try
             {
                 return new SQLiteConnection(
-                    GetConnectionString(_dataDir, "meteonorm8_small.sqlite", "<db-password>", true));
+                    GetConnectionString(_dataDir, "meteonorm8_small.sqlite", _password, true));
             }
             catch (Exception e)
             {

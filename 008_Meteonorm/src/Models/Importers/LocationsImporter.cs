@@ -40,7 +40,7 @@ namespace Meteonorm.Models.Importers
             // Read once up front so each station row only needs a list lookup.
             var highHorizonStatations = FetchListOfHighHorizonStationsFromCSV(HighHorizonsFile);
 
-            using (var conn = new ConnectionFactory(Directories.DataDirectory).GetConnection())
+            using (var conn = new ConnectionFactory(Directories.DataDirectory, Properties.Settings.Default.databasePassword).GetConnection())
             { 
                 // Load all weather station datasources and put them in dict for lookup
                 var repo = new LocationRepository(conn, false);

@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using System.Linq;
+using Meteonorm.Models;
+using Meteonorm.Models.Importers;
+using Meteonorm.Windows;
+using Xunit;
+
+namespace Meteonorm.Tests.App
+{
+    [Collection(UserFolder.Collection)]
+    public class DataFileTests
+    {
+        [Fact]
+        public void MonthlyValuesCsv_ImportedWithDewPointFromHumidity_AndSavedAgain()
+        {
+            var folder = UserFolder.Prepare();
+            var csv = Path.Combine(folder, "bern.csv");
+            File.WriteAllLines(csv, new[] { "month;Gh;Ta;RH" }.Concat(Enumerable.Range(1, 12).Reverse().Select(m => $"{m};{10 * m};20;50")));
+
+            var data = MonthlyDataImporter.ImportDataFromFile(csv);
+            Assert.Equal(30f, data.GetValue(ImportedDataHeaders.gh, 3));
+            // Magnus formula: 20 °C at 50 % gives a dew point of 9.3 °C
+            Assert.Equal(9.26, data.GetValue(ImportedDataHeaders.td, 7).Value, 2);
+
+            var saved = Path.Combine(folder, "saved.csv");
+            MonthlyDataImporter.SaveDataToFile(data, saved);
+            Assert.Equal(data.GetValues(ImportedDataHeaders.gh), MonthlyDataImporter.ImportDataFromFile(saved).GetValues(ImportedDataHeaders.gh));
+
+            File.WriteAllLines(csv, new[] { "month;Gh", "13;5" });
+            Assert.Throws<Exception>(() => MonthlyDataImporter.ImportDataFromFile(csv));
+        }
+
+        [Fact]
+        public void CustomFormat_WrittenAsMufAndReadBack()
+        {
+            UserFolder.Prepare();
+            var all = CustomFormatsImporter.ReadParametersFromDisk(Directories.Resource(@"Settings\OutputParameters.xml"));
+            var format = new CustomOutputformat { Name = "MyFormat", Hyphen = Hyphen.semicolon, UnitTemperature = UnitTemperature.farenheit, UnitMonthlyValues = UnitMonthlyValues.kWhm2monthly };
+            format.Initialize(CustomFormatsImporter.ReturnInitialParametersInOrder(all).Concat(new[] { all.Single(p => p.Abbreviation == "RH") }));
+            format.Save(all);
+
+            // the engine reads 45 parameter lines and one line of separator and units
+            var lines = File.ReadAllLines(format.Filename);
+            Assert.Equal(46, lines.Length);
+            Assert.StartsWith("1,\";\",0,\"[hPa]\",0,\"[W/m2]\",4,\"[kWh/m2]\",2,\"[F]\"", lines[45]);
+
+            var read = CustomFormatsImporter.ReadFormatsFromDisk(Directories.CustomFormatsDirectory).Single();
+            read.Load(all);
+            Assert.Equal(format.MyParameters.Select(p => p.Abbreviation), read.MyParameters.Select(p => p.Abbreviation));
+            Assert.Equal((Hyphen.semicolon, UnitTemperature.farenheit, "MyFormat"), (read.Hyphen, read.UnitTemperature, read.Name));
+
+            File.WriteAllText(read.Filename, "1\n2,3\n");
+            Assert.Throws<Exception>(() => read.Load(all));
+        }
+
+        [Fact]
+        public void SunriseSunsetTable_FromTheCalculatedDailyTimes()
+        {
+            var sau = new float[4, 366];
+            for (var day = 0; day < 365; day++)
+            {
+                sau[0, day] = 7.5f;
+                sau[1, day] = 18.25f;
+            }
+
+            var days = SunriseSunset.CreateYearFromLegacy(sau, 2021, 1);
+
+            Assert.Equal(365, days.Count);
+            var row = new SauRow(days[40].Date, days[40].FirstSunrise, days[40].LastSunset);
+            Assert.Equal(("2", "10"), (row.Month, row.Day));
+            Assert.Equal(new DateTimeOffset(2021, 2, 10, 7, 30, 0, TimeSpan.FromHours(1)), row.SunriseDateTime);
+            Assert.Equal(new DateTime(2021, 2, 10, 17, 15, 0), row.SunsetDateTime.UtcDateTime);
+        }
+    }
+}
