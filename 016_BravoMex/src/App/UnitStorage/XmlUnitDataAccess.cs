@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Xml;
 
 using luw7cfBmYfaDUkhtBR6;
-using BravoMex.Common.UnitConversion.Internal;
+using QuareTix.Common.UnitConversion.Internal;
 
 namespace App.UnitStorage {
   /// <summary>
@@ -44,9 +44,9 @@ namespace App.UnitStorage {
     /// A missing section node, or a missing attribute on a unit element, throws
     /// NullReferenceException. A duplicate id throws ArgumentException from Dictionary.Add.
     /// </summary>
-    public Dictionary<Guid, BravoMex.Common.UnitConversion.Unit> LoadUnits() {
+    public Dictionary<Guid, QuareTix.Common.UnitConversion.Unit> LoadUnits() {
       LoadDocument();
-      Dictionary<Guid, BravoMex.Common.UnitConversion.Unit> units = new Dictionary<Guid, BravoMex.Common.UnitConversion.Unit>();
+      Dictionary<Guid, QuareTix.Common.UnitConversion.Unit> units = new Dictionary<Guid, QuareTix.Common.UnitConversion.Unit>();
       foreach (XmlNode node in document.DocumentElement.SelectSingleNode(StringDecoder.C7mBvlqqH7(unchecked(-713725301 + -1942493472) ^ 1638754341)).SelectNodes(StringDecoder.C7mBvlqqH7(663741434 ^ 663739046))) {
         Guid id = new Guid(node.Attributes[StringDecoder.C7mBvlqqH7(941008098 ^ 941006218)].InnerText);
         string name = node.Attributes[StringDecoder.C7mBvlqqH7(unchecked(998240873 + -720229395) ^ 278013734)].InnerText;
@@ -57,19 +57,19 @@ namespace App.UnitStorage {
         double offset = Convert.ToDouble(node.Attributes[StringDecoder.C7mBvlqqH7(-268944546 ^ -268959038)].InnerText, CultureInfo.InvariantCulture);
         // The dimension is the seven exponents joined by commas, for example "1,0,-2,0,0,0,0".
         Dimension dimension = new Dimension(node.Attributes[StringDecoder.C7mBvlqqH7(-1619562382 ^ -1619572258)].InnerText, ',');
-        units.Add(id, new BravoMex.Common.UnitConversion.Unit(id, name, symbol, factor, offset, dimension));
+        units.Add(id, new QuareTix.Common.UnitConversion.Unit(id, name, symbol, factor, offset, dimension));
       }
 
       return units;
     }
 
-    public void SaveUnits(IDictionary<Guid, BravoMex.Common.UnitConversion.Unit> units) {
+    public void SaveUnits(IDictionary<Guid, QuareTix.Common.UnitConversion.Unit> units) {
       LoadDocument();
       XmlNode unitsNode = document.DocumentElement.SelectSingleNode(StringDecoder.C7mBvlqqH7(634830698 ^ 634816036));
       // Clears every child and any attributes of the section node before it is rebuilt. Units left
       // out of the dictionary are therefore deleted from the file.
       unitsNode.RemoveAll();
-      foreach (KeyValuePair<Guid, BravoMex.Common.UnitConversion.Unit> entry in units) {
+      foreach (KeyValuePair<Guid, QuareTix.Common.UnitConversion.Unit> entry in units) {
         XmlNode element = document.CreateElement(StringDecoder.C7mBvlqqH7(~990640585 ^ -990625942));
         unitsNode.AppendChild(element);
         XmlAttribute attribute = document.CreateAttribute(StringDecoder.C7mBvlqqH7(-1148648218 ^ -1148633714));
@@ -101,25 +101,25 @@ namespace App.UnitStorage {
     /// Same failure rules as LoadUnits: a missing node or attribute throws, and a duplicate id
     /// throws.
     /// </summary>
-    public Dictionary<Guid, BravoMex.Common.UnitConversion.Quantity> LoadQuantities() {
+    public Dictionary<Guid, QuareTix.Common.UnitConversion.Quantity> LoadQuantities() {
       LoadDocument();
-      Dictionary<Guid, BravoMex.Common.UnitConversion.Quantity> quantities = new Dictionary<Guid, BravoMex.Common.UnitConversion.Quantity>();
+      Dictionary<Guid, QuareTix.Common.UnitConversion.Quantity> quantities = new Dictionary<Guid, QuareTix.Common.UnitConversion.Quantity>();
       foreach (XmlNode node in document.DocumentElement.SelectSingleNode(StringDecoder.C7mBvlqqH7(789713802 << 1 ^ 1579425494)).SelectNodes(StringDecoder.C7mBvlqqH7(-1619562382 ^ -1619572312))) {
         Guid id = new Guid(node.Attributes[StringDecoder.C7mBvlqqH7(-1644390135 >> 2 ^ -411099350)].InnerText);
         string name = node.Attributes[StringDecoder.C7mBvlqqH7(1248047941 ^ 1248037429)].InnerText;
         Dimension dimension = new Dimension(node.Attributes[StringDecoder.C7mBvlqqH7(-1364681186 >> 6 ^ -21324844)].InnerText, ',');
-        quantities.Add(id, new BravoMex.Common.UnitConversion.Quantity(id, name, dimension));
+        quantities.Add(id, new QuareTix.Common.UnitConversion.Quantity(id, name, dimension));
       }
 
       return quantities;
     }
 
-    public void SaveQuantities(IDictionary<Guid, BravoMex.Common.UnitConversion.Quantity> quantities) {
+    public void SaveQuantities(IDictionary<Guid, QuareTix.Common.UnitConversion.Quantity> quantities) {
       LoadDocument();
       XmlNode quantitiesNode = document.DocumentElement.SelectSingleNode(StringDecoder.C7mBvlqqH7(unchecked(-529912822 + -969955985) ^ -1499862853));
       // Quantities missing from the argument are removed from the file.
       quantitiesNode.RemoveAll();
-      foreach (KeyValuePair<Guid, BravoMex.Common.UnitConversion.Quantity> entry in quantities) {
+      foreach (KeyValuePair<Guid, QuareTix.Common.UnitConversion.Quantity> entry in quantities) {
         XmlNode element = document.CreateElement(StringDecoder.C7mBvlqqH7(unchecked(-992721076 - -1526051107) ^ 533316021));
         quantitiesNode.AppendChild(element);
         XmlAttribute attribute = document.CreateAttribute(StringDecoder.C7mBvlqqH7(-753566137 ^ -753580241));
@@ -140,26 +140,26 @@ namespace App.UnitStorage {
     /// The repository is passed to each UnitSystem as it is built. The systems are created in
     /// document order.
     /// </summary>
-    public IDictionary<Guid, BravoMex.Common.UnitConversion.UnitSystem> LoadSystems(IUnitConverterRepository repository) {
+    public IDictionary<Guid, QuareTix.Common.UnitConversion.UnitSystem> LoadSystems(IUnitConverterRepository repository) {
       LoadDocument();
-      Dictionary<Guid, BravoMex.Common.UnitConversion.UnitSystem> systems = new Dictionary<Guid, BravoMex.Common.UnitConversion.UnitSystem>();
+      Dictionary<Guid, QuareTix.Common.UnitConversion.UnitSystem> systems = new Dictionary<Guid, QuareTix.Common.UnitConversion.UnitSystem>();
       foreach (XmlNode node in document.DocumentElement.SelectSingleNode(StringDecoder.C7mBvlqqH7(-1415417570 ^ -1415427856)).SelectNodes(StringDecoder.C7mBvlqqH7(~-496856494 ^ 496850861))) {
         Guid id = new Guid(node.Attributes[StringDecoder.C7mBvlqqH7(-1644390135 >> 2 ^ -411099350)].InnerText);
         string name = node.Attributes[StringDecoder.C7mBvlqqH7(-234158583 >> 2 ^ -58525454)].InnerText;
         // Convert.ToBoolean accepts "True" or "False" in any letter case. Any other text throws
         // FormatException.
         bool removeAllowed = Convert.ToBoolean(node.Attributes[StringDecoder.C7mBvlqqH7(1185871153 ^ 1185861409)].InnerText);
-        systems.Add(id, new BravoMex.Common.UnitConversion.UnitSystem(id, name, removeAllowed, repository));
+        systems.Add(id, new QuareTix.Common.UnitConversion.UnitSystem(id, name, removeAllowed, repository));
       }
 
       return systems;
     }
 
-    public void SaveSystems(IDictionary<Guid, BravoMex.Common.UnitConversion.UnitSystem> systems) {
+    public void SaveSystems(IDictionary<Guid, QuareTix.Common.UnitConversion.UnitSystem> systems) {
       LoadDocument();
       XmlNode systemsNode = document.DocumentElement.SelectSingleNode(StringDecoder.C7mBvlqqH7(unchecked(-2091918592 + -1773729893) ^ 429316981));
       systemsNode.RemoveAll();
-      foreach (KeyValuePair<Guid, BravoMex.Common.UnitConversion.UnitSystem> entry in systems) {
+      foreach (KeyValuePair<Guid, QuareTix.Common.UnitConversion.UnitSystem> entry in systems) {
         XmlNode element = document.CreateElement(StringDecoder.C7mBvlqqH7(-1748535684 ^ -1748546436));
         systemsNode.AppendChild(element);
         XmlAttribute attribute = document.CreateAttribute(StringDecoder.C7mBvlqqH7(1836860263 ^ 1836874255));

@@ -1,9 +1,9 @@
-namespace BravoMex.Common.UnitConversion
+namespace QuareTix.Common.UnitConversion
 {
     using System;
     using System.Globalization;
 
-    using BravoMex.Common.UnitConversion.Internal;
+    using QuareTix.Common.UnitConversion.Internal;
 
     /// <summary>
     /// This is global static state: Repository, CurrentSystem and the two flags are shared by every
@@ -52,9 +52,10 @@ namespace BravoMex.Common.UnitConversion
             // process-wide and affect every caller.
             WithGroupSeparator = true;
             WithAutomaticUnit = false;
-            // CurrentSystem stays null until a caller assigns it. Every overload that takes a
-            // Quantity depends on it.
-            CurrentSystem = null;
+            // The repository built from the static units and the GeoTSOL system serve every
+            // overload that takes a Quantity from the first call on.
+            Repository = new StandardUnitRepository();
+            CurrentSystem = UnitSystem.GeoTSOL;
         }
 
         /// <summary>
@@ -63,7 +64,7 @@ namespace BravoMex.Common.UnitConversion
         /// <param name="userValue">The user value.</param>
         /// <param name="userUnit">The user unit.</param>
         /// <returns>A double</returns>
-        public static double ToSIvalue(double userValue, Unit userUnit)
+        public static double ToSIvalue(this double userValue, Unit userUnit)
         {
             // SI value is userValue * Factor + Offset; ToUserValue inverts it. With Factor 2 and
             // Offset 3, a user value of 5 gives 13, and 13 converts back to 5.
@@ -108,8 +109,7 @@ namespace BravoMex.Common.UnitConversion
         /// <exception cref="System.ArgumentOutOfRangeException"></exception>
         public static double ToSIvalue(double userValue, string userUnit)
         {
-            // Repository has no default and must be assigned before any lookup by unit name. A
-            // name the repository cannot resolve to a unit raises ArgumentOutOfRangeException.
+            // A name the repository cannot resolve to a unit raises ArgumentOutOfRangeException.
             Unit tempUnit = Repository.GetUnit(userUnit);
 
             if (tempUnit == null)
@@ -138,6 +138,22 @@ namespace BravoMex.Common.UnitConversion
             }
 
             return ToSIvalue(userValue, tempUnit, provider);
+        }
+
+        /// <summary>
+        /// Converts a value in the standard unit of the quantity to SI.
+        /// </summary>
+        public static double ToSIvalue(double userValue, Quantity quantity)
+        {
+            return ToSIvalue(userValue, GetStandardUnit(quantity));
+        }
+
+        /// <summary>
+        /// Gets the text shown for a unit.
+        /// </summary>
+        public static string GetUnitString(Unit unit)
+        {
+            return unit.Symbol;
         }
 
         /// <summary>
@@ -184,8 +200,6 @@ namespace BravoMex.Common.UnitConversion
         /// <returns>A Unit.</returns>
         public static Unit GetStandardUnit(Quantity quantity)
         {
-            // This requires both Repository and CurrentSystem to be set. The static constructor
-            // leaves CurrentSystem null, so calling this first throws NullReferenceException.
             return Repository.GetStandardUnit(CurrentSystem.ID, quantity.ID);
         }
 

@@ -1,9 +1,9 @@
-namespace BravoMex.Common.UnitConversion
+namespace QuareTix.Common.UnitConversion
 {
     using System;
     using System.Collections.Generic;
 
-    using BravoMex.Common.UnitConversion.Internal;
+    using QuareTix.Common.UnitConversion.Internal;
 
     /// <summary>
     /// Represents a unit system, such as SI.

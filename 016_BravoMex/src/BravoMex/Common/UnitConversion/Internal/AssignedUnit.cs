@@ -1,6 +1,6 @@
 using System;
 
-namespace BravoMex.Common.UnitConversion.Internal {
+namespace QuareTix.Common.UnitConversion.Internal {
   /// <summary>
   /// Links a system, a quantity and a unit by id. IsStandard marks the standard entry for that
   /// pair.

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 
-namespace BravoMex.Common.UnitConversion.Internal {
+namespace QuareTix.Common.UnitConversion.Internal {
   /// <summary>
   /// Holds the exponents of the seven base quantities. The indexes are the constants below, from
   /// Laenge at 0 to Lichtstaerke at 6.
