@@ -113,6 +113,14 @@ namespace QuareTix.Drawing
             return new Point2D(p.X, p.Y);
         }
 
+        /// <summary>
+        /// Ortsvektor des Punkts.
+        /// </summary>
+        public static explicit operator Vector2D(Point2D p)
+        {
+            return new Vector2D(p.X, p.Y);
+        }
+
         public static Point2D operator -(Point2D left, Vector2D right) { return (new Point2D(left.X - right.X, left.Y - right.Y)); }
 
         public static Point2D operator +(Point2D left, Vector2D right) { return (new Point2D(left.X + right.X, left.Y + right.Y)); }

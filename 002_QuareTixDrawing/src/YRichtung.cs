@@ -6,6 +6,8 @@ namespace QuareTix.Drawing
     public enum YRichtung
     {
         Up,
-        Down
+        Down,
+        PointsUpAt_Y1 = Up,
+        Unten = Down
     }
 }

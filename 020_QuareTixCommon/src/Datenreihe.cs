@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using QuareTix.Common.UnitConversion;
 
 namespace QuareTix.Common
@@ -58,6 +59,16 @@ namespace QuareTix.Common
         public int Length => SiValues.Length;
 
         public double this[int index] => SiValues[index];
+
+        /// <summary>
+        /// Kleinster Wert ohne NaN; NaN, wenn es keinen gibt.
+        /// </summary>
+        public double MinSiValue => SiValues.Where(v => !double.IsNaN(v)).DefaultIfEmpty(double.NaN).Min();
+
+        /// <summary>
+        /// Größter Wert ohne NaN; NaN, wenn es keinen gibt.
+        /// </summary>
+        public double MaxSiValue => SiValues.Where(v => !double.IsNaN(v)).DefaultIfEmpty(double.NaN).Max();
 
         /// <summary>
         /// Legt anzahl Werte (0) im Abstand von writeInterval Sekunden an und setzt das Schreiben auf den Anfang.

@@ -162,7 +162,7 @@ namespace QuareTix.Drawing.Anlagenbilder {
                 dc.AddLine(p1, p2, _properties.Styles.Vorlauf);
                 p1 = p2;
                 p2 = p1.Add(0, rad);
-                dc.AddArc(p1, p2, s, large: true, sweep: true, _properties.Styles.Vorlauf);
+                dc.AddArc(p1, p2, s, largeFlag: true, sweepFlag: true, _properties.Styles.Vorlauf);
                 p1 = p2;
                 p2 = p1.Add(-rohrLaenge, 0);
                 dc.AddLine(p1, p2, _properties.Styles.Vorlauf);
@@ -170,7 +170,7 @@ namespace QuareTix.Drawing.Anlagenbilder {
                 p2 = p1.Add(0, rad);
                 // No bend after the last run, so the coil ends at the return riser.
                 if(i < n - 1) {
-                    dc.AddArc(p1, p2, s, large: true, sweep: false, _properties.Styles.Vorlauf);
+                    dc.AddArc(p1, p2, s, largeFlag: true, sweepFlag: false, _properties.Styles.Vorlauf);
                     p1 = p2;
                     p2 = p1.Add(rohrLaenge, 0);
                 }

@@ -5,6 +5,7 @@ using System.Linq;
 using QuareTix.Common;
 using QuareTix.Common.UnitConversion;
 using QuareTix.Drawing.Diagrams;
+using QuareTix.Drawing.DiagramBuilder;
 
 namespace QuareTix.Drawing.Betriebscharakteristik
 {

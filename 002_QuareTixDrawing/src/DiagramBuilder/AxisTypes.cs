@@ -17,5 +17,14 @@ public enum DiagramType
 {
 	Line,
 	Bar,
-	Dot
+	Dot,
+	StackedBar,
+	// Names of the other program version: a time curve, sums per month or year as bars side by
+	// side, and the alignments of the legend context menu.
+	Verlauf = Line,
+	Monatssumme = Bar,
+	Jahressumme = Bar,
+	Compact = StackedBar,
+	Overlay = Line,
+	Split = Bar
 }

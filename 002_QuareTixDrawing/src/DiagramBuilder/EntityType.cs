@@ -10,6 +10,9 @@ namespace QuareTix.Drawing.DiagramBuilder
         YAchseRechts,
         Zeichenflaeche,
         LegendeLabel,
-        Header
+        Header,
+        // Names of the other program version.
+        DiagramArea = Zeichenflaeche,
+        DiagramLegende = LegendeLabel
     }
 }

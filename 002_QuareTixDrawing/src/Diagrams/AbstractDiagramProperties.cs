@@ -4,6 +4,7 @@ using System.Drawing;
 using QuareTix.Drawing.SVG;
 using QuareTix.Common;
 using System.Collections;
+using QuareTix.Drawing.DiagramBuilder;
 
 namespace QuareTix.Drawing.Diagrams {
 	/// <summary>

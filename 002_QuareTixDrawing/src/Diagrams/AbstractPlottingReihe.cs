@@ -4,6 +4,7 @@ using QuareTix.Drawing.SVG;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using QuareTix.Drawing.DiagramBuilder;
 
 namespace QuareTix.Drawing.Diagrams {
 	/// <summary>

@@ -1,6 +1,7 @@
 using System.Drawing.Drawing2D;
 using System.Drawing;
 using QuareTix.Drawing.SVG;
+using QuareTix.Drawing.DiagramBuilder;
 
 namespace QuareTix.Drawing.Diagrams {
 	/// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using QuareTix.Common;
 using QuareTix.Common.UnitConversion;
+using QuareTix.Drawing.DiagramBuilder;
 
 namespace QuareTix.Drawing.Diagrams
 {

@@ -16,5 +16,9 @@ namespace SvgElements
         {
             return StringLookup.StringResolver.LIYV4WYDYL(201443459 ^ 201443573);
         }
+        public override QuareTix.Drawing.SVG.SvgElement Copy()
+        {
+            return new SvgPositionedElement { Origin = Origin, Scale = Scale, Style = Style };
+        }
     }
 }
