@@ -7,7 +7,9 @@ namespace QuareTix.Drawing
     {
         Up,
         Down,
+        // Names of the same two orientations used in DrawingContext and Rect2D: Y grows upward
+        // from the bottom (origin "unten").
         PointsUpAt_Y1 = Up,
-        Unten = Down
+        Unten = Up
     }
 }
