@@ -38,7 +38,27 @@ namespace QuareTix.Drawing.DiagramBuilder
             WithTitel = true;
             WithLegend = true;
         }
+
+        /// <summary>
+        /// Diagram with the standard palette, one colour per series that fits (8).
+        /// </summary>
+        public DiagramBuilder()
+            : this(StandardFarben(), StandardFarben(), StandardFarben())
+        {
+        }
+
+        private static List<Color> StandardFarben()
+        {
+            return new List<Color> { Color.Red, Color.Blue, Color.Green, Color.Orange, Color.Purple, Color.Brown, Color.Gray, Color.DarkCyan };
+        }
         #endregion
+
+        // Forms of the calls of the main program: the series keeps its diagram type.
+        public Color SetDefaultColor(string path) => SetDefaultColor(path, GetDiagramType(path));
+
+        public void SetColor(string path, Color color) => SetColorAndDiagramtype(path, color, GetDiagramType(path));
+
+        public Bitmap GetBitmap(DrawingSize size, double fontSkalierung = 1.0) => GetBitmap(new Size2D(size.CX, size.CY), fontSkalierung);
 
         public override Boolean AddDatenreihe(String path, Datenreihe daten)
         {
