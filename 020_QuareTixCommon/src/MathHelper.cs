@@ -77,9 +77,10 @@ namespace QuareTix.Common
         }
 
         /// <summary>
-        /// Lineare Interpolation in einer nach X geordneten Stützstellentabelle; außerhalb gilt der Randwert.
+        /// Lineare Interpolation in einer ganzzahligen Stützstellentabelle, auf eine ganze Zahl
+        /// gerundet; außerhalb der Tabelle gilt der Randwert.
         /// </summary>
-        public static double Interpolate(IEnumerable<(int X, int Y)> points, double x)
+        public static int Interpolate(IEnumerable<(int X, int Y)> points, double x)
         {
             var p = points.OrderBy(q => q.X).ToArray();
             if (x <= p[0].X)
@@ -87,7 +88,7 @@ namespace QuareTix.Common
             for (int i = 1; i < p.Length; i++)
             {
                 if (x <= p[i].X)
-                    return Interpolate_0_1(p[i - 1].Y, p[i].Y, (x - p[i - 1].X) / (p[i].X - p[i - 1].X));
+                    return (int)global::System.Math.Round(Interpolate_0_1(p[i - 1].Y, p[i].Y, (x - p[i - 1].X) / (p[i].X - p[i - 1].X)));
             }
 
             return p[p.Length - 1].Y;

@@ -44,6 +44,8 @@ namespace QuareTix.Common
 
         public bool IsNullWithin(double eps) => global::System.Math.Abs(X) < eps && global::System.Math.Abs(Y) < eps;
 
+        public bool IsNull => X == 0 && Y == 0;
+
         /// <summary>
         /// Um den Winkel (Bogenmaß, gegen den Uhrzeigersinn bei nach oben zeigender y-Achse) gedrehter Vektor.
         /// </summary>
