@@ -37,6 +37,13 @@ namespace QuareTix.Drawing
             this.Y = y;
         }
         /// <summary>
+        /// The same point for the calls that take a Point2D.
+        /// </summary>
+        public static implicit operator Point2D(DrawingPoint p)
+        {
+            return new Point2D(p.X, p.Y);
+        }
+        /// <summary>
         /// Scales each axis separately, X by CX and Y by CY.
         /// </summary>
         public static DrawingPoint operator *(DrawingPoint p, DrawingSize s)
