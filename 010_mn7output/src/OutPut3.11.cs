@@ -6,7 +6,7 @@ using ClimateModel;
 
 namespace mn7_output
 {
-	internal sealed partial class OutPut3
+	internal static partial class OutPut3
 	{
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
 		public static void TPVSolOutput(string hoursavename, bool shf, short formattyp, string sname, float flneigdeg, float flazideg, short useranz, mnd_class1.ParameterSet paramx, short strahlindex)

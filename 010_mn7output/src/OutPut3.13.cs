@@ -6,7 +6,7 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace mn7_output;
 
-internal sealed partial class OutPut3
+internal static partial class OutPut3
 {
 	[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
 	public static void MatrixOutMon(short stramonindex, bool shf, bool shhf, bool shhif, bool ghmaxf, string monsavename, short tempindex, float flneigdeg)

@@ -6,7 +6,7 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace mn7_output
 {
-	internal sealed partial class OutPut3
+	internal static partial class OutPut3
 	{
 		/// <summary>
 		/// Writes the semicolon-separated monthly table. There are 12 month rows plus a 13th row

@@ -5,7 +5,7 @@ using System;
 using System.Runtime.CompilerServices;
 namespace mn7_output
 {
-    internal sealed partial class OutPut3
+    internal static partial class OutPut3
     {
         /// <summary>
         /// Writes one line per hour for the whole year, nine tab-separated columns. On any failure

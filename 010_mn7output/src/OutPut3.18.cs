@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 
 namespace mn7_output
 {
-    internal sealed partial class OutPut3
+    internal static partial class OutPut3
     {
         /// <summary>
         /// NoInlining and NoOptimization keep this method as its own unoptimized frame.

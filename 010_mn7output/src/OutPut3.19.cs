@@ -10,7 +10,7 @@ namespace mn7_output
 	/// Appends the climate-generation notes for the report as plain lines to the file already
 	/// opened under the given VB file number; it only writes and never opens or closes the file.
 	/// </summary>
-	internal static class OutPut3
+	internal static partial class OutPut3
 	{
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
 		public static void AddInfo_phpp_monsave3(short fnum)

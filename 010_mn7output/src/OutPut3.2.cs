@@ -6,7 +6,7 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace mn7_output
 {
-	internal sealed partial class OutPut3
+	internal static partial class OutPut3
 	{
 		/// <summary>
 		/// Writes the tab-separated monthly table: a header, 12 month rows, the year row (index

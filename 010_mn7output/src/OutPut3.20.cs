@@ -9,7 +9,7 @@ using System.Data.SQLite;
 
 namespace mn7_output
 {
-    internal sealed partial class OutPut3
+    internal static partial class OutPut3
     {
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
         public static void phppOutMon3l(

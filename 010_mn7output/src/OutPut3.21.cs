@@ -7,8 +7,7 @@ using ClimateModel;
 
 namespace mn7_output
 {
-    [StandardModule]
-    internal sealed class OutPut3
+    internal static partial class OutPut3
     {
         /// <summary>
         /// Writes the whole file to HourSaveName, replacing any existing content. shf chooses which

@@ -5,7 +5,7 @@ using ClimateModel;
 
 namespace mn7_output
 {
-    internal sealed partial class OutPut3
+    internal static partial class OutPut3
     {
         /// <summary>
         /// Writes the monthly table for the PV simulation tool: twelve month rows, a blank line,

@@ -4,7 +4,7 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace mn7_output
 {
-    sealed partial class OutPut3
+    static partial class OutPut3
     {
         /// <summary>
         /// Derives the suffix and prefix fields used to build radiation column names from the

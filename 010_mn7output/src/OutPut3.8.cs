@@ -5,7 +5,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using ClimateModel;
 namespace mn7_output
 {
-    internal sealed partial class OutPut3
+    internal static partial class OutPut3
     {
         /// <summary>
         /// Writes one tab-separated line per hour for the whole year: 12 months, each with DaysPM

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace mn7_output
 {
-	internal sealed partial class OutPut3
+	internal static partial class OutPut3
 	{
 		/// <summary>
 		/// Writes the semicolon-separated monthly weather table: two header rows (names, then

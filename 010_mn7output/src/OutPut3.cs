@@ -2,10 +2,7 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using mn7_output.My;
 using DORLATRA.Shared;
-using DORLATRA.Shared.BackLight;
 using DORLATRA.Shared.DataLayer;
-using DORLATRA.Shared.Math;
-using DORLATRA.Shared.Session;
 using ClimateModel;
 using System;
 using System.CodeDom.Compiler;
@@ -16,7 +13,7 @@ using System.Windows.Forms;
 namespace mn7_output
 {
 	[StandardModule]
-	internal sealed partial class OutPut3
+	internal static partial class OutPut3
 	{
 		private static readonly object factory;
 

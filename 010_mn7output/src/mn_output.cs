@@ -6,7 +6,7 @@ using ClimateModel;
 
 namespace mn7_output
 {
-	internal sealed partial class OutPut3
+	internal static partial class OutPut3
 	{
 		/// <summary>
 		/// Writes a semicolon-separated table with 13 data rows: indices 0 to 11 of each monthly

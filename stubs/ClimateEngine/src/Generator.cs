@@ -1,0 +1,214 @@
+// Stand-in for the calculation chain of the climate engine (the generation of monthly, daily,
+// hourly and minute values that LegacyAccess.StartCalculation starts). Plain textbook methods:
+// Kasten clear-sky radiation with the Linke turbidity, monthly means spread into hourly values in
+// proportion to the clear-sky radiation, Erbs' diffuse fraction, the isotropic sky on the tilted
+// plane, a daily cosine for the temperature around its monthly mean, Magnus' dew point.
+using System;
+
+namespace ClimateModel
+{
+    public static class Generator
+    {
+        /// <summary>Clear-sky share of the monthly radiation when no measured monthly values are given.</summary>
+        public const double DefaultClearness = 0.7;
+
+        public static void Run()
+        {
+            var year = globaldefinitions.yearx > 0 ? globaldefinitions.yearx : 2005;
+            var leap = DateTime.IsLeapYear(year);
+            var days = leap ? 366 : 365;
+            globaldefinitions.ndays = (short) days;
+            double lat = globaldefinitions.latitude, lon = globaldefinitions.longitude, alt = globaldefinitions.altitude, tz = globaldefinitions.IZZone;
+            double tilt = globaldefinitions.FlNeigDeg * Math.PI / 180, planeAzimuth = globaldefinitions.FlAziDeg * Math.PI / 180;
+            var albedo = globaldefinitions.Fix_Albedo > -999f ? globaldefinitions.Fix_Albedo : 0.2f;
+            FillCalendar(leap);
+
+            var monthOfDay = new int[days];
+            for (var d = 0; d < days; d++)
+                monthOfDay[d] = new DateTime(year, 1, 1).AddDays(d).Month - 1;
+
+            // clear-sky radiation of every hour (sun at mid-hour) and its monthly mean
+            var clearSky = new double[days, 24];
+            var clearSkyMonth = new double[12];
+            var hoursOfMonth = new int[12];
+            for (var m = 0; m < 12; m++)
+                if (globaldefinitions.tli[m] <= 0)
+                    globaldefinitions.tli[m] = Turbidity.TLxx_scs(globaldefinitions.datadir, m, lat, lon, alt);
+            for (var d = 0; d < days; d++)
+            for (var h = 0; h < 24; h++)
+            {
+                Sonne.Position(lat, lon, tz, d, h + 0.5, out var elevation, out var azimuth);
+                globaldefinitions.sunelev[d, h] = (float) elevation;
+                globaldefinitions.sunazi[d, h] = (float) azimuth;
+                globaldefinitions.g0h[d, h] = (float) Math.Max(0, Sonne.I0(d) * Math.Sin(elevation));
+                clearSky[d, h] = Turbidity.ClearSkyGlobal(d, elevation, alt, globaldefinitions.tli[monthOfDay[d]]);
+                clearSkyMonth[monthOfDay[d]] += clearSky[d, h];
+                hoursOfMonth[monthOfDay[d]]++;
+            }
+
+            var monthlyGh = new double[12];
+            var monthlyTa = new double[12];
+            for (var m = 0; m < 12; m++)
+            {
+                clearSkyMonth[m] /= hoursOfMonth[m];
+                monthlyGh[m] = globaldefinitions.gh_import[m] > -999f ? globaldefinitions.gh_import[m] : DefaultClearness * clearSkyMonth[m];
+                monthlyTa[m] = globaldefinitions.ta_import[m] > -999f ? globaldefinitions.ta_import[m] : ClimatologicalTemperature(lat, alt, m);
+            }
+
+            Array.Clear(globaldefinitions.ghd, 0, globaldefinitions.ghd.Length);
+            Array.Clear(globaldefinitions.tad, 0, globaldefinitions.tad.Length);
+            for (var d = 0; d < days; d++)
+            {
+                var m = monthOfDay[d];
+                var share = clearSkyMonth[m] > 0 ? monthlyGh[m] / clearSkyMonth[m] : 0;
+                var dailyAmplitude = 4.0 + 6.0 * Math.Min(1, share); // K, larger on clear days
+                for (var h = 0; h < 24; h++)
+                {
+                    var elevation = globaldefinitions.sunelev[d, h];
+                    var gh = clearSky[d, h] * share;
+                    var g0 = globaldefinitions.g0h[d, h];
+                    var diffuse = gh > 0 ? gh * ErbsDiffuseFraction(g0 > 0 ? gh / g0 : 1) : 0;
+                    var beamNormal = gh > 0 && elevation > 0.01 ? (gh - diffuse) / Math.Sin(elevation) : 0;
+                    Sonne.Position(lat, lon, tz, d, h + 0.5, out _, out var azimuth);
+                    var cosIncidence = Math.Cos(elevation) * Math.Sin(tilt) * Math.Cos(azimuth - planeAzimuth) + Math.Sin(elevation) * Math.Cos(tilt);
+                    var diffuseTilted = diffuse * (1 + Math.Cos(tilt)) / 2;
+                    var tilted = beamNormal * Math.Max(0, cosIncidence) + diffuseTilted + gh * albedo * (1 - Math.Cos(tilt)) / 2;
+
+                    var ta = monthlyTa[m] + dailyAmplitude / 2 * Math.Cos(2 * Math.PI * (h + 0.5 - 15) / 24);
+                    const double rh = 70;
+                    var td = DewPoint(ta, rh);
+                    var cloudOctas = Math.Max(0, Math.Min(8, 8 * (1 - share) / (1 - 0.3)));
+                    var skyEmissivity = 0.787 + 0.764 * Math.Log((td + 273.15) / 273.0); // Berdahl and Fromberg
+                    var longwaveIn = (skyEmissivity + (1 - skyEmissivity) * cloudOctas / 8 * 0.8) * 5.670374e-8 * Math.Pow(ta + 273.15, 4);
+
+                    globaldefinitions.Gh[d, h] = (float) gh;
+                    globaldefinitions.Gkh[d, h] = (float) tilted;
+                    globaldefinitions.dh[d, h] = (float) diffuse;
+                    globaldefinitions.Dkh[d, h] = (float) diffuseTilted;
+                    globaldefinitions.Bm[d, h] = globaldefinitions.BMh[d, h] = (float) beamNormal;
+                    globaldefinitions.ta[d, h] = (float) ta;
+                    globaldefinitions.td[d, h] = (float) td;
+                    globaldefinitions.rh[d, h] = (float) rh;
+                    globaldefinitions.ff[d, h] = 3f;
+                    globaldefinitions.dd[d, h] = 180f;
+                    globaldefinitions.FFE[d, h] = 0f;
+                    globaldefinitions.FFN[d, h] = 3f;
+                    globaldefinitions.prs[d, h] = (float) (1013.25 * Math.Exp(-alt / 8434.5));
+                    globaldefinitions.bew[d, h] = (float) cloudOctas;
+                    globaldefinitions.ird[d, h] = (float) longwaveIn;
+                    globaldefinitions.iru[d, h] = (float) (0.97 * 5.670374e-8 * Math.Pow(ta + 273.15, 4));
+                    globaldefinitions.ghlum[d, h] = (float) (gh * 110); // lux, luminous efficacy 110 lm/W
+                    globaldefinitions.dhlum[d, h] = (float) (diffuse * 120);
+                    globaldefinitions.sd[d, h] = beamNormal > 120 ? 60f : 0f; // minutes of sunshine (WMO threshold)
+                    globaldefinitions.ghd[d] += (float) gh / 24f;
+                    globaldefinitions.tad[d] += (float) ta / 24f;
+                }
+                if (Sonne.SunriseSunset(lat, lon, tz, d, out var sunrise, out var sunset))
+                {
+                    // one o'clock is 1: the hour of the day plus one, as the day table counts
+                    globaldefinitions.sau[0, d] = (float) (sunrise + 1);
+                    globaldefinitions.sau[1, d] = (float) (sunset + 1);
+                }
+                else
+                    globaldefinitions.sau[0, d] = globaldefinitions.sau[1, d] = 0f;
+            }
+            MonthlyMeans(days, monthOfDay);
+        }
+
+        /// <summary>Means of the hourly values per month (0..11) and for the year (12).</summary>
+        private static void MonthlyMeans(int days, int[] monthOfDay)
+        {
+            var pairs = new (float[,] hourly, float[] monthly)[]
+            {
+                (globaldefinitions.Gh, globaldefinitions.ghi), (globaldefinitions.Gh, globaldefinitions.ghhmonth),
+                (globaldefinitions.dh, globaldefinitions.DhMonth), (globaldefinitions.dh, globaldefinitions.dhhmonth),
+                (globaldefinitions.Bm, globaldefinitions.BmMonth), (globaldefinitions.BMh, globaldefinitions.BmhMonth),
+                (globaldefinitions.Gkh, globaldefinitions.gkmonth), (globaldefinitions.Dkh, globaldefinitions.DkMonth),
+                (globaldefinitions.ta, globaldefinitions.tti), (globaldefinitions.td, globaldefinitions.tdi),
+                (globaldefinitions.rh, globaldefinitions.rhi), (globaldefinitions.ff, globaldefinitions.ffi),
+                (globaldefinitions.dd, globaldefinitions.ddi), (globaldefinitions.prs, globaldefinitions.ppi),
+                (globaldefinitions.bew, globaldefinitions.bgi), (globaldefinitions.ird, globaldefinitions.irdmon),
+                (globaldefinitions.iru, globaldefinitions.irumon), (globaldefinitions.ghlum, globaldefinitions.ghlumm),
+                (globaldefinitions.dhlum, globaldefinitions.dhlumm), (globaldefinitions.g0h, globaldefinitions.g0month),
+                (globaldefinitions.FFE, globaldefinitions.ffei), (globaldefinitions.FFN, globaldefinitions.ffni),
+            };
+            foreach (var (hourly, monthly) in pairs)
+            {
+                var sums = new double[13];
+                var counts = new int[13];
+                for (var d = 0; d < days; d++)
+                for (var h = 0; h < 24; h++)
+                {
+                    sums[monthOfDay[d]] += hourly[d, h];
+                    counts[monthOfDay[d]]++;
+                    sums[12] += hourly[d, h];
+                    counts[12]++;
+                }
+                for (var m = 0; m < 13; m++)
+                    monthly[m] = (float) (sums[m] / counts[m]);
+            }
+            // sunshine duration in hours per month and year
+            Array.Clear(globaldefinitions.sdi, 0, globaldefinitions.sdi.Length);
+            for (var d = 0; d < days; d++)
+            for (var h = 0; h < 24; h++)
+            {
+                globaldefinitions.sdi[monthOfDay[d]] += globaldefinitions.sd[d, h] / 60f;
+                globaldefinitions.sdi[12] += globaldefinitions.sd[d, h] / 60f;
+            }
+            float tlYear = 0;
+            for (var m = 0; m < 12; m++)
+                tlYear += globaldefinitions.tli[m] / 12f;
+            globaldefinitions.tli[12] = tlYear;
+        }
+
+        /// <summary>Days before each month (tnr[month 1..13, leap 0/1]) and the leap flag of each month's year (sy).</summary>
+        private static void FillCalendar(bool leap)
+        {
+            int[] lengths = {31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31};
+            for (var s = 0; s < 2; s++)
+            {
+                short before = 0;
+                for (var m = 1; m <= 13; m++)
+                {
+                    globaldefinitions.tnr[m, s] = before;
+                    if (m <= 12)
+                        before += (short) (lengths[m - 1] + (m == 2 ? s : 0));
+                }
+            }
+            for (var m = 0; m < globaldefinitions.sy.Length; m++)
+                globaldefinitions.sy[m] = (short) (leap ? 1 : 0);
+        }
+
+        /// <summary>Erbs, Klein and Duffie (1982): diffuse fraction of the hourly clearness index.</summary>
+        public static double ErbsDiffuseFraction(double kt)
+        {
+            if (kt <= 0.22)
+                return 1 - 0.09 * kt;
+            if (kt <= 0.8)
+                return 0.9511 - 0.1604 * kt + 4.388 * kt * kt - 16.638 * Math.Pow(kt, 3) + 12.336 * Math.Pow(kt, 4);
+            return 0.165;
+        }
+
+        /// <summary>Magnus formula: dew point (°C) of the air temperature and relative humidity (%).</summary>
+        public static double DewPoint(double ta, double rh)
+        {
+            const double a = 17.62, b = 243.12;
+            var gamma = Math.Log(rh / 100) + a * ta / (b + ta);
+            return b * gamma / (a - gamma);
+        }
+
+        /// <summary>
+        /// Monthly mean air temperature (°C) where none is given: a zonal mean falling with
+        /// latitude, a seasonal swing growing with latitude (warmest in July in the north, January
+        /// in the south), and the standard lapse rate of 6.5 K/km.
+        /// </summary>
+        public static double ClimatologicalTemperature(double latitude, double altitude, int month)
+        {
+            var absLat = Math.Abs(latitude);
+            var annual = 27 - 0.45 * Math.Max(0, absLat - 10) - 0.0065 * altitude;
+            var amplitude = 0.22 * absLat;
+            var warmest = latitude >= 0 ? 6 : 0;
+            return annual + amplitude / 2 * Math.Cos(2 * Math.PI * (month - warmest) / 12.0);
+        }
+    }
+}
