@@ -1,8 +1,6 @@
 using System;
 using System.Threading;
-using DORLATRA.Shared.Helpers;
 using DORLATRA.Shared.Logging;
-using DORLATRA.Shared.Selrator;
 using mnd_70;
 
 namespace DllAccess

@@ -2,9 +2,7 @@ namespace mn_mid;
 
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.VisualBasic.FileIO;
-using mnb00;
 using mnd_70;
-using mn_output;
 using System;
 
 public sealed partial class Chain_algorithms

@@ -31,6 +31,32 @@ namespace DORLATRA.Shared
         InterpolationGhSatNotPossible = 108,
         InterpolationTaNotPossible = 109,
         NoDbAccess = 110,
-        NoLicenseFound = 199
+        NoLicenseFound = 199,
+
+        // the names DllAccess (DLLException) uses for the same codes
+        NoDataInterpolate = InterpolationNotPossible,
+        NoGenerateRG = GenerationOfDailyValuesForGhNotPossible,
+        NoGenerateRGHourly = GenerationOfHourlyValuesForGhNotPossible,
+        NoGenerateRGMinut = GenerationOfMinuteValuesForGhNotPossible,
+        NoGenerateDiffuseRad = GenerationOfDhNotPossible,
+        NoGenerateTemp = GenerationOfTaNotPossible,
+        NoGenerateWindSpeed = GenerationOfFfNotPossible,
+        NoGeneratePrecip = GenerationOfRrNotPossible,
+        NoGenerateHumidity = GenerationOfTdNotPossible,
+        NoGenerateLongwave = GenerationOfGLongNotPossible,
+        NoGenerateSunshine = GenerationOfSdNotPossible,
+        NoInterpolationLocations = ClimateDataNotFound,
+        WMOnumberUnknown = UnknownWmo,
+        NoVarMonthTemp = CalculationOfVariableMonthlyTaNotPossible,
+        NoVarMonthRad = CalculationOfVariableMonthlyGaNotPossible,
+        TMY3NotFound = NoTmy3DatasetFound,
+        NoValidImportTemporal = HourlyImportFileInvalid,
+        WrongTZNoValidImportTemporal = IncorrigibleTimezoneInHourlyImportFIle,
+        NoInterpolateGlob = InterpolationGhNotPossible,
+        NsRgMNoInterpolateGlob = InterpolationGhSatNotPossible,
+        NoInterpolateTemp = InterpolationTaNotPossible,
+        CouldNotAccessDatabase = NoDbAccess,
+        /// <summary>Any other failure of the calculation (no number of its own above).</summary>
+        OtherCommonError = 100
     };
 }

@@ -145,6 +145,7 @@ namespace ClimateModel
         public static float[] tsi = new float[14];
         public static float[] tti = new float[14];
         public static string userdir = "";
+        public static string tempdir = "";
 
         /// <summary>
         /// The calendar year of the month (1..12, up to 13 for the month after) of the calculated
@@ -155,6 +156,27 @@ namespace ClimateModel
             var start = firstmonth > 0 ? firstmonth : 1;
             return month < start ? yearx + 1 : yearx;
         }
+
+        // output units and columns set by the output chain (Chain_algorithms.load_result_sub)
+        public static short StraMonIndex;
+        public static short StrahlIndex;
+        public static short TempIndex;
+        public static short WindIndex;
+        public static short DruckIndex;
+        public static short TrennIndex;
+        public static short man_tab_index;
+        public static short chkKopfzeilen;
+        public static short useranz;
+        public static string StraMonEinh = "";
+        public static string StrahlEinh = "";
+        public static string TempEinh = "";
+        public static string WindEinh = "";
+        public static string DruckEinh = "";
+        public static string userformatfile = "";
+        public static string hoursavename = "";
+        public static string monsavename = "";
+        /// <summary>Parameter numbers of the columns of the user-defined format (0 = none).</summary>
+        public static int[] ParamX = new int[45];
 
         // inputs and working tables of the stand-in's calculation (Generator)
         public static float FlNeigDeg;
