@@ -100,9 +100,11 @@ namespace ClimateModel
                     globaldefinitions.ghlum[d, h] = (float) (gh * 110); // lux, luminous efficacy 110 lm/W
                     globaldefinitions.dhlum[d, h] = (float) (diffuse * 120);
                     globaldefinitions.sd[d, h] = beamNormal > 120 ? 60f : 0f; // minutes of sunshine (WMO threshold)
+                    globaldefinitions.precw[d, h] = (float) (10 * Math.Exp(0.07 * td - 0.075)); // mm, Leckner (1978)
                     globaldefinitions.ghd[d] += (float) gh / 24f;
                     globaldefinitions.tad[d] += (float) ta / 24f;
                 }
+                globaldefinitions.aot_daily[d] = Turbidity.aot_scs(globaldefinitions.datadir, m, lat, lon, alt);
                 if (Sonne.SunriseSunset(lat, lon, tz, d, out var sunrise, out var sunset))
                 {
                     // one o'clock is 1: the hour of the day plus one, as the day table counts

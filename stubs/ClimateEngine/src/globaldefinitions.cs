@@ -9,7 +9,7 @@ namespace ClimateModel
         public static int yearx;
 
         public static float altitude;
-        public static float[] aot_daily = new float[14];
+        public static float[] aot_daily = new float[366];
         public static float[] aotdbi = new float[14];
         public static float[,] bew = new float[366, 24];
         public static float[] bgi = new float[14];

@@ -26,22 +26,37 @@ namespace Meteonorm.Tests.Climate
             return File.ReadAllLines(result.CalculationSettings.OutputFileName);
         }
 
+        private static readonly string[] Months = {"Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec"};
+
+        /// <summary>The rows after the header line that starts with "Month", up to the first empty line.</summary>
+        private static string[] Table(string[] lines, out string header)
+        {
+            header = lines.First(l => l.StartsWith("Month"));
+            return lines.SkipWhile(l => !l.StartsWith("Month")).Skip(1).SkipWhile(l => l.Trim().Length == 0 || l.TrimStart().StartsWith(";") || l.TrimStart().StartsWith("["))
+                .TakeWhile(l => l.Trim().Length > 0).ToArray();
+        }
+
         [Fact]
         public void SavesStandardTmy3AndTmy2Files()
         {
-            var standard = Save(LegacyAccess.StandardFormat, OutputDataTimeFormatCodes.Month, "bern-mon.txt");
-            var header = standard.First(l => l.StartsWith("Month"));
-            Assert.Contains("Gh", header);
-            var rows = standard.SkipWhile(l => l != header).Skip(2).TakeWhile(l => l.Trim().Length > 0).ToList();
-            Assert.Equal(new[] {"Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec"}, rows.Take(12).Select(r => r.Split('\t', ' ', ';')[0]));
+            // standard: monthly sums in kWh/m², the given temperatures
+            var rows = Table(Save(LegacyAccess.StandardFormat, OutputDataTimeFormatCodes.Month, "bern-mon.txt"), out var header);
+            Assert.Equal(new[] {"Month", "H_Gh", "H_Dh", "H_Gk", "H_Dk", "H_Bn", "Ta"}, header.Split(';').Select(c => c.Trim()));
+            Assert.Equal(Months.Concat(new[] {"Year"}), rows.Select(r => r.Split(';')[0].Trim()));
+            Assert.Equal("-0.5", rows[0].Split(';')[6].Trim());
 
+            // TMY3: monthly means in W/m², site block above the table
             var tmy3 = Save(LegacyAccess.Tmy3Format, OutputDataTimeFormatCodes.Month, "bern-tmy3.txt");
-            Assert.Contains(tmy3, l => l.Contains("Bern"));
-            Assert.Equal(12, tmy3.Count(l => new[] {"Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec"}.Any(l.StartsWith)));
+            Assert.Contains("Bern", tmy3);
+            rows = Table(tmy3, out header);
+            Assert.Equal(new[] {"Month", "G_Gh", "G_Bn", "G_Dh", "Lg", "Ld", "N"}, header.Split('\t'));
+            Assert.Equal(Months, rows.Select(r => r.Split('\t')[0]));
+            Assert.Equal("40", rows[0].Split('\t')[1]);
 
+            // TMY2: one header line and one line per hour
             var tmy2 = Save(LegacyAccess.Tmy2Format, OutputDataTimeFormatCodes.Hour, "bern.tm2");
             Assert.Contains("BERN", tmy2[0].ToUpperInvariant());
-            Assert.Equal(8761, tmy2.Length);
+            Assert.Equal(1 + 8760, tmy2.Length);
         }
     }
 }
