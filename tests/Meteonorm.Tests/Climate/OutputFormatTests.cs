@@ -58,5 +58,28 @@ namespace Meteonorm.Tests.Climate
             Assert.Contains("BERN", tmy2[0].ToUpperInvariant());
             Assert.Equal(1 + 8760, tmy2.Length);
         }
+        [Fact]
+        public void UserDefinedFormatFollowsItsFile()
+        {
+            // 45 parameter rows (month, day, hour, Gh, Ta, then none), then separator, units and header flag
+            var format = Path.Combine(Root, "user", "mine.muf");
+            File.WriteAllLines(format, new[] {"16", "17", "18", "1", "6"}.Concat(Enumerable.Repeat("0", 40))
+                .Concat(new[] {"1,;,0,[hPa],0,[W/m2],0,[W/m2],0,[C],0,[m/s],1"}));
+            var settings = Bern(LegacyAccess.UserFormat, OutputDataTimeFormatCodes.Hour);
+            settings.CustomOutputFormatFile = format;
+            var result = DLLAccess.Calculate(settings);
+            result.CalculationSettings.OutputFileName = Path.Combine(Root, "out", "bern-user.txt");
+            DLLAccess.Output(result);
+
+            var lines = File.ReadAllLines(result.CalculationSettings.OutputFileName);
+            Assert.Equal(new[] {"Bern", "m;dm;h;Gh;Ta"}, lines.Take(2));
+            Assert.Equal(2 + 8760, lines.Length);
+            Assert.Equal("1;1;1;0.0", string.Join(";", lines[2].Split(';').Take(4)));
+
+            // a format without a writer for the time step is refused
+            result.CalculationSettings.OutputFormat = LegacyAccess.Tmy3Format;
+            result.CalculationSettings.OutputDataTime = OutputDataTimeFormatCodes.Hour;
+            Assert.Throws<System.NotSupportedException>(() => DLLAccess.Output(result));
+        }
     }
 }
