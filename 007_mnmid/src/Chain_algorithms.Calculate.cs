@@ -37,13 +37,14 @@ public sealed partial class Chain_algorithms
 	private static float[,] userTable;
 
 	/// <summary>
-	/// For the user-defined format (5): the hourly table of its parameter columns, written to
-	/// hoursavename with the separator of the format (header lines when chkKopfzeilen is set).
-	/// The other formats take their values straight from the generated tables.
+	/// For an hourly file of parameter columns (ParamX: the user-defined format 5, or the columns
+	/// the caller set): the hourly table, written to hoursavename with the separator of the format
+	/// (header lines when chkKopfzeilen is set). The other files take their values straight from
+	/// the generated tables.
 	/// </summary>
 	private static void Calculate2(string param365)
 	{
-		if (globaldefinitions.Formattyp != 5)
+		if (!globaldefinitions.hourly_output || Array.TrueForAll(globaldefinitions.ParamX, p => p <= 0))
 			return;
 		var separator = string.IsNullOrEmpty(globaldefinitions.Trennz) ? "\t" : globaldefinitions.Trennz;
 		var year = globaldefinitions.yearx > 0 ? globaldefinitions.yearx : 2005;

@@ -4,7 +4,8 @@
 // and of mn_mid (Chain_algorithms.load_result_sub for the user-defined format).
 //
 // The output format numbers (Formats.xml, which would name them, is not in the tree):
-//   1 Standard (monthly), 2 PVsyst (monthly, hourly), 3 TMY2 (monthly, hourly),
+//   1 Standard (monthly; hourly as columns of the user-defined kind, StandardHourlyColumns,
+//   since no hourly Standard writer is in the tree), 2 PVsyst (monthly, hourly), 3 TMY2 (monthly, hourly),
 //   4 TMY3 (monthly), 5 user-defined (hourly, from the .muf file).
 using System;
 using ClimateModel;
@@ -16,6 +17,9 @@ namespace mnd_70
     public static class LegacyAccess
     {
         public const int StandardFormat = 1, PvsystFormat = 2, Tmy2Format = 3, Tmy3Format = 4, UserFormat = 5;
+
+        /// <summary>Month, day, hour, Gh, Dh, Bn, Gk, Ta, Td, RH, FF, DD, p (numbers of Chain_algorithms.UserParameterNames).</summary>
+        public static readonly int[] StandardHourlyColumns = {16, 17, 18, 1, 2, 3, 4, 6, 7, 8, 9, 10, 11};
 
         public static void PutSettingsIntoGlobaldefinitions(CalculationSettings settings)
         {
@@ -233,6 +237,14 @@ namespace mnd_70
             var file = settings.OutputFileName;
             var hourly = settings.OutputDataTime == OutputDataTimeFormatCodes.Hour;
             globaldefinitions.hoursavename = globaldefinitions.monsavename = file;
+            globaldefinitions.hourly_output = hourly;
+            Array.Clear(globaldefinitions.ParamX, 0, globaldefinitions.ParamX.Length);
+            if (settings.OutputFormat == StandardFormat && hourly)
+            {
+                StandardHourlyColumns.CopyTo(globaldefinitions.ParamX, 0);
+                globaldefinitions.Trennz = "\t";
+                globaldefinitions.chkKopfzeilen = 1;
+            }
             Sprache_output.Monatsname_X();
             // units and columns of the format (and for format 5 the user file and its table)
             mn_mid.Chain_algorithms.load_result_sub();
@@ -260,6 +272,7 @@ namespace mnd_70
                 case Tmy3Format when !hourly:
                     MonSave(OutPut3.TMY3MonSave, file);
                     break;
+                case StandardFormat:
                 case UserFormat when hourly:
                     break; // written by load_result_sub (Calculate2)
                 default:

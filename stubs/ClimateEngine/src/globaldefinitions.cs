@@ -174,6 +174,8 @@ namespace ClimateModel
         public static string DruckEinh = "";
         public static string userformatfile = "";
         public static string hoursavename = "";
+        /// <summary>Set while an hourly file is written.</summary>
+        public static bool hourly_output;
         public static string monsavename = "";
         /// <summary>Parameter numbers of the columns of the user-defined format (0 = none).</summary>
         public static int[] ParamX = new int[45];

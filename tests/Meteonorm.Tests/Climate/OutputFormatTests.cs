@@ -44,6 +44,9 @@ namespace Meteonorm.Tests.Climate
             Assert.Equal(new[] {"Month", "H_Gh", "H_Dh", "H_Gk", "H_Dk", "H_Bn", "Ta"}, header.Split(';').Select(c => c.Trim()));
             Assert.Equal(Months.Concat(new[] {"Year"}), rows.Select(r => r.Split(';')[0].Trim()));
             Assert.Equal("-0.5", rows[0].Split(';')[6].Trim());
+            var hourly = Save(LegacyAccess.StandardFormat, OutputDataTimeFormatCodes.Hour, "bern-hour.txt");
+            Assert.Equal("m\tdm\th\tGh\tDh\tBn\tGk\tTa\tTd\tRH\tFF\tDD\tp", hourly[1]);
+            Assert.Equal(2 + 8760, hourly.Length);
 
             // TMY3: monthly means in W/m², site block above the table
             var tmy3 = Save(LegacyAccess.Tmy3Format, OutputDataTimeFormatCodes.Month, "bern-tmy3.txt");
