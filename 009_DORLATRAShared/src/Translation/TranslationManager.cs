@@ -57,6 +57,7 @@ namespace DORLATRA.Shared.Translation
                 if (value == null || Equals(value, Thread.CurrentThread.CurrentUICulture))
                     return;
                 Thread.CurrentThread.CurrentUICulture = value;
+                CultureInfo.DefaultThreadCurrentUICulture = value;
                 LanguageChanged?.Invoke(this, EventArgs.Empty);
             }
         }
