@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Drawing;
+using System.Drawing.Imaging;
+using RdmTools.Lib.Codecs;
 using DllAccess;
 using Xunit;
 
@@ -101,7 +104,7 @@ namespace Meteonorm.Tests.Climate
         }
 
         [Fact]
-        public void TurbidityAltitudeAndTimezoneForCoordinates()
+        public void TurbidityAltitudeTimezoneAndHorizonForCoordinates()
         {
             var dataDirectory = Path.Combine(Root, "data");
             var turbidity = DLLAccess.CalculateTurbidity(46.95, 7.44, 540, dataDirectory);
@@ -114,7 +117,24 @@ namespace Meteonorm.Tests.Climate
             Assert.Equal(1f, Utilities.GetTimezone(48.2, 16.37, dataDirectory));
             Assert.Equal(-5f, Utilities.GetTimezone(40.7, -74.0, dataDirectory));
             Assert.Null(Utilities.GetAltitude(95, 7.44, dataDirectory));
-            Assert.Equal(0f, Utilities.GetAltitude(46.95, 7.44, dataDirectory)); // no terrain tiles: sea level
+            Assert.Equal(0f, Utilities.GetAltitude(46.95, 7.44, dataDirectory)); // no terrain tile: sea level
+
+            // a terrain tile (from 45 N / 5 E) at 1234 m with a ridge 1000 m higher from 4.6 km north on
+            Directory.CreateDirectory(Path.Combine(dataDirectory, "dtm3"));
+            var codec = new DefaultAltitudeCodec();
+            using (var tile = new Bitmap(700, 700))
+            {
+                using (var graphics = Graphics.FromImage(tile))
+                {
+                    graphics.Clear(codec.Encode(1234));
+                    graphics.FillRectangle(new SolidBrush(codec.Encode(2234)), 0, 650, 700, 50);
+                }
+                tile.Save(Path.Combine(dataDirectory, "dtm3", "dtm3_45_05.png"), ImageFormat.Png);
+            }
+            Assert.Equal(1234f, Utilities.GetAltitude(45.5, 5.5, dataDirectory));
+            var horizon = Utilities.GetHorizon(45.5, 5.5, 1234, dataDirectory);
+            Assert.InRange(horizon.Single(p => p.X == 0).Y, 11, 13); // atan(1000 m / 4.6 km)
+            Assert.Equal(2, horizon.Single(p => p.X == 180).Y);
         }
     }
 }
