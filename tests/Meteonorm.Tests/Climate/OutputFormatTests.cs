@@ -1,0 +1,88 @@
+using System.IO;
+using System.Linq;
+using DllAccess;
+using mnd_70;
+using Xunit;
+
+namespace Meteonorm.Tests.Climate
+{
+    [Collection("ClimateEngine")]
+    public class OutputFormatTests : ClimateTestBase
+    {
+        public OutputFormatTests()
+        {
+            // the writers open (not read) the location databases when first used
+            File.WriteAllBytes(Path.Combine(Root, "data", "meteonorm8_small.sqlite"), new byte[0]);
+            File.WriteAllBytes(Path.Combine(Root, "user", "stnuser2013.sqlite"), new byte[0]);
+            ClimateModel.globaldefinitions.datadir = Path.Combine(Root, "data");
+            ClimateModel.globaldefinitions.userdir = Path.Combine(Root, "user");
+        }
+
+        private string[] Save(int format, OutputDataTimeFormatCodes time, string name)
+        {
+            var result = DLLAccess.Calculate(Bern(format, time));
+            result.CalculationSettings.OutputFileName = Path.Combine(Root, "out", name);
+            DLLAccess.Output(result);
+            return File.ReadAllLines(result.CalculationSettings.OutputFileName);
+        }
+
+        private static readonly string[] Months = {"Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec"};
+
+        /// <summary>The rows after the header line that starts with "Month", up to the first empty line.</summary>
+        private static string[] Table(string[] lines, out string header)
+        {
+            header = lines.First(l => l.StartsWith("Month"));
+            return lines.SkipWhile(l => !l.StartsWith("Month")).Skip(1).SkipWhile(l => l.Trim().Length == 0 || l.TrimStart().StartsWith(";") || l.TrimStart().StartsWith("["))
+                .TakeWhile(l => l.Trim().Length > 0).ToArray();
+        }
+
+        [Fact]
+        public void SavesStandardTmy3AndTmy2Files()
+        {
+            // standard: monthly sums in kWh/m², the given temperatures
+            var rows = Table(Save(LegacyAccess.StandardFormat, OutputDataTimeFormatCodes.Month, "bern-mon.txt"), out var header);
+            Assert.Equal(new[] {"Month", "H_Gh", "H_Dh", "H_Gk", "H_Dk", "H_Bn", "Ta"}, header.Split(';').Select(c => c.Trim()));
+            Assert.Equal(Months.Concat(new[] {"Year"}), rows.Select(r => r.Split(';')[0].Trim()));
+            Assert.Equal("-0.5", rows[0].Split(';')[6].Trim());
+            var hourly = Save(LegacyAccess.StandardFormat, OutputDataTimeFormatCodes.Hour, "bern-hour.txt");
+            Assert.Equal("m\tdm\th\tGh\tDh\tBn\tGk\tTa\tTd\tRH\tFF\tDD\tp", hourly[1]);
+            Assert.Equal(2 + 8760, hourly.Length);
+
+            // TMY3: monthly means in W/m², site block above the table
+            var tmy3 = Save(LegacyAccess.Tmy3Format, OutputDataTimeFormatCodes.Month, "bern-tmy3.txt");
+            Assert.Contains("Bern", tmy3);
+            rows = Table(tmy3, out header);
+            Assert.Equal(new[] {"Month", "G_Gh", "G_Bn", "G_Dh", "Lg", "Ld", "N"}, header.Split('\t'));
+            Assert.Equal(Months, rows.Select(r => r.Split('\t')[0]));
+            Assert.Equal("40", rows[0].Split('\t')[1]);
+
+            // TMY2: one header line and one line per hour
+            var tmy2 = Save(LegacyAccess.Tmy2Format, OutputDataTimeFormatCodes.Hour, "bern.tm2");
+            Assert.Contains("BERN", tmy2[0].ToUpperInvariant());
+            Assert.Equal(1 + 8760, tmy2.Length);
+        }
+        [Fact]
+        public void UserDefinedFormatFollowsItsFile()
+        {
+            // 45 parameter rows (month, day, hour, Gh, Ta, then none), then separator, units and header flag
+            var format = Path.Combine(Root, "user", "mine.muf");
+            File.WriteAllLines(format, new[] {"16", "17", "18", "1", "6"}.Concat(Enumerable.Repeat("0", 40))
+                .Concat(new[] {"1,;,0,[hPa],0,[W/m2],0,[W/m2],0,[C],0,[m/s],1"}));
+            var settings = Bern(LegacyAccess.UserFormat, OutputDataTimeFormatCodes.Hour);
+            settings.CustomOutputFormatFile = format;
+            var result = DLLAccess.Calculate(settings);
+            result.CalculationSettings.OutputFileName = Path.Combine(Root, "out", "bern-user.txt");
+            DLLAccess.Output(result);
+
+            var lines = File.ReadAllLines(result.CalculationSettings.OutputFileName);
+            Assert.Equal(new[] {"Bern", "m;dm;h;Gh;Ta"}, lines.Take(2));
+            Assert.Equal(2 + 8760, lines.Length);
+            Assert.Equal("1;1;1;0.0", string.Join(";", lines[2].Split(';').Take(4)));
+
+            // a format without a writer for the time step is refused
+            result.CalculationSettings.OutputFormat = LegacyAccess.Tmy3Format;
+            result.CalculationSettings.OutputDataTime = OutputDataTimeFormatCodes.Hour;
+            Assert.Throws<System.NotSupportedException>(() => DLLAccess.Output(result));
+        }
+    }
+}
