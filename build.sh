@@ -4,6 +4,10 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+# native stand-ins (gcc): found by Mono through LD_LIBRARY_PATH
+native="$PWD/out/native"
+stubs/SQLiteInterop/build.sh "$native"
+export LD_LIBRARY_PATH="$native${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 dotnet build QuareTix.sln -nologo -v q
 if [ "${1:-}" = "test" ]; then
   run=(dotnet test QuareTix.sln --no-build -nologo)
