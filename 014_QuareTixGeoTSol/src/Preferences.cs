@@ -264,9 +264,10 @@ namespace QuareTix.GeoTSol
 		}
 
 		/// <summary>
-		/// Relative path joined to GeoTSOLUserFolder by DatabaseFavoritesFullPath.
+		/// Relative path joined to GeoTSOLUserFolder by DatabaseFavoritesFullPath, and the name of the
+		/// embedded default file, which the build writes with the platform's folder separator.
 		/// </summary>
-		public static string DefaultDatabaseFavoritesPath => @"Abfragen\standard.fav";
+		public static string DefaultDatabaseFavoritesPath => Path.Combine("Abfragen", "standard.fav");
 
 		private static bool _DatabaseMaintenanceMode;
 

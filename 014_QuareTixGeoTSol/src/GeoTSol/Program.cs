@@ -304,6 +304,7 @@ namespace GeoTSol
             Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(Preferences.DefaultDatabaseFavoritesPath);
             try
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(filename));
                 using (StreamReader streamReader = new StreamReader(stream))
                 {
                     File.WriteAllText(filename, streamReader.ReadToEnd());
