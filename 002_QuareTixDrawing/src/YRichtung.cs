@@ -6,6 +6,10 @@ namespace QuareTix.Drawing
     public enum YRichtung
     {
         Up,
-        Down
+        Down,
+        // Names of the same two orientations used in DrawingContext and Rect2D: Y grows upward
+        // from the bottom (origin "unten").
+        PointsUpAt_Y1 = Up,
+        Unten = Up
     }
 }
