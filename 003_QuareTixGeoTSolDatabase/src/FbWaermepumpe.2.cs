@@ -301,6 +301,7 @@ namespace QuareTix.GeoTSol.Database
             // Nullable columns are read through ReadSqlValue with a fallback value.
             Kaeltemittel = this.ReadSqlValue<string>(row["KAELTEMITTEL"], null);
             Stromversorgung = ((FbStromversorgung)this.ReadSqlValue<int>(row["STROMVERSORGUNG"], 0));
+            ReadKennzeichen(row);
 
             // um doppelte Prüfpunkte oder Einsatzgrenzen zu vermeiden von Datenbank komplett neu aufbauen
             foreach (DataRow r in pruefpunkte)
@@ -398,6 +399,8 @@ namespace QuareTix.GeoTSol.Database
 
                 update.ExecuteNonQuery();
             }
+
+            UpdateKennzeichen(createCommand);
 
             // Child rows are written after the product row on the same command factory.
             UpdateExtraProperties(createCommand);
@@ -612,6 +615,7 @@ namespace QuareTix.GeoTSol.Database
             HeizstabElLeistung = (double)ext["HEIZSTAB_EL_LEISTUNG"];
             Kaeltemittel = this.ReadSqlValue<string>(ext["KAELTEMITTEL"], null);
             Stromversorgung = (FbStromversorgung)this.ReadSqlValue<int>(ext["STROMVERSORGUNG"], 0);
+            ReadKennzeichen(ext);
             var elLeistung = (double)ext["EL_LEISTUNG"];
             switch (ProductClass)
             {
@@ -645,37 +649,42 @@ namespace QuareTix.GeoTSol.Database
         public double COP_Nennleistungspunkt => Nennleistungspunkt.Nenn.COP;
 
         /// <summary>
-        /// Eine Inverter-Wärmepumpe moduliert: ihre Prüfpunkte haben eine kleinere Minimal- als
-        /// Nennleistung. Setzen skaliert Minimal- und Maximalpunkte aller Prüfpunkte entsprechend.
+        /// Inverter-Wärmepumpe (WAERMEPUMPEN.HAT_INVERTER).
         /// </summary>
-        [XmlIgnore]
-        public bool HatInverter
-        {
-            get { return Pruefpunkte.Any(p => p.Min != null && p.Nenn != null && p.Min.P_Heizen < p.Nenn.P_Heizen); }
-            set
-            {
-                if (value == HatInverter)
-                    return;
-                foreach (var p in Pruefpunkte.Where(p => p.Nenn != null))
-                {
-                    p.Min = value ? p.Nenn.Skalieren(STANDARD_CD, MIN_LEISTUNG) : p.Nenn.Copy();
-                    p.Max = value ? p.Nenn.Skalieren(STANDARD_CD, MAX_LEISTUNG) : p.Nenn.Copy();
-                }
-                InvalidateBetriebspunkte();
-            }
-        }
+        public bool HatInverter { get; set; }
 
         /// <summary>
-        /// Produkt aus der BAFA-Liste; die Datenbank führt dazu keine Spalte.
+        /// Produkt aus der BAFA-Liste (WAERMEPUMPEN.FROM_BAFA_LISTE).
         /// </summary>
-        [XmlIgnore]
         public bool FromBafaListe { get; set; }
 
         /// <summary>
-        /// Gültigkeit des BAFA-Listeneintrags.
+        /// Gültigkeit des BAFA-Listeneintrags (WAERMEPUMPEN.BAFA_LISTE_DATUM).
         /// </summary>
-        [XmlIgnore]
         public DateTime BafaListeDatum { get; set; }
+
+        /// <summary>
+        /// Die Kennzeichen der älteren Produktdaten aus einer WAERMEPUMPEN-Zeile.
+        /// </summary>
+        private void ReadKennzeichen(DataRow row)
+        {
+            HatInverter = ReadSqlValue<short>(row["HAT_INVERTER"]) == 1;
+            FromBafaListe = ReadSqlValue<short>(row["FROM_BAFA_LISTE"]) == 1;
+            BafaListeDatum = ReadSqlValue(row["BAFA_LISTE_DATUM"], DateTime.MinValue);
+        }
+
+        private void UpdateKennzeichen(Func<FbCommand> createCommand)
+        {
+            using (FbCommand update = createCommand())
+            {
+                update.CommandText = "update WAERMEPUMPEN set HAT_INVERTER = @HAT_INVERTER, FROM_BAFA_LISTE = @FROM_BAFA_LISTE, BAFA_LISTE_DATUM = @BAFA_LISTE_DATUM where ID = @ID";
+                update.Parameters.AddWithValue("@HAT_INVERTER", Convert.ToInt32(HatInverter));
+                update.Parameters.AddWithValue("@FROM_BAFA_LISTE", Convert.ToInt32(FromBafaListe));
+                update.Parameters.AddWithValue("@BAFA_LISTE_DATUM", BafaListeDatum);
+                update.Parameters.AddWithValue("@ID", ID.ToString());
+                update.ExecuteNonQuery();
+            }
+        }
 
         /// <summary>
         /// Der Prüfpunkt, der als Nennleistungspunkt markiert ist, sonst der bei
