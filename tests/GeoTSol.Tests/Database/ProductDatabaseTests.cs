@@ -55,7 +55,7 @@ namespace GeoTSol.Tests.Database
             var loaded = FbDataModule.GetProduct<FbWaermepumpe>(copy.ID);
             Assert.NotEqual(source, copy.ID);
             Assert.True(loaded.UserDefined);
-            Assert.Equal(12, loaded.Pruefpunkte.Count);
+            Assert.Equal(16, loaded.Pruefpunkte.Count);
 
             loaded.Name = "Sole 10 geändert";
             loaded.HatInverter = true;
@@ -63,7 +63,7 @@ namespace GeoTSol.Tests.Database
             FbDataModule.UpdateProduct(loaded, true);
             var edited = FbDataModule.GetProduct<FbWaermepumpe>(copy.ID);
             Assert.Equal("Sole 10 geändert", edited.Name);
-            Assert.Equal(11, edited.Pruefpunkte.Count);
+            Assert.Equal(15, edited.Pruefpunkte.Count);
             Assert.True(edited.HatInverter);
 
             FbDataModule.DeleteProduct(copy.ID);
