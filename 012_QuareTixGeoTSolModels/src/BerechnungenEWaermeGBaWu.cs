@@ -116,7 +116,7 @@ namespace QuareTix.GeoTSol.Models
         {
             double flachenanteil = _model.HeizungInfo.Werte.MehrAlsZweiWohnungen ? 0.06 : 0.07;
             // Tube collectors need 80% of the area: 0.07 becomes 0.056, and 0.06 becomes 0.048.
-            if (_model.KollektorInfo.Werte.ProductClass == FbProductClass.Röhrenkollektor) flachenanteil *= 0.8;
+            if (_model.KollektorInfo.Werte.ProductClass == FbProductClass.Roehrenkollektor) flachenanteil *= 0.8;
             return flachenanteil;
         }
         private double AktuelleSolareFlaeche() {

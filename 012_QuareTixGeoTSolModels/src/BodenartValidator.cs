@@ -47,21 +47,21 @@ namespace QuareTix.GeoTSol.Models
         {
             // Heat capacity is accepted from 0 to 1000 inclusive, so 0 passes.
             RuleFor(x => (double)x.Waermekapazitaet)
-                .GreaterThanOrEqualTo(0, "",
+                .GreaterThanOrEqualTo(0, "MJ/(m³·K)",
                 Deklarationen.Properties.Resources.RS_SpezWaermekapazitaetErdreichGroesserGleich)
-                .LessThanOrEqualTo(1000, "",
+                .LessThanOrEqualTo(1000, "MJ/(m³·K)",
                 Deklarationen.Properties.Resources.RS_SpezWaermekapazitaetErdreichKleinerGleich);
             // Conductivity is accepted from 0 to 100 inclusive.
             RuleFor(x => (double)x.Leitfaehigkeit)
-                .GreaterThanOrEqualTo(0, "",
+                .GreaterThanOrEqualTo(0, "W/(m·K)",
                 Deklarationen.Properties.Resources.RS_LeitfaehigkeitErdreichGroesserGleich)
-                .LessThanOrEqualTo(100, "",
+                .LessThanOrEqualTo(100, "W/(m·K)",
                 Deklarationen.Properties.Resources.RS_LeitfaehigkeitErdreichKleinerGleich);
             // The lower bound is strict: a water share of exactly 0 fails, while 100 passes.
             RuleFor(x => (double)x.Wasseranteil)
-                .GreaterThan(0, "",
+                .GreaterThan(0, "%",
                 Deklarationen.Properties.Resources.RS_WasseranteilErdreichGroesserGleich)
-                .LessThanOrEqualTo(100, "",
+                .LessThanOrEqualTo(100, "%",
                 Deklarationen.Properties.Resources.RS_WasseranteilErdreichKleinerGleich);
         }
 

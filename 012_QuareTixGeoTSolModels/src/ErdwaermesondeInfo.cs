@@ -4,8 +4,6 @@ using QuareTix.Common;
 using QuareTix.Common.UnitConversion;
 using QuareTix.GeoTSol.Database;
 using QuareTix.GeoTSol.Deklarationen;
-using QuareTix.GeoTSol.t_sol;
-using QuareTix.GeoTSol.Validator;
 
 namespace QuareTix.GeoTSol.Models
 {

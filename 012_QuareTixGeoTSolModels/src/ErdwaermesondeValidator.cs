@@ -72,10 +72,10 @@ namespace QuareTix.GeoTSol.Models
             // Zero is rejected, but 10000 is still accepted.
             RuleFor(ews => ews.MaxBohrtiefe).GreaterThan(0).WithMessage(Resources.RS_ErdwaermesondeMaxBohrtiefeGroesserAls).LessThanOrEqualTo(10000).WithMessage(Resources.RS_ErdwaermesondeMaxBohrtiefeKleinerAls);
             // Both bounds are inclusive, so 50 and 1000 pass.
-            RuleFor(ews => ews.Bohrlochdurchmesser).GreaterThanOrEqualTo(50).WithMessage(Resources.RS_ErdwaermesondeBohrlochdurchmesserGroesserGleich).LessThanOrEqualTo(1000).WithMessage(Resources.RS_ErdwaermesondeBohrlochdurchmesserKleinerGleich);
-            RuleFor(ews => ews.ErdreichTemperatur).GreaterThanOrEqualTo(5).WithMessage(Resources.RS_ErdwaermesondeErdreichtemperaturGroesserGleich).LessThanOrEqualTo(15).WithMessage(Resources.RS_ErdwaermesondeErdreichtemperaturKleinerGleich);
+            RuleFor(ews => ews.Bohrlochdurchmesser).GreaterThanOrEqualTo(50, "mm", Resources.RS_ErdwaermesondeBohrlochdurchmesserGroesserGleich).LessThanOrEqualTo(1000, "mm", Resources.RS_ErdwaermesondeBohrlochdurchmesserKleinerGleich);
+            RuleFor(ews => ews.ErdreichTemperatur).GreaterThanOrEqualTo(5, "°C", Resources.RS_ErdwaermesondeErdreichtemperaturGroesserGleich).LessThanOrEqualTo(15, "°C", Resources.RS_ErdwaermesondeErdreichtemperaturKleinerGleich);
             // A share of 0 passes, so a probe without glycol is valid.
-            RuleFor(ews => ews.AnteilGlykol).GreaterThanOrEqualTo(0).WithMessage(Resources.RS_GlykolanteilGroesserGleich).LessThanOrEqualTo(50).WithMessage(Resources.RS_GlykolanteilKleinerGleich);
+            RuleFor(ews => ews.AnteilGlykol).GreaterThanOrEqualTo(0, "%", Resources.RS_GlykolanteilGroesserGleich).LessThanOrEqualTo(50, "%", Resources.RS_GlykolanteilKleinerGleich);
 
 
         }

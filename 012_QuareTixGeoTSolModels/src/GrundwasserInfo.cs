@@ -86,7 +86,7 @@ namespace QuareTix.GeoTSol.Models
     /// </summary>
     public override double GesamtleistungQuellenpumpen(WaermepumpeInfo wp)
     {
-      if (wp.Medium != Medium.Sole)
+      if (wp.Medium != WpMedienTyp.Sole)
         return _werte.NennleistungGrundwasserpumpe;
       else
         return wp.LeistungQuellenpumpe + _werte.NennleistungGrundwasserpumpe;
@@ -98,7 +98,7 @@ namespace QuareTix.GeoTSol.Models
       double wp_wasser = 0;
       // Only brine heat pumps are cast to WpSoleWasserInfo; any other pump adds nothing to the
       // total.
-      if (wp.Medium == Medium.Sole)
+      if (wp.Medium == WpMedienTyp.Sole)
       {
         wp_wasser = ((WpSoleWasserInfo)wp).NennleistungSolepumpe.GetValue();
       }

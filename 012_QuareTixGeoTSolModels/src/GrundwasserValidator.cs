@@ -61,8 +61,8 @@ namespace QuareTix.GeoTSol.Models
 
       // Minimum groundwater temperature must lie in 5..20.
       RuleFor(Expression.Lambda<Func<Grundwasser, double>>(Expression.Property(x, "MinTemperatur") ,x))
-        .GreaterThanOrEqualTo(5, Resources.RS_MinGrundwassertemperaturGroesserGleich)
-        .LessThanOrEqualTo(20, Resources.RS_MinGrundwassertemperaturKleinerGleich);
+        .GreaterThanOrEqualTo(5, "°C", Resources.RS_MinGrundwassertemperaturGroesserGleich)
+        .LessThanOrEqualTo(20, "°C", Resources.RS_MinGrundwassertemperaturKleinerGleich);
 
       x = Expression.Parameter(typeof(Grundwasser));
 
@@ -71,22 +71,22 @@ namespace QuareTix.GeoTSol.Models
       RuleFor(Expression.Lambda<Func<Grundwasser, double>>
         (Expression.Property(x, "MaxTemperatur"),x))
 
-        .GreaterThanOrEqualTo(5, Resources.RS_MaxGrundwassertemperaturGroesserGleich)
-        .LessThanOrEqualTo(20, Resources.RS_MaxGrundwasserTemperaturKleinerGleich)
+        .GreaterThanOrEqualTo(5, "°C", Resources.RS_MaxGrundwassertemperaturGroesserGleich)
+        .LessThanOrEqualTo(20, "°C", Resources.RS_MaxGrundwasserTemperaturKleinerGleich)
         .Must((gw, maxTemperatur) => maxTemperatur >= gw.MinTemperatur)
           .WithMessage(Resources.RS_MaxGrundwassertemperaturGroesserGleichAlsMinimale);
       x = Expression.Parameter(typeof(Grundwasser));
 
       // Intermediate circuit temperature drop must lie in 0.5..5.
       RuleFor(Expression.Lambda<Func<Grundwasser, double>>(Expression.Property(x, "TemperaturabsenkungZwischenkreis") , x))
-       .GreaterThanOrEqualTo(0.5, Resources.RS_TemperaturAbsenkungZwischenkreisGroesserGleich)
-       .LessThanOrEqualTo(5, Resources.RS_TemperaturabsenkungZwischenkreisKleinerGleich);
+       .GreaterThanOrEqualTo(0.5, "K", Resources.RS_TemperaturAbsenkungZwischenkreisGroesserGleich)
+       .LessThanOrEqualTo(5, "K", Resources.RS_TemperaturabsenkungZwischenkreisKleinerGleich);
       x = Expression.Parameter(typeof(Grundwasser));
       
       // Groundwater pump rated power must lie in 5..1000.
       RuleFor(Expression.Lambda<Func<Grundwasser, double>>(Expression.Property(x, "NennleistungGrundwasserpumpe"), x))
-        .GreaterThanOrEqualTo(5, Resources.RS_NennleistungGrundwasserpumpeGroesserGleich)
-        .LessThanOrEqualTo(1000, Resources.RS_NennleistungGrundwasserpumpeKleinerGleich);
+        .GreaterThanOrEqualTo(5, "W", Resources.RS_NennleistungGrundwasserpumpeGroesserGleich)
+        .LessThanOrEqualTo(1000, "W", Resources.RS_NennleistungGrundwasserpumpeKleinerGleich);
     }
     #region IModelCheckable Members
 

@@ -1,4 +1,3 @@
-using QuareTix.Common.Validation;
 using QuareTix.GeoTSol.Deklarationen;
 using FluentValidation;
 using System.Collections.Generic;
@@ -37,8 +36,8 @@ namespace QuareTix.GeoTSol.Models
             : base()
         {
             this.RuleFor(x => x.AnteilNT).
-                GreaterThanOrEqualTo(0.0, "", Deklarationen.Properties.Resources.RS_HeizungAnteilNiedertemperaturheizungGroesserGleich).
-                LessThanOrEqualTo(100.0, "", Deklarationen.Properties.Resources.RS_HeizungAnteilNiedertemperaturheizungKleinerGleich);
+                GreaterThanOrEqualTo(0.0, "%", Deklarationen.Properties.Resources.RS_HeizungAnteilNiedertemperaturheizungGroesserGleich).
+                LessThanOrEqualTo(100.0, "%", Deklarationen.Properties.Resources.RS_HeizungAnteilNiedertemperaturheizungKleinerGleich);
 
             // These rules run only when the low-temperature share is above zero, so with a share
             // of 0 the low-temperature flow and return values are not checked at all and may hold
@@ -51,14 +50,14 @@ namespace QuareTix.GeoTSol.Models
                     // from 32 up to the cap of 40.
                     this.RuleFor(x => x.TVorlaufNT).Must((hzg, x) => (x >= (hzg.Rauminnentemperatur + 5.0))).
                         WithMessage(Deklarationen.Properties.Resources.RS_HeizungVorlauftemperaturNiedertemperaturheizungGroesserGleichRauminnentemperatur).
-                        LessThanOrEqualTo(40.0, "", Deklarationen.Properties.Resources.RS_HeizungVorlauftemperaturNiedertemperaturheizungKleinerGleich).
-                        Must((hzg, TVorlaufNT) => ((TVorlaufNT - hzg.TRuecklaufNT) >= 2.0), 2.0, "", Deklarationen.Properties.Resources.RS_HeizungVorlauftemperaturGroesserAlsRuecklauftemperatur);
+                        LessThanOrEqualTo(40.0, "°C", Deklarationen.Properties.Resources.RS_HeizungVorlauftemperaturNiedertemperaturheizungKleinerGleich).
+                        Must((hzg, TVorlaufNT) => ((TVorlaufNT - hzg.TRuecklaufNT) >= 2.0), 2.0, "K", Deklarationen.Properties.Resources.RS_HeizungVorlauftemperaturGroesserAlsRuecklauftemperatur);
 
                     // The low-temperature return must be at least 2 above the room temperature and
                     // at most 37, which keeps 2 of headroom below the flow cap of 40.
                     this.RuleFor(x => x.TRuecklaufNT).Must((hzg, x) => (x >= (hzg.Rauminnentemperatur + 2.0))).
                         WithMessage(Deklarationen.Properties.Resources.RS_HeizungRuecklauftemperaturNiedertemperaturheizungGroesserGleichRaumtemperatur).
-                        LessThanOrEqualTo(37.0, "", Deklarationen.Properties.Resources.RS_HeizungRuecklauftemperaturNiedertemperaturheizungKleinerGleich);
+                        LessThanOrEqualTo(37.0, "°C", Deklarationen.Properties.Resources.RS_HeizungRuecklauftemperaturNiedertemperaturheizungKleinerGleich);
                 });
 
             // The high-temperature rules apply only when the high-temperature share is above zero;
@@ -70,40 +69,40 @@ namespace QuareTix.GeoTSol.Models
                     // The high-temperature flow must lie in 35..70 and exceed its return by at
                     // least 10; e.g. a return of 55 needs a flow of 65 to 70, and a return above
                     // 60 can never pass.
-                    this.RuleFor(x => x.TVorlaufHT).GreaterThanOrEqualTo(35.0, "", Deklarationen.Properties.Resources.RS_HeizungVorlauftemperaturHochtemperaturheizungGroesserGleich).
-                        LessThanOrEqualTo(70.0, "", Deklarationen.Properties.Resources.RS_HeizungVorlauftemperaturHochtemperaturheizungKleinerGleich).
-                        Must((hzg, TVorlaufHT) => ((TVorlaufHT - hzg.TRuecklaufHT) >= 10.0), 10.0, "", Deklarationen.Properties.Resources.RS_HeizungVorlauftemperaturGroesserAlsRuecklauftemperatur);
+                    this.RuleFor(x => x.TVorlaufHT).GreaterThanOrEqualTo(35.0, "°C", Deklarationen.Properties.Resources.RS_HeizungVorlauftemperaturHochtemperaturheizungGroesserGleich).
+                        LessThanOrEqualTo(70.0, "°C", Deklarationen.Properties.Resources.RS_HeizungVorlauftemperaturHochtemperaturheizungKleinerGleich).
+                        Must((hzg, TVorlaufHT) => ((TVorlaufHT - hzg.TRuecklaufHT) >= 10.0), 10.0, "K", Deklarationen.Properties.Resources.RS_HeizungVorlauftemperaturGroesserAlsRuecklauftemperatur);
 
                     // Return range 27..65; its lower bound of 27 plus the spread of 10 meets the
                     // flow lower bound of 35 only from a return of 25, so in practice the flow
                     // bound of 35 and the spread decide the lowest usable pair.
-                    this.RuleFor(x => x.TRuecklaufHT).GreaterThanOrEqualTo(27.0, "", Deklarationen.Properties.Resources.RS_HeizungRuecklauftemperaturHochtemperaturheizungGroesserGleich).
-                        LessThanOrEqualTo(65.0, "", Deklarationen.Properties.Resources.RS_HeizungRuecklauftemperaturHochtemperaturheizungKleinerGleich);
+                    this.RuleFor(x => x.TRuecklaufHT).GreaterThanOrEqualTo(27.0, "°C", Deklarationen.Properties.Resources.RS_HeizungRuecklauftemperaturHochtemperaturheizungGroesserGleich).
+                        LessThanOrEqualTo(65.0, "°C", Deklarationen.Properties.Resources.RS_HeizungRuecklauftemperaturHochtemperaturheizungKleinerGleich);
                 });
 
             // The heating load is checked only when the demand input mode is set to heating load;
             // in any other mode its value is ignored.
-            this.RuleFor(x => x.Heizlast).GreaterThanOrEqualTo(0.0, "", Deklarationen.Properties.Resources.RS_HeizungHeizlastGroesserGleich).
-                LessThanOrEqualTo(1000.0, "", Deklarationen.Properties.Resources.RS_HeizungHeizlastKleinerGleich).
+            this.RuleFor(x => x.Heizlast).GreaterThanOrEqualTo(0.0, "kW", Deklarationen.Properties.Resources.RS_HeizungHeizlastGroesserGleich).
+                LessThanOrEqualTo(1000.0, "kW", Deklarationen.Properties.Resources.RS_HeizungHeizlastKleinerGleich).
                 When(x => (x.Bedarfseingabe == HeizungBedarfseingabe.Heizlast));
 
             // The annual output is always checked, whatever the demand input mode; 0 is allowed.
-            this.RuleFor(x => x.ErzeugerabgabeJahressumme).GreaterThanOrEqualTo(0.0, "", Deklarationen.Properties.Resources.RS_HeizungErzeugerwaermeabgabeJahressummeGroesserGleich).
-                LessThanOrEqualTo(10000.0, "", Deklarationen.Properties.Resources.RS_HeizungErzeugerwaermeabgabeJahressummeKleinerGleich);
+            this.RuleFor(x => x.ErzeugerabgabeJahressumme).GreaterThanOrEqualTo(0.0, "kWh", Deklarationen.Properties.Resources.RS_HeizungErzeugerwaermeabgabeJahressummeGroesserGleich).
+                LessThanOrEqualTo(10000.0, "kWh", Deklarationen.Properties.Resources.RS_HeizungErzeugerwaermeabgabeJahressummeKleinerGleich);
 
             // The floor area must be strictly positive, so 0 is rejected.
-            this.RuleFor(x => x.BeheizteNutzflaeche).GreaterThan(0.0, "", Deklarationen.Properties.Resources.RS_HeizungBeheizteNutzflaecheGroesserAls).
-                LessThanOrEqualTo(30000.0, "", Deklarationen.Properties.Resources.RS_HeizungBeheizteNutzflaecheKleinerGleich);
+            this.RuleFor(x => x.BeheizteNutzflaeche).GreaterThan(0.0, "m²", Deklarationen.Properties.Resources.RS_HeizungBeheizteNutzflaecheGroesserAls).
+                LessThanOrEqualTo(30000.0, "m²", Deklarationen.Properties.Resources.RS_HeizungBeheizteNutzflaecheKleinerGleich);
 
-            this.RuleFor(x => x.Rauminnentemperatur).GreaterThan(0.0, "", Deklarationen.Properties.Resources.RS_HeizungRauminnentermperaturGroesserAls).
-                LessThanOrEqualTo(35.0, "", Deklarationen.Properties.Resources.RS_HeizungRauminnentermperaturKleinerGleich);
+            this.RuleFor(x => x.Rauminnentemperatur).GreaterThan(0.0, "°C", Deklarationen.Properties.Resources.RS_HeizungRauminnentermperaturGroesserAls).
+                LessThanOrEqualTo(35.0, "°C", Deklarationen.Properties.Resources.RS_HeizungRauminnentermperaturKleinerGleich);
 
-            this.RuleFor(x => x.Heizgrenztemperatur).GreaterThan(0.0, "", Deklarationen.Properties.Resources.RS_HeizungfHeizgrenztemperaturGroesserAls).
-                LessThanOrEqualTo(25.0, "", Deklarationen.Properties.Resources.RS_HeizungfHeizgrenztemperaturKleinerGleich);
+            this.RuleFor(x => x.Heizgrenztemperatur).GreaterThan(0.0, "°C", Deklarationen.Properties.Resources.RS_HeizungfHeizgrenztemperaturGroesserAls).
+                LessThanOrEqualTo(25.0, "°C", Deklarationen.Properties.Resources.RS_HeizungfHeizgrenztemperaturKleinerGleich);
 
             // The design outdoor temperature excludes -20 itself but allows 10.
-            this.RuleFor(x => x.Normaussentemperatur).GreaterThan(-20.0, "", Deklarationen.Properties.Resources.RS_NormaussentemperaturGroesserAls).
-                LessThanOrEqualTo(10.0, "", Deklarationen.Properties.Resources.RS_NormaussentemperaturKleinerAls);
+            this.RuleFor(x => x.Normaussentemperatur).GreaterThan(-20.0, "°C", Deklarationen.Properties.Resources.RS_NormaussentemperaturGroesserAls).
+                LessThanOrEqualTo(10.0, "°C", Deklarationen.Properties.Resources.RS_NormaussentemperaturKleinerAls);
         }
 
         #endregion

@@ -185,7 +185,7 @@ namespace QuareTix.GeoTSol.Models
 			// Assigning through the Werte setter rather than the field rebuilds every ModelValue,
 			// so the copy's wrappers read and write the copied FbKessel instead of this instance's
 			// data.
-			copy.Werte = Werte.Copy();
+			copy.Werte = (FbKessel)Werte.Copy();
 
 			return copy;
         }

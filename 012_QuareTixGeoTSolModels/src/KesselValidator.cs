@@ -42,8 +42,8 @@ namespace QuareTix.GeoTSol.Models
             // Valid range is 0 < Nennleistung <= 1000; zero and negative outputs are rejected,
             // 1000 itself passes.
             RuleFor(e => e.Nennleistung)
-                .GreaterThan(0.0, "", Resources.RS_KesselleistungGroesserAls)
-                .LessThanOrEqualTo(1000.0, "", Resources.RS_KesselleistungKleinerAls);
+                .GreaterThan(0.0, "kW", Resources.RS_KesselleistungGroesserAls)
+                .LessThanOrEqualTo(1000.0, "kW", Resources.RS_KesselleistungKleinerAls);
         }
 
         protected override int _pageId => 5;

@@ -99,9 +99,9 @@ namespace QuareTix.GeoTSol.Models
             {
                 case FbProductClass.Absorbermatte:
                     return Resources.RS_KollektorAbsorbermatte;
-                case FbProductClass.Flach:
+                case FbProductClass.Flachkollektor:
                     return Resources.RS_KollektorFlachkollektor;
-                case FbProductClass.Roehren:
+                case FbProductClass.Roehrenkollektor:
                     return Resources.RS_KollektorRoehrenkollektor;
                 default:
                     throw new ArgumentOutOfRangeException(Resources.RS_KollektorBauartNichtDefiniert);
@@ -118,9 +118,9 @@ namespace QuareTix.GeoTSol.Models
             {
                 case FbProductClass.Absorbermatte:
                     return "{7835DD3F-7321-4B0C-BE03-08AFB1DE2035}";
-                case FbProductClass.Flach:
+                case FbProductClass.Flachkollektor:
                     return "{3AC1F2E1-9B2E-4EEA-A7DC-59A45700BCD1}";
-                case FbProductClass.Roehren:
+                case FbProductClass.Roehrenkollektor:
                     return "{DE081D62-86A1-45C5-80AF-4E2FF3F06670}";
                 default:
                     throw new ArgumentOutOfRangeException(Resources.RS_KollektorBauartNichtDefiniert);
@@ -134,7 +134,7 @@ namespace QuareTix.GeoTSol.Models
         public KollektorInfo Copy()
         {
             KollektorInfo result = (KollektorInfo) MemberwiseClone();
-            result.Werte = Werte.Copy();
+            result.Werte = (FbKollektor)Werte.Copy();
             return result;
         }
 

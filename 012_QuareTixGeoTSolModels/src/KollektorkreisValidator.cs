@@ -78,26 +78,26 @@ namespace QuareTix.GeoTSol.Models
     {
 
       // Tilt must lie within 0 to 90 degrees, both ends allowed.
-      this.RuleFor(x => x.Aufstellwinkel).GreaterThanOrEqualTo(0d, "PLACEHOLDER", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisAufstellwinkelGroesserGleich).
-        LessThanOrEqualTo(90d, "PLACEHOLDER", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisAufstellwinkelKleinerAls);
+      this.RuleFor(x => x.Aufstellwinkel).GreaterThanOrEqualTo(0d, "°", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisAufstellwinkelGroesserGleich).
+        LessThanOrEqualTo(90d, "°", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisAufstellwinkelKleinerAls);
 
       // Orientation is a full circle: 0 is allowed, 360 is not, so 0 and 360 cannot both stand for
       // the same direction.
-      this.RuleFor(x => x.Ausrichtung).GreaterThanOrEqualTo(0d, "PLACEHOLDER", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisAusrichtungGroesserGleich).
-        LessThan(360d, "PLACEHOLDER", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisAusrichtungKleinerAls);
+      this.RuleFor(x => x.Ausrichtung).GreaterThanOrEqualTo(0d, "°", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisAusrichtungGroesserGleich).
+        LessThan(360d, "°", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisAusrichtungKleinerAls);
 
       // Indoor pipe length needs at least 1 and stays below 1000; 1000 itself fails, unlike the
       // outdoor limit.
-      this.RuleFor(x => x.RohrlaengeInnen).GreaterThanOrEqualTo(1d, "PLACEHOLDER", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisRohrlaengeImHausGroesserGleich).
-        LessThan(1000d, "PLACEHOLDER", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisRohrlaengeImHausKleinerGleich);
+      this.RuleFor(x => x.RohrlaengeInnen).GreaterThanOrEqualTo(1d, "m", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisRohrlaengeImHausGroesserGleich).
+        LessThan(1000d, "m", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisRohrlaengeImHausKleinerGleich);
 
       // Outdoor pipe length needs at least 0.1 and may reach 1000 inclusive.
-      this.RuleFor(x => x.RohrlaengeAussen).GreaterThanOrEqualTo(0.1, "PLACEHOLDER", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisRohrlaengeImFreienGroesserGleich).
-        LessThanOrEqualTo(1000d, "PLACEHOLDER", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisRohrlaengeImFreienKleinerGleich);
+      this.RuleFor(x => x.RohrlaengeAussen).GreaterThanOrEqualTo(0.1, "m", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisRohrlaengeImFreienGroesserGleich).
+        LessThanOrEqualTo(1000d, "m", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_KollektorkreisRohrlaengeImFreienKleinerGleich);
 
       // Pump power is accepted from 5 to 1000, both ends included.
-      this.RuleFor(x => x.LeistungKollkreispumpe).GreaterThanOrEqualTo(5d, "PLACEHOLDER", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_SolarkreispumpeLeistungGroesserGleich).
-        LessThanOrEqualTo(1000d, "PLACEHOLDER", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_SolarkreispumpeLeistungKleinerGleich);
+      this.RuleFor(x => x.LeistungKollkreispumpe).GreaterThanOrEqualTo(5d, "W", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_SolarkreispumpeLeistungGroesserGleich).
+        LessThanOrEqualTo(1000d, "W", QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_SolarkreispumpeLeistungKleinerGleich);
     }
 
     /// <summary>

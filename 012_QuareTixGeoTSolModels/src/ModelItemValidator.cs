@@ -16,6 +16,10 @@ namespace QuareTix.GeoTSol.Models {
             return CheckValue(candidate, expr, messages, source, category, _pageId);
         }
 
+        protected bool CheckValue(T candidate, Expression<System.Func<T, object>> expr) {
+            return CheckValue(candidate, expr, null);
+        }
+
         protected bool CheckValue(T candidate, Expression<System.Func<T, object>> expr, List<StatusMessage> messages) {
             return CheckValue(candidate, expr, messages, _pageId);
         }

@@ -52,7 +52,7 @@ namespace QuareTix.GeoTSol.Models
 
             // Borehole length is checked only for a ground-probe heat source, since
             // CheckOptimalbelegung casts the source to ErdwaermesondeInfo.
-            if (Candidate.WaermequelleInfo.QuellenTyp == WaermequelleType.Erdwaermesonde)
+            if (Candidate.WaermequelleInfo.QuellenTyp == WaermequellenTyp.Erdwaermesonden)
             {
                 CheckOptimalbelegung(messages);
             }
@@ -94,7 +94,7 @@ namespace QuareTix.GeoTSol.Models
                 messages.Add(new StatusMessage()
                 {
                     PageId = 4,
-                    Category = MessageCategory.Warnung,
+                    Category = MessageCategory.Warning,
                     Source = MessageSource.Model,
                     Text = string.Format(Deklarationen.Properties.Resources.RS_TWWTemperaturImMonovalentenBetriebKleinerAls, maxTemp, einheitMaxTemp, fbMaxTemp, einheitFbMaxTemp)
                 });
@@ -121,7 +121,7 @@ namespace QuareTix.GeoTSol.Models
                 messages.Add(new StatusMessage()
                 {
                     PageId = 6,
-                    Category = MessageCategory.Warnung,
+                    Category = MessageCategory.Warning,
                     Text = string.Format(Deklarationen.Properties.Resources.RS_ModelSondengesamtlaengeUnterdimensioniert, vorhandeneBohrmeter, abweichung * 100)
                 });
             }
@@ -130,7 +130,7 @@ namespace QuareTix.GeoTSol.Models
                 messages.Add(new StatusMessage()
                 {
                     PageId = 6,
-                    Category = MessageCategory.Warnung,
+                    Category = MessageCategory.Warning,
                     Text = string.Format(Deklarationen.Properties.Resources.RS_ModelSondengesamtlaengeUeberdimensioniert, vorhandeneBohrmeter, Math.Abs(abweichung * 100))
                 });
             }

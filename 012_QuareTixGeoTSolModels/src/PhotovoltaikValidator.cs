@@ -38,13 +38,13 @@ namespace QuareTix.GeoTSol.Models
             // The bounds are given in degrees (0 to 90), although the model stores the angles in
             // radians; what CheckValue receives depends on the base class.
             RuleFor(x => x.Aufstellwinkel)
-                .GreaterThanOrEqualTo(0d, "UNREADABLE_PARAMETER_1", Resources.RS_KollektorkreisAufstellwinkelGroesserGleich)
-                .LessThanOrEqualTo(90d, "UNREADABLE_PARAMETER_2", Resources.RS_KollektorkreisAufstellwinkelKleinerAls);
+                .GreaterThanOrEqualTo(0d, "°", Resources.RS_KollektorkreisAufstellwinkelGroesserGleich)
+                .LessThanOrEqualTo(90d, "°", Resources.RS_KollektorkreisAufstellwinkelKleinerAls);
             // The orientation allows 0 but not 360, so every direction has exactly one valid
             // value.
             RuleFor(x => x.Ausrichtung)
-                .GreaterThanOrEqualTo(0d, "UNREADABLE_PARAMETER_3", Resources.RS_KollektorkreisAusrichtungGroesserGleich)
-                .LessThan(360d, "UNREADABLE_PARAMETER_4", Resources.RS_KollektorkreisAusrichtungKleinerAls);
+                .GreaterThanOrEqualTo(0d, "°", Resources.RS_KollektorkreisAusrichtungGroesserGleich)
+                .LessThan(360d, "°", Resources.RS_KollektorkreisAusrichtungKleinerAls);
         }
         /// <summary>
         /// Both angles are checked independently, and both write into the same messages list.

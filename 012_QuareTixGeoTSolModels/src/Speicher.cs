@@ -16,20 +16,20 @@ namespace QuareTix.GeoTSol.Models
     {
         public List<SpeicherInfo> SpeicherListe { get; set; }
         /// <summary>
-        /// Counts as a drinking-water tank when any entry has one of the three universal product
+        /// Counts as a drinking-water tank when any entry has one of the three drinking-water product
         /// classes; false on an empty list.
         /// </summary>
-        public bool HasTrinkwasserSpeicher => SpeicherListe.Any(s => s.Werte.ProductClass == FbProductClass.StahlAuERDUniverasal ||
-        s.Werte.ProductClass == FbProductClass.EdelstahlAuERDUniverasal ||
-        s.Werte.ProductClass == FbProductClass.GlasAuERDUniverasal);
+        public bool HasTrinkwasserSpeicher => SpeicherListe.Any(s => s.Werte.ProductClass == FbProductClass.TrinkwasserspeicherOhneWT ||
+        s.Werte.ProductClass == FbProductClass.TrinkwasserspeicherMonovalent ||
+        s.Werte.ProductClass == FbProductClass.TrinkwasserspeicherBivalent);
 
         /// <summary>
         /// Heating buffer tanks are recognised by these two product classes only.
         /// </summary>
-        public bool HasHeizungspufferspeicher => SpeicherListe.Any(s => s.Werte.ProductClass == FbProductClass.PufferSpeicherAuerd ||
-        s.Werte.ProductClass == FbProductClass.GlasAuERDSehrEffizient);
+        public bool HasHeizungspufferspeicher => SpeicherListe.Any(s => s.Werte.ProductClass == FbProductClass.HeizungspufferspeicherOhneWT ||
+        s.Werte.ProductClass == FbProductClass.HeizungspufferspeicherMitWT);
 
-        public bool HasKombispeicher => SpeicherListe.Any(s => s.Werte.ProductClass == FbProductClass.PufferSpeicherOhneAuerdIndustrie);
+        public bool HasKombispeicher => SpeicherListe.Any(s => s.Werte.ProductClass == FbProductClass.Kombispeicher);
 
         public Speicher()
         {

@@ -142,7 +142,7 @@ namespace QuareTix.GeoTSol.Models
         public SpeicherInfo Copy()
         {
             SpeicherInfo kopie = (SpeicherInfo)MemberwiseClone();
-            kopie.Werte = Werte.Copy();
+            kopie.Werte = (FbSpeicher)Werte.Copy();
             return kopie;
         }
 

@@ -2,7 +2,6 @@ namespace QuareTix.GeoTSol.Models
 {
   using System.Collections.Generic;
   using System.Xml.Serialization;
-  using QuareTix.GeoTSol.Database.xsd;
   using QuareTix.GeoTSol.Deklarationen;
   using QuareTix.Common.UnitConversion;
   using FluentValidation.Results;

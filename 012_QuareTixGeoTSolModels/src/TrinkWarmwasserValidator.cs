@@ -1,11 +1,7 @@
 #region
 
-using QuareTix.Common.Math.Algebra;
 using QuareTix.Common.UnitConversion;
-using QuareTix.GeoTSol.Database.Context;
 using QuareTix.GeoTSol.Deklarationen;
-using QuareTix.GeoTSol.Model.ModelHelperClasses;
-using QuareTix.GeoTSol.Model.ValidatorMessageExtensions;
 using FluentValidation;
 
 #endregion
@@ -17,49 +13,49 @@ namespace QuareTix.GeoTSol.Models
         public TrinkWarmwasserValidator()
         {
             RuleFor(tww => tww.Tagesverbrauch)
-                .GreaterThanOrEqualTo(0, Deklarationen.Properties.Resources.RS_TrinkWarmwasserTagesverbrauchWarmwasserGroesserGleich)
-                .LessThanOrEqualTo(100000, Deklarationen.Properties.Resources.RS_TrinkWarmwasserTagesverbrauchWarmwasserKleinerGleich);
+                .GreaterThanOrEqualTo(0, "l", Deklarationen.Properties.Resources.RS_TrinkWarmwasserTagesverbrauchWarmwasserGroesserGleich)
+                .LessThanOrEqualTo(100000, "l", Deklarationen.Properties.Resources.RS_TrinkWarmwasserTagesverbrauchWarmwasserKleinerGleich);
 
             RuleFor(tww => tww.TagesverbrauchProPerson)
-                .GreaterThanOrEqualTo(0, Deklarationen.Properties.Resources.RS_TrinkWarmwasserTagesverbrauchWarmwasserProPersonGroesserGleich)
-                .LessThanOrEqualTo(1000, Deklarationen.Properties.Resources.RS_TrinkWarmwasserTagesverbrauchWarmwasserProPersonKleinerGleich);
+                .GreaterThanOrEqualTo(0, "l", Deklarationen.Properties.Resources.RS_TrinkWarmwasserTagesverbrauchWarmwasserProPersonGroesserGleich)
+                .LessThanOrEqualTo(1000, "l", Deklarationen.Properties.Resources.RS_TrinkWarmwasserTagesverbrauchWarmwasserProPersonKleinerGleich);
 
             // The February and August cold water temperatures must lie above 0.5 and below the
             // target temperature, so heating them to T_soll always needs a positive temperature
             // rise.
             RuleFor(tww => tww.T_KW_Februar)
-                .GreaterThan(0.5, Deklarationen.Properties.Resources.RS_TrinkWarmwasserKaltwassertemperaturFebGroesserAls)
+                .GreaterThan(0.5, "°C", Deklarationen.Properties.Resources.RS_TrinkWarmwasserKaltwassertemperaturFebGroesserAls)
                 .Must((tww, T_KW_Februar) => T_KW_Februar < tww.T_soll)
                 .WithMessage(Deklarationen.Properties.Resources.RS_TrinkWarmwasserKaltwassertemperaturFebKleinerAlsSolltemperatur);
 
             RuleFor(tww => tww.T_KW_August)
-                .GreaterThan(0.5, Deklarationen.Properties.Resources.RS_TrinkWarmwasserKaltwassertemperaturAugGroesserAls)
+                .GreaterThan(0.5, "°C", Deklarationen.Properties.Resources.RS_TrinkWarmwasserKaltwassertemperaturAugGroesserAls)
                 .Must((tww, T_KW_August) => T_KW_August < tww.T_soll)
                 .WithMessage(Deklarationen.Properties.Resources.RS_TrinkWarmwasserKaltwassertemperaturAugKleinerAlsSolltemperatur);
 
             RuleFor(tww => tww.T_soll)
-                .GreaterThanOrEqualTo(30, Deklarationen.Properties.Resources.RS_TrinkWarmwasserSolltemperaturWarmwasserGroesserGleich)
-                .LessThanOrEqualTo(95, Deklarationen.Properties.Resources.RS_TrinkWarmwasserSolltemperaturWarmwasserKleinerGleich);
+                .GreaterThanOrEqualTo(30, "°C", Deklarationen.Properties.Resources.RS_TrinkWarmwasserSolltemperaturWarmwasserGroesserGleich)
+                .LessThanOrEqualTo(95, "°C", Deklarationen.Properties.Resources.RS_TrinkWarmwasserSolltemperaturWarmwasserKleinerGleich);
 
             // The circulation length, losses and spread rules apply only when Zirkulation is set,
             // so their values are ignored while circulation is off.
             When(tww => tww.Zirkulation, () =>
             {
                 RuleFor(tww => tww.Zirk_Laenge)
-                    .GreaterThanOrEqualTo(1, Deklarationen.Properties.Resources.RS_LaengeZirkulationsleitungGroesserGleich)
-                    .LessThanOrEqualTo(1000, Deklarationen.Properties.Resources.RS_LaengeZirkulationsleitungKleinerGleich);
+                    .GreaterThanOrEqualTo(1, "m", Deklarationen.Properties.Resources.RS_LaengeZirkulationsleitungGroesserGleich)
+                    .LessThanOrEqualTo(1000, "m", Deklarationen.Properties.Resources.RS_LaengeZirkulationsleitungKleinerGleich);
             });
             When(tww => tww.Zirkulation, () =>
             {
                 RuleFor(tww => tww.Zirk_SpezVerluste)
-                    .GreaterThanOrEqualTo(0.01, Deklarationen.Properties.Resources.RS_SpezVerlusteZirkulationGroesserGleich)
-                    .LessThanOrEqualTo(10, Deklarationen.Properties.Resources.RS_SpezVerlusteZirkulationKleinerGleich);
+                    .GreaterThanOrEqualTo(0.01, "W/(m·K)", Deklarationen.Properties.Resources.RS_SpezVerlusteZirkulationGroesserGleich)
+                    .LessThanOrEqualTo(10, "W/(m·K)", Deklarationen.Properties.Resources.RS_SpezVerlusteZirkulationKleinerGleich);
             });
             When(tww => tww.Zirkulation, () =>
             {
                 RuleFor(tww => tww.Zirk_Spreizung)
-                    .GreaterThanOrEqualTo(0.1, Deklarationen.Properties.Resources.RS_SpreizungZirkulationGroesserGleich)
-                    .LessThanOrEqualTo(20, Deklarationen.Properties.Resources.RS_SpreizumgZirkulationKleinerGleich)
+                    .GreaterThanOrEqualTo(0.1, "K", Deklarationen.Properties.Resources.RS_SpreizungZirkulationGroesserGleich)
+                    .LessThanOrEqualTo(20, "K", Deklarationen.Properties.Resources.RS_SpreizumgZirkulationKleinerGleich)
                     .Must((tww, x) => x < tww.T_soll - UnitConvert.ToSIvalue(20, Unit.Celsius), Deklarationen.Properties.Resources.RS_SpreizungZirkulationKleinerAlsSolltemperatur);
             });
         }

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using QuareTix.Common.UnitConversion;
 using QuareTix.GeoTSol.Database;
 using QuareTix.GeoTSol.Deklarationen;
-using QuareTix.GeoTSol.Utilities;
 
 namespace QuareTix.GeoTSol.Models
 {

@@ -28,30 +28,30 @@ namespace QuareTix.GeoTSol.Models
         {
             // In each rule the When applies to the range check just before it, so both bounds
             // carry the same mode condition.
-            RuleFor(c => c.TempWpAusUnterMitHeizstab).GreaterThanOrEqualTo(-30, "", Resources.RS_WpAnlageAusschalttemperaturWaermepumpeGroesserGleich).When(wp => wp.Betriebsweise == WpBetriebsweise.MonoenergetischTeilparallel)
-                .LessThanOrEqualTo(20, "", Resources.RS_WpAnlageAusschalttemperaturWaermepumpeKleinerGleich).When(wp => wp.Betriebsweise == WpBetriebsweise.MonoenergetischTeilparallel);
+            RuleFor(c => c.TempWpAusUnterMitHeizstab).GreaterThanOrEqualTo(-30, "°C", Resources.RS_WpAnlageAusschalttemperaturWaermepumpeGroesserGleich).When(wp => wp.Betriebsweise == WpBetriebsweise.MonoenergetischTeilparallel)
+                .LessThanOrEqualTo(20, "°C", Resources.RS_WpAnlageAusschalttemperaturWaermepumpeKleinerGleich).When(wp => wp.Betriebsweise == WpBetriebsweise.MonoenergetischTeilparallel);
 
             // Every mode except Monovalent applies here, bivalent modes included, so for a
             // bivalent mode the rule at line 34 repeats this check.
-            RuleFor(c => c.TempZusatzheizungAusUeber).GreaterThanOrEqualTo(-30, "", Resources.RS_WpAnlageEinschalttemperaturZusatzheizungGroesserGleich).When(wp => wp.Betriebsweise != WpBetriebsweise.Monovalent)
-                .LessThanOrEqualTo(20, "", Resources.RS_WpAnlageEinschalttemperaturZusatzheizungKleinerGleich).When(wp => wp.Betriebsweise != WpBetriebsweise.Monovalent);
+            RuleFor(c => c.TempZusatzheizungAusUeber).GreaterThanOrEqualTo(-30, "°C", Resources.RS_WpAnlageEinschalttemperaturZusatzheizungGroesserGleich).When(wp => wp.Betriebsweise != WpBetriebsweise.Monovalent)
+                .LessThanOrEqualTo(20, "°C", Resources.RS_WpAnlageEinschalttemperaturZusatzheizungKleinerGleich).When(wp => wp.Betriebsweise != WpBetriebsweise.Monovalent);
 
-            RuleFor(c => c.TempWpAusUnterMitKessel).GreaterThanOrEqualTo(-30, "", Resources.RS_WpAnlageAusschalttemperaturWaermepumpeGroesserGleich).When(wp => wp.Betriebsweise == WpBetriebsweise.BivalentTeilparallel)
-                .LessThanOrEqualTo(20, "", Resources.RS_WpAnlageAusschalttemperaturWaermepumpeKleinerGleich).When(wp => wp.Betriebsweise == WpBetriebsweise.BivalentTeilparallel);
+            RuleFor(c => c.TempWpAusUnterMitKessel).GreaterThanOrEqualTo(-30, "°C", Resources.RS_WpAnlageAusschalttemperaturWaermepumpeGroesserGleich).When(wp => wp.Betriebsweise == WpBetriebsweise.BivalentTeilparallel)
+                .LessThanOrEqualTo(20, "°C", Resources.RS_WpAnlageAusschalttemperaturWaermepumpeKleinerGleich).When(wp => wp.Betriebsweise == WpBetriebsweise.BivalentTeilparallel);
 
-            RuleFor(c => c.TempZusatzheizungAusUeber).GreaterThanOrEqualTo(-30, "", Resources.RS_WpAnlageEinschalttemperaturZusatzheizungGroesserGleich).When(wp => wp.Betriebsweise.IsBivalent())
-                .LessThanOrEqualTo(20, "", Resources.RS_WpAnlageEinschalttemperaturZusatzheizungKleinerGleich).When(wp => wp.Betriebsweise.IsBivalent());
+            RuleFor(c => c.TempZusatzheizungAusUeber).GreaterThanOrEqualTo(-30, "°C", Resources.RS_WpAnlageEinschalttemperaturZusatzheizungGroesserGleich).When(wp => wp.Betriebsweise.IsBivalent())
+                .LessThanOrEqualTo(20, "°C", Resources.RS_WpAnlageEinschalttemperaturZusatzheizungKleinerGleich).When(wp => wp.Betriebsweise.IsBivalent());
 
             // The last check requires the boiler switch-off to be at least the heat pump
             // switch-off; for example, 5 passes with 2 and fails with 8.
-            RuleFor(c => c.TempKesselAusUeber).GreaterThanOrEqualTo(-30, "", Resources.RS_WpAnlageKesselAusserBetriebUeber).When(wp => wp.Betriebsweise.IsBivalent())
-                .LessThanOrEqualTo(20, "", Resources.RS_WpAnlageKesselAusserBetriebUnter).When(wp => wp.Betriebsweise.IsBivalent())
+            RuleFor(c => c.TempKesselAusUeber).GreaterThanOrEqualTo(-30, "°C", Resources.RS_WpAnlageKesselAusserBetriebUeber).When(wp => wp.Betriebsweise.IsBivalent())
+                .LessThanOrEqualTo(20, "°C", Resources.RS_WpAnlageKesselAusserBetriebUnter).When(wp => wp.Betriebsweise.IsBivalent())
                 .Must((wp, TempKesselAusUeber) => TempKesselAusUeber >= wp.TempWpAusUnterMitKessel).WithMessage(Resources.RS_WpAnlageKesselAusKleinerWaermepumpeAus).When(wp => wp.Betriebsweise == WpBetriebsweise.BivalentTeilparallel);
 
             // Only monoenergetic modes check the output share against 30 to 100; values outside
             // that range pass in other modes.
-            RuleFor(c => c.WpLeistungsanteilBeiNormaussentemp).GreaterThanOrEqualTo(30, "", Resources.RS_WpLeistungsanteilBeiNormaussentemperaturGroesserGleich).When(wp => wp.Betriebsweise.IsMonoenergetisch())
-                .LessThanOrEqualTo(100, "", Resources.RS_WpLeistungsanteilBeiNormaussentemperaturKleinerGleich).When(wp => wp.Betriebsweise.IsMonoenergetisch());
+            RuleFor(c => c.WpLeistungsanteilBeiNormaussentemp).GreaterThanOrEqualTo(30, "%", Resources.RS_WpLeistungsanteilBeiNormaussentemperaturGroesserGleich).When(wp => wp.Betriebsweise.IsMonoenergetisch())
+                .LessThanOrEqualTo(100, "%", Resources.RS_WpLeistungsanteilBeiNormaussentemperaturKleinerGleich).When(wp => wp.Betriebsweise.IsMonoenergetisch());
         }
         /// <summary>
         /// Adds a status message to the list for each failing value; the output share is reported

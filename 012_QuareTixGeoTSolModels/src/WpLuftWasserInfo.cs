@@ -299,20 +299,20 @@ namespace QuareTix.GeoTSol.Models
             // assigning a copied Werte rebuilds the model values and points the shared validator
             // at the copy.
             WpLuftWasserInfo result = (WpLuftWasserInfo)MemberwiseClone();
-            result.Werte = Werte.Copy();
+            result.Werte = (FbWaermepumpe)Werte.Copy();
             return result;
         }
 
 
         private void InitModelValues()
         {
-            Nennheizleistung = new ModelValue<FbWaermepumpe>(WpWerte, x => x.Nennheizleistung)
+            Nennheizleistung = new ModelValue<FbWaermepumpe>(WpWerte, x => x.Nennheizleistung, null)
             {
                 Quantity = Quantity.ThermischeLeistung,
                 Places = 1,
                 TSolUnit = Unit.Watt
             };
-            ElektrischeNennleistung = new ModelValue<FbWaermepumpe>(WpWerte, x => x.ElektrischeNennleistung)
+            ElektrischeNennleistung = new ModelValue<FbWaermepumpe>(WpWerte, x => x.ElektrischeNennleistung, null)
             {
                 Quantity = Quantity.ElektrischeLeistung,
                 Places = 1,
@@ -320,7 +320,7 @@ namespace QuareTix.GeoTSol.Models
             };
             // Derived as heating minus electrical power, for example 8000 W - 2000 W = 6000 W; it
             // has no setter.
-            KaelteNennleistung = new ModelValue<FbWaermepumpe>(WpWerte, x => x.Nennheizleistung - x.ElektrischeNennleistung)
+            KaelteNennleistung = new ModelValue<FbWaermepumpe>(WpWerte, x => x.Nennheizleistung - x.ElektrischeNennleistung, null)
             {
                 Quantity = Quantity.ThermischeLeistung,
                 Places = 1,

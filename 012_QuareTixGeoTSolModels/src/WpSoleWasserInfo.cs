@@ -182,7 +182,7 @@ namespace QuareTix.GeoTSol.Models
             // MemberwiseClone shares the ModelValue fields with the original. Assigning through
             // the property gives the copy its own FbWaermepumpe and rebuilds its ModelValues
             // against it.
-            retobj.Werte = Werte.Copy();
+            retobj.Werte = (FbWaermepumpe)Werte.Copy();
             return retobj; 
         }
 

@@ -105,7 +105,7 @@ namespace QuareTix.GeoTSol.Models
             // MemberwiseClone shares the ModelValues with the original; assigning Werte afterwards
             // creates new ones bound to the copied values.
             var c = (WpWasserWasserInfo)MemberwiseClone();
-            c.Werte = Werte.Copy();
+            c.Werte = (FbWaermepumpe)Werte.Copy();
             return c;
         }
 

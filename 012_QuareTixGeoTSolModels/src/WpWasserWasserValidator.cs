@@ -5,9 +5,9 @@ using QuareTix.GeoTSol.Deklarationen;
 
 namespace QuareTix.GeoTSol.Models
 {
-    public class WpWasserWasserValidator : ModelItemValidator<Model.FbWaermepumpe>, IModelCheckable
+    public class WpWasserWasserValidator : ModelItemValidator<Database.FbWaermepumpe>, IModelCheckable
     {
-        public Model.FbWaermepumpe Candidate { private get; set; }
+        public Database.FbWaermepumpe Candidate { private get; set; }
 
         /// <summary>
         /// Checks only the source pump flow and adds no messages, for a pass or fail answer without
@@ -15,7 +15,7 @@ namespace QuareTix.GeoTSol.Models
         /// </summary>
         public bool CheckVolumenstromGrundwasserpumpe()
         {
-            return CheckValue(Candidate, (Model.FbWaermepumpe x) => x.VpQuelleNenn, null);
+            return CheckValue(Candidate, (Database.FbWaermepumpe x) => x.VpQuelleNenn, null);
         }
 
 
@@ -23,9 +23,9 @@ namespace QuareTix.GeoTSol.Models
         {
             // Inclusive range 1 to 500000, so 0 and any negative flow fail.
             RuleFor(x => x.VpQuelleNenn)
-                .GreaterThanOrEqualTo(1, "",
+                .GreaterThanOrEqualTo(1, "l/h",
                 Deklarationen.Properties.Resources.RS_VolumenstromSolepumpeGroesserGleich)
-                .LessThanOrEqualTo(500000, "",
+                .LessThanOrEqualTo(500000, "l/h",
                 Deklarationen.Properties.Resources.RS_VolumenstromSolepumpeKleinerGleich);
         }
 
