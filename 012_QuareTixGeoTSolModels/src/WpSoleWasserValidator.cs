@@ -27,8 +27,8 @@ namespace QuareTix.GeoTSol.Models
                 .LessThanOrEqualTo(1000).WithMessage(Resources.RS_WpSoleWasserNennleistungSolepumpeKleinerGleich);
             // Flow rate must lie in 1 to 500000 inclusive, so zero is rejected.
             RuleFor(x => x.VpQuelleNenn)
-                .GreaterThanOrEqualTo(1).WithMessage(Resources.RS_VolumenstromSolepumpeGroesserGleich)
-                .LessThanOrEqualTo(500000).WithMessage(Resources.RS_VolumenstromSolepumpeKleinerGleich);
+                .GreaterThanOrEqualTo(1, "l/h", Resources.RS_VolumenstromSolepumpeGroesserGleich)
+                .LessThanOrEqualTo(500000, "l/h", Resources.RS_VolumenstromSolepumpeKleinerGleich);
         }
 
         public void Check(List<StatusMessage> messages)
