@@ -99,6 +99,15 @@ namespace QuareTix.GeoTSol.Database
 		}
 
 
+		/// <summary>
+		/// A compact unit carries the fields of an air/water heat pump.
+		/// </summary>
+		private static void Importiere_WP_Kompakt(XmlNode c)
+		{
+			Importiere_WP_Luft(c);
+		}
+
+
 		private static void Importiere_WP_Sole(XmlNode c)
 		{
 			var WP = new FbWaermepumpe()
@@ -399,7 +408,7 @@ namespace QuareTix.GeoTSol.Database
 			// into the sibling "prods" element, which is where the import looks.
 			XmlNode xmlprodlist = xmlDoc.DocumentElement.AppendChild(xmlDoc.CreateElement("prodlist"));
 			XmlAttribute attr = xmlDoc.CreateAttribute("version");
-			attr.InnerText = Application.ApplicationVersion;
+			attr.InnerText = Preferences.ProgramVersionNumericForInternetUpdate;
 			xmlprodlist.Attributes.Append(attr);
 
 			XmlNode prods = xmlDoc.DocumentElement.AppendChild(xmlDoc.CreateElement("prods"));
