@@ -599,7 +599,7 @@ namespace QuareTix.Common.UnitConversion
             // Zero takes a separate path because the logarithm below is undefined for it.
             if (value == 0)
             {
-                signPlaces += (significantPlaces - 1).ToString();
+                signPlaces += new string('0', significantPlaces - 1);
                 return value.ToString(signPlaces, provider);
             }
 
@@ -622,7 +622,7 @@ namespace QuareTix.Common.UnitConversion
             }
             else
             {
-                signPlaces += places.ToString();
+                signPlaces += new string('0', places);
             }
 
             return value.ToString(signPlaces, provider);

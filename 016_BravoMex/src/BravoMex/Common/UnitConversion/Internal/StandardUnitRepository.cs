@@ -74,7 +74,7 @@ namespace QuareTix.Common.UnitConversion.Internal
             Standard(Quantity.WaermekapazitaetVolumenspezifisch, Unit.MegajouleProKubikmeterKelvin);
             Standard(Quantity.VolumenstromFluessigkeit, Unit.LiterProStunde);
             Standard(Quantity.VolumenstromLuft, Unit.KubikmeterProStunde);
-            Standard(Quantity.TrinkwarmwasserTagesbedarf, Unit.LiterProTag);
+            Standard(Quantity.TrinkwarmwasserTagesbedarf, Unit.Liter);
             Standard(Quantity.Bohrlochdurchmesser, Unit.Millimeter);
             Standard(Quantity.DickeDaemmung, Unit.Millimeter);
             Standard(Quantity.ProEnergie, Unit.ProKilowattstunde);
