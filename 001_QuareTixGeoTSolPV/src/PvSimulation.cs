@@ -275,9 +275,10 @@ namespace QuareTix.GeoTSol.PV
         private bool TrySetMeteoFile(ProjectModel projectModel, string tempFolder)
         {
             try {
-                // The meteo file is expected under this fixed name in the temp folder. Any
-                // exception while setting it counts as an unknown meteo file.
-                string meteoFile = Path.Combine(tempFolder, "meteoTempFile.wif");
+                // The meteo file is expected under this fixed name in the temp folder: the one the
+                // heat-pump simulation writes from the model's meteo data. Any exception while
+                // setting it counts as an unknown meteo file.
+                string meteoFile = Path.Combine(tempFolder, "meteo.msd");
                 SetMeteoFileService setMeteoService = new SetMeteoFileService();
                 setMeteoService.SetMeteoFile(projectModel.MeteoModel, meteoFile, Path.GetDirectoryName(meteoFile));
                 return true;

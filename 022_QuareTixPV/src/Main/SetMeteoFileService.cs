@@ -1,50 +1,55 @@
 using System;
-using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using BravoMex.PV.Main;
 
 namespace QuareTix.PV.Main.Meteo
 {
     /// <summary>
-    /// Reads a meteo file into the project's meteo model. The file is text: lines
-    /// "Latitude=…", "Longitude=…" (degrees, east positive), "Timezone=…" (hours east of UTC) and
-    /// "Height=…" (m), then one line per interval of the year "irradiance;temperature" (global
-    /// horizontal W/m², °C), invariant culture; lines starting with '#' are comments.
+    /// Reads the program's meteo file into the project's meteo model: the .msd that the
+    /// heat-pump program writes from the model's meteo data, laid out as the model reads it
+    /// (three 256-byte strings, 13 bytes, then doubles latitude and longitude in degrees east
+    /// positive, height in m and design outdoor temperature in °C). When 8760 pairs of doubles
+    /// follow (global horizontal irradiance W/m², temperature °C), they are the hourly weather;
+    /// else the hourly weather is made from the latitude as the simulation engine makes it, so
+    /// both simulations see the same weather. Hours are local mean solar time.
     /// </summary>
     public class SetMeteoFileService
     {
+        private const int Hours = 8760;
+        private const int Header = 3 * 256 + 13;
+
         public void SetMeteoFile(MeteoModel meteoModel, string meteoFile, string meteoDirectory)
         {
             var data = meteoModel.Data;
-            var irradiance = new List<double>();
-            var temperature = new List<double>();
-            foreach (string rawLine in File.ReadAllLines(Path.Combine(meteoDirectory, Path.GetFileName(meteoFile))))
+            byte[] bytes = File.ReadAllBytes(Path.Combine(meteoDirectory, Path.GetFileName(meteoFile)));
+            if (bytes.Length < Header + 32)
+                throw new InvalidDataException("No meteo values in " + meteoFile);
+            data.Latitude = BitConverter.ToDouble(bytes, Header);
+            data.Longitude = BitConverter.ToDouble(bytes, Header + 8);
+            data.Height = BitConverter.ToDouble(bytes, Header + 16);
+            data.Timezone = data.Longitude / 15;
+            bool hourly = bytes.Length >= Header + 32 + Hours * 16;
+            double lat = Math.Abs(data.Latitude), phi = data.Latitude * Math.PI / 180, south = data.Latitude < 0 ? 182.5 : 0;
+            var irradiance = new double[Hours];
+            var temperature = new double[Hours];
+            for (int h = 0; h < Hours; h++)
             {
-                string line = rawLine.Trim();
-                if (line.Length == 0 || line.StartsWith("#")) continue;
-                int eq = line.IndexOf('=');
-                if (eq > 0)
+                if (hourly)
                 {
-                    double value = double.Parse(line.Substring(eq + 1), CultureInfo.InvariantCulture);
-                    switch (line.Substring(0, eq).Trim())
-                    {
-                        case "Latitude": data.Latitude = value; break;
-                        case "Longitude": data.Longitude = value; break;
-                        case "Timezone": data.Timezone = value; break;
-                        case "Height": data.Height = value; break;
-                    }
+                    irradiance[h] = BitConverter.ToDouble(bytes, Header + 32 + h * 16);
+                    temperature[h] = BitConverter.ToDouble(bytes, Header + 40 + h * 16);
                     continue;
                 }
-                string[] parts = line.Split(';');
-                irradiance.Add(double.Parse(parts[0], CultureInfo.InvariantCulture));
-                temperature.Add(double.Parse(parts[1], CultureInfo.InvariantCulture));
+                int day = h / 24, hour = h % 24;
+                temperature[h] = 30 - 0.4 * lat - 0.2 * lat * Math.Cos(2 * Math.PI * (day - 15 - south) / 365) - 4 * Math.Cos(2 * Math.PI * (hour - 3) / 24);
+                double declination = 23.45 * Math.PI / 180 * Math.Sin(2 * Math.PI * (284 + day) / 365);
+                double hourAngle = (hour + 0.5 - 12) * 15 * Math.PI / 180;
+                double sinAltitude = Math.Sin(phi) * Math.Sin(declination) + Math.Cos(phi) * Math.Cos(declination) * Math.Cos(hourAngle);
+                irradiance[h] = sinAltitude > 0 ? 0.55 * 1000 * sinAltitude : 0;
             }
-            if (irradiance.Count == 0)
-                throw new InvalidDataException("No meteo values in " + meteoFile);
             data.MeteoFile = meteoFile;
-            data.Irradiance = irradiance.ToArray();
-            data.Temperature = temperature.ToArray();
+            data.Irradiance = irradiance;
+            data.Temperature = temperature;
         }
     }
 }

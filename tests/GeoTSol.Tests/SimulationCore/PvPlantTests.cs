@@ -1,14 +1,10 @@
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
-using BravoMex.PV.Calculation.Services;
-using BravoMex.PV.Calculation.Services.Products;
-using BravoMex.PV.Main;
-using BravoMex.PV.Models;
-using QuareTix.PV.Main.Meteo;
-using QuareTix.PV.Main.Simulation;
-using QuareTix.PV.Plantbuilder;
+using QuareTix.Common;
+using QuareTix.GeoTSol.Deklarationen;
+using QuareTix.GeoTSol.Models;
+using QuareTix.GeoTSol.PV;
 using Xunit;
 
 namespace GeoTSol.Tests.SimulationCore
@@ -27,68 +23,85 @@ namespace GeoTSol.Tests.SimulationCore
             return sinceSunrise > 0 && sinceSunrise < dayLength ? (550 + 300 * season) * Math.Sin(Math.PI * sinceSunrise / dayLength) : 0;
         }
 
-        private static string WriteMeteoFile(string folder)
+        /// <summary>
+        /// The meteo file in the temp folder as the program writes it from the model's meteo data:
+        /// three 256-byte strings, 13 bytes, latitude, longitude, height, design temperature, then
+        /// irradiance and temperature of each hour.
+        /// </summary>
+        private static void WriteMeteoFile(string folder)
         {
-            var lines = new[] { "Latitude=48.1", "Longitude=11.6", "Timezone=1", "Height=520" }.Concat(
-                Enumerable.Range(0, 8760).Select(i => Irradiance(i).ToString(CultureInfo.InvariantCulture) + ";10"));
-            string file = Path.Combine(folder, "meteoTempFile.wif");
-            File.WriteAllLines(file, lines);
-            return file;
+            using (var writer = new BinaryWriter(File.Create(Path.Combine(folder, "meteo.msd"))))
+            {
+                writer.Write(new byte[3 * 256 + 13]);
+                foreach (double value in new[] { 48.1, 11.6, 520, -16 })
+                    writer.Write(value);
+                for (int i = 0; i < 8760; i++)
+                {
+                    writer.Write(Irradiance(i));
+                    writer.Write(10.0);
+                }
+            }
         }
 
-        /// <summary>The steps of 001's PvSimulation.Simulate, on a south-facing 30° module area.</summary>
-        private static double[] SimulateYear(string meteoFile, int modules)
+        /// <summary>
+        /// The PV run as 014's SimulationManager drives it: the PV result group, Simulate, then
+        /// CalculateResults against the heat pump's hourly demand (500 per hour, PV first).
+        /// </summary>
+        private static PvResults SimulateYear(string folder, int modules)
         {
-            var model = new ProjectModel();
-            var area = model.PvGeneratorModel.Data.ModuleAreaList[0].Data;
-            area.ModulanzahlDirekteEingabe.Value = modules;
-            area.ModulneigungDirekteEingabe.Value = 30;
-            area.ModulausrichtungDirekteEingabe.Value = 180;
-            area.PvModuleModel.Data.SpecifiedOutputPower = 270;
-            area.PvModuleModel.Data.OutputpowerCoefficient = -0.004;
-            var wr = new WrModel(Guid.NewGuid());
-            wr.Data.Inverter.Data.DbInverter = new ProductsPVInverter { MaxAC_Power = 5000, E5 = 0.89, E10 = 0.93, E20 = 0.94, E30 = 0.94, E50 = 0.95, E75 = 0.94, E100 = 0.94 };
-            wr.Data.Quantity = 1;
-            var automatic = new AutomaticPvSystem { wr };
-            model.AllInverterModel.Data.Verschaltungen = new WRVerschaltungen();
-            model.AllInverterModel.Data.Verschaltungen.InsertVs(model.PvGeneratorModel.Data.ModuleAreaList, automatic);
-            model.MeteoModel.Data.TranspositionModel = TranspositionModelType.Hay;
-            new SetMeteoFileService().SetMeteoFile(model.MeteoModel, meteoFile, Path.GetDirectoryName(meteoFile));
+            var pvInfo = new PhotovoltaikInfo { PvModul = PvStandardProducts.GetPvModul(StandardPvModul.Panasonic) };
+            pvInfo.Werte.Anzahl = modules;
+            pvInfo.Werte.Verbraucher.Waermepumpe = true;
+            var results = new Results();
+            results.AddGruppe(new ResultGruppe(ResultId.GRUPPE_ID_PHOTOVOLTAIK));
+            var heatPump = new ResultGruppe(ResultId.GRUPPE_ID_WAERMEPUMPE);
+            foreach (string id in new[] { ResultId.RESULT_ID_ENERGIE_WP_ELEK, ResultId.RESULT_ID_ENERGIE_ZUSATZHEIZER, ResultId.RESULT_ID_ENERGIE_QUELLENPUMPEN })
+            {
+                var result = heatPump.AddResult(new Result(id, aggregation: DatenreiheAggregation.Summe));
+                result.Daten.Prepare(2, 8760, 3600);
+                for (int i = 0; i < 8760; i++)
+                {
+                    result.Daten.Log(id == ResultId.RESULT_ID_ENERGIE_WP_ELEK ? 500 : 0, 3600);
+                    result.Daten.Write();
+                }
+            }
+            results.AddGruppe(heatPump);
 
-            var builder = new PVOnGridPlantBuilder(string.Empty, string.Empty) { Model = model };
-            var plant = builder.BuildPlant();
-            var results = new SimulationFactory().MakeSimulationFrameworkResultsManager(default(SimulationType), model, shortVersion: true, plant, string.Empty);
-            var manager = new SimulationFrameworkManager();
-            manager.LoadSystem(plant, new SimulationInfos((double)SimTimes.EineStunde, 0, (double)SimTimes.EineStunde, (double)SimTimes.Beginn0, (double)SimTimes.EinJahr, false));
-            foreach (var logging in results.ResultGroups.SelectMany(g => g.Loggings))
-                manager.SetLogging(logging.ComponentName, logging.LoggingName);
-            manager.StartSimulation();
-            manager.SaveResultsAsFile(Path.Combine(Path.GetDirectoryName(meteoFile), "result.sysResult"));
-            return manager.ReturnResultValues("Leistung", "3");
+            var pvResults = new PvResults();
+            var simulation = new PvSimulation();
+            simulation.Simulate(pvInfo, results, pvResults, folder);
+            Assert.Equal(PvReturnState.OK, simulation.ReturnState);
+            simulation.CalculateResults(results, pvResults, pvInfo.Werte.Verbraucher);
+            return pvResults;
         }
 
         [Fact]
-        public void YearOfPvPowerGrowsWithModulesAndIsZeroAtNight()
+        public void YearOfPvEnergyGrowsWithModulesAndIsZeroAtNight()
         {
             string folder = Path.Combine(Path.GetTempPath(), "pvplant-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             try
             {
-                string meteoFile = WriteMeteoFile(folder);
-                double[] six = SimulateYear(meteoFile, 6);
-                double[] twelve = SimulateYear(meteoFile, 12);
+                WriteMeteoFile(folder);
+                PvResults six = SimulateYear(folder, 6);
+                PvResults twelve = SimulateYear(folder, 12);
+                double[] hourly = six.EnergiePvErzeugt.HourlyValues;
 
-                Assert.Equal(8760, six.Length);
+                Assert.Equal(8760, hourly.Length);
                 // Row i holds hour i; no sun, no power.
-                Assert.All(Enumerable.Range(0, 8760).Where(i => Irradiance(i) == 0), i => Assert.Equal(0.0, six[i]));
-                // Midsummer noon: 1.62 kWp at about 850 W/m² on the plane, less inverter losses.
-                Assert.InRange(six[171 * 24 + 12], 1000, 1400);
+                Assert.All(Enumerable.Range(0, 8760).Where(i => Irradiance(i) == 0), i => Assert.Equal(0.0, hourly[i]));
+                // Midsummer noon: 1.86 kWp at about 850 W/m² horizontal, a little more on the plane;
+                // the module's inverter correction factor (1.092) offsets the inverter losses.
+                Assert.InRange(hourly[171 * 24 + 12], 1300, 1900);
                 // Yield per kWp against the horizontal irradiation (kWh/m²): the 30° tilt gains,
                 // the inverter loses a few percent. Twice the modules give twice the yield.
                 double horizontalKWh = Enumerable.Range(0, 8760).Sum(Irradiance) / 1000;
-                Assert.InRange(six.Sum() / 1000 / 1.62, 0.9 * horizontalKWh, 1.4 * horizontalKWh);
-                Assert.Equal(2 * six.Sum(), twelve.Sum(), 6);
-                Assert.True(File.Exists(Path.Combine(folder, "result.sysResult")));
+                Assert.InRange(six.EnergiePvErzeugt.YearlyValue / 1000 / 1.86, 0.9 * horizontalKWh, 1.4 * horizontalKWh);
+                Assert.Equal(2 * six.EnergiePvErzeugt.YearlyValue, twelve.EnergiePvErzeugt.YearlyValue, 6);
+                // The heat pump takes PV first and the grid for the rest; PV it leaves is surplus.
+                Assert.Equal(8760 * 500.0, six.EnergiePvAnWp + six.EnergieNetzAnWp, 6);
+                Assert.Equal(six.EnergiePvErzeugt.YearlyValue, six.EnergiePvAnWp + six.EnergiePvUeberschuss, 6);
+                Assert.True(twelve.EnergiePvAnWp > six.EnergiePvAnWp && six.EnergiePvAnWp > 0);
             }
             finally
             {
