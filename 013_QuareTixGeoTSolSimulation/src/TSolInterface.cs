@@ -152,13 +152,13 @@ namespace QuareTix.GeoTSol.Simulation
         #region Tsol External Mehod Wrappers with Error codes
 
         /// <summary>
-        /// The templates are always looked up under ExecutionPath\TSolTemplatesPath. For example,
-        /// "a.tpl" with ExecutionPath "C:\App" becomes "C:\App\TSolTemplatesPath\a.tpl". A rooted
-        /// templateName would replace the folder in Path.Combine.
+        /// The templates are always looked up under ExecutionPath\TSolPaths.TSolTemplatePath. For
+        /// example, "a.tpl" with ExecutionPath "C:\App" becomes "C:\App\TSOLInterface\Templates\a.tpl".
+        /// A rooted templateName would replace the folder in Path.Combine.
         /// </summary>
         public static string GetTSolTemplateFullPath(string templateName)
         {
-            string templatesFolder = Path.GetFullPath(Path.Combine(ExecutionPath, "TSolTemplatesPath"));
+            string templatesFolder = Path.GetFullPath(Path.Combine(ExecutionPath, TSolPaths.TSolTemplatePath));
             return Path.GetFullPath(Path.Combine(templatesFolder, templateName));
         }
 

@@ -49,7 +49,7 @@ namespace QuareTix.GeoTSol.Simulation
 
 			// welcher Ressourcen-Lader benutzt werden soll
 			properties.AddProperty("res.resource.loader.class",
-				"NVelocity.Runtime.Resource.Loader.ResourceLoader,NVelocity");
+				"NVelocity.Runtime.Resource.Loader.AssemblyResourceLoader,NVelocity");
 
 			// Assembly festlegen, in der die Templates eingebettet sind
 			properties.AddProperty("res.resource.loader.assemblyname", assemblyNameForResourceLookUp);

@@ -138,7 +138,7 @@ namespace NVelocity.App
                     if (stream == null)
                         continue;
                     using (var reader = new StreamReader(stream))
-                        return new Template(name, reader.ReadToEnd());
+                        return new Template(name, reader.ReadToEnd(), this);
                 }
             }
             throw new FileNotFoundException("Unable to find resource '" + name + "'", name);

@@ -2,7 +2,8 @@
 // templates of the simulation wrapper (013). Own code. It knows the parts of the Velocity
 // language that those templates use: references ($name, ${name}, $!name, properties, fields,
 // method calls with arguments, enum members of a Type put into the context), #set, #if /
-// #elseif / #else, #foreach ($velocityCount counts from 1), #end, comments (## and #* *#),
+// #elseif / #else, #foreach ($velocityCount counts from 1), #end, #parse (another template of
+// the same engine, merged with the same context), comments (## and #* *#),
 // and expressions with literals, lists, arithmetic, comparisons and && || !.
 using System;
 using System.Collections;
@@ -19,10 +20,14 @@ namespace NVelocity
     {
         private readonly List<Node> nodes;
 
-        public Template(string name, string text)
+        public Template(string name, string text) : this(name, text, null)
+        {
+        }
+
+        internal Template(string name, string text, App.VelocityEngine engine)
         {
             Name = name;
-            var parser = new Parser(text, name);
+            var parser = new Parser(text, name, engine);
             nodes = parser.ParseBlock(out string terminator);
             if (terminator != null)
                 throw parser.Error("#" + terminator + " without a matching directive");
@@ -72,6 +77,14 @@ namespace NVelocity
                     value = ec.OnReferenceInsertion(Ref.Literal, value);
                 writer.Write(value == null ? (Ref.Quiet ? "" : Ref.Literal) : Convert.ToString(value));
             }
+        }
+
+        private sealed class ParseNode : Node
+        {
+            public Expr Name;
+            public App.VelocityEngine Engine;
+            public override void Render(Scope scope, TextWriter writer) =>
+                Engine.GetTemplate(Convert.ToString(Name.Eval(scope))).Merge(scope.Context, writer);
         }
 
         private static App.Events.EventCartridge EventCartridgeOf(Scope scope) => scope.Context.EventCartridge;
@@ -346,12 +359,14 @@ namespace NVelocity
         {
             private readonly string s;
             private readonly string name;
+            private readonly App.VelocityEngine engine;
             private int p;
 
-            public Parser(string text, string name)
+            public Parser(string text, string name, App.VelocityEngine engine)
             {
                 s = text;
                 this.name = name;
+                this.engine = engine;
             }
 
             public Exception Error(string message)
@@ -407,7 +422,7 @@ namespace NVelocity
                         string directive = Identifier();
                         if (braced && At(p) == '}') p++;
                         if (directive != "set" && directive != "if" && directive != "elseif" && directive != "else"
-                            && directive != "end" && directive != "foreach")
+                            && directive != "end" && directive != "foreach" && directive != "parse")
                         {
                             text.Append(s, start, p - start);
                             continue;
@@ -432,6 +447,12 @@ namespace NVelocity
                                 break;
                             case "foreach":
                                 nodes.Add(ParseForeach());
+                                break;
+                            case "parse":
+                                Expect('(');
+                                nodes.Add(new ParseNode { Name = ParseExpr(), Engine = engine ?? throw Error("#parse needs a template of an engine") });
+                                Expect(')');
+                                EatLineEnd();
                                 break;
                         }
                         continue;
@@ -670,7 +691,7 @@ namespace NVelocity
                     p = end + 1;
                     if (c == '\'')
                         return new Literal { Value = content };
-                    return new Interpolated { Parts = new Parser(content, name).ParseBlock(out _) };
+                    return new Interpolated { Parts = new Parser(content, name, engine).ParseBlock(out _) };
                 }
                 if (char.IsDigit(c) || c == '-')
                 {

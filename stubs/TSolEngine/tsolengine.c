@@ -343,7 +343,8 @@ static int simulate(const char *tpl, const char *cfg, const char *cfgdir, progre
     double tset = num(cfg, "T_soll", 323.15) - 273.15;
     s->tkw_feb = num(cfg, "T_KW_Februar", 283.15) - 273.15;
     s->tkw_aug = num(cfg, "T_KW_August", 287.15) - 273.15;
-    double circ_w = num(cfg, "Zirkulation", 0) > 0 ? num(cfg, "Zirk_Laenge", 0) * num(cfg, "Zirk_SpezVerluste", 0) : 0;
+    double circ_w = num(cfg, "Zirkulation", 0) > 0
+        ? num(cfg, "Zirk_Laenge", 0) * num(cfg, "Zirk_SpezVerluste", 0) * fmax(tset + 273.15 - num(cfg, "T_Umgebung", 293.15), 0) : 0;
     int circ_from = (int)num(cfg, "Zirk_BetriebAnfang", 6), circ_to = (int)num(cfg, "Zirk_BetriebEnde", 22);
     double circ_spread = num(cfg, "Zirk_Spreizung", 5);
     if (!dhw) vday = circ_w = 0;
@@ -379,7 +380,7 @@ static int simulate(const char *tpl, const char *cfg, const char *cfgdir, progre
     double skpump = num(cfg, "LeistungKollkreispumpe", 0), pipe_in = num(cfg, "RohrlaengeInnen", 0), pipe_out = num(cfg, "RohrlaengeAussen", 0);
     double pv_peak = num(cfg, "PvLeistung", 0);
     int two_tariffs = num(cfg, "MitHochNiedertarif", 0) > 0;
-    int ht_from = (int)num(cfg, "HochtarifBeginn", 6), ht_to = (int)num(cfg, "HochtarifEnde", 22);
+    double ht_from = num(cfg, "HochtarifBeginn", 0), ht_to = num(cfg, "HochtarifEnde", 86400); /* seconds of the day */
     double block[3][3];
     for (int k = 0; k < 3; k++) {
         char name[32];
@@ -400,11 +401,11 @@ static int simulate(const char *tpl, const char *cfg, const char *cfgdir, progre
         add(s, R_GLOB, h, g / 1000, 0);
         s->series[S_TOUT][h] = tout;
         s->series[S_GLOB][h] = g / 1000;
-        int nt = !two_tariffs || hour < ht_from || hour >= ht_to;
+        int nt = !two_tariffs || hour * 3600.0 < ht_from || hour * 3600.0 >= ht_to;
 
         /* losses that the generators must cover too */
         double need_w = qw[h], need_h = qh[h];
-        double circ = circ_w > 0 && hour >= circ_from && hour < circ_to ? circ_w : 0;
+        double circ = circ_w > 0 && hour >= circ_from && hour <= circ_to ? circ_w : 0;
         add(s, R_CIRC, h, circ / 1000, 0);
         s->circ_loss += circ * 3600;
         for (int k = 0; k < 2; k++) {
@@ -460,7 +461,7 @@ static int simulate(const char *tpl, const char *cfg, const char *cfgdir, progre
         /* heat pump: hot water first, then heating, within one hour of running time */
         int blocked = alternative && tout < toff;
         for (int k = 0; k < 3; k++)
-            if (block[k][0] > 0 && hour >= block[k][1] && hour < block[k][2]) blocked = 1;
+            if (block[k][0] > 0 && hour * 3600.0 >= block[k][1] && hour * 3600.0 < block[k][2]) blocked = 1;
         double hp_w = 0, hp_h = 0, el = 0, run = 0;
         if (!blocked) {
             double pw, copw, ph, coph;

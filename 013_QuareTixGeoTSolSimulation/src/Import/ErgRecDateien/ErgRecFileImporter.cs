@@ -47,16 +47,16 @@ namespace QuareTix.GeoTSol.Simulation.Import.ErgRecDateien {
 
 		private void initUnits() {
 			units = new Dictionary<string, TsolUnitConvert> {
-				{ "kWh", new TsolUnitConvert { Quantity = Quantity.ThermischeEnergie, Aggregation = DatenreiheAggregation.Kumuliert, TsolUnit = Unit.Wattstunden } },
+				{ "kWh", new TsolUnitConvert { Quantity = Quantity.ThermischeEnergie, Aggregation = DatenreiheAggregation.Kumuliert, TsolUnit = Unit.Kilowattstunde } },
 				{ "°C", new TsolUnitConvert { Quantity = Quantity.Temperatur, Aggregation = DatenreiheAggregation.Gemittelt, TsolUnit = Unit.Celsius } },
 				{ "l/m²", new TsolUnitConvert { Quantity = Quantity.Volumen, Aggregation = DatenreiheAggregation.Kumuliert, TsolUnit = Unit.Liter } },
-				{ "kWh/m²", new TsolUnitConvert { Quantity = Quantity.EnergieFlaechenspezifisch, Aggregation = DatenreiheAggregation.Kumuliert, TsolUnit = Unit.WattstundenProQuadratmeter } },
+				{ "kWh/m²", new TsolUnitConvert { Quantity = Quantity.EnergieFlaechenspezifisch, Aggregation = DatenreiheAggregation.Kumuliert, TsolUnit = Unit.KilowattstundenProQuadratmeter } },
 				{ "m/s", new TsolUnitConvert { Quantity = Quantity.Geschwindigkeit, Aggregation = DatenreiheAggregation.Gemittelt, TsolUnit = Unit.MeterProSekunde } },
 				{ "-", new TsolUnitConvert { Quantity = Quantity.Anteil, Aggregation = DatenreiheAggregation.Gemittelt, TsolUnit = Unit.Dimensionslos } },
 				{ "%", new TsolUnitConvert { Quantity = Quantity.Anteil, Aggregation = DatenreiheAggregation.Gemittelt, TsolUnit = Unit.Prozent } },
 				{ "Grad C", new TsolUnitConvert { Quantity = Quantity.Temperatur, Aggregation = DatenreiheAggregation.Gemittelt, TsolUnit = Unit.Celsius } },
-				{ "kg/h", new TsolUnitConvert { Quantity = Quantity.Temperatur, Aggregation = DatenreiheAggregation.Kumuliert, TsolUnit = Unit.Kilogramm } },
-				{ "kWh/m2", new TsolUnitConvert { Quantity = Quantity.EnergieFlaechenspezifisch, Aggregation = DatenreiheAggregation.Kumuliert, TsolUnit = Unit.WattstundenProQuadratmeter } },
+				{ "kg/h", new TsolUnitConvert { Quantity = Quantity.Masse, Aggregation = DatenreiheAggregation.Kumuliert, TsolUnit = Unit.Kilogramm } },
+				{ "kWh/m2", new TsolUnitConvert { Quantity = Quantity.EnergieFlaechenspezifisch, Aggregation = DatenreiheAggregation.Kumuliert, TsolUnit = Unit.KilowattstundenProQuadratmeter } },
 				{ "dec. deg.", new TsolUnitConvert { Quantity = Quantity.Winkel, Aggregation = DatenreiheAggregation.Gemittelt, TsolUnit = Unit.Grad } },
 				{ "m3/h", new TsolUnitConvert { Quantity = Quantity.Volumen, Aggregation = DatenreiheAggregation.Kumuliert, TsolUnit = Unit.Kubikmeter } },
 				{ "dl", new TsolUnitConvert { Quantity = Quantity.Dimensionslos, Aggregation = DatenreiheAggregation.Kumuliert, TsolUnit = Unit.Dimensionslos } },

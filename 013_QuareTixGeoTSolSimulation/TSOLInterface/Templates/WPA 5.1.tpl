@@ -1,0 +1,8 @@
+# Systemtemplate des Rechenkerns: WPA 5.1, Wärmepumpe und Kessel mit Puffer- und Trinkwasserspeicher
+# Teile der Anlage (1 = vorhanden)
+name=WPA 5.1
+heating=1
+hot-water=1
+collector=0
+solar-heating=0
+boiler=1
