@@ -559,11 +559,12 @@ static void write_results_xml(FILE *f, const run_t *s, int with_results)
         const result_t *r = &s->r[i];
         if (!s->used[i]) continue;
         int mean = r->kind == MEAN;
+        /* sums and means have no related value (0): the wrapper then takes the base value */
         fprintf(f, "  <result name=\"%s\" unit=\"%s\">\n   <yearly><base>%.10g</base><related>%.10g</related></yearly>\n   <weekly><base>",
-                r->name, r->unit, mean && r->yr ? r->yb / r->yr : r->yb, r->kind == RATIO ? r->yr : 1.0);
+                r->name, r->unit, mean && r->yr ? r->yb / r->yr : r->yb, r->kind == RATIO ? r->yr : 0.0);
         for (int w = 0; w < WEEKS; w++) fprintf(f, "%s%.10g", w ? ";" : "", mean && r->wr[w] ? r->wb[w] / r->wr[w] : r->wb[w]);
         fprintf(f, "</base><related>");
-        for (int w = 0; w < WEEKS; w++) fprintf(f, "%s%.10g", w ? ";" : "", r->kind == RATIO ? r->wr[w] : 1.0);
+        for (int w = 0; w < WEEKS; w++) fprintf(f, "%s%.10g", w ? ";" : "", r->kind == RATIO ? r->wr[w] : 0.0);
         fprintf(f, "</related></weekly>\n  </result>\n");
     }
     fprintf(f, " </results>\n</simulation-results>\n");
