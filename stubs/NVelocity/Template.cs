@@ -241,8 +241,10 @@ namespace NVelocity
 
             private static object StaticOrInstanceMember(Type type, object target, string name, BindingFlags flags)
             {
-                PropertyInfo property = type.GetProperty(name, flags) ?? type.GetProperty(name, flags | BindingFlags.IgnoreCase);
-                if (property != null && property.GetIndexParameters().Length == 0)
+                // the most derived one first where a class hides a member of its base
+                PropertyInfo property = type.GetProperties(flags).Where(p => p.GetIndexParameters().Length == 0 && p.GetGetMethod() != null)
+                    .OrderBy(p => p.Name == name ? 0 : 1).FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
+                if (property != null)
                     return property.GetValue(property.GetGetMethod().IsStatic ? null : target);
                 FieldInfo field = type.GetField(name, flags) ?? type.GetField(name, flags | BindingFlags.IgnoreCase);
                 if (field != null)
