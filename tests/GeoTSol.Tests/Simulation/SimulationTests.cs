@@ -96,6 +96,7 @@ namespace GeoTSol.Tests.Simulation
             TSolResultsMapper.MapMainInfoValues(results, model.TSolSimulationOutput.MainInfo);
             TSolResultsMapper.MapSimulationResult(results, model.TSolSimulationOutput);
             model.Results.AddGruppen(new ErgRecFileImporter().Import(Path.Combine(dir, "ergrec.dat")));
+            Directory.Delete(dir, true);
             return model;
         }
 
@@ -139,6 +140,7 @@ namespace GeoTSol.Tests.Simulation
             Assert.Equal(TSolErrorCodes.ECODE_PATH_NOT_EXISTS, state.Code);
             Assert.True(TSolErrorCodes.IsInternalError(state.Code));
             Assert.Throws<DllNotFoundException>(() => TSolInterface.LoadTSolInterfaceLibrary(Path.Combine(dir, "tsolinterface.dll")));
+            Directory.Delete(dir, true);
         }
     }
 }
