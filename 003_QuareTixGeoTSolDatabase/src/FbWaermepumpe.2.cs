@@ -649,9 +649,16 @@ namespace QuareTix.GeoTSol.Database
         public double COP_Nennleistungspunkt => Nennleistungspunkt.Nenn.COP;
 
         /// <summary>
-        /// Inverter-Wärmepumpe (WAERMEPUMPEN.HAT_INVERTER).
+        /// Inverter-Wärmepumpe (WAERMEPUMPEN.HAT_INVERTER). Nicht gesetzt gilt eine Wärmepumpe als
+        /// Inverter, deren Prüfpunkte eine kleinere Minimal- als Nennleistung haben.
         /// </summary>
-        public bool HatInverter { get; set; }
+        public bool HatInverter
+        {
+            get { return _hatInverter ?? Pruefpunkte.Any(p => p.Min != null && p.Nenn != null && p.Min.P_Heizen < p.Nenn.P_Heizen); }
+            set { _hatInverter = value; }
+        }
+
+        private bool? _hatInverter;
 
         /// <summary>
         /// Produkt aus der BAFA-Liste (WAERMEPUMPEN.FROM_BAFA_LISTE).
