@@ -7,7 +7,6 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 
 using QuareTix.GeoTSol.Models;
-using QuareTix.GeoTSol.Views.Abstract;
 
 namespace QuareTix.GeoTSol
 {

@@ -13,9 +13,9 @@ namespace QuareTix.GeoTSol
         /// <summary>
         /// BetriebsweisePagePresenter view
         /// </summary>
-        private IBetriebsweisePage BetriebsweiseView()
+        private IBetriebsweisePageView BetriebsweiseView()
         {
-            return (IBetriebsweisePage)View;
+            return (IBetriebsweisePageView)View;
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace QuareTix.GeoTSol
             this._model.HeizungInfo.Heizlast.GetGuiTextAndUnit(out stringValue, out stringUnitValue);
             BetriebsweiseView().Heizlast = stringValue;
             BetriebsweiseView().Heizlast_Unit = stringUnitValue;
-            BetriebsweiseView().Vorlauftemperatur = UnitConvert.ToUserValueWithDecimalPlaces(this._model.HeizungInfo.Werte.MaxVorlaufTemperatur, Unit.Celsius);
+            BetriebsweiseView().Vorlauftemperatur = UnitConvert.ToUserValueWithDecimalPlaces(this._model.HeizungInfo.Werte.MaxVorlaufTemperatur, Unit.Celsius, 1);
             BetriebsweiseView().BivalenzpunktVisible = this._model.WaermepumpeInfo.Medium == WpMedienTyp.Luft;
             // The bivalence point suggestion applies only to air source heat pumps.
             if (this._model.WaermepumpeInfo.Medium == WpMedienTyp.Luft)
@@ -200,6 +200,16 @@ namespace QuareTix.GeoTSol
             // The status panel is refreshed after every view update so it follows the current
             // model.
             this._mainPresenter.UpdateStatusPanel();
+        }
+
+        /// <summary>
+        /// Requested by the view's calculate button: the suggestion is computed from the current
+        /// input and shown by UpdateView.
+        /// </summary>
+        public void CalculateBivalenzpunkt()
+        {
+            this.ReadFromView();
+            this.UpdateView();
         }
 
         /// <summary>

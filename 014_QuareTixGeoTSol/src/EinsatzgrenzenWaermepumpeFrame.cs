@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTree;
 using QuareTix.GeoTSol.Deklarationen;
-using QuareTix.GeoTSol.Model;
 using Infragistics.Win.Misc;
 
 namespace QuareTix.GeoTSol

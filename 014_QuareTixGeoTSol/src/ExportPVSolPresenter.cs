@@ -2,6 +2,7 @@ namespace QuareTix.GeoTSol
 {
     using QuareTix.Common.UnitConversion;
     using QuareTix.GeoTSol.Models;
+    using QuareTix.GeoTSol.Base;
     using QuareTix.GeoTSol.Deklarationen.Properties;
     using System.Windows.Forms;
 

@@ -1,6 +1,5 @@
 namespace QuareTix.GeoTSol
 {
-    using QuareTix.GeoTSol.Controls;
     using QuareTix.GeoTSol.Properties;
     using Infragistics.Win;
     using Infragistics.Win.FormattedLinkLabel;

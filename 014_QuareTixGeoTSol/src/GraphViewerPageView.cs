@@ -10,7 +10,6 @@ using QuareTix.GeoTSol.Models;
 using QuareTix.GeoTSol.Simulation;
 using System.Drawing;
 
-using QuareTix.MeteoSyn.Api;
 using QuareTix.Common;
 using QuareTix.Common.UnitConversion;
 using QuareTix.GeoTSol.Deklarationen.Properties;

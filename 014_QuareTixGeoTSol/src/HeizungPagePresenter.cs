@@ -1,7 +1,7 @@
 using QuareTix.Common.UnitConversion;
-using QuareTix.GeoTSol.Controllers;
+using GeoTSolClient.Presenters;
 using QuareTix.GeoTSol.Deklarationen.Properties;
-using QuareTix.GeoTSol.Dialogs;
+using GeoTSolClient.Views;
 using QuareTix.GeoTSol.Models;
 using QuareTix.GeoTSol.Simulation;
 using System;
@@ -134,7 +134,7 @@ namespace QuareTix.GeoTSol
 			List<ComboboxItemWithValue> comboboxHeizgrenztemperaturenListe = new List<ComboboxItemWithValue>();
 			// Only the label unit depends on the GUI language. The stored values "15", "12" and
 			// "12/15" are the same in both lists.
-			if (Preferences.Options.GUISpracheTwoLetterCode.ToLower() == "de")
+			if (Preferences.Options.GUISpracheTwoLetterCode.ToLower().StartsWith("de"))
 			{
 				comboboxHeizgrenztemperaturenListe.Add(new ComboboxItemWithValue
 				{
@@ -198,7 +198,7 @@ namespace QuareTix.GeoTSol
 				// handed to the conversion for output.
 				string specHeizlastValue = normaussentemperaturValue;
 				string specHeizlastUnit = normaussentemperaturUnit;
-				UnitConvert.ToUserValueAndUnitWithSignificantPlaces(specHeizlast, Quantity.LeistungFlaechenspezifisch, 2, ref specHeizlastValue, ref specHeizlastUnit, CultureInfo.CurrentCulture);
+				UnitConvert.ToUserValueAndUnitWithSignificantPlaces(specHeizlast, Quantity.LeistungFlaechenspezifisch, 2, out specHeizlastValue, out specHeizlastUnit, CultureInfo.CurrentCulture);
 				GetView().SpezHeizlast = specHeizlastValue;
 				GetView().SpezHeizlast_Unit = specHeizlastUnit;
 			}
@@ -215,7 +215,7 @@ namespace QuareTix.GeoTSol
 				var specJahresheizwärmebedarf = heizungInfo.Werte.ErzeugerabgabeJahressumme / heizungInfo.Werte.BeheizteNutzflaeche;
 				string specJahresheizwärmebedarfValue = normaussentemperaturValue;
 				string specJahresheizwärmebedarfUnit = normaussentemperaturUnit;
-				UnitConvert.ToUserValueAndUnitWithSignificantPlaces(specJahresheizwärmebedarf, Quantity.EnergieFlaechenspezifisch, 2, ref specJahresheizwärmebedarfValue, ref specJahresheizwärmebedarfUnit, CultureInfo.CurrentCulture);
+				UnitConvert.ToUserValueAndUnitWithSignificantPlaces(specJahresheizwärmebedarf, Quantity.EnergieFlaechenspezifisch, 2, out specJahresheizwärmebedarfValue, out specJahresheizwärmebedarfUnit, CultureInfo.CurrentCulture);
 				GetView().SpezJahresheizwaermebedarf = specJahresheizwärmebedarfValue;
 				GetView().SpezJahresheizwaermebedarf_Unit = specJahresheizwärmebedarfUnit;
 			}
@@ -276,15 +276,15 @@ namespace QuareTix.GeoTSol
 
 		private DialogResult ShowErzeugerabgabeMonatswerteEingebenDialog()
 		{
-			var dlg = new AbDialog();
-			var ctrl = new ErzeugerabgabeMonatswerteController(dlg);
-			ctrl.SetData(_model.HeizungInfo.ErzeugerabgabeMonatswerte);
+			var dlg = new MonthlyValuesWindow();
+			var ctrl = new MonthlyValuesPresenter(dlg);
+			ctrl.FillGridWithModelValues(_model.HeizungInfo.ErzeugerabgabeMonatswerte);
 
 			// The dialog's own result is ignored; only the controller's Ok flag decides whether
 			// the monthly values are accepted.
 			_ = dlg.ShowDialog();
 			dlg.Dispose();
-			if (!ctrl.Ok)
+			if (!ctrl.IsAccepted)
 			{
 				return DialogResult.Cancel;
 			}

@@ -4,6 +4,37 @@ namespace QuareTix.GeoTSol
 {
     public class HelpIDs
     {
+        // Help topic keys of the heat-pump program's screens; each names its page in HELP_URLS.
+        public const string Main = "Main";
+        public const string Startseite = "Startseite";
+        public const string STARTSEITE = "STARTSEITE";
+        public const string PROJEKTDATEN_SEITE = "PROJEKTDATEN_SEITE";
+        public const string PageSystemSelection = "PageSystemSelection";
+        public const string DialogSystemSelection = "DialogSystemSelection";
+        public const string TRINKWARMWASSER_SEITE = "TRINKWARMWASSER_SEITE";
+        public const string PageHeatSource = "PageHeatSource";
+        public const string SPEICHER_SEITE = "SPEICHER_SEITE";
+        public const string KOLLEKTOR_SEITE = "KOLLEKTOR_SEITE";
+        public const string PHOTOVOLTAIK = "PHOTOVOLTAIK";
+        public const string ErgebnisGrafiken = "ErgebnisGrafiken";
+        public const string Seite_Projektbericht = "Seite_Projektbericht";
+        public const string Wpdatenbank = "Wpdatenbank";
+        public const string Kesseldatenbank = "Kesseldatenbank";
+        public const string Kollektordatenbank = "Kollektordatenbank";
+        public const string Speicherdatenbank = "Speicherdatenbank";
+        public const string GeoTSol_Database_SelectProductFrame = "GeoTSol_Database_SelectProductFrame";
+        public const string SimErgebnisse_ErfuellungsgradeJaz = "SimErgebnisse_ErfuellungsgradeJaz";
+        public const string SimErgebnisse_Anlagenvergleich = "SimErgebnisse_Anlagenvergleich";
+        public const string SimErgebnisse_AuslegungsMerkmale = "SimErgebnisse_AuslegungsMerkmale";
+
+        /// <summary>
+        /// Help topics of the work areas of the results page.
+        /// </summary>
+        public static class UrlTypes
+        {
+            public const string Arbeitsbereich = "Arbeitsbereich";
+        }
+
         /// <summary>
         /// Maps a help topic key used by a screen to the page name that documents it. Keys are
         /// case-sensitive and must be unique, or the static initializer throws when the class is
@@ -48,7 +79,29 @@ namespace QuareTix.GeoTSol
             { "berechnungsplatzFaktorische", "input_calculation_site_correction_factor" },
             { "erweitertPrüfungsparameter", "label_calculation_test_params" },
             { "eingabeProjektordner", "input_calculation_heat_project_folder" },
-            { "eingabeVariarionerstellung", "input_calculation_heat_variation" }
+            { "eingabeVariarionerstellung", "input_calculation_heat_variation" },
+            { Main, "main" },
+            { Startseite, "startseite" },
+            { STARTSEITE, "startseite" },
+            { PROJEKTDATEN_SEITE, "projektdaten_seite" },
+            { PageSystemSelection, "pagesystemselection" },
+            { DialogSystemSelection, "dialogsystemselection" },
+            { TRINKWARMWASSER_SEITE, "trinkwarmwasser_seite" },
+            { PageHeatSource, "pageheatsource" },
+            { SPEICHER_SEITE, "speicher_seite" },
+            { KOLLEKTOR_SEITE, "kollektor_seite" },
+            { PHOTOVOLTAIK, "photovoltaik" },
+            { ErgebnisGrafiken, "ergebnisgrafiken" },
+            { Seite_Projektbericht, "seite_projektbericht" },
+            { Wpdatenbank, "wpdatenbank" },
+            { Kesseldatenbank, "kesseldatenbank" },
+            { Kollektordatenbank, "kollektordatenbank" },
+            { Speicherdatenbank, "speicherdatenbank" },
+            { GeoTSol_Database_SelectProductFrame, "geotsol_database_selectproductframe" },
+            { SimErgebnisse_ErfuellungsgradeJaz, "simergebnisse_erfuellungsgradejaz" },
+            { SimErgebnisse_Anlagenvergleich, "simergebnisse_anlagenvergleich" },
+            { SimErgebnisse_AuslegungsMerkmale, "simergebnisse_auslegungsmerkmale" },
+            { UrlTypes.Arbeitsbereich, "arbeitsbereich" }
         };
 
         /// <summary>

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using QuareTix.GeoTSol;
 using QuareTix.GeoTSol.Deklarationen;
 using QuareTix.GeoTSol.Models;
-using QuareTix.GeoTSol.Models.Constraints;
 
 namespace QuareTix.GeoTSol {
     /// <summary>

@@ -3,7 +3,7 @@ namespace QuareTix.GeoTSol {
     /// Dialog for entering monthly values plus an annual value.
     /// </summary>
     interface IMonatswerteView {
-        void SetPresenter(MonatswertePresenter p);
+        void SetPresenter(GeoTSolClient.Presenters.MonthlyValuesPresenter p);
         void Close();
         string GetMonatswert( int monat );
         /// <summary>

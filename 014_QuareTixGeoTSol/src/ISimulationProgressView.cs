@@ -1,4 +1,4 @@
-using QuareTix.GeoTSol.Simulation;
+using QuareTix.GeoTSol.Presentation.SimulationDialog;
 
 namespace QuareTix.GeoTSol {
     /// <summary>

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml;
 using QuareTix.GeoTSol.Database;
 using QuareTix.GeoTSol.Deklarationen;
-using QuareTix.GeoTSol.Model;
 
 namespace QuareTix.GeoTSol
 {

@@ -274,7 +274,7 @@ namespace QuareTix.GeoTSol
                 ? new DbProductSelectionPresenter(view, Guid.Empty, false)
                 : new DbProductSelectionPresenter(view, Project.Model.Speicher.SpeicherListe[0].Werte.ID, false);
             presenter.Configure(
-                new SpeicherProductSelectionConfigurator(null, Preferences.DatabaseMaintenanceMode), true, "");
+                new ProductSelectionConfigurator_Speicher(null, Preferences.DatabaseMaintenanceMode), true, "");
             view.ShowDialog();
             view.Dispose();
         }
@@ -410,23 +410,23 @@ namespace QuareTix.GeoTSol
                 return SimulationStatus.Failed;
             }
             ClearPostSimulationMessages();
-            var progressDialog = new ProgressDialog();
-            var simulationData = new SimulationManager(progressDialog, Project);
+            var progressDialog = new Presentation.SimulationDialog.SimulationProgressDialog();
+            var simulationData = new Presentation.SimulationDialog.SimulationProgressPresenter(progressDialog, Project);
             // The progress dialog is disposed on every path once the simulation manager is done
             // with it.
-            if (!simulationData.PrepareSimulation())
+            if (!simulationData.SimulationPreconditionsValid())
             {
                 progressDialog.Dispose();
                 return SimulationStatus.Failed;
             }
-            simulationData.StartSimulation();
+            simulationData.ShowDialog();
             progressDialog.Dispose();
             // Cancelling by the user returns Failed without an error box.
-            if (simulationData.UserCancelled())
+            if (simulationData.Canceled)
             {
                 return SimulationStatus.Failed;
             }
-            if (!simulationData.SimulationSucceeded())
+            if (!simulationData.Saved)
             {
                 SimpleMessageBox.Show(Project.Model.TSolSimulationOutput.SimulationErrorMessage, Resources.RS_Fehler, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return SimulationStatus.Failed;
@@ -480,8 +480,8 @@ namespace QuareTix.GeoTSol
 
         private string ProjectFileFilter()
         {
-            return Preferences.ProgramNameGui + @" " + Resources.RS_Projekt + @" (" + Preferences.ProjectFileExtension +
-                   @")|*" + Preferences.ProjectFileExtension;
+            return Preferences.ProgramNameGui + @" " + Resources.RS_Projekt + @" (" + Preferences.ProjectfileExtension +
+                   @")|*" + Preferences.ProjectfileExtension;
         }
 
         private void ShowProjectAndDatabaseNameInTitle()
@@ -807,7 +807,7 @@ namespace QuareTix.GeoTSol
                 count++;
                 filename = string.Format("{0} {1:0}", NormalizeFileName(Resources.RS_Projekt), count);
             } while (File.Exists(Path.Combine(Preferences.ProjectFolder,
-                string.Format("{0}.{1}", filename, Preferences.ProjectFileExtension))));
+                string.Format("{0}{1}", filename, Preferences.ProjectfileExtension))));
             return filename;
         }
 

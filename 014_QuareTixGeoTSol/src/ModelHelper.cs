@@ -10,7 +10,6 @@ using QuareTix.GeoTSol.Models;
 using QuareTix.GeoTSol.PV;
 using QuareTix.GeoTSol.Deklarationen;
 using System.Reflection;
-using QuareTix.GeoTSol.Resources;
 using System.Threading;
 using System.Globalization;
 

@@ -1,12 +1,12 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CommandLine;
-using QuareTix.GeoTSol.Licensing;
 using Environment = System.Environment;
 using QuareTix.GeoTSol.Properties;
 
@@ -24,6 +24,13 @@ namespace QuareTix.GeoTSol
 		public const string MainInfoInputFile = "maininfo_input.xml";
 		public const string MainInfoOutputFile = "maininfo_output.xml";
 		public const string TSolSimulationSystemOutputFile = "geotsolsim.var";
+
+		// Entries of the project file (a zip archive).
+		public const string ModelFilename = "model.xml";
+		public const string ProjectPictureFilename = "projektabbildung.png";
+
+		// Unit conversions of the simulation engine, relative to the program folder.
+		public const string ConversionsFile = Simulation.TSolPaths.TSolUnitsDefinitionFile;
 
 		public const string ReportProfiles = "reportProfiles.xml";
 		public const string GraphProfilesFile = "graphprofiles.xml";
@@ -50,7 +57,9 @@ namespace QuareTix.GeoTSol
 			{
 				if(string.IsNullOrEmpty(Options.GUISpracheTwoLetterCode))
 				{
-					Options.GUISpracheTwoLetterCode = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+					// The keys are culture names ("de-DE"): the one of the system's language, else English.
+					Options.GUISpracheTwoLetterCode = LocalizationRepository.GetAllLocalizationsSorted().Select(l => l.TwoLetterCode)
+						.FirstOrDefault(c => c.StartsWith(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName + "-")) ?? "en-US";
 				}
 				return LocalizationRepository.GetLocalization(Options.GUISpracheTwoLetterCode);
 			}

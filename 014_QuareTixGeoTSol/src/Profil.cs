@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using QuareTix.Common;
 using QuareTix.Drawing;
 using QuareTix.GeoTSol.Deklarationen.Properties;
-using QuareTix.MeteoSyn;
 
 namespace QuareTix.GeoTSol
 {

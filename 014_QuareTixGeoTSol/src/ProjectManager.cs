@@ -72,7 +72,7 @@ namespace QuareTix.GeoTSol
 		private ProjectLoadingState CheckFileForLoading(string filename)
 		{
 			var extension = Path.GetExtension(filename);
-			if (string.IsNullOrEmpty(extension) || extension.ToLower() != Preferences.ProjectExtension.ToLower()) return ProjectLoadingState.InvalidFileExtension;
+			if (string.IsNullOrEmpty(extension) || extension.ToLower() != Preferences.ProjectfileExtension.ToLower()) return ProjectLoadingState.InvalidFileExtension;
 			if (IsCurrentProject(filename)) return ProjectLoadingState.AlreadyOpenedInThisInstance;
 			// Must come after the current-project check, because this instance's own lock would
 			// otherwise make its open file look locked by another instance.
@@ -244,7 +244,7 @@ namespace QuareTix.GeoTSol
 		public static bool IsProjectfile(string fullpath)
 		{
 			// Unlike CheckFileForLoading, this extension comparison is case-sensitive.
-			return File.Exists(fullpath) && Path.GetExtension(fullpath) == Preferences.ProjectExtension;
+			return File.Exists(fullpath) && Path.GetExtension(fullpath) == Preferences.ProjectfileExtension;
 		}
 
 		public void Dispose()

@@ -60,7 +60,7 @@ namespace QuareTix.GeoTSol
             Folder = string.Empty;
         }
 
-        public string FullPath { get => Path.Combine(Folder, $"{Name}.{FileExtensions.ProjectFileExtension}"); }
+        public string FullPath { get => Path.Combine(Folder, $"{Name}{Preferences.ProjectfileExtension}"); }
 
         public bool ProjektabbildungUnsaved { get; set; }
         public Bitmap Projektabbildung { get; set; }

@@ -71,10 +71,10 @@ namespace QuareTix.GeoTSol
             treeReportContent.Nodes.Add(new UltraTreeNode("Wirtschaftlichkeit", Deklarationen.Properties.Resources.RS_Wirtschaftlichkeit));
             treeReportContent.Nodes.Add(new UltraTreeNode(EnergieSparen.Strings.Diagramme, Deklarationen.Properties.Resources.RS_Diagramme));
             treeReportContent.Nodes.Add(new UltraTreeNode("VDI4650(JAZ nach VDI)", Deklarationen.Properties.Resources.RS_Vdi4650JAZNachVDI));
-            if (GeoTSol.Preferences.Options.GUISpracheTwoLetterCode.ToUpper() == Strings.deutsch)
+            if (GeoTSol.Preferences.Options.GUISpracheTwoLetterCode.ToUpper() == EnergieSparen.Strings.deutsch)
             {
-                treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes.Add(new UltraTreeNode(Strings.geg_title, Deklarationen.Properties.Resources.RS_GEGBundesweit));
-                treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes.Add(new UltraTreeNode(Strings.geg_gebaeudebestand_title, Deklarationen.Properties.Resources.RS_EWaermeGBestandsbauten));
+                treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes.Add(new UltraTreeNode(EnergieSparen.Strings.geg_title, Deklarationen.Properties.Resources.RS_GEGBundesweit));
+                treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes.Add(new UltraTreeNode(EnergieSparen.Strings.geg_gebaeudebestand_title, Deklarationen.Properties.Resources.RS_EWaermeGBestandsbauten));
             }
             treeReportContent.DisplayStyle = UltraTreeDisplayStyle.WindowsVista;
             treeReportContent.ShowLines = true;
@@ -415,12 +415,12 @@ namespace QuareTix.GeoTSol
             treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].CheckedState = profile.BerichtMitVdi4650 ? CheckState.Checked : CheckState.Unchecked;
             treeReportContent.Nodes["Ergebnisse der Jahressimulation"].Nodes["Simulationsmeldungen"].Enabled = profile.BerichtMitSimulationsergebnissen;
             treeReportContent.Nodes["Ergebnisse der Jahressimulation"].Nodes[EnergieSparen.Strings.Anlagendaten].Enabled = profile.BerichtMitSimulationsergebnissen;
-            if (GeoTSol.Preferences.Options.GUISpracheTwoLetterCode.ToUpper() == Strings.deutsch)
+            if (GeoTSol.Preferences.Options.GUISpracheTwoLetterCode.ToUpper() == EnergieSparen.Strings.deutsch)
             {
-                treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes[Strings.geg_title].CheckedState = profile.BerichtMitGEG ? CheckState.Checked : CheckState.Unchecked;
-                treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes[Strings.geg_gebaeudebestand_title].CheckedState = profile.BerichtMitEWaermeGBaWu ? CheckState.Checked : CheckState.Unchecked;
-                treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes[Strings.geg_title].Enabled = profile.BerichtMitVdi4650;
-                treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes[Strings.geg_gebaeudebestand_title].Enabled = profile.BerichtMitVdi4650;
+                treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes[EnergieSparen.Strings.geg_title].CheckedState = profile.BerichtMitGEG ? CheckState.Checked : CheckState.Unchecked;
+                treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes[EnergieSparen.Strings.geg_gebaeudebestand_title].CheckedState = profile.BerichtMitEWaermeGBaWu ? CheckState.Checked : CheckState.Unchecked;
+                treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes[EnergieSparen.Strings.geg_title].Enabled = profile.BerichtMitVdi4650;
+                treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes[EnergieSparen.Strings.geg_gebaeudebestand_title].Enabled = profile.BerichtMitVdi4650;
             }
         }
 
@@ -440,10 +440,10 @@ namespace QuareTix.GeoTSol
             profile.BerichtMitWirtschaftlichkeit = treeReportContent.Nodes["Wirtschaftlichkeit"].CheckedState == CheckState.Checked;
             profile.BerichtMitDiagrammen = treeReportContent.Nodes[EnergieSparen.Strings.Diagramme].CheckedState == CheckState.Checked;
             profile.BerichtMitVdi4650 = treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].CheckedState == CheckState.Checked;
-            if (GeoTSol.Preferences.Options.GUISpracheTwoLetterCode.ToUpper() == Strings.deutsch)
+            if (GeoTSol.Preferences.Options.GUISpracheTwoLetterCode.ToUpper() == EnergieSparen.Strings.deutsch)
             {
-                profile.BerichtMitGEG = treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes[Strings.geg_title].CheckedState == CheckState.Checked;
-                profile.BerichtMitEWaermeGBaWu = treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes[Strings.geg_gebaeudebestand_title].CheckedState == CheckState.Checked;
+                profile.BerichtMitGEG = treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes[EnergieSparen.Strings.geg_title].CheckedState == CheckState.Checked;
+                profile.BerichtMitEWaermeGBaWu = treeReportContent.Nodes["VDI4650(JAZ nach VDI)"].Nodes[EnergieSparen.Strings.geg_gebaeudebestand_title].CheckedState == CheckState.Checked;
             }
         }
 

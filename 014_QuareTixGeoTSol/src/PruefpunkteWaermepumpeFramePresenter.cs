@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using QuareTix.GeoTSol.Common;
 using QuareTix.GeoTSol.Database;
 using FbCompany = QuareTix.GeoTSol.Database.FbCompany;
 using FbProduct = QuareTix.GeoTSol.Database.FbProduct;

@@ -537,17 +537,17 @@ namespace QuareTix.GeoTSol
 		/// </summary>
 		private void pictureBox4_Click(System.Object sender, System.EventArgs e)
 		{
-			HelpStarter.ShowHelp(HelpIDs.GetUrl(GeoTSolHelpIDs.SimErgebnisse_ErfuellungsgradeJaz));
+			HelpStarter.ShowHelp(HelpIDs.GetUrl(HelpIDs.SimErgebnisse_ErfuellungsgradeJaz));
 		}
 
 		private void pictureBox3_Click(System.Object sender, System.EventArgs e)
 		{
-			HelpStarter.ShowHelp(HelpIDs.GetUrl(GeoTSolHelpIDs.SimErgebnisse_Anlagenvergleich));
+			HelpStarter.ShowHelp(HelpIDs.GetUrl(HelpIDs.SimErgebnisse_Anlagenvergleich));
 		}
 
 		private void pictureBox1_Click(System.Object sender, System.EventArgs e)
 		{
-			HelpStarter.ShowHelp(HelpIDs.GetUrl(GeoTSolHelpIDs.SimErgebnisse_AuslegungsMerkmale));
+			HelpStarter.ShowHelp(HelpIDs.GetUrl(HelpIDs.SimErgebnisse_AuslegungsMerkmale));
 		}
 
 		public string TempScInMin

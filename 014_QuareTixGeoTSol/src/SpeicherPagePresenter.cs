@@ -143,7 +143,7 @@ namespace QuareTix.GeoTSol
             // The current product ID is passed so the dialog can start on the tank already chosen.
             DbProductSelectionPresenter presenter
                 = new DbProductSelectionPresenter( view, _model.Speicher[ nr ].Werte.ID, true );
-            presenter.Configure( new ProductSelectionSettings( _model, Preferences.DatabaseMaintenanceMode ), false,
+            presenter.Configure( new ProductSelectionConfigurator_Speicher( _model, Preferences.DatabaseMaintenanceMode ), false,
                 _model.Speicher[ nr ].Werte.ProductClass.ToString() );
             view.ShowDialog();
             // The dialog is disposed by hand because a form shown with ShowDialog is not disposed

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using QuareTix.GeoTSol.Deklarationen.Properties;
+using API = NativeInterop.NativeMethods;
 
 
 namespace QuareTix.GeoTSol
@@ -153,13 +154,13 @@ namespace QuareTix.GeoTSol
                 hOldBitmap = API.SelectObject(memDC, hBitmap);
 
                 // Get Size of bitmap:
-                API.SIZE size = new API.SIZE(bitmap.Width, bitmap.Height);
+                API.Size size = new API.Size(bitmap.Width, bitmap.Height);
                 // Get Position of window:
-                API.POINT pointSource = new API.POINT(0, 0);
+                API.Point pointSource = new API.Point(0, 0);
                 // The window's current position is passed, so it must be placed before this call
                 // to show where intended.
-                API.POINT topPos = new API.POINT(this.Left, this.Top);
-                API.BLENDFUNCTION blend = new API.BLENDFUNCTION();
+                API.Point topPos = new API.Point(this.Left, this.Top);
+                API.BlendFunction blend = new API.BlendFunction();
                 blend.BlendOp = API.AC_SRC_OVER;
                 blend.BlendFlags = 0;
                 // Applied on top of per-pixel alpha: 255 shows the bitmap as drawn, 0 hides it.

@@ -1,4 +1,3 @@
-using QuareTixUIHelpers.Controls;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;

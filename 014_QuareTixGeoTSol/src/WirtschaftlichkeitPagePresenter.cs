@@ -259,10 +259,10 @@ namespace QuareTix.GeoTSol
         /// </summary>
         public void StartInvestmentDialogRequest()
         {
-            var investitionsView = new InvestitionsView();
-            var investitionPresenter = new InvestitionsPresenter(investitionsView);
-            investitionPresenter.Create(_model);
-            investitionsView.SetCurrencySymbol(Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencySymbol);
+            var investitionsView = new Views.InvestitionenView();
+            var investitionPresenter = new Oberflaeche.WirtschaftlichkeitspruefungEingabeSeitePresenter(investitionsView);
+            investitionPresenter.SetModel(_model);
+            investitionsView.Waehrung = Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencySymbol;
             investitionsView.ShowDialog();
             investitionsView.Dispose();
 

@@ -1,5 +1,4 @@
 using QuareTix.Drawing;
-using QuareTix.GeoTSol.Model;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using System;

@@ -30,7 +30,7 @@ namespace GeoTSol
 				// (configuration, folders, licence, engine) before any window appears.
 				Initialize(args);
 				FormSplash splash = ShowSplash();
-                FormMain frm = new FormMain();
+                MainForm frm = new MainForm();
 				new MainPresenter(frm, splash);
                 InternetUpdate.CheckAndExecute(true);
 
@@ -403,7 +403,7 @@ namespace GeoTSol
 
 		static string GetTSolInterfaceLibrary()
 		{
-			string dllByCommando = Path.Combine(Preferences.ProgramFolder, TSolInterface.TSolInterfaceLibrary);
+			string dllByCommando = Path.Combine(Preferences.ProgramFolder, TSolPaths.TSolInterfaceLibRelativePath);
 			if (Preferences.CommandlineOptions.TSolInterfaceLib.Length != 0)
 			{
 				dllByCommando = Preferences.CommandlineOptions.TSolInterfaceLib;

@@ -13,12 +13,12 @@ namespace QuareTix.GeoTSol.Oberflaeche
     /// </summary>
     internal class WirtschaftlichkeitspruefungEingabeSeitePresenter
     {
-        private readonly WirtschaftlichkeitspruefungEingabeSeite.IView view;
+        private readonly Wirtschaftlichkeit.IWirtschaftlichkeitView view;
         private Model model;
         private Model modelCopy;
         private readonly StatusBarPresenter statusBarPresenter;
 
-        public WirtschaftlichkeitspruefungEingabeSeitePresenter(WirtschaftlichkeitspruefungEingabeSeite.IView c)
+        public WirtschaftlichkeitspruefungEingabeSeitePresenter(Wirtschaftlichkeit.IWirtschaftlichkeitView c)
         {
             view = c;
             view.SetPresenter(this);

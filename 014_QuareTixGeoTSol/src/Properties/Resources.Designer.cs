@@ -66,6 +66,54 @@ namespace QuareTix.GeoTSol.Properties
             }
         }
 
+        internal static System.Drawing.Bitmap kollektor
+        {
+            get
+            {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("kollektor", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap kollektor_ch
+        {
+            get
+            {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("kollektor_ch", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap kollektor_ro
+        {
+            get
+            {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("kollektor_ro", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap projektdaten
+        {
+            get
+            {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("projektdaten", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap projektdaten_ch
+        {
+            get
+            {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("projektdaten_ch", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap projektdaten_ro
+        {
+            get
+            {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("projektdaten_ro", resourceCulture)));
+            }
+        }
+
         internal static System.Drawing.Bitmap grafik
         {
             get

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using QuareTix.GeoTSol.Deklarationen.Properties;
-using QuareTix.GeoTSol.Src.Core;
 
 
 namespace QuareTix.GeoTSol.Src.Report

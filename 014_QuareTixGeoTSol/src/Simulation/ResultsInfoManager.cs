@@ -6,7 +6,6 @@ using System.Threading;
 using QuareTix.Drawing;
 using QuareTix.Drawing.DiagramBuilder;
 using QuareTix.GeoTSol.Models;
-using QuareTix.GeoTSol.Resources;
 
 namespace QuareTix.GeoTSol.Simulation {
     /// <summary>

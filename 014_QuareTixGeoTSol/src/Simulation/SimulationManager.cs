@@ -51,7 +51,7 @@ namespace QuareTix.GeoTSol.Simulation
                 // The input documents name the weather file, so it must exist in the temp folder
                 // before they are built.
                 SaveMeteoDataToTempFile();
-                InputDocumentBuilder.BuildInputFileFromResource(model, tmpMainInfoTemplate, Properties.Resources.ValidationVorlageSystemVars, Properties.Resources.ValidationVorlageAnlagenVars);
+                InputDocumentBuilder.BuildInputFileFromResource(model, tmpMainInfoTemplate, Deklarationen.Properties.Resources.ValidationVorlageSystemVars, Deklarationen.Properties.Resources.ValidationVorlageAnlagenVars);
 
                 result = TSolInterface.BuildInitializedMainInfo(systemTemplateFilepath, TSolMainInfoInputFile, TSolMainInfoOutputFile);
                 if (!result.IsValid)
@@ -84,7 +84,7 @@ namespace QuareTix.GeoTSol.Simulation
             try
             {
                 SaveMeteoDataToTempFile();
-                InputDocumentBuilder.BuildInputFileFromResource(model, TSolInputFile, Properties.Resources.ValidationVorlageSystemVars, Properties.Resources.ValidationVorlageAnlagenVars);
+                InputDocumentBuilder.BuildInputFileFromResource(model, TSolInputFile, Deklarationen.Properties.Resources.ValidationVorlageSystemVars, Deklarationen.Properties.Resources.ValidationVorlageAnlagenVars);
                 result = TSolInterface.CheckSystem(systemTemplateFilepath, TSolInputFile, TSolMainInfoOutputFile);
             }
             catch (Exception ex)
@@ -121,8 +121,8 @@ namespace QuareTix.GeoTSol.Simulation
             InputDocumentBuilder.BuildInputFileFromResource(
                 model,
                 TSolInputFile,
-                Properties.Resources.ValidationVorlageSystemVars,
-                Properties.Resources.ValidationSimulationsVars + model.WpAnlageInfo.SimulationTemplateName);
+                Deklarationen.Properties.Resources.ValidationVorlageSystemVars,
+                Deklarationen.Properties.Resources.ValidationSimulationsVars + model.WpAnlageInfo.SimulationTemplateName);
         }
 
         public void PreparePvSimulation()

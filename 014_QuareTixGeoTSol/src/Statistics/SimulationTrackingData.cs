@@ -2,7 +2,6 @@ using QuareTix.GeoTSol.Models;
 using System.Collections.Generic;
 using System.Data;
 using QuareTix.GeoTSol.Database;
-using QuareTix.GeoTSol.Src.Core;
 
 namespace QuareTix.GeoTSol.Statistics
 {

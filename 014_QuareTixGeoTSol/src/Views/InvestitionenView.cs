@@ -1,15 +1,15 @@
 using System;
 using System.Windows.Forms;
 using QuareTix.GeoTSol;
-using QuareTix.GeoTSol.Views.Interfaces;
-using QuareTix.GeoTSol.Presenters;
+using QuareTix.GeoTSol.Wirtschaftlichkeit;
+using QuareTix.GeoTSol.Oberflaeche;
 
 namespace QuareTix.GeoTSol.Views
 {
-	internal partial class InvestitionenView : Form, IInvestitionenView
+	internal partial class InvestitionenView : Form, IWirtschaftlichkeitView
 	{
 		#region Fields
-		private InvestitionenPresenter presenter;
+		private WirtschaftlichkeitspruefungEingabeSeitePresenter presenter;
 		#endregion
 
 		#region Constructor
@@ -32,7 +32,7 @@ namespace QuareTix.GeoTSol.Views
 
 		#region public Members
 
-		public void SetPresenter(InvestitionenPresenter p)
+		public void SetPresenter(WirtschaftlichkeitspruefungEingabeSeitePresenter p)
 		{
 			presenter = p;
 		}
@@ -87,7 +87,7 @@ namespace QuareTix.GeoTSol.Views
 		/// Explicit implementation lets the presenter close the form through the interface without
 		/// exposing Form members.
 		/// </summary>
-		void IInvestitionenView.Close()
+		void IWirtschaftlichkeitView.Close()
 		{
 			Close();
 		}
@@ -105,7 +105,7 @@ namespace QuareTix.GeoTSol.Views
 			{
 				return;
 			}
-			presenter.Assimilate();
+			presenter.Ok();
 		}
 
 		/// <summary>
@@ -118,7 +118,7 @@ namespace QuareTix.GeoTSol.Views
 			{
 				return;
 			}
-			presenter.Test();
+			presenter.ValuesChanged();
 		}
 
 
@@ -133,12 +133,12 @@ namespace QuareTix.GeoTSol.Views
 			solarsystemLabel.ForeColor = vergleichsSystLabel.ForeColor = warmepumpeLabel.ForeColor = verguetungLabel.ForeColor = QuareTix.GeoTSol.Properties.Settings.Default.ColorGrpCaption;
 			line1.BackColor = line2.BackColor = QuareTix.GeoTSol.Properties.Settings.Default.ColorTxtBorder;
 
-			presenter.Initialize();
+			presenter.ShowValues();
 		}
 
 		void LeaveEditor(object sender, EventArgs e)
 		{
-			presenter.Test();
+			presenter.ValuesChanged();
 		}
 
 		void CancelButtonClick(object sender, EventArgs e)
@@ -151,7 +151,7 @@ namespace QuareTix.GeoTSol.Views
 		/// </summary>
 		void PumpTerminEnergieHandler(object sender, EventArgs e)
 		{
-			presenter.Test();
+			presenter.ValuesChanged();
 		}
 
 		void HelpRequestedHandler( object sender, HelpEventArgs e )

@@ -11,7 +11,7 @@ namespace QuareTix.GeoTSol.Wirtschaftlichkeit
 	/// </summary>
 	internal interface IWirtschaftlichkeitView
 	{
-		void SetPresenter(WirtschaftlichkeitPresenter presenter);
+		void SetPresenter(Oberflaeche.WirtschaftlichkeitspruefungEingabeSeitePresenter presenter);
 
 		void Close();
 

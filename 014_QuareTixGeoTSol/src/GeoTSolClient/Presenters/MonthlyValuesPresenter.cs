@@ -1,14 +1,14 @@
 using QuareTix.GeoTSol.Models;
 using QuareTix.Common.UnitConversion;
 using System.Globalization;
-using GeoTSolClient.Interfaces;
+using QuareTix.GeoTSol;
 using Unit = QuareTix.Common.UnitConversion.Unit;
 
 namespace GeoTSolClient.Presenters
 {
     internal class MonthlyValuesPresenter
     {
-        private readonly IMonthlyValuesView _view;
+        private readonly IMonatswerteView _view;
 
         private ModelValueArray<Heizung> _monthlyValues;
 
@@ -18,7 +18,7 @@ namespace GeoTSolClient.Presenters
 
         public bool IsAccepted;
 
-        public MonthlyValuesPresenter(IMonthlyValuesView view)
+        public MonthlyValuesPresenter(IMonatswerteView view)
         {
             _oldMonthlyValues = new double[12];
             _view = view;

@@ -1,6 +1,5 @@
 using QuareTix.GeoTSol;
 using QuareTix.GeoTSol.Deklarationen.Properties;
-using GeoTSolClient.Interfaces;
 using GeoTSolClient.Presenters;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
@@ -11,7 +10,7 @@ using Settings = QuareTix.GeoTSol.Properties.Settings;
 
 namespace GeoTSolClient.Views
 {
-    internal class MonthlyValuesWindow : Form, IMonthlyValuesView
+    internal class MonthlyValuesWindow : Form, IMonatswerteView
 	{
 		private MonthlyValuesPresenter _monatswertDSPresenter;
 
@@ -289,7 +288,7 @@ namespace GeoTSolClient.Views
 			PerformLayout();
 		}
 
-		void IMonthlyValuesView.Close()
+		void IMonatswerteView.Close()
 		{
 			base.Close();
 		}
