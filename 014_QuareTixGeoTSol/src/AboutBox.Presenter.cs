@@ -132,7 +132,7 @@ namespace QuareTix.GeoTSol
 
         public void RegistrierungAendern()
         {
-            Preferences.Lizenzierung.SetLizenzierung();
+            Preferences.Lizenzierung.ShowRegistrationForm();
             _view.RefreshRegistrierungsInfos(Preferences.Lizenzierung);
         }
 
@@ -149,7 +149,7 @@ namespace QuareTix.GeoTSol
             message.AppendLine();
             message.Append(".NET Framework: " + GetNetFrameworkVersionText());
             message.AppendLine();
-            message.Append(Preferences.Lizenzierung.GetVerbindungInformationen());
+            message.Append(Preferences.Lizenzierung.BuildLicenseDetails());
             message.AppendLine();
             // The body holds the same file and database details as the dialog, one "key: value"
             // per line.
@@ -190,6 +190,14 @@ namespace QuareTix.GeoTSol
         {
             // Only the URL is stored here; persisting it needs SaveConfigFile.
             Preferences.Lizenzierung.NetworkLicenseServerUrl = _view.NetworkLicenseServerUrl;
+        }
+
+        /// <summary>
+        /// On closing, the licence server settings are kept; the caller checks the licence again.
+        /// </summary>
+        internal void AboutBoxView_FormClosing()
+        {
+            SaveConfigFile();
         }
 
         internal void SaveConfigFile()

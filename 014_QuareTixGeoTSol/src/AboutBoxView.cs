@@ -344,7 +344,7 @@ namespace QuareTix.GeoTSol
             if (!EreignisbehandlungErlaubt)
                 return;
 
-            presenter.AttemptToChangeNetworkLicenseServerSettings();
+            presenter.ChangeNetworkLicenseEnabled();
         }
 
         /// <summary>
@@ -352,7 +352,8 @@ namespace QuareTix.GeoTSol
         /// </summary>
         private void btnNetworkLicenseServerVerbinden_Click(object c, EventArgs d)
         {
-            presenter.ConnectToNetworkLicenseServer();
+            presenter.SaveConfigFile();
+            presenter.RefreshLicenseInformation();
         }
 
         /// <summary>
@@ -360,7 +361,7 @@ namespace QuareTix.GeoTSol
         /// </summary>
         private void txtNetworkLicenseServerUrl_TextChanged(object c, EventArgs d)
         {
-            presenter.NetworkLicenseServerUrlChanged();
+            presenter.ChangeNetworkLicenseServerUrl();
         }
 
         /// <summary>

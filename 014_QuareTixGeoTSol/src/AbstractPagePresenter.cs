@@ -160,6 +160,11 @@ namespace QuareTix.GeoTSol
 
         public abstract string HelpTopicId { get; }
 
+        /// <summary>
+        /// Suffix of the help topic keys that some pages build from their view's type name.
+        /// </summary>
+        protected const string KeyWord = "Seite";
+
         public virtual void SimulationResultsChanged()
         {
         }

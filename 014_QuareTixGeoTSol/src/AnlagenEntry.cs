@@ -59,7 +59,7 @@ namespace QuareTix.GeoTSol
 			// All three images are built once up front, so switching states only swaps references.
 			Bitmap = AnlagenImageBuilder.Bitmap(anlage.ID, quelle, AnlagenImageStatus.Normal);
 			_hoverBitmap = AnlagenImageBuilder.Bitmap(anlage.ID, quelle, AnlagenImageStatus.Hover);
-			_selectedBitmap = AnlagenImageBuilder.Bitmap(anlage.ID, quelle, AnlagenImageStatus.Selected);
+			_selectedBitmap = AnlagenImageBuilder.Bitmap(anlage.ID, quelle, AnlagenImageStatus.Pressed);
 			Title = new Label
 			{
 				Margin = new Padding(2, 0, 2, 0),

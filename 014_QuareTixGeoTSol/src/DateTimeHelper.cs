@@ -48,6 +48,14 @@ namespace QuareTix.GeoTSol
             return value;
         }
 
+        /// <summary>
+        /// Hours and minutes with the culture's time separator, e.g. "HH:mm".
+        /// </summary>
+        public static string HourAndMinuteFormatPattern()
+        {
+            return "HH" + CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator + "mm";
+        }
+
         public static string DayMonthYearFormatPattern()
         {
             var tokenSeparator = CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator;

@@ -146,7 +146,7 @@ namespace QuareTix.GeoTSol
                 comboBoxSuchspalte.Items.Clear();
                 comboBoxSuchspalte.DataSource = value;
                 comboBoxSuchspalte.ValueMember = nameof(SelectionColumn.ProductPropertyName);
-                comboBoxSuchspalte.DisplayMember = nameof(SelectionColumn.Name);
+                comboBoxSuchspalte.DisplayMember = nameof(SelectionColumn.HeaderText);
                 // The column list must not be empty; setting index 0 on an empty combo box throws.
                 comboBoxSuchspalte.SelectedIndex = 0;
                 GuiConfigurator.SetComboboxWidth(comboBoxSuchspalte);
@@ -589,7 +589,7 @@ namespace QuareTix.GeoTSol
             else if (e.Button == MouseButtons.Left && e.ColumnIndex == 2)
             {
                 // Column index 2 is fixed here. The ID cell value must be a string for this cast.
-                _presenter.OpenProductUriRequest(new Guid((string)dataGridViewProducts.Rows[e.RowIndex].Cells["ID"].Value));
+                _presenter.FavoriteRequestForID(new Guid((string)dataGridViewProducts.Rows[e.RowIndex].Cells["ID"].Value));
             }
         }
 
@@ -729,7 +729,7 @@ namespace QuareTix.GeoTSol
             // afterwards from the direction the presenter left on the column.
             if (column is SelectionNumericColumn)
             {
-                _presenter.ColumnSortOrderChanged(column);
+                _presenter.GetColumnRequest(column);
                 dgvColumn.HeaderCell.SortGlyphDirection = column.SortDirection;
             }
         }

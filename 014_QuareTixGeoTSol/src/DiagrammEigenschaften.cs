@@ -115,7 +115,7 @@ namespace QuareTix.GeoTSol
         /// Resets the static legend state before each render, so earlier renders do not affect the
         /// line styles. Not safe for charts rendered at the same time.
         /// </summary>
-        internal static Bitmap RenderToBitmap(UltraChart c)
+        internal static Bitmap RenderChart(UltraChart c)
         {
             Bitmap bitmap = new Bitmap(c.Width, c.Height);
             Graphics graphics = Graphics.FromImage(bitmap);

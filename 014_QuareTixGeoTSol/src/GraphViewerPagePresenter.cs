@@ -349,6 +349,19 @@ namespace QuareTix.GeoTSol
             }
         }
 
+        /// <summary>
+        /// Copies the legend text of the series chosen by the last right click (group and name).
+        /// </summary>
+        internal void CopyLegendToClipboardRequest()
+        {
+            if (string.IsNullOrEmpty(_selectedPath))
+            {
+                return;
+            }
+            ResultInfo resultInfo = ResultsInfoManager.GetResultInfo(_selectedPath);
+            Clipboard.SetText(resultInfo == null ? _selectedPath : resultInfo.Gruppe.Name + ": " + resultInfo.Name);
+        }
+
         internal void SetDiagramType(DiagramType diagramType)
         {
             _db.SetDiagramType(_selectedPath, diagramType);

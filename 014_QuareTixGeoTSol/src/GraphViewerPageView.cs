@@ -373,7 +373,7 @@ namespace QuareTix.GeoTSol
             string errorMessage = string.Empty;
             if (node != null && !node.Enabled && node.Level == 1)
             {
-                errorMessage = _presenter.GetErrorMessageForDisabledProfile(node.Tag as Profil);
+                errorMessage = _presenter.GetDatenreihenWithInvalidResults(node.Tag as Profil);
             }
 
             _tooltip.SetToolTip(_treeViewProfile, errorMessage);
@@ -393,7 +393,7 @@ namespace QuareTix.GeoTSol
             if (node == null || e.Button != MouseButtons.Right || node.Level == 0)
                 return;
 
-            _presenter.ProfilRightClickRequest(node.Tag as Profil);
+            _presenter.ProfileRow_Selected(node.Tag as Profil);
         }
 
 
@@ -695,7 +695,7 @@ namespace QuareTix.GeoTSol
                 _presenter.DiagramLeftClickRequest(e.Location);
             }
             else if (e.Button == MouseButtons.Right)
-                _presenter.LegendeRechtsGeklickt(e.Location);
+                _presenter.DatenreihenLegende_RightClick(e.Location);
         }
 
         /// <summary>
@@ -720,28 +720,28 @@ namespace QuareTix.GeoTSol
 
         private void _menuItemLegendAlignment_Click(object sender, EventArgs e)
         {
-            _presenter.SwitchLegendPanelDiagramTypeRequest(DiagramType.Compact);
+            _presenter.SetDiagramType(DiagramType.Compact);
         }
 
 
         private void _menuItemLegendSplit_Click(object sender, EventArgs e)
         {
-            _presenter.SwitchLegendPanelDiagramTypeRequest(DiagramType.Split);
+            _presenter.SetDiagramType(DiagramType.Split);
         }
 
         private void _menuItemLegendOverlay_Click(object sender, EventArgs e)
         {
-            _presenter.SwitchLegendPanelDiagramTypeRequest(DiagramType.Overlay);
+            _presenter.SetDiagramType(DiagramType.Overlay);
         }
 
         private void _menuItemMoveLegendUp_Click(object sender, EventArgs e)
         {
-            _presenter.MoveLegendUpRequest();
+            _presenter.SelectedDataseriesMoveToFront();
         }
 
         private void _menuItemMoveLegendDown_Click(object sender, EventArgs e)
         {
-            _presenter.MoveLegendDownRequest();
+            _presenter.SelectedDataseriesMoveToBack();
         }
 
         #endregion

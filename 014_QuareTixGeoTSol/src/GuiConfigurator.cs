@@ -118,6 +118,14 @@ namespace QuareTix.GeoTSol {
             // Uses the configured input-area colour as the default background.
             ConfigureParentWithChildren(control, Settings.Default.ColorInputArea);
         }
+
+        /// <summary>
+        /// Extension form of ConfigureParentWithChildren for a view styling itself.
+        /// </summary>
+        public static void UseInfragisticsStyling(this Control control) {
+            ConfigureParentWithChildren(control);
+        }
+
         /// <summary>
         /// Konfiguriert das Formular und alle seine Child-Controls einheitlich anhand der von uns definierten Konstanten.
         /// Sinnvoll ist es nach dem InitializeComponent.
@@ -346,7 +354,7 @@ namespace QuareTix.GeoTSol {
             }
             if (c is UltraTabControl) {
                 (c as UltraTabControl).Font = VESFont;
-                (c as UltraTabControl).ViewStyle = ViewStyle.RotatedTabs;
+                (c as UltraTabControl).ViewStyle = Infragistics.Win.UltraWinTabControl.ViewStyle.RotatedTabs;
                 (c as UltraTabControl).UseOsThemes = Infragistics.Win.DefaultableBoolean.False;
                 (c as UltraTabControl).TabButtonStyle = Infragistics.Win.UIElementButtonStyle.WindowsVistaRibbon;
                 var tmp = (c as UltraTabControl);

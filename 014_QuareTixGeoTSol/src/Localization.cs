@@ -17,5 +17,14 @@ namespace QuareTix.GeoTSol
 		public string RegistrationHelpFile { get; set; }
         public string TSolLanguageCode { get; set; }
         #endregion
+
+        /// <summary>
+        /// The shared QuareTix libraries read their texts in the culture of their own resources;
+        /// it is set to the current UI culture.
+        /// </summary>
+        public static void LocalizeForQuareTixNamespace()
+        {
+            Deklarationen.Properties.Resources.Culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+        }
 	}
 }

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using QuareTix.GeoTSol.Deklarationen;
 using QuareTix.GeoTSol.Deklarationen.Properties;
 using QuareTix.GeoTSol.Properties;
+using Resources = QuareTix.GeoTSol.Deklarationen.Properties.Resources;
 
 #endregion
 

@@ -54,7 +54,7 @@ namespace QuareTix.GeoTSol
             //Anlagentyp
             this.CreateHeader(Deklarationen.Properties.Resources.RS_Anlage);
             this.CreateGroupCaption(anlage.Kurzbezeichnung + " – " + anlage.Name);
-            this.CreateAnlagenImage(AnlagenImageBuilder.Bitmap(anlage.ID, quelle.QuellenTyp, AnlagenImageStatus.Keine, pvInfo.HasPhotovoltaics, false));
+            this.CreateAnlagenImage(AnlagenImageBuilder.Bitmap(anlage.ID, quelle.QuellenTyp, AnlagenImageStatus.Normal, pvInfo.HasPhotovoltaics, false));
             this.CreateTextLine(Deklarationen.Properties.Resources.RS_Waermequelle.Dp(), quelle.QuellenTyp.Localized());
 
             //Projektdaten

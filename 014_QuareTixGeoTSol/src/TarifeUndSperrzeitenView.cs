@@ -769,7 +769,7 @@ namespace QuareTix.GeoTSol
         {
             // Initial values are loaded by the presenter. It is expected to suspend events while
             // filling the controls.
-            this.presenter_.OnViewLoad();
+            this.presenter_.InitView();
         }
 
         /// <summary>
@@ -849,7 +849,7 @@ namespace QuareTix.GeoTSol
         {
             // Whether the button can be clicked is controlled by the presenter through
             // EnableOkButton.
-            this.presenter_.ConfirmAndCreateData();
+            this.presenter_.OnOk();
         }
 
         /// <summary>
@@ -861,7 +861,7 @@ namespace QuareTix.GeoTSol
             object sender, 
             EventArgs e)
         {
-            this.presenter_.Cancel();
+            this.presenter_.OnCancel();
         }
 
         /// <summary>

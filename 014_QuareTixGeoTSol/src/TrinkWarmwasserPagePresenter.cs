@@ -91,7 +91,7 @@ namespace QuareTix.GeoTSol
                 UnitConvert.ToUserValueAndUnitWithSignificantPlaces(
                 _model.TrinkWarmwasserInfo.ZirkulationVerluste(),
                 Quantity.ThermischeEnergie, 2,
-                ref _perimeter, ref _unitPerimeter );
+                out _perimeter, out _unitPerimeter );
 
                 UnitConvert.ToUserValueAndUnitWithDecimalPlaces(
                     _model.TrinkWarmwasserInfo.ZirkulationVolumenstrom(),
@@ -302,7 +302,7 @@ namespace QuareTix.GeoTSol
         /// <summary>
         /// Updates only the circulation results without a full simulation run.
         /// </summary>
-        internal void AktualisiereZirkulationsbedarf()
+        internal void ZirkulationChanged()
         {
             ReadFromView();
 
@@ -310,7 +310,7 @@ namespace QuareTix.GeoTSol
             UnitConvert.ToUserValueAndUnitWithSignificantPlaces(
             _model.TrinkWarmwasserInfo.ZirkulationVerluste(),
             Quantity.ThermischeEnergie, 2,
-            ref _perimeter, ref _unitPerimeter );
+            out _perimeter, out _unitPerimeter );
 
             UnitConvert.ToUserValueAndUnitWithDecimalPlaces(
                 _model.TrinkWarmwasserInfo.ZirkulationVolumenstrom(),

@@ -127,7 +127,7 @@ namespace QuareTix.GeoTSol
 
         private void UltraButtonSearchKessel_Click(object sender, EventArgs e)
         {
-            presenter.ChangaKessel();
+            presenter.SelectKessel();
         }
 
         #endregion

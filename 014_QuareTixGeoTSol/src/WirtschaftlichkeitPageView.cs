@@ -438,7 +438,7 @@ namespace QuareTix.GeoTSol
         private void PictureBox1_SizeChanged(object sender, EventArgs e)
         {
             if (EventsAllowed)
-                presenter.StartDiagramDrawing();
+                presenter.RefreshDiagram();
         }
         #endregion Events
 

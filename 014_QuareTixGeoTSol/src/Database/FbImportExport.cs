@@ -399,7 +399,7 @@ namespace QuareTix.GeoTSol.Database
 			// into the sibling "prods" element, which is where the import looks.
 			XmlNode xmlprodlist = xmlDoc.DocumentElement.AppendChild(xmlDoc.CreateElement("prodlist"));
 			XmlAttribute attr = xmlDoc.CreateAttribute("version");
-			attr.InnerText = Application.ApplicationVersion;
+			attr.InnerText = Preferences.ProgramVersionNumericForInternetUpdate;
 			xmlprodlist.Attributes.Append(attr);
 
 			XmlNode prods = xmlDoc.DocumentElement.AppendChild(xmlDoc.CreateElement("prods"));

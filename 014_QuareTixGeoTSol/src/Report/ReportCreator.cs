@@ -418,7 +418,7 @@ namespace QuareTix.GeoTSol.Src.Report
 
 			// Temperatures are in kelvin here: 285.15 K is 12 °C, which matches the new-building
 			// note.
-			if (_model.HeizungInfo.Werte.Heizgrenztemperatur.AreClose(285.15))
+			if (MathHelper.AreClose(_model.HeizungInfo.Werte.Heizgrenztemperatur, 285.15))
 				t.AddRow(RS_Hinweis_InNeubautenHeizgrenztemp12GradCelsius, "", "", "", "");
 
 			t.AddEmptyRow();

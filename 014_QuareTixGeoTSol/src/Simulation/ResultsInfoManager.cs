@@ -14,6 +14,11 @@ namespace QuareTix.GeoTSol.Simulation {
     public static class ResultsInfoManager {
 
         /// <summary>
+        /// Appended in debug mode to the names of results that only the debug mode shows.
+        /// </summary>
+        public const string RESULT_DEBUG_MARKER = " (debug)";
+
+        /// <summary>
         /// Resource base name comes from AppResources.ResultsInfo and is resolved in the assembly
         /// that contains this manager, so the resource file must be embedded there.
         /// </summary>
