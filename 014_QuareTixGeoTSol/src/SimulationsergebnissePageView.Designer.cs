@@ -4,21 +4,21 @@ namespace QuareTix.GeoTSol
     {
         private void SyncCheckBox_CheckedChanged(object c, System.EventArgs d)
         {
-            gr10mHHXL3.Checked = Mbp0w4ctub.Checked;
-            qRuEv2UotC.GixcN7di0t();
+            checkBoxKesselErfuelltGesetz.Checked = checkBoxMehrAlsZweiWohnungen.Checked;
+            presenter.UpdateGesamtergebnis();
         }
 
         public void HideWaermegesetze(bool disabled)
         {
-            if(disabled & this.SmMEyYZgsv.TabPages.Contains(this.di0EJ6uFuQ))
+            if(disabled & this.tabControl1.TabPages.Contains(this.tabPageWaermegesetze))
             {
-                this.SmMEyYZgsv.TabPages.Remove(this.di0EJ6uFuQ);
-                this.SmMEyYZgsv.TabPages.Remove(this.roTEZeuKjT);
+                this.tabControl1.TabPages.Remove(this.tabPageWaermegesetze);
+                this.tabControl1.TabPages.Remove(this.tabPageBaWu);
             }
-            else if(!disabled && !this.SmMEyYZgsv.TabPages.Contains(this.di0EJ6uFuQ))
+            else if(!disabled && !this.tabControl1.TabPages.Contains(this.tabPageWaermegesetze))
             {
-                this.SmMEyYZgsv.TabPages.Add(this.roTEZeuKjT);
-                this.SmMEyYZgsv.TabPages.Add(this.di0EJ6uFuQ);
+                this.tabControl1.TabPages.Add(this.tabPageBaWu);
+                this.tabControl1.TabPages.Add(this.tabPageWaermegesetze);
             }
         }
 
@@ -26,11 +26,11 @@ namespace QuareTix.GeoTSol
         {
             get
             {
-                return this.oKu0jXiuYu.Text;
+                return this.textBox1.Text;
             }
             set
             {
-                this.oKu0jXiuYu.Text = value;
+                this.textBox1.Text = value;
             }
         }
 
@@ -38,11 +38,11 @@ namespace QuareTix.GeoTSol
         {
             get
             {
-                return this.MjB0ylS6Wm.Text;
+                return this.label77.Text;
             }
             set
             {
-                this.MjB0ylS6Wm.Text = value;
+                this.label77.Text = value;
             }
         }
 
@@ -50,7 +50,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                GuiConfigurator.SetVisibleErrorState(this.oKu0jXiuYu, value);
+                GuiConfigurator.SetVisibleErrorState(this.textBox1, value);
             }
         }
 
@@ -58,13 +58,13 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.oKu0jXiuYu.Enabled = value;
+                this.textBox1.Enabled = value;
             }
         }
 
         private void Eingabe_Changed(object c, System.EventArgs d)
         {
-            qRuEv2UotC.GixcN7di0t();
+            presenter.UpdateGesamtergebnis();
         }
 
         #region PV
@@ -73,7 +73,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.Ud70Mkae9d.Text = value;
+                this.Label_PhotovoltaikGelieferteEnergie.Text = value;
             }
         }
 
@@ -81,8 +81,8 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.t1J0GopxoC.Text = value;
-                this.KR40ucZ5C7.Text = value;
+                this.Label_PhotovoltaikEigenverbrauch.Text = value;
+                this.Label_ElektrischeEnergieGedecktDurchPV.Text = value;
             }
         }
 
@@ -90,8 +90,8 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.xdy022Jd2f.Text = value;
-                this.eCm0P9nuhE.Text = value;
+                this.Label_PhotovoltaikEigenverbrauchAnteil.Text = value;
+                this.Label_ElektrischeEnergieGedecktDurchPVAnteil.Text = value;
             }
         }
 
@@ -99,7 +99,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.ESo0blJplB.Text = value;
+                this.Label_PhotovoltaikNetzeinspeisung.Text = value;
             }
         }
 
@@ -107,7 +107,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.U9U0H5851W.Text = value;
+                this.Label_PhotovoltaikNetzeinspeisungAnteil.Text = value;
             }
         }
 
@@ -115,7 +115,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.jMH03qNdVT.Text = value;
+                this.Label_ElektrischeEnergieVerbrauchGesamt.Text = value;
             }
         }
 
@@ -123,7 +123,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.KR40ucZ5C7.Text = value;
+                this.Label_ElektrischeEnergieGedecktDurchPV.Text = value;
             }
         }
 
@@ -131,7 +131,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.eCm0P9nuhE.Text = value;
+                this.Label_ElektrischeEnergieGedecktDurchPVAnteil.Text = value;
             }
         }
 
@@ -139,7 +139,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.wZC09xwIW6.Text = value;
+                this.Label_ElektrischeEnergieFremdbezug.Text = value;
             }
         }
 
@@ -147,7 +147,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.tOx0lkNe6t.Text = value;
+                this.Label_ElektrischeEnergieFremdbezugAnteil.Text = value;
             }
         }
 
@@ -155,7 +155,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.h9108o25r5.Text = value;
+                this.Label_PhotovoltaikAutarkiegrad.Text = value;
             }
         }
 
@@ -163,7 +163,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.MjBxNYWCrh.Text = value;
+                this.Label_PvAnWaermepumpe.Text = value;
             }
         }
 
@@ -171,7 +171,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.NFBxcBIcSa.Text = value;
+                this.Label_PvAnWaermepumpeAnteil.Text = value;
             }
         }
 
@@ -179,7 +179,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.r7NxrGxxWo.Text = value;
+                this.Label_NetzAnWaermepumpe.Text = value;
             }
         }
 
@@ -187,7 +187,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.DiCxUlWd0Z.Text = value;
+                this.Label_NetzAnWaermepumpeAnteil.Text = value;
             }
         }
 
@@ -195,7 +195,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.vqoxs0hrKA.Text = value;
+                this.Label_PvAnHeizstab.Text = value;
             }
         }
 
@@ -203,7 +203,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.Cf1xAERixh.Text = value;
+                this.Label_PvAnHeizstabAnteil.Text = value;
             }
         }
 
@@ -211,7 +211,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.wKlxJ6ifXj.Text = value;
+                this.Label_NetzAnHeizstab.Text = value;
             }
         }
 
@@ -219,7 +219,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.RYnx5Yig3d.Text = value;
+                this.Label_NetzAnHeizstabAnteil.Text = value;
             }
         }
 
@@ -227,7 +227,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.pIRxfJbd41.Text = value;
+                this.Label_PvAnQuellenpumpen.Text = value;
             }
         }
 
@@ -235,7 +235,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.tJrxew2LpZ.Text = value;
+                this.Label_PvAnQuellenpumpenAnteil.Text = value;
             }
         }
 
@@ -243,7 +243,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.glGxXWFfkv.Text = value;
+                this.Label_NetzAnQuellenpumpen.Text = value;
             }
         }
 
@@ -251,7 +251,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.O4Mx1gaK7R.Text = value;
+                this.Label_NetzAnQuellenpumpenAnteil.Text = value;
             }
         }
 
@@ -259,7 +259,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.LA3xmpEAld.Text = value;
+                this.Label_PvAnSolarkreispumpe.Text = value;
             }
         }
 
@@ -267,7 +267,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.h7j0Tdrj0o.Text = value;
+                this.Label_PvAnSolarkreispumpeAnteil.Text = value;
             }
         }
 
@@ -275,7 +275,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.fZ50zXEEuf.Text = value;
+                this.Label_NetzAnSolarkreispumpe.Text = value;
             }
         }
 
@@ -283,7 +283,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.sDl0BPWmuF.Text = value;
+                this.Label_NetzAnSolarkreispumpeAnteil.Text = value;
             }
         }
 
@@ -291,7 +291,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.oygxjRDUXT.Visible = value;
+                this.Label_MitPvFuerWaermepumpe.Visible = value;
             }
         }
 
@@ -299,7 +299,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.qfOxOrftAX.Visible = value;
+                this.Label_MitPvFuerHeizstab.Visible = value;
             }
         }
 
@@ -307,7 +307,7 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.ap2xKploMD.Visible = value;
+                this.Label_MitPvFuerQuellenpumpe.Visible = value;
             }
         }
 
@@ -315,16 +315,16 @@ namespace QuareTix.GeoTSol
         {
             set
             {
-                this.Sg506ffRru.Visible = value;
+                this.Label_MitPvFuerSolarkreispumpe.Visible = value;
             }
         }
         #endregion
 
         protected override void Dispose(bool disposing)
         {
-            if(disposing && vvFEsYNRpf != null)
+            if(disposing && components != null)
             {
-                vvFEsYNRpf.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

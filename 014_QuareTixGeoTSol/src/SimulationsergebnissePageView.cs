@@ -1079,7 +1079,7 @@ namespace QuareTix.GeoTSol
 				return;
 			}
 
-			this.presenter.RefreshSimulationsErgebnisse();
+			this.presenter.UpdateGesamtergebnis();
 		}
 
 		/// <summary>
@@ -1088,7 +1088,7 @@ namespace QuareTix.GeoTSol
 		/// </summary>
 		private void OnYesNo_ValueChanged(object sender, System.EventArgs e)
 		{
-			this.presenter.RefreshSimulationsErgebnisse();
+			this.presenter.UpdateGesamtergebnis();
 		}
 
 		/// <summary>
@@ -1123,7 +1123,7 @@ namespace QuareTix.GeoTSol
 		private void CheckBoxMehrAlsZweiWohungen_CheckedChanged(object sender, EventArgs e)
 		{
 			checkBoxKesselErfuelltGesetz.Checked = checkBoxMehrAlsZweiWohnungen.Checked;
-			this.presenter.RefreshSimulationsErgebnisse();
+			this.presenter.UpdateGesamtergebnis();
 		}
 		#endregion "private methodes"
 	} // end of class
