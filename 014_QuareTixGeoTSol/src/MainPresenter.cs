@@ -363,7 +363,7 @@ namespace QuareTix.GeoTSol
             // Page 2 is cast to AnlagenauswahlPagePresenter, so the page order from PageFactory
             // must keep it at that index.
             AnlagenauswahlPagePresenter presenter = (AnlagenauswahlPagePresenter) _pages[2];
-            var generateFolder = Path.Combine(Preferences.GeoTSOLUserFolder, DateTime.Now.ToString("yyMMDDHHmmss"));
+            var generateFolder = Path.Combine(Preferences.GeoTSOLUserFolder, DateTime.Now.ToString("yyMMddHHmmss"));
             Directory.CreateDirectory(generateFolder);
             // One simulation run is made for every heat source with every available layout.
             // Afterwards the folder keeps only PDF files.

@@ -342,7 +342,7 @@ namespace QuareTix.GeoTSol
             {
                 InitialDirectory = Preferences.Options.VerzeichnisBerichte,
                 Filter = "Pdf Dokumente (*.pdf)|*.pdf",
-                FilterIndex = 2,
+                FilterIndex = 1,
                 RestoreDirectory = true,
                 FileName = _model.ProjektdatenInfo.Werte.Projekttitel
             };
@@ -371,7 +371,7 @@ namespace QuareTix.GeoTSol
             {
                 InitialDirectory = Preferences.Options.VerzeichnisBerichte,
                 Filter = "Microsoft Word (*.docx)|*.docx",
-                FilterIndex = 2,
+                FilterIndex = 1,
                 RestoreDirectory = true,
                 FileName = _model.ProjektdatenInfo.Werte.Projekttitel
             };

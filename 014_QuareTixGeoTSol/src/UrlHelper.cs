@@ -65,9 +65,8 @@ namespace QuareTix.GeoTSol
             // Unlike OpenHomePage this compares case-sensitively.
             if (sSprache == "de")
             {
-                // For German the query goes straight after the host with no "/?", so the link
-                // starts with "&mid=".
-                OpenWebLink("https://" + Resources.RS_URLGardazo + "&mid=" + Resources.RS_URLReleaseNotes + "#notes");
+                // German is the site's default language, so the query has no "lang" parameter.
+                OpenWebLink("https://" + Resources.RS_URLGardazo + "/?mid=" + Resources.RS_URLReleaseNotes + "#notes");
             }
             else
             {
