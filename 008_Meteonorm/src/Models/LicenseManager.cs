@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using DllAccess;
 using Meteonorm.Helpers.Misc;
 using Meteonorm.Models.Importers;
-using Meteonorm.Models.Output;
 using DORLATRA.Shared.Logging;
 
 namespace Meteonorm.Models
