@@ -299,9 +299,9 @@ namespace GeoTSol
                 return;
             }
 
-            // The default favourites come from an embedded resource named after the relative path
-            // with dots; any failure while reading or writing ends the program with code -101.
-            Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(Preferences.DefaultDatabaseFavoritesPath.Replace('\\', '.'));
+            // The default favourites come from an embedded resource; any failure while reading or
+            // writing ends the program with code -101.
+            Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(Preferences.DefaultDatabaseFavoritesPath);
             try
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(filename));
