@@ -194,7 +194,8 @@ namespace QuareTix.GeoTSol
 		public void LoadDefault()
 		{
 			ClearProject();
-			Project = new Project(ModelHelper.CreateDefaultModel("Neues Projekt", Preferences.Localization.TwoLetterCode));
+			// A new project starts with the first plant layout of the catalogue.
+			Project = new Project(ModelHelper.CreateDefaultModel(Database.WpAnlagenRepository.ID_WPA01, Preferences.Localization.TwoLetterCode));
 		}
 
 		public void SaveAs(string path)

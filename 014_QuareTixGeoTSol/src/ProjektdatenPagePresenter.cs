@@ -12,6 +12,10 @@ namespace QuareTix.GeoTSol
 	/// </summary>
 	public class ProjektdatenPagePresenter : AbstractPagePresenter
 	{
+		// The view reports its interval and editor changes without checking whether events are
+		// suspended, so changes made while UpdateView fills it are ignored here.
+		private bool _updating;
+
 		private new IProjektdatenPageView View
 		{
 			get { return (IProjektdatenPageView)base.View; }
@@ -43,6 +47,7 @@ namespace QuareTix.GeoTSol
 
 		public override void UpdateView()
 		{
+			_updating = true;
 			View.SuspendEvents();
 
 			Projektdaten daten = _model.ProjektdatenInfo.Werte;
@@ -58,6 +63,7 @@ namespace QuareTix.GeoTSol
 			View.Projektabbildung = _project.Projektabbildung;
 
 			View.ResumeEvents();
+			_updating = false;
 
 			_mainPresenter.UpdateStatusPanel();
 		}
@@ -77,6 +83,7 @@ namespace QuareTix.GeoTSol
 
 		public void DataChanged()
 		{
+			if (_updating) return;
 			ReadFromView();
 			_mainPresenter.CheckModel();
 			UpdateView();

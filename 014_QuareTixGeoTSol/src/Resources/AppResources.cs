@@ -6,8 +6,9 @@ namespace QuareTix.GeoTSol
     internal static class AppResources
     {
         /// <summary>
-        /// Display texts of the result groups and results (src/Resources/ResultsInfo.resx); keys
-        /// are "&lt;group&gt;" and "&lt;group&gt;.&lt;result&gt;" under this base name.
+        /// Display texts of the result groups and results (keys: this name followed by ".group" or
+        /// ".group.result") and of the predefined graph profiles (keys: the profile names), in
+        /// src/Resources/ResultsInfo.resx.
         /// </summary>
         public const string ResultsInfo = "QuareTix.GeoTSol.Resources.ResultsInfo";
     }
