@@ -596,6 +596,7 @@ namespace QuareTix.GeoTSol.Src.Report
 			switch (_model.WaermequelleInfo.QuellenTyp)
 			{
 				case WaermequellenTyp.Erdreich:
+				case WaermequellenTyp.Erdwaermekollektoren:
 				case WaermequellenTyp.Abwasser:
 					FbPruefpunkt pp1 = wp.GetPruefpunktOrNull(WpWerteFilter.W7_W35);
 					if (pp1 == null)
@@ -1450,7 +1451,8 @@ namespace QuareTix.GeoTSol.Src.Report
 
 			switch (_model.WaermequelleInfo.QuellenTyp)
 			{
-				case WaermequellenTyp.Erdreich:
+				// The ground section describes the ground collector (ErdwaermekollektorInfo).
+				case WaermequellenTyp.Erdwaermekollektoren:
 					ReportAnlagenKomponenteQuelle_Erdreich();
 					break;
 				case WaermequellenTyp.Grundwasser:
