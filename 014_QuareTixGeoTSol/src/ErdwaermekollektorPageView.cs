@@ -238,7 +238,7 @@ namespace QuareTix.GeoTSol
 			mCbBoden.Items.Clear();
 			mCbBoden.DataSource = bodenarten;
 			mCbBoden.DisplayMember = "Name";
-			mCbBoden.ValueMember = "BodenartID";
+			mCbBoden.ValueMember = nameof(FbBodenart.ID);
 
 			mCbBoden.MaxDropDownItems = bodenarten.Count();
 		}

@@ -528,6 +528,10 @@ namespace QuareTix.GeoTSol
 			this.tableLayoutPanel1.Controls.Add(this.GB_SP3, 0, 2);
 			this.tableLayoutPanel1.Controls.Add(this.GB_SP2, 0, 1);
 			this.tableLayoutPanel1.Controls.Add(this.GB_SP1, 0, 0);
+			// One row per tank; EnableSpeicher collapses and restores them by index.
+			this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+			this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+			this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
 			this.tableLayoutPanel1.Name = "tableLayoutPanel1";
 			resources.ApplyResources(this.GB_SP3, "GB_SP3");
 			this.GB_SP3.Controls.Add(this.TB_SP3_Verlust);
