@@ -35,6 +35,15 @@ namespace QuareTix.GeoTSol.Database
         [XmlElement("T_GrenzSenke")]
         public int T_OutSenkeCelsius { get; set; }
 
+        [XmlIgnore]
+        public string Name { get => Name_notUsed; set => Name_notUsed = value; }
+
+        [XmlIgnore]
+        public double T_GrenzQuelle { get => T_InQuelleCelsius; set => T_InQuelleCelsius = Convert.ToInt32(value); }
+
+        [XmlIgnore]
+        public double T_GrenzSenke { get => T_OutSenkeCelsius; set => T_OutSenkeCelsius = Convert.ToInt32(value); }
+
         /// <summary>
         /// Shown as source temperature / sink temperature, for example "10/60".
         /// </summary>
@@ -135,6 +144,66 @@ namespace QuareTix.GeoTSol.Database
         /// Typ des Prüfpunkts.
         /// </summary>
         public FbPruefpunktTyp Typ { get; set; }
+
+        [XmlIgnore]
+        public string Name { get => Name_notUsed; set => Name_notUsed = value; }
+
+        [XmlIgnore]
+        public double T_InQuelle { get => T_InQuelleCelsius; set => T_InQuelleCelsius = Convert.ToInt32(value); }
+
+        [XmlIgnore]
+        public double T_OutSenke { get => T_OutSenkeCelsius; set => T_OutSenkeCelsius = Convert.ToInt32(value); }
+
+        /// <summary>
+        /// Punkt mit dem Typ Nennleistungspunkt; zurückgesetzt wird er ein normaler Prüfpunkt.
+        /// </summary>
+        [XmlIgnore]
+        public bool Nennleistungspunkt
+        {
+            get => Typ == FbPruefpunktTyp.Nennleistungspunkt || Typ == FbPruefpunktTyp.DIN14511_Nennleistungspunkt;
+            set
+            {
+                if (value)
+                    Typ = FbPruefpunktTyp.Nennleistungspunkt;
+                else if (Nennleistungspunkt)
+                    Typ = FbPruefpunktTyp.Normal;
+            }
+        }
+
+        /// <summary>
+        /// Heizleistung am Nennbetrieb des Prüfpunkts in W.
+        /// </summary>
+        [XmlIgnore]
+        public double Heizleistung
+        {
+            get => Nenn?.P_Heizen ?? 0d;
+            set => SetNenn(new WpLeistungspunkt { P_Antrieb = Antriebsleistung, P_Heizen = value, Auslastung = Nenn?.Auslastung ?? 1d });
+        }
+
+        /// <summary>
+        /// Elektrische Antriebsleistung am Nennbetrieb des Prüfpunkts in W.
+        /// </summary>
+        [XmlIgnore]
+        public double Antriebsleistung
+        {
+            get => Nenn?.P_Antrieb ?? 0d;
+            set => SetNenn(new WpLeistungspunkt { P_Antrieb = value, P_Heizen = Heizleistung, Auslastung = Nenn?.Auslastung ?? 1d });
+        }
+
+        /// <summary>
+        /// Ohne eigene Minimal- und Maximalpunkte (nicht modulierend) folgen diese dem Nennpunkt.
+        /// </summary>
+        private void SetNenn(WpLeistungspunkt nenn)
+        {
+            if (Min == null || Min.Equals(Nenn))
+                Min = nenn;
+            if (Max == null || Max.Equals(Nenn))
+                Max = nenn;
+            Nenn = nenn;
+        }
+
+        [XmlIgnore]
+        public double COP => Nenn?.COP ?? 0d;
 
 
         /// <summary>
