@@ -8,5 +8,10 @@ namespace QuareTix.GeoTSol.Models
         Heizlast = 0,
         ErzeugerJahressumme = 1,
         ErzeugerMonatswerte = 2,
+        // names of the heating page and the report for the same choices
+        Jahresenergieabgabe = ErzeugerJahressumme,
+        ErzeugerabgabeJahressumme = ErzeugerJahressumme,
+        Kesseldaten = ErzeugerMonatswerte,
+        ErzeugerabgabeMonatswerte = ErzeugerMonatswerte,
     }
 }

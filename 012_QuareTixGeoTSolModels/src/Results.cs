@@ -24,6 +24,8 @@ namespace QuareTix.GeoTSol.Models
 
 		public static readonly string GRUPPE_ID_KOLLEKTORFELD = nameof(GRUPPE_ID_KOLLEKTORFELD);
 
+		public static readonly string GRUPPE_ID_KOLLEKTORKREIS = nameof(GRUPPE_ID_KOLLEKTORKREIS);
+
 		public static readonly string GRUPPE_ID_KOLLEKTORKREIS_1 = nameof(GRUPPE_ID_KOLLEKTORKREIS_1);
 
 		public static readonly string RESULT_ID_ENERGIE_KOLLEKTORKREIS_1 = nameof(RESULT_ID_ENERGIE_KOLLEKTORKREIS_1);

@@ -19,6 +19,7 @@ namespace Infragistics.Win.UltraWinTree
     public enum UltraTreeDisplayStyle { Standard, WindowsVista }
     public enum TipStyleCell { Default, Show, Hide }
     public enum SortType { Default, None, Ascending, Descending }
+    public enum AllowCellEdit { Default, RowEdit }
     public enum ShowExpansionIndicator { Default, Always, Never, CheckOnExpand, CheckOnDisplay }
     public enum SelectionBehavior { Default, ExplorerStyle, AllowSelectDisabled }
     public enum NodeConnectorStyle { Default, None, Dotted, Solid, Dashed, Inset }
@@ -150,7 +151,7 @@ namespace Infragistics.Win.UltraWinTree
 
         public string Key { get => Name; set => Name = value; }
         public UltraTreeNodeCellsCollection Cells { get; }
-        public DefaultableBoolean AllowCellEdit { get; set; }
+        public AllowCellEdit AllowCellEdit { get; set; }
         public new UltraTreeNodesCollection Nodes => new UltraTreeNodesCollection(base.Nodes);
         public UltraTree Control => TreeView as UltraTree;
         public new UltraTreeNode Parent => base.Parent as UltraTreeNode;

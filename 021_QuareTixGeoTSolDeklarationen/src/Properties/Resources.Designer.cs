@@ -314,6 +314,7 @@ namespace QuareTix.GeoTSol.Deklarationen.Properties
         public static string RS_FavoritendateikonnteNichtAngelegtWerden => ResourceManager.GetString("RS_FavoritendateikonnteNichtAngelegtWerden", resourceCulture);
         public static string RS_FaxDp => ResourceManager.GetString("RS_FaxDp", resourceCulture);
         public static string RS_Fehler => ResourceManager.GetString("RS_Fehler", resourceCulture);
+        public static string RS_Warnung => ResourceManager.GetString("RS_Warnung", resourceCulture);
         public static string RS_FehlerBeimAuswertenDerSimulationsergebnisse => ResourceManager.GetString("RS_FehlerBeimAuswertenDerSimulationsergebnisse", resourceCulture);
         public static string RS_FehlerImProgrammablauf => ResourceManager.GetString("RS_FehlerImProgrammablauf", resourceCulture);
         public static string RS_FehlerInPvSimulation => ResourceManager.GetString("RS_FehlerInPvSimulation", resourceCulture);
