@@ -537,17 +537,17 @@ namespace QuareTix.GeoTSol
 		/// </summary>
 		private void pictureBox4_Click(System.Object sender, System.EventArgs e)
 		{
-			HelpStarter.ShowHelp(HelpIDs.GetUrl(GeoTSolHelpIDs.SimErgebnisse_ErfuellungsgradeJaz));
+			HelpStarter.ShowHelp(HelpIDs.GetUrl(HelpIDs.SimErgebnisse_ErfuellungsgradeJaz));
 		}
 
 		private void pictureBox3_Click(System.Object sender, System.EventArgs e)
 		{
-			HelpStarter.ShowHelp(HelpIDs.GetUrl(GeoTSolHelpIDs.SimErgebnisse_Anlagenvergleich));
+			HelpStarter.ShowHelp(HelpIDs.GetUrl(HelpIDs.SimErgebnisse_Anlagenvergleich));
 		}
 
 		private void pictureBox1_Click(System.Object sender, System.EventArgs e)
 		{
-			HelpStarter.ShowHelp(HelpIDs.GetUrl(GeoTSolHelpIDs.SimErgebnisse_AuslegungsMerkmale));
+			HelpStarter.ShowHelp(HelpIDs.GetUrl(HelpIDs.SimErgebnisse_AuslegungsMerkmale));
 		}
 
 		public string TempScInMin
@@ -1079,7 +1079,7 @@ namespace QuareTix.GeoTSol
 				return;
 			}
 
-			this.presenter.RefreshSimulationsErgebnisse();
+			this.presenter.UpdateGesamtergebnis();
 		}
 
 		/// <summary>
@@ -1088,7 +1088,7 @@ namespace QuareTix.GeoTSol
 		/// </summary>
 		private void OnYesNo_ValueChanged(object sender, System.EventArgs e)
 		{
-			this.presenter.RefreshSimulationsErgebnisse();
+			this.presenter.UpdateGesamtergebnis();
 		}
 
 		/// <summary>
@@ -1123,7 +1123,7 @@ namespace QuareTix.GeoTSol
 		private void CheckBoxMehrAlsZweiWohungen_CheckedChanged(object sender, EventArgs e)
 		{
 			checkBoxKesselErfuelltGesetz.Checked = checkBoxMehrAlsZweiWohnungen.Checked;
-			this.presenter.RefreshSimulationsErgebnisse();
+			this.presenter.UpdateGesamtergebnis();
 		}
 		#endregion "private methodes"
 	} // end of class

@@ -1,4 +1,3 @@
-using QuareTixUIHelpers.Controls;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
@@ -128,7 +127,7 @@ namespace QuareTix.GeoTSol
 
         private void UltraButtonSearchKessel_Click(object sender, EventArgs e)
         {
-            presenter.ChangaKessel();
+            presenter.SelectKessel();
         }
 
         #endregion

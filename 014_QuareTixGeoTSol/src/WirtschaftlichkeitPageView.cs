@@ -1,5 +1,4 @@
 using QuareTix.Drawing;
-using QuareTix.GeoTSol.Model;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using System;
@@ -439,7 +438,7 @@ namespace QuareTix.GeoTSol
         private void PictureBox1_SizeChanged(object sender, EventArgs e)
         {
             if (EventsAllowed)
-                presenter.StartDiagramDrawing();
+                presenter.RefreshDiagram();
         }
         #endregion Events
 

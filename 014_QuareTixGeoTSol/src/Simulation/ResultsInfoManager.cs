@@ -6,13 +6,17 @@ using System.Threading;
 using QuareTix.Drawing;
 using QuareTix.Drawing.DiagramBuilder;
 using QuareTix.GeoTSol.Models;
-using QuareTix.GeoTSol.Resources;
 
 namespace QuareTix.GeoTSol.Simulation {
     /// <summary>
     /// Sammlung von Informationen zu allen Simulationsergebnissen. 
     /// </summary>
     public static class ResultsInfoManager {
+
+        /// <summary>
+        /// Appended in debug mode to the names of results that only the debug mode shows.
+        /// </summary>
+        public const string RESULT_DEBUG_MARKER = " (debug)";
 
         /// <summary>
         /// Resource base name comes from AppResources.ResultsInfo and is resolved in the assembly
