@@ -1,5 +1,3 @@
-// Needs the program (014, FbImportExport): compiled once the test project references 014 and defines GEOTSOL_PROGRAM.
-#if GEOTSOL_PROGRAM
 using System;
 using System.IO;
 using System.Linq;
@@ -40,4 +38,3 @@ namespace GeoTSol.Tests.Database
         }
     }
 }
-#endif
