@@ -15,7 +15,7 @@ namespace QuareTix.GeoTSol {
 		/// </summary>
 		static CommandlineOptions() {
 			var attributes =
-				Assembly.GetEntryAssembly().GetCustomAttributes(typeof (AssemblyProductAttribute), false);
+				(Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetCustomAttributes(typeof (AssemblyProductAttribute), false);
 			var name = Assembly.GetExecutingAssembly().GetName();
 			HeadingInfo = new HeadingInfo(
 				attributes.Length > 0 ? ((AssemblyProductAttribute) attributes[0]).Product : name.Name,
