@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Infragistics.Win.FormattedLinkLabel;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinEditors;
+using Ionic.Zip;
+using QuareTix.GeoTSol;
+using QuareTix.GeoTSol.Deklarationen.Properties;
+using QuareTix.GeoTSol.ModelConversion;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace GeoTSol.Tests.Program
+{
+    [Collection("Program")]
+    public class ProjectFileTests
+    {
+        private readonly ProgramFixture _program;
+
+        public ProjectFileTests(ProgramFixture program) => _program = program;
+
+        private ProjectManager Manager => ProjectTests.Field<ProjectManager>(_program.Presenter, "_projectManager");
+
+        /// <summary>
+        /// Answers each dialog of type T that shows while the returned timer lives (a modal one
+        /// blocks the test otherwise): the timer finds it among the open forms.
+        /// </summary>
+        internal static Timer WhenShown<T>(Action<T> answer) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null) answer(form);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>Clicks the given button (or the only one) of message boxes, noting their messages.</summary>
+        internal static Timer AnswerMessage(DialogResult button, List<string> messages) =>
+            WhenShown<SimpleMessageBox>(box =>
+            {
+                messages.Add(ProjectTests.Field<UltraFormattedLinkLabel>(box, "ufrmMessage").Value?.ToString());
+                var buttons = AllButtons(box).ToList();
+                (buttons.FirstOrDefault(b => Equals(b.Tag, button)) ?? buttons.Last()).PerformClick();
+            });
+
+        private static IEnumerable<UltraButton> AllButtons(Control c) =>
+            c.Controls.OfType<UltraButton>().Concat(c.Controls.Cast<Control>().SelectMany(AllButtons));
+
+        /// <summary>A new project, a pending "save changes?" answered with No.</summary>
+        internal static void NewProject(ProgramFixture program)
+        {
+            using (AnswerMessage(DialogResult.No, new List<string>()))
+                program.Presenter.NewProjectRequest();
+        }
+
+        private static string TempFile(string name)
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "gtprj-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
+        }
+
+        private static void WriteProject(string path, XmlDocument model)
+        {
+            using (var zip = new ZipFile(path))
+            {
+                var stream = new MemoryStream();
+                model.Save(stream);
+                stream.Position = 0;
+                zip.AddEntry(Preferences.ModelFilename, stream);
+                zip.AddEntry(Preferences.ProjectPictureFilename, new MemoryStream());
+                zip.Save();
+            }
+        }
+
+        [Fact]
+        public void OpensAVersion8ProjectThroughTheConversionAndRefusesATooNewOne()
+        {
+            NewProject(_program);
+            Manager.Project.Model.ProjektdatenInfo.Werte.Projekttitel = "Altbau Nord";
+            Manager.Project.Model.WirtschaftlichkeitInfo.Werte.Waehrungssymbol =
+                System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencySymbol;
+            var xml = ModelHelper.GetXml(Manager.Project.Model);
+            // the 8-to-9 step adds this section; a version 8 file does not have it yet
+            foreach (var node in xml.DocumentElement.SelectNodes("SimulationInfoExtended").Cast<XmlNode>().ToList())
+                xml.DocumentElement.RemoveChild(node);
+            xml.DocumentElement.SetAttribute("Version", "8");
+            var oldFile = TempFile("Altbau.gtprj");
+            WriteProject(oldFile, xml);
+            xml.DocumentElement.SetAttribute("Version", (ModelConverter.CurrentModelVersion + 1).ToString());
+            var newFile = TempFile("Zukunft.gtprj");
+            WriteProject(newFile, xml);
+            NewProject(_program);
+
+            var messages = new List<string>();
+            using (AnswerMessage(DialogResult.OK, messages))
+                _program.Presenter.LoadProjectRequest(newFile);
+            Assert.StartsWith(Resources.RS_ProjektdateiZuNeu.Split('{')[0], messages.Single());
+            Assert.NotEqual("Zukunft", Manager.Project.Name);
+
+            messages.Clear();
+            using (AnswerMessage(DialogResult.Yes, messages))
+                _program.Presenter.LoadProjectRequest(oldFile);
+
+            Assert.StartsWith(Resources.RS_FrageAlteProjektdateiKonvertierenUndLaden.Split('{')[0], messages.Single());
+            var project = Manager.Project;
+            Assert.Equal("Altbau", project.Name);
+            Assert.Equal("Altbau Nord", project.Model.ProjektdatenInfo.Werte.Projekttitel);
+            Assert.NotNull(project.Model.WpAnlageInfo.TsolTemplate);
+            Assert.Contains(oldFile, Preferences.Options.LetzteProjekte);
+            NewProject(_program);
+        }
+    }
+}
