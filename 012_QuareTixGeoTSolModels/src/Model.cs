@@ -7,7 +7,7 @@ namespace QuareTix.GeoTSol.Models {
 
     public class Model : IModelCheckable {
 
-        [XmlAttribute(AttributeName = "version")]
+        [XmlAttribute(AttributeName = "Version")]
         public int Version { get; set; } = 0;
 
         [XmlElement(IsNullable = true)]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -29,12 +30,12 @@ namespace GeoTSol.Tests.Program
         /// Answers each dialog of type T that shows while the returned timer lives (a modal one
         /// blocks the test otherwise): the timer finds it among the open forms.
         /// </summary>
-        internal static Timer WhenShown<T>(Action<T> answer) where T : Form
+        internal static Timer WhenShown<T>(Action<T> answer, Func<T, bool> match = null) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
                 if (form != null) answer(form);
             };
             timer.Start();
@@ -59,6 +60,20 @@ namespace GeoTSol.Tests.Program
             using (AnswerMessage(DialogResult.No, new List<string>()))
                 program.Presenter.NewProjectRequest();
         }
+
+        /// <summary>Types path into the file name box of the next file dialog and confirms it.</summary>
+        internal static Timer AnswerFileDialog(string path) =>
+            WhenShown<Form>(form =>
+            {
+                AllControls(form).OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                form.AcceptButton.PerformClick();
+            }, form => form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+
+        private static IEnumerable<Control> AllControls(Control c) =>
+            c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
+
+        internal ProjektdatenPageView ProjektdatenPage() =>
+            (ProjektdatenPageView)ProjectTests.Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages")[1].View;
 
         private static string TempFile(string name)
         {
@@ -115,6 +130,47 @@ namespace GeoTSol.Tests.Program
             Assert.Equal("Altbau Nord", project.Model.ProjektdatenInfo.Werte.Projekttitel);
             Assert.NotNull(project.Model.WpAnlageInfo.TsolTemplate);
             Assert.Contains(oldFile, Preferences.Options.LetzteProjekte);
+            NewProject(_program);
+        }
+    
+
+        [Fact]
+        public void SavesANewProjectUnderANameThenSavesAndOverwritesAndReopensItEqual()
+        {
+            NewProject(_program);
+            var project = Manager.Project;
+            var page = ProjektdatenPage();
+            page.Projekttitel = "Neubau";
+            project.Projektabbildung = new Bitmap(3, 2);
+            project.Projektabbildung.SetPixel(1, 1, Color.Red);
+            var file = TempFile("Neubau Süd.gtprj");
+
+            using (AnswerFileDialog(file))
+                _program.Presenter.SaveProjectRequest();
+            Assert.Equal("Neubau Süd", project.Name);
+            Assert.False(project.IsUnsaved);
+            page.Kundenname = "Familie Berg";
+            _program.Presenter.SaveProjectRequest();
+            using (var zip = ZipFile.Read(file))
+                Assert.Equal(new[] { Preferences.ModelFilename, Preferences.ProjectPictureFilename }, zip.EntryFileNames.OrderBy(n => n));
+
+            // save as onto the existing file: the program asks before it overwrites
+            var messages = new List<string>();
+            page.Angebotsnummer = "A-17";
+            using (AnswerFileDialog(file))
+            using (AnswerMessage(DialogResult.Yes, messages))
+                _program.Presenter.SaveProjectAsRequest();
+            Assert.Equal(new[] { Resources.RS_ExistierendeDateiUeberschreibenFrage }, messages);
+
+            NewProject(_program);
+            _program.Presenter.LoadProjectRequest(file);
+            var reopened = Manager.Project;
+            Assert.NotSame(project, reopened);
+            Assert.Equal("Neubau", reopened.Model.ProjektdatenInfo.Werte.Projekttitel);
+            Assert.Equal("Familie Berg", reopened.Model.ProjektdatenInfo.Werte.Kundenname);
+            Assert.Equal("A-17", reopened.Model.ProjektdatenInfo.Werte.Angebotsnummer);
+            Assert.Equal(Color.Red.ToArgb(), reopened.Projektabbildung.GetPixel(1, 1).ToArgb());
+            Assert.False(reopened.IsUnsaved);
             NewProject(_program);
         }
     }
