@@ -173,5 +173,32 @@ namespace GeoTSol.Tests.Program
             Assert.False(reopened.IsUnsaved);
             NewProject(_program);
         }
+    
+
+        [Fact]
+        public void ProjectDataPageReadsItsFieldsIntoTheModelAndWithoutClimateModuleSaysSo()
+        {
+            NewProject(_program);
+            var presenter = (ProjektdatenPagePresenter)ProjectTests.Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages")[1];
+            var page = ProjektdatenPage();
+            var werte = Manager.Project.Model.ProjektdatenInfo.Werte;
+            var standort = Manager.Project.Model.MeteoInfo.Werte.Standort;
+
+            page.Projekttitel = "Schule am See";
+            page.Kundenadresse = "Seeweg 3";
+            presenter.KopiereAdresse();
+            Assert.Equal("Schule am See", werte.Projekttitel);
+            Assert.Equal("Seeweg 3", werte.Anlagenstandort);
+            Assert.Equal("Seeweg 3", page.Anlagenstandort);
+
+            // no climate module on this machine: the selection says so and keeps the climate
+            var messages = new List<string>();
+            using (AnswerMessage(DialogResult.OK, messages))
+                presenter.MeteodatenAuswaehlen();
+            Assert.Equal(new[] { Resources.RS_BitteInstallierenSieDasMeteoSynModul }, messages);
+            Assert.Equal(standort, Manager.Project.Model.MeteoInfo.Werte.Standort);
+            Assert.Equal(standort, ProjectTests.Field<Label>(page, "lblKlimadatenWert").Text);
+            NewProject(_program);
+        }
     }
 }
