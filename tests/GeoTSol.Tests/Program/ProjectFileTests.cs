@@ -69,7 +69,7 @@ namespace GeoTSol.Tests.Program
                 form.AcceptButton.PerformClick();
             }, form => form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
 
-        private static IEnumerable<Control> AllControls(Control c) =>
+        internal static IEnumerable<Control> AllControls(Control c) =>
             c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
 
         internal ProjektdatenPageView ProjektdatenPage() =>
