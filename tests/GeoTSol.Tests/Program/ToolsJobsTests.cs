@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using QuareTix.GeoTSol;
+using QuareTix.GeoTSol.Database;
+using QuareTix.GeoTSol.Src.Report;
+using QuareTix.GeoTSol.Statistics;
+using Xunit;
+using static GeoTSol.Tests.Program.ProjectTests;
+
+namespace GeoTSol.Tests.Program
+{
+    /// <summary>Report, component databases, help links, update check and usage tracking.</summary>
+    [Collection("Program")]
+    public class ToolsJobsTests
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        private readonly ProgramFixture _program;
+
+        public ToolsJobsTests(ProgramFixture program) => _program = program;
+
+        /// <summary>
+        /// Answers the modal windows the code opens: a timer of the UI thread runs inside their
+        /// message loop and hands each new window to answer once. Caption and text are kept.
+        /// </summary>
+        private sealed class Dialogs : IDisposable
+        {
+            private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 150 };
+            private readonly HashSet<Form> _seen = new HashSet<Form>();
+            public readonly List<string> Shown = new List<string>();
+
+            public Dialogs(Action<Form> answer)
+            {
+                _timer.Tick += (s, e) =>
+                {
+                    File.AppendAllText(Path.Combine(Path.GetTempPath(), "ticks.log"), string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + f.Visible)) + "\n");
+                    foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (form is MainForm || !form.Visible || !_seen.Add(form)) continue;
+                        Shown.Add(form.GetType().Name + ": " + form.Text);
+                        // answered outside the tick, so that a window it opens is seen by the next tick
+                        form.BeginInvoke(new Action(() => answer(form)));
+                    }
+                };
+                _timer.Start();
+            }
+
+            public void Dispose() => _timer.Dispose();
+        }
+
+        private static object Get(object owner, string name) => owner.GetType().GetField(name, Any).GetValue(owner);
+
+        /// <summary>Presses a SimpleMessageBox button by its result.</summary>
+        private static void Answer(Form box, DialogResult result)
+        {
+            box.GetType().GetField("result", Any).SetValue(box, result);
+            box.Close();
+        }
+
+        /// <summary>Types a path into the file dialog's name box and presses its Open/Save button.</summary>
+        private static void ChooseFile(Form dialog, string path)
+        {
+            All(dialog).OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            dialog.AcceptButton.PerformClick();
+        }
+
+        private static IEnumerable<Control> All(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        [Fact]
+        public void ProjectReportIsBuiltConvertedShownAndExported()
+        {
+            var target = Path.Combine(Path.GetTempPath(), "h-report-" + Guid.NewGuid().ToString("N") + ".pdf");
+            var dialogs = new Dialogs(f => { if (f is SimpleMessageBox) Answer(f, DialogResult.No); else ChooseFile(f, target); });
+            _program.Presenter.NewProjectRequest();
+            var pages = Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages");
+            var report = pages.OfType<ProjektberichtPagePresenter>().Single();
+
+            _program.Presenter.GoToPage(pages.IndexOf(report));
+
+            var creator = Field<ReportCreator>(report, "_reportCreator");
+            Assert.True(new FileInfo(creator.DocxFilePath).Length > 0);
+            Assert.Equal("%PDF", Encoding.ASCII.GetString(File.ReadAllBytes(creator.PdfFilePath), 0, 4));
+            var viewer = (PdfiumViewer.PdfViewer)Get(report.View, "viewer");
+            Assert.True(viewer.Document.PageCount > 0);
+            Assert.Equal(pages.IndexOf(report), Field<int>(_program.Presenter, "_currentPage"));
+
+            // a profile name of blanks is refused with a message
+            report.RenameProfile(" * ");
+            report.ExportPDF();
+            dialogs.Dispose();
+            Assert.Equal(File.ReadAllBytes(creator.PdfFilePath), File.ReadAllBytes(target));
+            Assert.Contains("SimpleMessageBox: " + QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_Information, dialogs.Shown);
+            File.Delete(target);
+        }
+    
+        [Fact]
+        public void HelpAndWebLinksOpenTheUrlBuiltFromTheHelpSetting()
+        {
+            // a browser of this test's own records the URL it is asked to open
+            var bin = Path.Combine(Path.GetTempPath(), "h-browser-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(bin);
+            var opened = Path.Combine(bin, "opened.txt");
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + opened + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"").WaitForExit();
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            Preferences.CommandlineOptions.HelpUrl = "http://127.0.0.1:9/help?lang=";
+            try
+            {
+                _program.Form.HelpTopicID = HelpIDs.GetUrl(HelpIDs.Seite_Projektbericht);
+                // F1 on the main window
+                _program.Form.GetType().GetMethod("MainForm_HelpRequested", Any).Invoke(_program.Form, new object[] { _program.Form, new HelpEventArgs(default) });
+                UrlHelper.OpenShopPage("geotsol");
+                for (int i = 0; i < 100 && (!File.Exists(opened) || File.ReadAllLines(opened).Length < 2); i++) Thread.Sleep(100);
+
+                Assert.Equal(new[]
+                {
+                    "http://127.0.0.1:9/help?lang=" + Preferences.Localization.TwoLetterCode + "&query=seite_projektbericht",
+                    "https://shop.vendor.example/geotsol/?lang=" + Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName,
+                }, File.ReadAllLines(opened).OrderBy(l => l.StartsWith("https")));
+                // an unknown topic opens the index page
+                Assert.Equal("help_index", HelpIDs.GetUrl("no such topic"));
+            }
+            finally
+            {
+                Preferences.CommandlineOptions.HelpUrl = string.Empty;
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(bin, true);
+            }
+        }
+
+        [Fact]
+        public void UpdateCheckAsksTheServerOfTheSettingAndReadsItsAnswer()
+        {
+            var port = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            var url = "http://127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port + "/update/";
+            port.Stop();
+            var requests = new List<string>();
+            var answer = "<TSol2008><NewDatabaseAvailable>true</NewDatabaseAvailable><NewReleaseAvailable>false</NewReleaseAvailable>"
+                + "<InfoURL>" + url + "info</InfoURL><UserMessage>Neue Produkte</UserMessage>"
+                + "<ReleaseDownloadURL></ReleaseDownloadURL><DatabaseDownloadURL>" + url + "db.fdb</DatabaseDownloadURL></TSol2008>";
+            using (var server = new HttpListener())
+            {
+                server.Prefixes.Add(url);
+                server.Start();
+                Task.Run(() =>
+                {
+                    while (server.IsListening)
+                    {
+                        HttpListenerContext context;
+                        try { context = server.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
+                        lock (requests) requests.Add(context.Request.Url.PathAndQuery);
+                        var body = Encoding.UTF8.GetBytes(answer);
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+                Preferences.CommandlineOptions.UpdateServer = url;
+                try
+                {
+                    // without a licence that allows updates the program asks nobody
+                    InternetUpdate.CheckAndExecute(false);
+                    Assert.Empty(requests);
+
+                    var query = new UpdateServerQuery
+                    {
+                        ServerURL = Preferences.CommandlineOptions.UpdateServer,
+                        ProgramID = Preferences.ProgramNameForUpdateServer,
+                        ProgramVersion = Preferences.ProgramVersionNumericForInternetUpdate,
+                        DatabaseVersion = FbDataModule.GetVersion().ToString(),
+                        DatabaseLastUpdate = FbDataModule.GetDateOfNewestProduct(),
+                        Language = Preferences.Localization.TSolLanguageCode,
+                    };
+                    var response = InternetUpdate.CheckForUpdates(query);
+                    Assert.True(response.Success);
+                    Assert.True(response.NewDatabaseAvailable);
+                    Assert.False(response.NewReleaseAvailable);
+                    Assert.Equal(url + "db.fdb", response.DatabaseDownloadUrl);
+                    Assert.Equal("/update/?ProgramID=" + query.ProgramID + "&ProgramVersion=" + query.ProgramVersion
+                        + "&DatabaseVersion=" + query.DatabaseVersion, requests.Single().Substring(0, requests.Single().IndexOf("&DatabaseLastUpdate")));
+
+                    // an answer that is no update XML is a failed check with its message
+                    answer = "<html/>";
+                    response = InternetUpdate.CheckForUpdates(query);
+                    Assert.False(response.Success);
+                    Assert.StartsWith(QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_InternetUpdateFehlgeschlagen, response.ErrorMessage);
+                }
+                finally
+                {
+                    Preferences.CommandlineOptions.UpdateServer = string.Empty;
+                }
+            }
+        }
+
+        [Fact]
+        public void UsageTrackingCollectsItsRowOnlyWhenTheUserOptedIn()
+        {
+            var model = Field<ProjectManager>(_program.Presenter, "_projectManager").Project.Model;
+            var list = typeof(AbstractTrackingData).GetProperty("TrackingDataList", Any);
+            var off = new SimulationTrackingData(model);
+            var on = new SimulationTrackingData(model);
+            try
+            {
+                Preferences.Options.TrackingIstAktiviert = false;
+                StatisticsTracker.TrackData(off);
+                Preferences.Options.TrackingIstAktiviert = true;
+                // the row goes to a database this machine has no address of: the insert fails quietly
+                StatisticsTracker.TrackData(on);
+                for (int i = 0; i < 100 && list.GetValue(on) == null; i++) Thread.Sleep(50);
+            }
+            finally
+            {
+                Preferences.Options.TrackingIstAktiviert = false;
+            }
+
+            Assert.Null(list.GetValue(off));
+            var row = (List<TrackingData>)list.GetValue(on);
+            Assert.Equal(model.WpAnlageInfo.ID, row.Single(c => c.Name == "EntityBuilding").Value);
+            Assert.DoesNotContain(row, c => Equals(c.Value, Environment.UserName));
+            Assert.StartsWith("INSERT INTO Tracking_Simulation (Utc, UserHash,", on.GetSqlCommandInsertInto());
+        }
+}
+}
