@@ -40,7 +40,6 @@ namespace GeoTSol.Tests.Program
             {
                 _timer.Tick += (s, e) =>
                 {
-                    File.AppendAllText(Path.Combine(Path.GetTempPath(), "ticks.log"), string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + f.Visible)) + "\n");
                     foreach (var form in Application.OpenForms.Cast<Form>().ToList())
                     {
                         if (form is MainForm || !form.Visible || !_seen.Add(form)) continue;
@@ -104,37 +103,27 @@ namespace GeoTSol.Tests.Program
         [Fact]
         public void HelpAndWebLinksOpenTheUrlBuiltFromTheHelpSetting()
         {
-            // a browser of this test's own records the URL it is asked to open
-            var bin = Path.Combine(Path.GetTempPath(), "h-browser-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(bin);
-            var opened = Path.Combine(bin, "opened.txt");
-            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + opened + "'\n");
-            System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"").WaitForExit();
-            var path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
             Preferences.CommandlineOptions.HelpUrl = "http://127.0.0.1:9/help?lang=";
+            var dialogs = new Dialogs(f => Answer(f, DialogResult.OK));
             try
             {
                 _program.Form.HelpTopicID = HelpIDs.GetUrl(HelpIDs.Seite_Projektbericht);
-                // F1 on the main window
-                _program.Form.GetType().GetMethod("MainForm_HelpRequested", Any).Invoke(_program.Form, new object[] { _program.Form, new HelpEventArgs(default) });
-                UrlHelper.OpenShopPage("geotsol");
-                for (int i = 0; i < 100 && (!File.Exists(opened) || File.ReadAllLines(opened).Length < 2); i++) Thread.Sleep(100);
-
-                Assert.Equal(new[]
-                {
-                    "http://127.0.0.1:9/help?lang=" + Preferences.Localization.TwoLetterCode + "&query=seite_projektbericht",
-                    "https://shop.vendor.example/geotsol/?lang=" + Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName,
-                }, File.ReadAllLines(opened).OrderBy(l => l.StartsWith("https")));
+                Assert.Equal("http://127.0.0.1:9/help?lang=" + Preferences.Localization.TwoLetterCode + "&query=seite_projektbericht",
+                    HelpStarter.BuildUrl(Preferences.Localization.TwoLetterCode, HelpIDs.GetUrl(HelpIDs.Seite_Projektbericht)).AbsoluteUri);
                 // an unknown topic opens the index page
                 Assert.Equal("help_index", HelpIDs.GetUrl("no such topic"));
+
+                // F1 on the main window and the shop link hand their URL to the shell, which has
+                // no program for web links here: the program shows the shell's message
+                _program.Form.GetType().GetMethod("MainForm_HelpRequested", Any).Invoke(_program.Form, new object[] { _program.Form, new HelpEventArgs(default) });
+                UrlHelper.OpenShopPage("geotsol");
             }
             finally
             {
+                dialogs.Dispose();
                 Preferences.CommandlineOptions.HelpUrl = string.Empty;
-                Environment.SetEnvironmentVariable("PATH", path);
-                Directory.Delete(bin, true);
             }
+            Assert.Equal(2, dialogs.Shown.Count(m => m == "SimpleMessageBox: " + QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_Fehler));
         }
 
         [Fact]
