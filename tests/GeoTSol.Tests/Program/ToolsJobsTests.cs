@@ -45,7 +45,8 @@ namespace GeoTSol.Tests.Program
                         if (form is MainForm || !form.Visible || !_seen.Add(form)) continue;
                         Shown.Add(form.GetType().Name + ": " + form.Text);
                         // answered outside the tick, so that a window it opens is seen by the next tick
-                        form.BeginInvoke(new Action(() => answer(form)));
+                        if (form is SimpleMessageBox) answer(form);
+                        else form.BeginInvoke(new Action(() => answer(form)));
                     }
                 };
                 _timer.Start();
@@ -59,8 +60,8 @@ namespace GeoTSol.Tests.Program
         /// <summary>Presses a SimpleMessageBox button by its result.</summary>
         private static void Answer(Form box, DialogResult result)
         {
-            box.GetType().GetField("result", Any).SetValue(box, result);
-            box.Close();
+            var buttons = All(box).OfType<Infragistics.Win.Misc.UltraButton>().ToList();
+            (buttons.FirstOrDefault(b => Equals(b.Tag, result)) ?? buttons.Last()).PerformClick();
         }
 
         /// <summary>Types a path into the file dialog's name box and presses its Open/Save button.</summary>
@@ -78,25 +79,33 @@ namespace GeoTSol.Tests.Program
         {
             var target = Path.Combine(Path.GetTempPath(), "h-report-" + Guid.NewGuid().ToString("N") + ".pdf");
             var dialogs = new Dialogs(f => { if (f is SimpleMessageBox) Answer(f, DialogResult.No); else ChooseFile(f, target); });
-            _program.Presenter.NewProjectRequest();
-            var pages = Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages");
-            var report = pages.OfType<ProjektberichtPagePresenter>().Single();
+            try
+            {
+                _program.Presenter.NewProjectRequest();
+                var pages = Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages");
+                var report = pages.OfType<ProjektberichtPagePresenter>().Single();
 
-            _program.Presenter.GoToPage(pages.IndexOf(report));
+                _program.Presenter.GoToPage(pages.IndexOf(report));
 
-            var creator = Field<ReportCreator>(report, "_reportCreator");
-            Assert.True(new FileInfo(creator.DocxFilePath).Length > 0);
-            Assert.Equal("%PDF", Encoding.ASCII.GetString(File.ReadAllBytes(creator.PdfFilePath), 0, 4));
-            var viewer = (PdfiumViewer.PdfViewer)Get(report.View, "viewer");
-            Assert.True(viewer.Document.PageCount > 0);
-            Assert.Equal(pages.IndexOf(report), Field<int>(_program.Presenter, "_currentPage"));
+                Assert.Equal(pages.IndexOf(report), Field<int>(_program.Presenter, "_currentPage"));
+                var creator = Field<ReportCreator>(report, "_reportCreator");
+                Assert.True(new FileInfo(creator.DocxFilePath).Length > 0);
+                Assert.Equal("%PDF", Encoding.ASCII.GetString(File.ReadAllBytes(creator.PdfFilePath), 0, 4));
+                Assert.True(((PdfiumViewer.PdfViewer)Get(report.View, "viewer")).Document.PageCount > 0);
 
-            // a profile name of blanks is refused with a message
-            report.RenameProfile(" * ");
-            report.ExportPDF();
-            dialogs.Dispose();
-            Assert.Equal(File.ReadAllBytes(creator.PdfFilePath), File.ReadAllBytes(target));
-            Assert.Contains("SimpleMessageBox: " + QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_Information, dialogs.Shown);
+                // a profile name of blanks is refused with a message
+                report.RenameProfile(" * ");
+                report.ExportPDF();
+                Assert.Equal(File.ReadAllBytes(creator.PdfFilePath), File.ReadAllBytes(target));
+                Assert.Contains("SimpleMessageBox: " + QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_Information, dialogs.Shown);
+            }
+            finally
+            {
+                // back on the project data page, as if saved: the next job and the close ask nothing
+                _program.Presenter.GoToPage(1);
+                dialogs.Dispose();
+                Field<ProjectManager>(_program.Presenter, "_projectManager").Project.IsUnsaved = false;
+            }
             File.Delete(target);
         }
     
