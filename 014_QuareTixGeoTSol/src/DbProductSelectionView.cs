@@ -298,11 +298,10 @@ namespace QuareTix.GeoTSol
                         dataGridViewProducts.Sort(dataGridViewProducts.Columns[sortedColumnName], ListSortDirection.Descending);
                         break;
                     default:
-                        // Determine sort column name in case of no sort order wanted.
-                        DataGridViewColumn sortColumn = dataGridViewProducts.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
                         // With no previous sort, the second visible column is used as the default
-                        // sort key. The first visible column is skipped.
-                        DataGridViewColumn nextVisibleColumn = dataGridViewProducts.Columns.GetNextColumn(sortColumn, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+                        // sort key. The first visible column is skipped. (The visible columns are
+                        // found by hand: Mono's GetFirstColumn/GetNextColumn always return null.)
+                        DataGridViewColumn nextVisibleColumn = dataGridViewProducts.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ElementAt(1);
                         dataGridViewProducts.Sort(nextVisibleColumn, ListSortDirection.Ascending);
                         break;
                 }

@@ -482,6 +482,15 @@ namespace QuareTix.GeoTSol
 				View.COP2 = "";
 				View.COP3 = "";
 				break;
+			case WpMedienTyp.Luft:
+				View.COPUeberschrift = Resources.RS_LeistungszifferDerWaermepumpe;
+				View.LabelCOP1 = waermepumpeInfo.WpWerte.GetPruefpunkt(Deklarationen.WpWerteFilter.A7_W35).Name;
+				View.LabelCOP2 = "";
+				View.LabelCOP3 = "";
+				View.COP1 = waermepumpeInfo.WpWerte.GetPruefpunkt(Deklarationen.WpWerteFilter.A7_W35).COP.ToString("0.0");
+				View.COP2 = "";
+				View.COP3 = "";
+				break;
 			default:
 				throw new Exception("unbekanntes Medium");
 			}

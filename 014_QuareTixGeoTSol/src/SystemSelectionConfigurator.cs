@@ -20,21 +20,21 @@ namespace QuareTix.GeoTSol
         /// </summary>
         public SystemSelectionConfigurator()
         {
-            // The column order here is the display order; ProductPropertyName must match a
-            // property of the listed system entries.
+            // The column order here is the display order. The view fills the Name and
+            // Kurzbezeichnung columns from the system entry, the others from its system template.
             ColumnInfos = new List<SelectionColumn>()
             {
                 new SelectionTextColumn()
                 {
                     HeaderText = QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_Name,
-                    ProductPropertyName = "ModulName",
+                    ProductPropertyName = nameof(WpAnlageInfo.Kurzbezeichnung),
                     Visible = true,
                     Searchable = true
                 },
                 new SelectionTextColumn()
                 {
                     HeaderText = QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_Anlage,
-                    ProductPropertyName = "Pw35_TWN",
+                    ProductPropertyName = nameof(WpAnlageInfo.Name),
                     Visible = true,
                     Searchable = true,
                     FillsRemainingSpace = true
@@ -42,14 +42,14 @@ namespace QuareTix.GeoTSol
                 new SelectionImageColumn(QuareTix.GeoTSol.Deklarationen.Properties.Resources.trinkwarmwasser)
                 {
                     HeaderText = QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_Trinkwarmwasser,
-                    ProductPropertyName = "TWW",
+                    ProductPropertyName = nameof(FbSystemTemplate.IsTrinkwarmwasser),
                     Visible = true,
                     Searchable = false
                 },
                 new SelectionImageColumn(QuareTix.GeoTSol.Deklarationen.Properties.Resources.heizwaermebedarf)
                 {
                     HeaderText = QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_Heizung,
-                    ProductPropertyName = "HZ",
+                    ProductPropertyName = nameof(FbSystemTemplate.IsHeizung),
                     Visible = true,
                     Searchable = false
                 }

@@ -4,6 +4,7 @@ namespace QuareTix.GeoTSol
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
+    using System.Linq;
     using System.Windows.Forms;
 
     using QuareTix.GeoTSol.Deklarationen;
@@ -160,8 +161,8 @@ namespace QuareTix.GeoTSol
                     break;
                 default:
                     // With no previous sort, the grid is sorted ascending by the first visible
-                    // column.
-                    this.systemsDataGrid.Sort(this.systemsDataGrid.Columns.GetFirstColumn(DataGridViewElementStates.Visible), ListSortDirection.Ascending);
+                    // column (found by hand: Mono's GetFirstColumn always returns null).
+                    this.systemsDataGrid.Sort(this.systemsDataGrid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).First(), ListSortDirection.Ascending);
                     break;
             }
         }
@@ -331,7 +332,7 @@ namespace QuareTix.GeoTSol
             {
                 var column = columnInfo.GetViewColumn();
                 this.systemsDataGrid.Columns.Add(column);
-                column.Visible = this.Visible;
+                column.Visible = columnInfo.Visible;
             }
 
             this.systemsDataGrid.ResumeLayout(true);
