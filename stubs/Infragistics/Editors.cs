@@ -210,8 +210,9 @@ namespace Infragistics.Win.UltraWinEditors
             }
         }
         public string FormatString { get => CustomFormat; set { Format = DateTimePickerFormat.Custom; CustomFormat = value; } }
-        public DateTime DateTime { get => base.Value; set => base.Value = value; }
-        public new object Value { get => base.Value; set => base.Value = value is DateTime d ? d : DateTime.Now; }
+        // a date outside MinDate..MaxDate (as a designer default) is taken at the nearest limit, not refused
+        public DateTime DateTime { get => base.Value; set => base.Value = value < MinDate ? MinDate : value > MaxDate ? MaxDate : value; }
+        public new object Value { get => base.Value; set => DateTime = value is DateTime d ? d : DateTime.Now; }
         public AutoFillTime AutoFillTime { get; set; }
         public bool Nullable { get; set; } = true;
         public bool SpinWrap { get; set; }
