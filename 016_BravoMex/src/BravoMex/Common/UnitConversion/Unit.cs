@@ -51,7 +51,6 @@ namespace QuareTix.Common.UnitConversion
         public static readonly Unit KubikmeterProSekunde = new Unit(new Guid("8f3c2a10-5b1e-4c37-9a0d-1e6f2b7c4d20"), "KubikmeterProSekunde", "m³/s", 1, 0, Dim(3, 0, -1));
         public static readonly Unit KubikmeterProStunde = new Unit(new Guid("8f3c2a10-5b1e-4c37-9a0d-1e6f2b7c4d21"), "KubikmeterProStunde", "m³/h", 1 / 3600.0, 0, Dim(3, 0, -1));
         public static readonly Unit LiterProStunde = new Unit(new Guid("8f3c2a10-5b1e-4c37-9a0d-1e6f2b7c4d22"), "LiterProStunde", "l/h", 0.001 / 3600.0, 0, Dim(3, 0, -1));
-        public static readonly Unit LiterProTag = new Unit(new Guid("8f3c2a10-5b1e-4c37-9a0d-1e6f2b7c4d23"), "LiterProTag", "l/d", 0.001 / 86400.0, 0, Dim(3, 0, -1));
 
         public Guid ID { get; private set; }
 
