@@ -17,7 +17,7 @@ namespace GeoTSol.Tests.Program
         [Fact]
         public void NewProjectShowsTheProjectDataPageOfADefaultModel()
         {
-            _program.Presenter.NewProjectRequest();
+            ProjectFileTests.NewProject(_program);
 
             var project = Field<ProjectManager>(_program.Presenter, "_projectManager").Project;
             Assert.NotNull(project.Model.WpAnlageInfo.TsolTemplate);

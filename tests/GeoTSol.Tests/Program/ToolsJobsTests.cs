@@ -74,9 +74,7 @@ namespace GeoTSol.Tests.Program
         private static IEnumerable<Control> All(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
-        // Passes alone; a later NewProjectRequest in the same run (ProjectTests) then hangs without
-        // a dialog on screen: not yet found why, so it stays out of the shared run until it is.
-        [Fact(Skip = "a later new project hangs after the report page was shown")]
+        [Fact]
         public void ProjectReportIsBuiltConvertedShownAndExported()
         {
             var target = Path.Combine(Path.GetTempPath(), "h-report-" + Guid.NewGuid().ToString("N") + ".pdf");
