@@ -129,7 +129,7 @@ namespace QuareTix.GeoTSol
                 _db.AddDatenreihe(result.Path, result.Daten);
                 var newColor = _db.SetDefaultColor(result.Path);
                 _db.SetDiagramType(result.Path, resultInfo.DefaultDiagramType);
-                _db.SetLegendeLabel(result.Path, resultInfo.Gruppe.Name.Dp() + ": " + resultInfo.Name);
+                _db.SetLegendeLabel(result.Path, resultInfo.Gruppe.Name.Dp() + " " + resultInfo.Name);
                 GraphViewerPageView.SelectDatenreihe(result);
 
                 //dem aktuellen Profil hinzufügen
@@ -222,7 +222,7 @@ namespace QuareTix.GeoTSol
                 _db.AddDatenreihe(datenreihenPath, datenreihe.Daten);
                 _db.SetColor(datenreihenPath, profilDatenreihe.Color);
                 _db.SetDiagramType(datenreihenPath, profilDatenreihe.DiagramType);
-                _db.SetLegendeLabel(datenreihenPath, resultInfo.Gruppe.Name.Dp() + ": " + resultInfo.Name);
+                _db.SetLegendeLabel(datenreihenPath, resultInfo.Gruppe.Name.Dp() + " " + resultInfo.Name);
 
                 GraphViewerPageView.SelectDatenreihe(datenreihe);
             }
@@ -300,6 +300,8 @@ namespace QuareTix.GeoTSol
             // decides how much of the time is shown in the tooltip.
             switch (_db.Aufloesung)
             {
+                // the day label of the view asks for hours
+                case Intervall.Stunde:
                 case Intervall.StundenViertel:
                     tooltipText = TimeHelper.ToString(pointInTime, "d");
                     break;
@@ -580,11 +582,11 @@ namespace QuareTix.GeoTSol
                 ResultInfo resultInfo = ResultsInfoManager.GetResultInfo(profilDatenreihe.Path);
                 if (resultInfo == null)
                 {
-                    sb.AppendLine("\t" + Deklarationen.Properties.Resources.RS_UngueltigeDatenreihe.Dp() + ": " + profilDatenreihe.Path);
+                    sb.AppendLine("\t" + Deklarationen.Properties.Resources.RS_UngueltigeDatenreihe.Dp() + " " + profilDatenreihe.Path);
                 }
                 else
                 {
-                    sb.AppendLine("\t" + resultInfo.Gruppe.Name.Dp() + ": " + resultInfo.Name);
+                    sb.AppendLine("\t" + resultInfo.Gruppe.Name.Dp() + " " + resultInfo.Name);
                 }
             }
 

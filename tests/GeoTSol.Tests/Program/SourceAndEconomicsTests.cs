@@ -4,6 +4,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinTree;
+using QuareTix.Common;
 using QuareTix.GeoTSol;
 using QuareTix.GeoTSol.Deklarationen;
 using QuareTix.GeoTSol.Models;
@@ -72,6 +74,56 @@ namespace GeoTSol.Tests.Program
             Assert.Equal((int)Math.Ceiling(length / 40), werte.AnzahlBohrungen);
             Assert.InRange(werte.Bohrtiefe, length / werte.AnzahlBohrungen - 0.1, 40);
             Assert.Equal(werte.AnzahlBohrungen, view.AnzahlBohrungen);
+        }
+
+        [Fact]
+        public void ResultGraphsShowTheSimulationInAUserProfileAndExportIt()
+        {
+            ProjectFileTests.NewProject(_program);
+            _program.Presenter.GoToPage(12);
+            var graphs = (GraphViewerPagePresenter)Pages[12];
+            var view = (GraphViewerPageView)graphs.View;
+            var picture = Field<PictureBox>(view, "_pictureBox");
+            Assert.Equal(12, Field<int>(_program.Presenter, "_currentPage"));
+            Assert.Equal(picture.Size, picture.Image.Size);
+
+            // the user's copy of the shown profile: a blank name is refused, one more series, a month by days
+            graphs.ProfilCopyRequest();
+            var profil = Field<Profil>(graphs, "_currentProfil");
+            Assert.True(profil.UserDefined);
+            Assert.Equal(profil.Name, graphs.ProfilUpdateNameRequest(" "));
+            var result = Field<UltraTree>(view, "_treeViewDatenreihen").Nodes.Cast<UltraTreeNode>()
+                .SelectMany(g => g.Nodes.Cast<UltraTreeNode>()).Select(n => (Result)n.Tag)
+                .First(r => profil.Datenreihen.All(d => d.Path != r.Path));
+            graphs.DatenreiheSelectedRequest(result, true);
+            graphs.SetAnzeigebereichRequest(Intervall.Monat);
+            graphs.StartTimeChangedRequest(40 * 86400);
+            Assert.Equal(new[] { Intervall.Monat, Intervall.Tag }, new[] { profil.Anzeigebereich, profil.Aufloesung });
+            Assert.Equal(2, profil.Datenreihen.Count);
+            var middle = new Point(picture.Width / 2, picture.Height / 3);
+            Assert.Contains("kWh", graphs.GetTooltipTextRequest(middle));
+            graphs.SetAufloesungRequest((Intervall)Field<Label>(view, "_labelSamplingDay").Tag);
+            Assert.NotEmpty(graphs.GetTooltipTextRequest(middle));
+
+            // export: an unknown picture type is refused with a message, a PNG has the diagram's size
+            var messages = new List<string>();
+            var file = Path.Combine(Path.GetTempPath(), "diagramm-" + Guid.NewGuid().ToString("N"));
+            using (ProjectFileTests.AnswerMessage(DialogResult.OK, messages))
+            using (ProjectFileTests.AnswerFileDialog(file + ".gif"))
+                graphs.ExportChart();
+            Assert.Equal(QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_BildformatWirdNichtUnterstuetzt, messages.Single());
+            using (ProjectFileTests.AnswerFileDialog(file + ".png"))
+                graphs.ExportChart();
+            using (var png = new Bitmap(file + ".png"))
+                Assert.Equal(picture.Size, png.Size);
+            graphs.ExportChartToClipboard();
+            Assert.True(Clipboard.ContainsImage());
+
+            // the copy is deleted again after the question; another profile shows
+            using (ProjectFileTests.AnswerMessage(DialogResult.Yes, messages))
+                graphs.ProfilDeleteRequest();
+            Assert.NotSame(profil, Field<Profil>(graphs, "_currentProfil"));
+            Assert.DoesNotContain(ProfilListe.LoadUserDefinedProfiles(Preferences.UserGraphProfilesPath, Model.Results), p => p.Name == profil.Name);
         }
     }
 }
