@@ -125,5 +125,49 @@ namespace GeoTSol.Tests.Program
             Assert.NotSame(profil, Field<Profil>(graphs, "_currentProfil"));
             Assert.DoesNotContain(ProfilListe.LoadUserDefinedProfiles(Preferences.UserGraphProfilesPath, Model.Results), p => p.Name == profil.Name);
         }
+
+        [Fact]
+        public void EconomicsPageComparesTheSystemsWithTheInvestmentsEntered()
+        {
+            ProjectFileTests.NewProject(_program);
+            _program.Presenter.GoToPage(13);
+            var economics = (WirtschaftlichkeitPagePresenter)Pages[13];
+            var view = (WirtschaftlichkeitPageView)economics.View;
+            Assert.Equal(13, Field<int>(_program.Presenter, "_currentPage"));
+            Assert.Equal(new WirtschaftlichkeitErgebnisse(Model).Kapitalwert().ToString("N2"), Field<Label>(view, "KapitalwertLabel").Text);
+            string annuitaet = Field<Label>(view, "AnnuitaetInvestitionWPSystem_Label").Text;
+
+            // an interest rate below 0 % is marked (its message comes with the next simulation)
+            view.Zinsfuss = "-5";
+            economics.NeuBerechnen();
+            Assert.Equal(Color.OrangeRed, Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(view, "Zinsfuss_TextBox").Appearance.BorderColor);
+            view.Zinsfuss = "3";
+            economics.NeuBerechnen();
+
+            // the investments dialog: a negative investment keeps it open with its message, then twice the default is taken
+            var finanzierung = Model.WirtschaftlichkeitInfo.FinanzierungWPSystem;
+            double investition = finanzierung.Werte.GesamtInvestitionen;
+            var dialogMessages = new List<StatusMessage>();
+            bool okAfterMistake = true;
+            using (ProjectFileTests.WhenShown<QuareTix.GeoTSol.Views.InvestitionenView>(dialog =>
+            {
+                var presenter = Field<QuareTix.GeoTSol.Oberflaeche.WirtschaftlichkeitspruefungEingabeSeitePresenter>(dialog, "presenter");
+                var ok = Field<Infragistics.Win.Misc.UltraButton>(dialog, "okButton");
+                dialog.WP_GesamtInvestitionen = "-1";
+                presenter.ValuesChanged();
+                dialogMessages.AddRange(Field<List<StatusMessage>>(Field<StatusBarPresenter>(presenter, "statusBarPresenter"), "_statusMessages"));
+                okAfterMistake = ok.Enabled;
+                dialog.WP_GesamtInvestitionen = (2 * investition).ToString();
+                presenter.ValuesChanged();
+                if (ok.Enabled) ok.PerformClick(); else dialog.Close();
+            }))
+                economics.StartInvestmentDialogRequest();
+
+            Assert.False(okAfterMistake);
+            Assert.Contains(dialogMessages, m => m.Text.StartsWith(QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_WirtschaftlichkeitInvestitionenGroesserGleich.Split('{')[0]));
+            Assert.Equal(2 * investition, finanzierung.Werte.GesamtInvestitionen);
+            Assert.NotEqual(annuitaet, Field<Label>(view, "AnnuitaetInvestitionWPSystem_Label").Text);
+            Assert.Equal(new WirtschaftlichkeitErgebnisse(Model).Kapitalwert().ToString("N2"), Field<Label>(view, "KapitalwertLabel").Text);
+        }
     }
 }
