@@ -55,6 +55,10 @@ namespace GeoTSol.Tests.Program
                 Assert.IsType(source.Value, Pages[6]);
                 _program.Presenter.GoToPage(6);
                 Assert.True(Pages[6].View.Display.Parent != null, source.Key + " " + Field<int>(_program.Presenter, "_currentPage"));
+                // the default source, soil included, passes its own checks
+                var checks = new List<StatusMessage>();
+                Model.WaermequelleInfo.Check(checks);
+                Assert.Empty(checks.Select(m => m.Text));
             }
 
             var sonde = (ErdwaermesondePagePresenter)Pages[6];
