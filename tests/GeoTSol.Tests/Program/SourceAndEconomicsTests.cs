@@ -120,6 +120,7 @@ namespace GeoTSol.Tests.Program
                 graphs.ExportChart();
             using (var png = new Bitmap(file + ".png"))
                 Assert.Equal(picture.Size, png.Size);
+            File.Delete(file + ".png");
             graphs.ExportChartToClipboard();
             Assert.True(Clipboard.ContainsImage());
 
