@@ -15,8 +15,8 @@
  * (yearly and daily temperature waves, solar geometry with a fixed clearness).
  *
  * Outputs: the simulation-results XML (main-info values, yearly and weekly results by the
- * names the wrapper maps), ergrec.dat (hourly series, tab-separated) beside it, and a small CSV
- * of the yearly results.
+ * names the wrapper maps), ergrec.dat (hourly series, tab-separated) beside it, and a CSV of
+ * the hourly electricity of the consumers (for the export to the PV program).
  */
 #define _GNU_SOURCE
 #include <locale.h>
@@ -607,6 +607,36 @@ static int write_ergrec(const char *path, const run_t *s)
     return 1;
 }
 
+/* The hourly electricity of the consumers, as the program's export for the PV program reads it:
+ * ';'-separated, code page 1250; a name line, a unit line, a line of meter categories (the
+ * series the export picks by name), a label line, the start time, then one line per hour. */
+static int write_csv(const char *path, const run_t *s)
+{
+    FILE *f = fopen(path, "w");
+    if (!f) return 0;
+    static const struct { const char *name, *meter, *label; int series; } cols[] = {
+        {"E-WP Elek", "WMZ_Heizung", "Waermepumpe", S_WP_EL}, {"E-WP Zusatz", "WMZ_Heizstab", "Heizstab", S_AUX},
+        {"E-StrMasch Wq", "WMZ_Brunnen", "Quellenpumpe", S_SRC_PUMP}, {"E-SK-Pumpe", "WMZ_Solarkreis", "Solarkreispumpe", S_SK_PUMP},
+    };
+    const int n = sizeof cols / sizeof cols[0];
+    fprintf(f, "Name");
+    for (int c = 0; c < n; c++) fprintf(f, ";%s", cols[c].name);
+    fprintf(f, "\nEinheit");
+    for (int c = 0; c < n; c++) fprintf(f, ";kWh");
+    fprintf(f, "\nKategorie");
+    for (int c = 0; c < n; c++) fprintf(f, ";%s", cols[c].meter);
+    fprintf(f, "\nStunde");
+    for (int c = 0; c < n; c++) fprintf(f, ";%s", cols[c].label);
+    fprintf(f, "\nStart;01.01. 00:00\n");
+    for (int h = 0; h < HOURS; h++) {
+        fprintf(f, "%d", h + 1);
+        for (int c = 0; c < n; c++) fprintf(f, ";%.9g", s->series[cols[c].series][h]);
+        fprintf(f, "\n");
+    }
+    fclose(f);
+    return 1;
+}
+
 /* ---------- one call: read the inputs, run, write ---------- */
 
 static int run_call(const wchar16 *wtpl, const wchar16 *wcfg, const wchar16 *wxml, const wchar16 *wcsv,
@@ -641,15 +671,8 @@ static int run_call(const wchar16 *wtpl, const wchar16 *wcfg, const wchar16 *wxm
         if (!write_ergrec(erg, s)) code = fail(err, E_PATH, "ergrec.dat kann nicht geschrieben werden", erg);
         free(dir);
         char *csv = wcsv ? path_of(wcsv) : strdup(""), *save = wsave ? path_of(wsave) : strdup("");
-        FILE *f = csv[0] ? fopen(csv, "w") : NULL;
-        if (f) {
-            fprintf(f, "Name;Einheit;Jahreswert\n");
-            for (int i = 0; i < R_COUNT; i++)
-                if (s->used[i])
-                    fprintf(f, "%s;%s;%.6g\n", s->r[i].name, s->r[i].unit,
-                            s->r[i].kind == RATIO ? (s->r[i].yr ? s->r[i].yb / s->r[i].yr : 0) : s->r[i].kind == MEAN ? s->r[i].yb / fmax(s->r[i].yr, 1) : s->r[i].yb);
-            fclose(f);
-        }
+        FILE *f;
+        if (csv[0] && !write_csv(csv, s)) code = fail(err, E_PATH, "Die CSV-Datei kann nicht geschrieben werden", csv);
         if (save[0] && (f = fopen(save, "w"))) { fputs(tpl, f); fclose(f); }
         free(csv); free(save);
     }
