@@ -29,14 +29,15 @@ namespace QuareTix.GeoTSol.Models
         electric = MonoenergetischParallel,
         Bivalenz = MonoenergetischParallel,
         Parallel_WP_Zusatzheizer = MonoenergetischParallel,
-        WP_AZH2_WQon = MonoenergetischParallel,
+        WP_AZH2_WQoff = MonoenergetischParallel,
         Alternativ = MonoenergetischAlternativ,
         Alternativ_WP_Zusatzheizer = MonoenergetischAlternativ,
         WP_AZH1 = MonoenergetischAlternativ,
         BivalentTeilsystem = MonoenergetischTeilparallel,
         WP_oder_Zusatzheizer_oder_Parallel = MonoenergetischTeilparallel,
         WP_Hz = MonoenergetischTeilparallel,
-        WP_AZH2_WQoff = MonoenergetischTeilparallel,
+        // the operating-mode page asks for the heat pump's switch-off temperature in this mode
+        WP_AZH2_WQon = MonoenergetischTeilparallel,
 
         // heat pump and boiler
         Monovalenzpann = BivalentParallel,
