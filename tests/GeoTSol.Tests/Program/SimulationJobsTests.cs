@@ -1,7 +1,12 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
 using QuareTix.GeoTSol;
+using QuareTix.GeoTSol.Deklarationen;
+using QuareTix.GeoTSol.Deklarationen.Properties;
+using QuareTix.GeoTSol.Models;
 using Xunit;
 using static GeoTSol.Tests.Program.ProjectTests;
 
@@ -16,6 +21,9 @@ namespace GeoTSol.Tests.Program
 
         private Project Project => Field<ProjectManager>(_program.Presenter, "_projectManager").Project;
 
+        private List<StatusMessage> Messages =>
+            Field<List<StatusMessage>>(Field<StatusBarPresenter>(_program.Presenter, "_statusBarPresenter"), "_statusMessages");
+
         [Fact]
         public void SimulationRunsWithTheProgressDialogAndLeavesResults()
         {
@@ -29,14 +37,70 @@ namespace GeoTSol.Tests.Program
         public void ResultsPageShowsTheSimulatedYearOfAnAirHeatPump()
         {
             ProjectFileTests.NewProject(_program);
-            _program.Presenter.NewSystemSelected(Project.Model.WpAnlageInfo.ID, QuareTix.GeoTSol.Models.WaermequellenTyp.LuftWasserWaermepumpe);
+            _program.Presenter.NewSystemSelected(Project.Model.WpAnlageInfo.ID, WaermequellenTyp.LuftWasserWaermepumpe);
 
             _program.Presenter.GoToPage(11);
 
             Assert.Equal(11, Field<int>(_program.Presenter, "_currentPage"));
-            var view = (ISimulationsergebnissePageView)Field<System.Collections.Generic.List<AbstractPagePresenter>>(_program.Presenter, "_pages")[11].View;
+            var view = (ISimulationsergebnissePageView)Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages")[11].View;
             var tabs = Field<TabControl>(view, "tabControl1");
             Assert.Contains(tabs.TabPages.Cast<TabPage>(), t => t.Text == "Details");
+        }
+
+        [Fact]
+        public void OperatingModePageTakesTheHeaterAndTheSwitchOffTemperatureOfThePartlyParallelMode()
+        {
+            ProjectFileTests.NewProject(_program);
+            _program.Presenter.GoToPage(7);
+            var presenter = (BetriebsweisePagePresenter)Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages")[7];
+            var view = (BetriebsweisePageView)presenter.View;
+            var anlage = Project.Model.WpAnlageInfo;
+            Assert.True(Field<RadioButton>(view, "rbFunktionsbeschreibung").Checked);
+
+            // heat pump off below a temperature, the heater takes over; its power is still 0
+            Field<RadioButton>(view, "rbBivalentstufe_ohne_Waermequelle_ausschalten").PerformClick();
+            Assert.Equal(WpBetriebsweise.MonoenergetischTeilparallel, anlage.Werte.Betriebsweise);
+            var tooLow = string.Format(Resources.RS_ModelMonoenergBetriebsweiseHeizstabLeistungGroesserAls, 0);
+            Assert.Contains(Messages, m => m.Text == tooLow);
+
+            var leistung = Field<UltraTextEditor>(view, "txtLeistungZusatzheizer");
+            var wpAus = Field<UltraTextEditor>(view, "txtTempZusatzheizungEin");
+            Assert.True(leistung.Enabled && wpAus.Enabled);
+            leistung.Text = "6";
+            wpAus.Text = "-8";
+            presenter.DataChanged();
+
+            Assert.Equal(6000, Project.Model.WaermepumpeInfo.LeistungZusatzheizer.GetValue(), 6);
+            Assert.Equal(265.15, anlage.Werte.TempWpAusUnterMitHeizstab, 6);
+            Assert.DoesNotContain(Messages, m => m.Text == tooLow);
+        }
+
+        [Fact]
+        public void ExportForThePvProgramWritesTheHourlyHeatPumpElectricityOfTheYear()
+        {
+            ProjectFileTests.NewProject(_program);
+            var file = Path.Combine(Path.GetTempPath(), "pvsol-" + System.Guid.NewGuid().ToString("N") + ".csv");
+            bool exportEnabledWithoutSeries = true;
+
+            using (ProjectFileTests.WhenShown<ExportPVSolView>(view =>
+            {
+                // no series chosen: nothing to export
+                foreach (var box in ProjectFileTests.AllControls(view).OfType<UltraCheckEditor>())
+                    box.Checked = false;
+                var export = Field<Infragistics.Win.Misc.UltraButton>(view, "btnExport");
+                exportEnabledWithoutSeries = export.Enabled;
+                Field<UltraCheckEditor>(view, "chkWaermepumpe").Checked = true;
+                export.PerformClick();
+            }))
+            using (ProjectFileTests.AnswerFileDialog(file))
+                _program.Presenter.ExportToPVsolRequest();
+
+            Assert.False(exportEnabledWithoutSeries);
+            // one value per hour in Wh, adding up to the heat pump's electricity of the year (J)
+            var hours = File.ReadAllLines(file).Select(l => double.Parse(l, System.Globalization.CultureInfo.InvariantCulture)).ToList();
+            File.Delete(file);
+            Assert.Equal(8760, hours.Count);
+            Assert.Equal(Project.Model.TSolSimulationOutput.EnergieWpElek.YearlyValue / 3600, hours.Sum(), 1.0);
         }
     }
 }
