@@ -55,6 +55,17 @@ namespace QuareTix.GeoTSol
 
             ultraTextEditorSuchtext.Text = string.Empty;
 
+            // An image column without a picture holds DBNull; Mono's image cell cannot convert it
+            // and would fail on painting, so it shows the column's NullValue as .NET does.
+            dataGridViewProducts.CellFormatting += (s, e) =>
+            {
+                if (e.Value == DBNull.Value && dataGridViewProducts.Columns[e.ColumnIndex] is DataGridViewImageColumn column)
+                {
+                    e.Value = column.DefaultCellStyle.NullValue;
+                    e.FormattingApplied = true;
+                }
+            };
+
             _helpTopicID = helpTopicID;
 
             ResumeEvents();
