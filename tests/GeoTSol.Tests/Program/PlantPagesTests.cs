@@ -7,6 +7,8 @@ using QuareTix.GeoTSol;
 using QuareTix.GeoTSol.Database;
 using QuareTix.GeoTSol.Deklarationen;
 using QuareTix.GeoTSol.Models;
+using GeoTSolClient.Views;
+using Infragistics.Win.Misc;
 using Xunit;
 using static GeoTSol.Tests.Program.ProjectTests;
 
@@ -115,6 +117,115 @@ namespace GeoTSol.Tests.Program
             var view = (Control)page.View;
             Assert.NotNull(Field<PictureBox>(view, "pbCurrentSystem").Image);
             Assert.StartsWith(Model.WpAnlageInfo.Name, Field<Label>(view, "lblSystem").Text);
+        }
+
+        /// <summary>Picks the first system with hot water, storage and collector, as the system page does.</summary>
+        private void SelectFullSystem() =>
+            _program.Presenter.NewSystemSelected(DatabaseHelper.WpAnlagenRepository.AvailableSystems()
+                .First(s => s.HasDomesticHotWater && s.HasSpeicher && s.HasCollector).ID, Model.WaermequelleInfo.QuellenTyp);
+
+        /// <summary>Types text into a month of the monthly values grid as the user does.</summary>
+        private static void EnterMonth(DataGridView grid, int month, string text)
+        {
+            grid.CurrentCell = grid["MonatsWert", month];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
+        [Fact]
+        public void HeatingDemandTakesTheMonthlyValuesOfItsDialog()
+        {
+            ProjectFileTests.NewProject(_program);
+            var page = Page<HeizungPagePresenter>(3);
+            var heizung = Model.HeizungInfo.Werte;
+            // the engine's main info gives the heating load and the yearly output on arrival
+            Assert.True(heizung.ErzeugerabgabeJahressumme > 0);
+            var view = (HeizungPageView)page.View;
+
+            WithDialog<MonthlyValuesWindow>(Field<UltraButton>(view, "buttonNutzfläche").PerformClick, dialog =>
+            {
+                var grid = Field<DataGridView>(dialog, "dataGridView_MonatsWerteEingabe");
+                var close = Field<UltraButton>(dialog, "CloseButton");
+                EnterMonth(grid, 0, "-5");
+                // a negative month shows no year sum and cannot be taken
+                Assert.Equal("---", Field<Label>(dialog, "label_Jahreswert").Text);
+                Assert.False(close.Enabled);
+                EnterMonth(grid, 0, "3000");
+                Assert.True(close.Enabled);
+                close.PerformClick();
+            });
+
+            Assert.Equal(HeizungBedarfseingabe.ErzeugerabgabeMonatswerte, heizung.Bedarfseingabe);
+            Assert.Equal(3000 * 3.6e6, heizung.ErzeugerabgabeMonatswerte[0], 0);
+            Assert.Equal(heizung.ErzeugerabgabeMonatswerte.Sum(), heizung.ErzeugerabgabeJahressumme, 0);
+            Assert.Equal(HeizungBedarfseingabe.ErzeugerabgabeMonatswerte, view.Bedarfseingabe);
+        }
+
+        [Fact]
+        public void HotWaterDemandFollowsThePersonsAndReportsAnOutOfRangeTemperatureOnce()
+        {
+            ProjectFileTests.NewProject(_program);
+            SelectFullSystem();
+            var page = Page<TrinkWarmwasserPagePresenter>(4);
+            var tww = Model.TrinkWarmwasserInfo.Werte;
+            var view = (TrinkWarmwasserPageView)page.View;
+            double perPerson = tww.TagesverbrauchProPerson;
+
+            view.T_soll = "200";
+            page.DataChanged();
+            // the next change checks the model again: its messages are replaced, not added
+            view.AnzahlPersonen = 8;
+            Assert.Equal(8 * perPerson, tww.Tagesverbrauch, 6);
+            var messages = Messages.Where(m => m.PageId == 4).ToList();
+            Assert.NotEmpty(messages);
+            Assert.Equal(messages.Count, messages.Select(m => m.Text).Distinct().Count());
+        }
+
+        [Fact]
+        public void StoragePageTakesATankPickedFromTheProductDatabase()
+        {
+            ProjectFileTests.NewProject(_program);
+            SelectFullSystem();
+            var page = Page<SpeicherPagePresenter>(8);
+            FbProduct tank = null;
+
+            WithDialog<DbProductSelectionView>(() => page.SelectSpeicherRequest(0), dialog => tank = PickDatabaseProduct(dialog));
+
+            var picked = Model.Speicher.First().Werte;
+            Assert.Equal(tank.ID, picked.ID);
+            Assert.False(picked.IsStandard);
+            Assert.Equal(tank.Name, Field<Label>(page.View, "lbl_pit_typ").Text);
+        }
+
+        [Fact]
+        public void CollectorPageTakesACollectorPickedFromAnotherCompany()
+        {
+            ProjectFileTests.NewProject(_program);
+            SelectFullSystem();
+            var page = Page<KollektorPagePresenter>(9);
+            FbProduct collector = null;
+
+            WithDialog<DbProductSelectionView>(page.SelectKollektor, dialog =>
+            {
+                // the dialog opens on the company of the current collector; the user picks all companies
+                var companies = Field<TreeView>(dialog, "treeView1");
+                companies.SelectedNode = companies.Nodes["BuiltInNode"];
+                collector = PickDatabaseProduct(dialog);
+            });
+
+            Assert.Equal(collector.ID, Model.KollektorInfo.Werte.ID);
+            Assert.Equal(collector.Name, Field<Control>(page.View, "textBoxKollektorbezeichnung").Text);
+        }
+
+        /// <summary>Selects the first listed product that is not a standard one and confirms it.</summary>
+        private static FbProduct PickDatabaseProduct(DbProductSelectionView dialog)
+        {
+            var product = Field<DataGridView>(dialog, "dataGridViewProducts").Rows.Cast<DataGridViewRow>()
+                .Select(r => FbDataModule.GetProduct(new Guid(r.Cells["ID"].Value.ToString()))).First(p => !p.IsStandard);
+            ((IDbProductSelectionView)dialog).SelectedProductID = product.ID;
+            Field<Button>(dialog, "buttonOk").PerformClick();
+            return product;
         }
     }
 }
