@@ -26,9 +26,10 @@ namespace QuareTix.GeoTSol {
     /// A new 22x22 bitmap is made for each favourite cell.
     /// </summary>
     public override object FormatValueForOutput(FbProduct p) {
-      // no favorite, return null
+      // no favorite, return a blank image (not null: the table-bound grid stores null as DBNull,
+      // which Mono's image cells do not take as their NullValue and fail to convert)
       if(!(_favorites.Contains(p.ID)))
-        return null;
+        return new Bitmap(1, 1);
 
       // favorite -> return image size of 22x22
       return new Bitmap(_favImg, new Size(22, 22));
