@@ -443,6 +443,9 @@ namespace QuareTix.GeoTSol
             _statusBarPresenter.Clear(MessageSource.Simulation);
             _statusBarPresenter.Clear(MessageSource.PostSimulation);
             _statusBarPresenter.Clear(MessageSource.Model);
+            // so are the validators' own (sources Unset, GuiOnly, All): every message comes from
+            // this check, and kept ones would stay after their input is mended and add up
+            _statusBarPresenter.Clear();
             var statusMessages = new List<StatusMessage>();
             Project.Model.Check(statusMessages);
             // With valid results and no post-simulation messages, the simulation reports the

@@ -108,9 +108,9 @@ namespace QuareTix.GeoTSol
                 {
                     _dataGridView.Rows[i].Cells[1] = new DataGridViewTextBoxCell();
                 }
-                // The image list index is the numeric category value; its first three images are
-                // keyed error, warning and information.
-                _dataGridView.Rows[i].Cells[0].Value = imageList.Images[(int)messages[i].Category];
+                // The image is found by the category's name: the list's images are keyed error,
+                // warning and information; other categories get none.
+                _dataGridView.Rows[i].Cells[0].Value = imageList.Images[messages[i].Category.ToString().ToLowerInvariant()];
                 _dataGridView.Rows[i].Cells[1].Value = messages[i].Text;
                 switch (messages[i].Category)
                 {
