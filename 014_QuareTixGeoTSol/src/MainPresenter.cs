@@ -443,7 +443,7 @@ namespace QuareTix.GeoTSol
             _statusBarPresenter.Clear(MessageSource.Simulation);
             _statusBarPresenter.Clear(MessageSource.PostSimulation);
             _statusBarPresenter.Clear(MessageSource.Model);
-            // so are the validators' own (sources Unset, GuiOnly, All): every message comes from
+            // so are the validators' own (sources GuiOnly, All): every message comes from
             // this check, and kept ones would stay after their input is mended and add up
             _statusBarPresenter.Clear();
             var statusMessages = new List<StatusMessage>();
