@@ -26,10 +26,9 @@ namespace QuareTix.GeoTSol {
     /// A new 22x22 bitmap is made for each favourite cell.
     /// </summary>
     public override object FormatValueForOutput(FbProduct p) {
-      // no favorite, return a blank image (not null: the table-bound grid stores null as DBNull,
-      // which Mono's image cells do not take as their NullValue and fail to convert)
+      // no favorite, return null
       if(!(_favorites.Contains(p.ID)))
-        return new Bitmap(1, 1);
+        return null;
 
       // favorite -> return image size of 22x22
       return new Bitmap(_favImg, new Size(22, 22));

@@ -136,7 +136,7 @@ namespace QuareTix.GeoTSol
             columns.Add(new SelectionHeatpumpBAFAColumn()
             {
                 HeaderText = "BAFA",
-                ProductPropertyName = nameof(FbWaermepumpe.FromBafaListe),
+                ProductPropertyName = "FromBafaListe",
                 Visible = true,
                 Searchable = false
             });
