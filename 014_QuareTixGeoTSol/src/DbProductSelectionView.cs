@@ -55,8 +55,8 @@ namespace QuareTix.GeoTSol
 
             ultraTextEditorSuchtext.Text = string.Empty;
 
-            // An image column without a picture holds DBNull; Mono's image cell cannot convert it
-            // and would fail on painting, so it shows the column's NullValue as .NET does.
+            // An empty image cell (no favourite, no label) shows the column's blank NullValue;
+            // Mono does not put it in for DBNull by itself and fails to paint the row.
             dataGridViewProducts.CellFormatting += (s, e) =>
             {
                 if (e.Value == DBNull.Value && dataGridViewProducts.Columns[e.ColumnIndex] is DataGridViewImageColumn column)
