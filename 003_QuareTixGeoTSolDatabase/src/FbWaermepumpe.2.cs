@@ -649,6 +649,12 @@ namespace QuareTix.GeoTSol.Database
         public double COP_Nennleistungspunkt => Nennleistungspunkt.Nenn.COP;
 
         /// <summary>
+        /// Name des Nennleistungspunkts, z.B. "B0/W35" (Spalte der Produktauswahl).
+        /// </summary>
+        [XmlIgnore]
+        public string NennleistungspunktName => GetPruefpunktName(T_InQuelle_NennCelsius, T_OutSenke_NennCelsius);
+
+        /// <summary>
         /// Inverter-Wärmepumpe (WAERMEPUMPEN.HAT_INVERTER). Nicht gesetzt gilt eine Wärmepumpe als
         /// Inverter, deren Prüfpunkte eine kleinere Minimal- als Nennleistung haben.
         /// </summary>

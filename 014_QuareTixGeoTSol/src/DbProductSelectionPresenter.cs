@@ -182,7 +182,7 @@ namespace QuareTix.GeoTSol
             myColumns.Add(new SelectionTextColumn
             {
                 HeaderText = Resources.RS_Unternehmen,
-                ProductPropertyName = "CompanyName",
+                ProductPropertyName = "Hersteller",
                 Visible = true,
                 Searchable = true,
             });
@@ -223,7 +223,10 @@ namespace QuareTix.GeoTSol
 
         private void loadProducts()
         {
-            multiProducts = FbDataModule.GetProducts(myConfigurator.ProductGroup, null);
+            // The list read gives base records; the columns read values of the full products
+            // (e.g. the test points behind a heat pump's COP), so those are loaded.
+            multiProducts = FbDataModule.GetProducts(myConfigurator.ProductGroup, null)
+                .Select(p => p.Complete ? p : FbDataModule.GetProduct(p.ID)).ToList();
         }
 
         private IEnumerable<FbProduct> getFilteredProducts()

@@ -55,6 +55,17 @@ namespace QuareTix.GeoTSol
 
             ultraTextEditorSuchtext.Text = string.Empty;
 
+            // An empty image cell (no favourite, no label) shows the column's blank NullValue;
+            // Mono does not put it in for DBNull by itself and fails to paint the row.
+            dataGridViewProducts.CellFormatting += (s, e) =>
+            {
+                if (e.Value == DBNull.Value && dataGridViewProducts.Columns[e.ColumnIndex] is DataGridViewImageColumn column)
+                {
+                    e.Value = column.DefaultCellStyle.NullValue;
+                    e.FormattingApplied = true;
+                }
+            };
+
             _helpTopicID = helpTopicID;
 
             ResumeEvents();

@@ -52,7 +52,7 @@ namespace QuareTix.GeoTSol {
     public override void AddColumns(IList<SelectionColumn> columns) {
       columns.Add(new SelectionNumericColumn {
         HeaderText = Resources.RS_Nennleistung,
-        ProductPropertyName = "Leistung",
+        ProductPropertyName = "Nennleistung",
         Visible = true,
         Searchable = false,
         Quantity = Quantity.Leistung,
@@ -66,14 +66,14 @@ namespace QuareTix.GeoTSol {
     /// throw.
     /// </summary>
     public override void AddProductTypes(IDictionary<string, string> productTypes) {
-      productTypes.Add(Resources.RS_Gaskessel, "G");
-      productTypes.Add(Resources.RS_Gasbrennwertkessel, "GB");
-      productTypes.Add(Resources.RS_Oelkessel, "OE");
-      productTypes.Add(Resources.RS_Oelbrennwertkessel, "OB");
-      productTypes.Add(Resources.RS_Holzkessel, "H");
-      productTypes.Add(Resources.RS_Festbrennstoffkessel, "FB");
+      productTypes.Add(Resources.RS_Gaskessel, "Gaskessel");
+      productTypes.Add(Resources.RS_Gasbrennwertkessel, "Gasbrennwertkessel");
+      productTypes.Add(Resources.RS_Oelkessel, "Oelkessel");
+      productTypes.Add(Resources.RS_Oelbrennwertkessel, "Oelbrennwertkessel");
+      productTypes.Add(Resources.RS_Holzkessel, "Holzkessel");
+      productTypes.Add(Resources.RS_Festbrennstoffkessel, "Festbrennstoffkessel");
       // The codes must match what GetDbProductType returns for a product to pass the type filter.
-      productTypes.Add(Resources.RS_Pelletkessel, "P");
+      productTypes.Add(Resources.RS_Pelletkessel, "Pelletkessel");
     }
 
     public override ProductDialogConfigurator GetProductDialogConfigurator(Guid id) {

@@ -86,11 +86,11 @@ namespace QuareTix.GeoTSol {
         Quantity = Quantity.Laenge,
         Searchable = false
       });
-      // Without a delegate the image column reads Solarkeymark as a bool, so that property must be
+      // Without a delegate the image column reads HatSolarKeymark as a bool, so that property must be
       // a bool.
       columns.Add(new SelectionImageColumn(Resources.Solarkeymark) {
         HeaderText = Resources.RS_KollektorSolarKeymark,
-        ProductPropertyName = "Solarkeymark",
+        ProductPropertyName = "HatSolarKeymark",
         Visible = true,
         Searchable = false
       });

@@ -62,11 +62,12 @@ internal class ProductSelectionConfigurator_Speicher : AbstractProductSelectionC
             Places = 0,
         });
 
-        // The loss column has no property name, so its value comes from Calculate instead of a
-        // database field.
+        // The loss column's value comes from Calculate instead of a database field; its name only
+        // keeps it apart from the ID column (the default name "Id" would show the ID).
         columns.Add(new SelectionNumericColumn()
         {
             HeaderText = Deklarationen.Properties.Resources.RS_SpeicherVerluste,
+            ProductPropertyName = nameof(FbSpeicher.Standardverlust),
             Visible = true,
             Searchable = false,
             Quantity = Common.UnitConversion.Quantity.Speicherverluste,

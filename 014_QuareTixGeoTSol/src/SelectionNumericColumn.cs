@@ -64,7 +64,7 @@ namespace QuareTix.GeoTSol {
 
     public override string FormatHeaderTextForOutput() {
       // The header takes the unit symbol on a new line, so GuiUnit must be set.
-      return HeaderText + "\n(" + GuiUnit.Symbol;
+      return HeaderText + "\n(" + GuiUnit.Symbol + ")";
     }
 
     public override object GetUnformattedValue(FbProduct p) {

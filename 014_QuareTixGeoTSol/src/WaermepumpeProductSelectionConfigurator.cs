@@ -91,7 +91,7 @@ namespace QuareTix.GeoTSol
             columns.Add(new SelectionNumericColumn()
             {
                 HeaderText = QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_COP,
-                ProductPropertyName = "ZcopBo", // <- B0W35F COP nach EN14511
+                ProductPropertyName = "COP_Nennleistungspunkt", // <- z.B. B0W35 COP nach EN14511
                 Visible = true,
                 Searchable = false,
                 Quantity = QuareTix.Common.UnitConversion.Quantity.Dimensionslos,
@@ -103,7 +103,7 @@ namespace QuareTix.GeoTSol
             columns.Add(new SelectionNumericColumn()
             {
                 HeaderText = QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_Nennleistung,
-                ProductPropertyName = "Paweko",
+                ProductPropertyName = "Nennheizleistung",
                 Visible = true,
                 Searchable = false,
                 Quantity = QuareTix.Common.UnitConversion.Quantity.Leistung,
@@ -115,7 +115,7 @@ namespace QuareTix.GeoTSol
             columns.Add(new SelectionTextColumn()
             {
                 HeaderText = QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_Pruefpunkt,
-                ProductPropertyName = "Hpek_Aus",
+                ProductPropertyName = "NennleistungspunktName",
                 Visible = true,
                 Searchable = false
             });
@@ -124,7 +124,7 @@ namespace QuareTix.GeoTSol
             columns.Add(new SelectionNumericColumn()
             {
                 HeaderText = QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_DatabaseWPColumnHeizstab,
-                ProductPropertyName = "PhsrStufe1",
+                ProductPropertyName = "HeizstabElLeistung",
                 Visible = true,
                 Searchable = false,
                 Quantity = QuareTix.Common.UnitConversion.Quantity.Leistung,
@@ -136,6 +136,7 @@ namespace QuareTix.GeoTSol
             columns.Add(new SelectionHeatpumpBAFAColumn()
             {
                 HeaderText = "BAFA",
+                ProductPropertyName = "FromBafaListe",
                 Visible = true,
                 Searchable = false
             });
