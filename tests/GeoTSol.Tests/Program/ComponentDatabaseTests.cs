@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinEditors;
+using QuareTix.GeoTSol;
+using QuareTix.GeoTSol.Database;
+using Xunit;
+using static GeoTSol.Tests.Program.ProjectTests;
+
+namespace GeoTSol.Tests.Program
+{
+    /// <summary>
+    /// The component databases of the Datenbanken menu: the heat-pump list with favourites, copy,
+    /// edit and delete of user products, companies, and the product exchange file. What a test
+    /// adds to the shared product database it deletes again.
+    /// </summary>
+    [Collection("Program")]
+    public class ComponentDatabaseTests
+    {
+        private readonly ProgramFixture _program;
+        private readonly List<string> _messages = new List<string>();
+
+        public ComponentDatabaseTests(ProgramFixture program) => _program = program;
+
+        private void Menu(string handler) =>
+            _program.Form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(_program.Form, new object[] { null, EventArgs.Empty });
+
+        /// <summary>
+        /// Opens the heat-pump database from the menu and runs act in its modal loop; each product
+        /// or company dialog that act opens is answered by the next of edits, message boxes with Yes.
+        /// </summary>
+        private void InHeatPumpDatabase(Action<DbProductSelectionView> act, params Action<Form>[] edits)
+        {
+            Exception error = null;
+            var pending = new Queue<Action<Form>>(edits);
+            var handled = new HashSet<Form>();
+            Action<Form> once(Action<Form> answer) => f =>
+            {
+                if (!handled.Add(f)) return;
+                try { answer(f); }
+                catch (Exception ex) { error = error ?? ex; }
+                if (f.Visible) f.Close();
+            };
+            using (ProjectFileTests.AnswerMessage(DialogResult.Yes, _messages))
+            using (ProjectFileTests.WhenShown<DbProductView>(once(f => pending.Dequeue()(f))))
+            using (ProjectFileTests.WhenShown<DbCompanyView>(once(f => pending.Dequeue()(f))))
+            using (ProjectFileTests.WhenShown<DbProductSelectionView>(once(f => act((DbProductSelectionView)f))))
+                Menu("WaermepumpenMenuItem_Click");
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+            Assert.Empty(pending);
+        }
+
+        /// <summary>Types a product name on the common page of the product dialog and presses OK.</summary>
+        private static Action<Form> NameProduct(params string[] names) => view =>
+        {
+            var frame = ProjectFileTests.AllControls(view).OfType<CommonProductFrame>().Single();
+            foreach (var name in names)
+            {
+                frame.Name = name;
+                Field<UltraButton>(view, "CancelButton").PerformClick();
+            }
+        };
+
+        private static DataGridView Grid(DbProductSelectionView view) => Field<DataGridView>(view, "dataGridViewProducts");
+
+        private static IEnumerable<string> Shown(DbProductSelectionView view, string column) =>
+            Grid(view).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column].Value?.ToString());
+
+        private static void Click(DbProductSelectionView view, string toolButton) =>
+            Field<ToolStripItem>(view, toolButton).PerformClick();
+
+        private static FbProduct Copy(DbProductSelectionView view)
+        {
+            var before = Shown(view, "ID").ToList();
+            Click(view, "toolStripButtonKopieren");
+            return FbDataModule.GetProduct(new Guid(Shown(view, "ID").Except(before).Single()));
+        }
+
+        private static List<Guid> HeatPumpIds() =>
+            FbDataModule.GetProducts(FbProductGroup.HeatPump, null).Where(p => p.UserDefined).Select(p => p.ID).ToList();
+
+        [Fact]
+        public void HeatPumpDatabaseCopiesEditsMarksAndDeletesUserProductsAndCompanies()
+        {
+            ProjectFileTests.NewProject(_program);
+            var standard = Field<ProjectManager>(_program.Presenter, "_projectManager").Project.Model.WaermepumpeInfo.WpWerte.ID;
+            FbProduct copy = null, edited = null;
+            bool shownAsFavourite = false, deleted = false;
+            var companyName = "Prüfwerk " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            FbCompany company = null;
+            var before = HeatPumpIds();
+            try
+            {
+                InHeatPumpDatabase(view =>
+                {
+                    // opened on the project's heat pump, listed with its values
+                    Assert.Equal(standard, view.SelectedProductID);
+                    var row = Grid(view).SelectedRows[0];
+                    Assert.Equal("Standard", row.Cells["Hersteller"].Value);
+                    Assert.Equal("B0/W35", row.Cells["NennleistungspunktName"].Value);
+
+                    copy = Copy(view);
+                    Assert.True(copy.UserDefined);
+                    Assert.Equal(copy.ID, view.SelectedProductID);
+                    // a new product is a favourite: the favourites filter keeps it alone
+                    Field<UltraCheckEditor>(view, "ultraCheckEditorFavorites").Checked = true;
+                    shownAsFavourite = Shown(view, "ID").SequenceEqual(new[] { copy.ID.ToString() });
+                    Field<UltraCheckEditor>(view, "ultraCheckEditorFavorites").Checked = false;
+
+                    view.SelectedProductID = copy.ID;
+                    Click(view, "toolStripButtonBearbeiten");
+                    edited = FbDataModule.GetProduct(copy.ID);
+                    Click(view, "toolStripButtonLoeschen");
+                    deleted = FbDataModule.GetProduct(copy.ID) == null && !Shown(view, "ID").Contains(copy.ID.ToString());
+
+                    Click(view, "toolStripButtonNeuUnternehmen");
+                    company = FbDataModule.GetCompanies().SingleOrDefault(c => c.Name == companyName);
+                    Assert.Equal(company?.ID, view.SelectedCompanyId);
+                    Field<ToolStripItem>(view, "toolStripMenuItemEntferneUnternehmen").PerformClick();
+                    // a maker that still has products stays
+                    view.SelectedCompanyId = FbStandardProducts.StandardHerstellerId;
+                    Field<ToolStripItem>(view, "toolStripMenuItemEntferneUnternehmen").PerformClick();
+                },
+                NameProduct(" ", "WP Prüfling"),
+                NameProduct("WP Prüfling 2"),
+                f =>
+                {
+                    Field<UltraButton>(f, "_buttonOk").PerformClick();
+                    Field<UltraTextEditor>(f, "_ugCompanyName").Text = companyName;
+                    Field<UltraButton>(f, "_buttonOk").PerformClick();
+                });
+            }
+            finally
+            {
+                foreach (var id in HeatPumpIds().Except(before)) FbDataModule.DeleteProduct(id);
+                foreach (var c in FbDataModule.GetCompanies().Where(c => c.Name == companyName)) FbDataModule.DeleteCompanyWithProducts(c.ID);
+            }
+
+            Assert.Equal("WP Prüfling", copy.Name);
+            Assert.True(shownAsFavourite);
+            Assert.Equal("WP Prüfling 2", edited.Name);
+            Assert.True(deleted);
+            Assert.NotNull(company);
+            Assert.True(company.UserDefined);
+            Assert.DoesNotContain(FbDataModule.GetCompanies(), c => c.ID == company.ID);
+            Assert.NotNull(FbDataModule.GetCompany(FbStandardProducts.StandardHerstellerId));
+            Assert.Equal(new[]
+            {
+                "Daten zu Produkt sind fehlerhaft",
+                "Soll das Produkt \"WP Prüfling 2\" unwiderruflich gelöscht werden?",
+                "Bitte Namen für Unternehmen eingeben",
+                "Unternehmen kann nicht gelöscht werden da noch Produkte vorhanden",
+            }, _messages);
+        }
+    }
+}
