@@ -693,10 +693,10 @@ namespace QuareTix.GeoTSol
             }
             var cursor = Cursor.Current;
             Cursor.Current = Preferences.GardazoWaitCursor;
-            // The cache is not reloaded, so imported products show only if they are already in
-            // multiProducts.
+            // The cache is reloaded, so the imported products show in the list.
             FbImportExport.ImportFromTCOMP(dlg.FileName);
             dlg.Dispose();
+            loadProducts();
             updateProductDisplay();
             Cursor.Current = cursor;
         }

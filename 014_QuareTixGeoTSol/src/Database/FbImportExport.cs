@@ -675,6 +675,8 @@ namespace QuareTix.GeoTSol.Database
 			c.AppendChild(c.OwnerDocument.CreateElement("GUID")).InnerText = d.ID.ToString();
 			c.AppendChild(c.OwnerDocument.CreateElement("Bezeichnung")).InnerText = d.Name;
 			c.AppendChild(c.OwnerDocument.CreateElement("Benutzerdefiniert")).InnerText = ConvertBoolToXml(true);
+			// Read back by the import as the product's visibility; a product without it is hidden.
+			c.AppendChild(c.OwnerDocument.CreateElement("IstProdukttypAnzeigen")).InnerText = ConvertBoolToXml(d.Visible);
 			// An empty picture name is written as an empty element, and the import reads that back
 			// as an empty string.
 			c.AppendChild(c.OwnerDocument.CreateElement("BildDateiname")).InnerText = d.PictureFilename == string.Empty ? null : d.PictureFilename;

@@ -75,6 +75,13 @@ namespace GeoTSol.Tests.Program
         private static void Click(DbProductSelectionView view, string toolButton) =>
             Field<ToolStripItem>(view, toolButton).PerformClick();
 
+        private static void MarkFavourite(DbProductSelectionView view, Guid id)
+        {
+            var row = Grid(view).Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["ID"].Value == id.ToString());
+            view.GetType().GetMethod("HandleDataGridMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[]
+                { null, new DataGridViewCellMouseEventArgs(2, row.Index, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+        }
+
         private static FbProduct Copy(DbProductSelectionView view)
         {
             var before = Shown(view, "ID").ToList();
@@ -105,13 +112,17 @@ namespace GeoTSol.Tests.Program
                     Assert.Equal("Standard", row.Cells["Hersteller"].Value);
                     Assert.Equal("B0/W35", row.Cells["NennleistungspunktName"].Value);
 
+                    // the star column marks a favourite, kept in the user's favourites file
+                    MarkFavourite(view, standard);
+                    Assert.True(new Favorites().Contains(standard));
                     copy = Copy(view);
                     Assert.True(copy.UserDefined);
                     Assert.Equal(copy.ID, view.SelectedProductID);
-                    // a new product is a favourite: the favourites filter keeps it alone
+                    // a new product is a favourite too: the favourites filter keeps the two
                     Field<UltraCheckEditor>(view, "ultraCheckEditorFavorites").Checked = true;
-                    shownAsFavourite = Shown(view, "ID").SequenceEqual(new[] { copy.ID.ToString() });
+                    shownAsFavourite = Shown(view, "ID").OrderBy(i => i).SequenceEqual(new[] { standard.ToString(), copy.ID.ToString() }.OrderBy(i => i));
                     Field<UltraCheckEditor>(view, "ultraCheckEditorFavorites").Checked = false;
+                    MarkFavourite(view, standard);
 
                     view.SelectedProductID = copy.ID;
                     Click(view, "toolStripButtonBearbeiten");
@@ -157,6 +168,47 @@ namespace GeoTSol.Tests.Program
                 "Bitte Namen für Unternehmen eingeben",
                 "Unternehmen kann nicht gelöscht werden da noch Produkte vorhanden",
             }, _messages);
+        }
+
+        [Fact]
+        public void ExportedUserProductComesBackByImportIntoTheList()
+        {
+            ProjectFileTests.NewProject(_program);
+            var file = Path.Combine(Path.GetTempPath(), "wp-" + Guid.NewGuid().ToString("N") + ".tcomp");
+            File.WriteAllText(file, "");
+            var before = HeatPumpIds();
+            FbProduct copy = null, imported = null;
+            bool shown = false;
+            try
+            {
+                using (ProjectFileTests.AnswerFileDialog(file))
+                    InHeatPumpDatabase(view =>
+                    {
+                        copy = Copy(view);
+                        Field<UltraButton>(view, "buttonExport").PerformClick();
+                        Click(view, "toolStripButtonLoeschen");
+                        Assert.Null(FbDataModule.GetProduct(copy.ID));
+                        Field<UltraButton>(view, "buttonImport").PerformClick();
+                        imported = FbDataModule.GetProduct(copy.ID);
+                        shown = Shown(view, "ID").Contains(copy.ID.ToString());
+                    }, NameProduct("WP Austausch"));
+            }
+            finally
+            {
+                foreach (var id in HeatPumpIds().Except(before).Concat(copy == null ? new Guid[0] : new[] { copy.ID })) FbDataModule.DeleteProduct(id);
+            }
+
+            Assert.Equal(new[]
+            {
+                "Die Datei existiert bereits. Soll sie überschrieben werden?",
+                "Soll das Produkt \"WP Austausch\" unwiderruflich gelöscht werden?",
+            }, _messages);
+            Assert.Equal("WP Austausch", imported.Name);
+            Assert.True(imported.UserDefined);
+            Assert.Equal(copy.CompanyID, imported.CompanyID);
+            var points = ((FbWaermepumpe)copy).Pruefpunkte.Select(p => p.Heizleistung);
+            Assert.Equal(points.Select(p => Math.Round(p, 2)), ((FbWaermepumpe)imported).Pruefpunkte.Select(p => p.Heizleistung));
+            Assert.True(shown);
         }
     }
 }
