@@ -32,10 +32,10 @@ namespace GeoTSol.Tests.Program
                 .Invoke(_program.Form, new object[] { null, EventArgs.Empty });
 
         /// <summary>
-        /// Opens the heat-pump database from the menu and runs act in its modal loop; each product
-        /// or company dialog that act opens is answered by the next of edits, message boxes with Yes.
+        /// Opens a database from the menu and runs act in its modal loop; each product or company
+        /// dialog that act opens is answered by the next of edits, message boxes with Yes.
         /// </summary>
-        private void InHeatPumpDatabase(Action<DbProductSelectionView> act, params Action<Form>[] edits)
+        private void InDatabase(string menu, Action<DbProductSelectionView> act, params Action<Form>[] edits)
         {
             Exception error = null;
             var pending = new Queue<Action<Form>>(edits);
@@ -51,7 +51,7 @@ namespace GeoTSol.Tests.Program
             using (ProjectFileTests.WhenShown<DbProductView>(once(f => pending.Dequeue()(f))))
             using (ProjectFileTests.WhenShown<DbCompanyView>(once(f => pending.Dequeue()(f))))
             using (ProjectFileTests.WhenShown<DbProductSelectionView>(once(f => act((DbProductSelectionView)f))))
-                Menu("WaermepumpenMenuItem_Click");
+                Menu(menu);
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
             Assert.Empty(pending);
         }
@@ -92,6 +92,44 @@ namespace GeoTSol.Tests.Program
         private static List<Guid> HeatPumpIds() =>
             FbDataModule.GetProducts(FbProductGroup.HeatPump, null).Where(p => p.UserDefined).Select(p => p.ID).ToList();
 
+        /// <summary>Opens a database of the menu and collects its rows of all makers and product types.</summary>
+        private List<System.Data.DataRow> Listed(string menu)
+        {
+            var rows = new List<System.Data.DataRow>();
+            InDatabase(menu, view =>
+            {
+                var tree = Field<TreeView>(view, "treeView1");
+                tree.SelectedNode = tree.Nodes[0];
+                var types = Field<ComboBox>(view, "comboBoxProduktart");
+                foreach (var type in types.Items.Cast<object>().ToList())
+                {
+                    // the type a user picks (the combo reports only a user's pick)
+                    types.SelectedItem = type;
+                    view.GetType().GetMethod("HandleProductTypeChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { types, EventArgs.Empty });
+                    rows.AddRange(Grid(view).Rows.Cast<DataGridViewRow>().Select(r => ((System.Data.DataRowView)r.DataBoundItem).Row));
+                }
+            });
+            return rows;
+        }
+
+        private static double Number(object cell) => double.Parse(((string)cell).Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
+
+        [Fact]
+        public void CollectorBoilerAndStorageDatabasesListTheirProductsWithTheirValues()
+        {
+            ProjectFileTests.NewProject(_program);
+
+            var boiler = Listed("KesselMenuItem_Click").Single(r => (string)r["Name"] == "Calora GB 20");
+            Assert.Equal("Thermo Süd AG", boiler["Hersteller"]);
+            Assert.Equal(20, Number(boiler["Nennleistung"]));
+            var collectors = Listed("KollektorenMenuItem_Click");
+            Assert.IsType<System.Drawing.Bitmap>(collectors.Single(r => (string)r["Name"] == "Standard-Flachkollektor")["HatSolarKeymark"]);
+            Assert.Contains(collectors, r => (string)r["Name"] == "Sola CPC 20");
+            var tank = Listed("SpeicherMenuItem_Click").Single(r => (string)r["Name"] == "Aqua TM 300");
+            Assert.Equal(300, Number(tank["Speichervolumen"]));
+            Assert.InRange(Number(tank["Standardverlust"]), 0.1, 10);
+        }
+
         [Fact]
         public void HeatPumpDatabaseCopiesEditsMarksAndDeletesUserProductsAndCompanies()
         {
@@ -104,7 +142,7 @@ namespace GeoTSol.Tests.Program
             var before = HeatPumpIds();
             try
             {
-                InHeatPumpDatabase(view =>
+                InDatabase("WaermepumpenMenuItem_Click", view =>
                 {
                     // opened on the project's heat pump, listed with its values
                     Assert.Equal(standard, view.SelectedProductID);
@@ -182,7 +220,7 @@ namespace GeoTSol.Tests.Program
             try
             {
                 using (ProjectFileTests.AnswerFileDialog(file))
-                    InHeatPumpDatabase(view =>
+                    InDatabase("WaermepumpenMenuItem_Click", view =>
                     {
                         copy = Copy(view);
                         Field<UltraButton>(view, "buttonExport").PerformClick();
