@@ -150,6 +150,14 @@ namespace GeoTSol.Tests.Program
                     Assert.Equal("Standard", row.Cells["Hersteller"].Value);
                     Assert.Equal("B0/W35", row.Cells["NennleistungspunktName"].Value);
 
+                    // a search in the product names, and its reset
+                    var count = Grid(view).Rows.Count;
+                    Field<UltraTextEditor>(view, "ultraTextEditorSuchtext").Text = "Wasser - 6";
+                    Field<Button>(view, "buttonSuchen").PerformClick();
+                    Assert.Equal(new[] { standard.ToString() }, Shown(view, "ID"));
+                    Field<Button>(view, "buttonSearch").PerformClick();
+                    Assert.Equal(count, Grid(view).Rows.Count);
+
                     // the star column marks a favourite, kept in the user's favourites file
                     MarkFavourite(view, standard);
                     Assert.True(new Favorites().Contains(standard));
