@@ -52,7 +52,7 @@ namespace QuareTix.GeoTSol
 
 			foreach (var p in Waermepumpe.Pruefpunkte)
 			{
-				_view.AddPruefpunkt(p.Name);
+				_view.AddPruefpunkt(Waermepumpe.GetPruefpunktName(p));
 			}
 		}
 
