@@ -67,6 +67,16 @@ namespace GeoTSol.Tests.Program
             }
         };
 
+        /// <summary>Types each name into the company dialog and presses OK.</summary>
+        private static Action<Form> NameCompany(params string[] names) => view =>
+        {
+            foreach (var name in names)
+            {
+                Field<UltraTextEditor>(view, "_ugCompanyName").Text = name;
+                Field<UltraButton>(view, "_buttonOk").PerformClick();
+            }
+        };
+
         private static DataGridView Grid(DbProductSelectionView view) => Field<DataGridView>(view, "dataGridViewProducts");
 
         private static IEnumerable<string> Shown(DbProductSelectionView view, string column) =>
@@ -139,6 +149,7 @@ namespace GeoTSol.Tests.Program
             bool shownAsFavourite = false, deleted = false;
             var companyName = "Prüfwerk " + Guid.NewGuid().ToString("N").Substring(0, 6);
             FbCompany company = null;
+            string renamed = null;
             var before = HeatPumpIds();
             try
             {
@@ -179,6 +190,8 @@ namespace GeoTSol.Tests.Program
                     Click(view, "toolStripButtonNeuUnternehmen");
                     company = FbDataModule.GetCompanies().SingleOrDefault(c => c.Name == companyName);
                     Assert.Equal(company?.ID, view.SelectedCompanyId);
+                    Field<ToolStripItem>(view, "toolStripMenuItemBearbeiteUnternehmen").PerformClick();
+                    renamed = FbDataModule.GetCompany(company.ID).Name;
                     Field<ToolStripItem>(view, "toolStripMenuItemEntferneUnternehmen").PerformClick();
                     // a maker that still has products stays
                     view.SelectedCompanyId = FbStandardProducts.StandardHerstellerId;
@@ -186,17 +199,13 @@ namespace GeoTSol.Tests.Program
                 },
                 NameProduct(" ", "WP Prüfling"),
                 NameProduct("WP Prüfling 2"),
-                f =>
-                {
-                    Field<UltraButton>(f, "_buttonOk").PerformClick();
-                    Field<UltraTextEditor>(f, "_ugCompanyName").Text = companyName;
-                    Field<UltraButton>(f, "_buttonOk").PerformClick();
-                });
+                NameCompany("", companyName),
+                NameCompany("Standard", companyName + " Nord"));
             }
             finally
             {
                 foreach (var id in HeatPumpIds().Except(before)) FbDataModule.DeleteProduct(id);
-                foreach (var c in FbDataModule.GetCompanies().Where(c => c.Name == companyName)) FbDataModule.DeleteCompanyWithProducts(c.ID);
+                foreach (var c in FbDataModule.GetCompanies().Where(c => c.Name.StartsWith(companyName))) FbDataModule.DeleteCompanyWithProducts(c.ID);
             }
 
             Assert.Equal("WP Prüfling", copy.Name);
@@ -205,6 +214,7 @@ namespace GeoTSol.Tests.Program
             Assert.True(deleted);
             Assert.NotNull(company);
             Assert.True(company.UserDefined);
+            Assert.Equal(companyName + " Nord", renamed);
             Assert.DoesNotContain(FbDataModule.GetCompanies(), c => c.ID == company.ID);
             Assert.NotNull(FbDataModule.GetCompany(FbStandardProducts.StandardHerstellerId));
             Assert.Equal(new[]
@@ -212,6 +222,7 @@ namespace GeoTSol.Tests.Program
                 "Daten zu Produkt sind fehlerhaft",
                 "Soll das Produkt \"WP Prüfling 2\" unwiderruflich gelöscht werden?",
                 "Bitte Namen für Unternehmen eingeben",
+                "Unternehmen existiert bereits",
                 "Unternehmen kann nicht gelöscht werden da noch Produkte vorhanden",
             }, _messages);
         }
