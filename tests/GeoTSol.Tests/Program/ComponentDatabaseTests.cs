@@ -253,6 +253,7 @@ namespace GeoTSol.Tests.Program
             finally
             {
                 foreach (var id in HeatPumpIds().Except(before).Concat(copy == null ? new Guid[0] : new[] { copy.ID })) FbDataModule.DeleteProduct(id);
+                File.Delete(file);
             }
 
             Assert.Equal(new[]
