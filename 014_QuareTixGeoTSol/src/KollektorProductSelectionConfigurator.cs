@@ -86,8 +86,8 @@ namespace QuareTix.GeoTSol {
         Quantity = Quantity.Laenge,
         Searchable = false
       });
-      // Without a delegate the image column reads HatSolarKeymark as a bool, so that property must
-      // be a bool.
+      // Without a delegate the image column reads HatSolarKeymark as a bool, so that property must be
+      // a bool.
       columns.Add(new SelectionImageColumn(Resources.Solarkeymark) {
         HeaderText = Resources.RS_KollektorSolarKeymark,
         ProductPropertyName = "HatSolarKeymark",
