@@ -196,6 +196,8 @@ namespace GeoTSol.Tests.Program
             Assert.Equal(tank.ID, picked.ID);
             Assert.False(picked.IsStandard);
             Assert.Equal(tank.Name, Field<Label>(page.View, "lbl_pit_typ").Text);
+            // the shipped tank passes its own range checks: no storage message in the status bar
+            Assert.DoesNotContain(Messages, m => m.PageId == 8);
         }
 
         [Fact]
