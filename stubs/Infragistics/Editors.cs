@@ -88,6 +88,9 @@ namespace Infragistics.Win.UltraWinEditors
             Minimum = int.MinValue;
             Maximum = int.MaxValue;
             Appearance = new Infragistics.Win.Appearance();
+            // Mono docks its text box (Fill) before the spinner (Right), so the text box runs under
+            // the spinner and hides right-aligned digits; docking the spinner first leaves it beside
+            foreach (Control c in Controls) if (c is TextBox) { c.BringToFront(); break; }
         }
 
         public Infragistics.Win.Appearance Appearance
