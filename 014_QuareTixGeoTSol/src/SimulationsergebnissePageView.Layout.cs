@@ -8,8 +8,10 @@ namespace QuareTix.GeoTSol
 {
     // Creates the controls of the results page declared in SimulationsergebnissePageView.cs and
     // the photovoltaics labels that SimulationsergebnissePageView.Designer.cs fills. Each control
-    // sits in the tab page or group box that precedes it in the declarations; texts, positions
-    // and sizes come from the class's resources.
+    // sits in the tab page or group box that precedes it in the declarations, but the yearly
+    // result groups (with the shares, the boiler row and the source's lowest inlet temperature beside their values) sit on the first tab:
+    // tabPageMonovalent is also tabPageBaWu, which HideWaermegesetze removes outside France.
+    // Texts, positions and sizes come from the class's resources.
     partial class SimulationsergebnissePageView
     {
         private TabPage tabPagePhotovoltaik;
@@ -80,12 +82,12 @@ namespace QuareTix.GeoTSol
             this.Label_Gebauedenutzflaeche_UST_MITTEL = Add(new Label(), this.EnergieDeckung, "Label_Gebauedenutzflaeche_UST_MITTEL", resources);
             this.label4 = Add(new Label(), this.EnergieDeckung, "label4", resources);
             this.label5 = Add(new Label(), this.EnergieDeckung, "label5", resources);
-            this.Vdi4650_Box = Add(new UltraGroupBox(), this.tabPageMonovalent, "Vdi4650_Box", resources);
+            this.Vdi4650_Box = Add(new UltraGroupBox(), this.tabPageAuslegungsergebnisse, "Vdi4650_Box", resources);
             this.Label_VDI4650_Solar = Add(new Label(), this.Vdi4650_Box, "Label_VDI4650_Solar", resources);
             this.Label_VDI4650 = Add(new Label(), this.Vdi4650_Box, "Label_VDI4650", resources);
             this.label6 = Add(new Label(), this.Vdi4650_Box, "label6", resources);
             this.label7 = Add(new Label(), this.Vdi4650_Box, "label7", resources);
-            this.Solar_Box = Add(new UltraGroupBox(), this.tabPageMonovalent, "Solar_Box", resources);
+            this.Solar_Box = Add(new UltraGroupBox(), this.tabPageAuslegungsergebnisse, "Solar_Box", resources);
             this.label8 = Add(new Label(), this.Solar_Box, "label8", resources);
             this.Label_AbgegebeneEnergieKollektoren = Add(new Label(), this.Solar_Box, "Label_AbgegebeneEnergieKollektoren", resources);
             this.label9 = Add(new Label(), this.Solar_Box, "label9", resources);
@@ -101,7 +103,7 @@ namespace QuareTix.GeoTSol
             this.label15 = Add(new Label(), this.Solar_Box, "label15", resources);
             this.label16 = Add(new Label(), this.Solar_Box, "label16", resources);
             this.label17 = Add(new Label(), this.Solar_Box, "label17", resources);
-            this.Energieverbrauch_Box = Add(new UltraGroupBox(), this.tabPageMonovalent, "Energieverbrauch_Box", resources);
+            this.Energieverbrauch_Box = Add(new UltraGroupBox(), this.tabPageAuslegungsergebnisse, "Energieverbrauch_Box", resources);
             this.label18 = Add(new Label(), this.Energieverbrauch_Box, "label18", resources);
             this.Label_EnergieverbrauchZusatzheizer = Add(new Label(), this.Energieverbrauch_Box, "Label_EnergieverbrauchZusatzheizer", resources);
             this.label19 = Add(new Label(), this.Energieverbrauch_Box, "label19", resources);
@@ -114,7 +116,15 @@ namespace QuareTix.GeoTSol
             this.label23 = Add(new Label(), this.Energieverbrauch_Box, "label23", resources);
             this.label24 = Add(new Label(), this.Energieverbrauch_Box, "label24", resources);
             this.label25 = Add(new Label(), this.Energieverbrauch_Box, "label25", resources);
-            this.EnergieGeliefert_Box = Add(new UltraGroupBox(), this.tabPageMonovalent, "EnergieGeliefert_Box", resources);
+            this.Label_EnergieverbrauchWp_ANTEIL = Add(new Label(), this.Energieverbrauch_Box, "Label_EnergieverbrauchWp_ANTEIL", resources);
+            this.Label_EnergieverbrauchQuellenseitigePumpen_ANTEIL = Add(new Label(), this.Energieverbrauch_Box, "Label_EnergieverbrauchQuellenseitigePumpen_ANTEIL", resources);
+            this.Label_EnergieverbrauchZusatzheizer_ANTEIL = Add(new Label(), this.Energieverbrauch_Box, "Label_EnergieverbrauchZusatzheizer_ANTEIL", resources);
+            this.Label_EnergieverbrauchSolarkreispumpe_ANTEIL = Add(new Label(), this.Energieverbrauch_Box, "Label_EnergieverbrauchSolarkreispumpe_ANTEIL", resources);
+            this.label69 = Add(new Label(), this.Energieverbrauch_Box, "label69", resources);
+            this.Label_EnergieverbrauchKessel = Add(new Label(), this.Energieverbrauch_Box, "Label_EnergieverbrauchKessel", resources);
+            this.label70 = Add(new Label(), this.Energieverbrauch_Box, "label70", resources);
+            this.Label_EnergieverbrauchKesselAnteil = Add(new Label(), this.Energieverbrauch_Box, "Label_EnergieverbrauchKesselAnteil", resources);
+            this.EnergieGeliefert_Box = Add(new UltraGroupBox(), this.tabPageAuslegungsergebnisse, "EnergieGeliefert_Box", resources);
             this.Label_EnergieGeliefertVomKessel = Add(new Label(), this.EnergieGeliefert_Box, "Label_EnergieGeliefertVomKessel", resources);
             this.label26 = Add(new Label(), this.EnergieGeliefert_Box, "label26", resources);
             this.label27 = Add(new Label(), this.EnergieGeliefert_Box, "label27", resources);
@@ -127,14 +137,20 @@ namespace QuareTix.GeoTSol
             this.label31 = Add(new Label(), this.EnergieGeliefert_Box, "label31", resources);
             this.label32 = Add(new Label(), this.EnergieGeliefert_Box, "label32", resources);
             this.label33 = Add(new Label(), this.EnergieGeliefert_Box, "label33", resources);
-            this.Energiebedarf_Box = Add(new UltraGroupBox(), this.tabPageMonovalent, "Energiebedarf_Box", resources);
+            this.Label_EnergieGeliefertVonWP_ANTEIL = Add(new Label(), this.EnergieGeliefert_Box, "Label_EnergieGeliefertVonWP_ANTEIL", resources);
+            this.Label_EnergieGeliefertVomKessel_ANTEIL = Add(new Label(), this.EnergieGeliefert_Box, "Label_EnergieGeliefertVomKessel_ANTEIL", resources);
+            this.Label_EnergieGeliefertHeizstab_ANTEIL = Add(new Label(), this.EnergieGeliefert_Box, "Label_EnergieGeliefertHeizstab_ANTEIL", resources);
+            this.Label_EnergieGeliefertKollektorkreis_ANTEIL = Add(new Label(), this.EnergieGeliefert_Box, "Label_EnergieGeliefertKollektorkreis_ANTEIL", resources);
+            this.Energiebedarf_Box = Add(new UltraGroupBox(), this.tabPageAuslegungsergebnisse, "Energiebedarf_Box", resources);
             this.Label_EnergieHeizung = Add(new Label(), this.Energiebedarf_Box, "Label_EnergieHeizung", resources);
             this.Label_EnergieTWW = Add(new Label(), this.Energiebedarf_Box, "Label_EnergieTWW", resources);
             this.label34 = Add(new Label(), this.Energiebedarf_Box, "label34", resources);
             this.label35 = Add(new Label(), this.Energiebedarf_Box, "label35", resources);
             this.label36 = Add(new Label(), this.Energiebedarf_Box, "label36", resources);
             this.label37 = Add(new Label(), this.Energiebedarf_Box, "label37", resources);
-            this.WaermeverlusteMonovalent = Add(new UltraGroupBox(), this.tabPageMonovalent, "WaermeverlusteMonovalent", resources);
+            this.Label_EnergieHeizung_ANTEIL = Add(new Label(), this.Energiebedarf_Box, "Label_EnergieHeizung_ANTEIL", resources);
+            this.Label_EnergieTWW_ANTEIL = Add(new Label(), this.Energiebedarf_Box, "Label_EnergieTWW_ANTEIL", resources);
+            this.WaermeverlusteMonovalent = Add(new UltraGroupBox(), this.tabPageAuslegungsergebnisse, "WaermeverlusteMonovalent", resources);
             this.label38 = Add(new Label(), this.WaermeverlusteMonovalent, "label38", resources);
             this.Label_Verluste_Zirkulation = Add(new Label(), this.WaermeverlusteMonovalent, "Label_Verluste_Zirkulation", resources);
             this.label39 = Add(new Label(), this.WaermeverlusteMonovalent, "label39", resources);
@@ -153,6 +169,7 @@ namespace QuareTix.GeoTSol
             this.pictureBox1 = Add(new PictureBox(), this.WaermeverlusteMonovalent, "pictureBox1", resources);
             this.label48 = Add(new Label(), this.WaermeverlusteMonovalent, "label48", resources);
             this.label49 = Add(new Label(), this.WaermeverlusteMonovalent, "label49", resources);
+            this.Label_TempScInMin = Add(new Label(), this.WaermeverlusteMonovalent, "Label_TempScInMin", resources);
             this.Label_TempScInMin_Einheit = Add(new Label(), this.WaermeverlusteMonovalent, "Label_TempScInMin_Einheit", resources);
             this.label50 = Add(new Label(), this.WaermeverlusteMonovalent, "label50", resources);
             this.UST_Mittel_Box = Add(new UltraGroupBox(), this.tabPageMonovalent, "UST_Mittel_Box", resources);
@@ -216,26 +233,11 @@ namespace QuareTix.GeoTSol
             this.labelUeberschrift5 = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "labelUeberschrift5", resources);
             this.Label_Energieerfuellungsgrad_LabelSolar = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_Energieerfuellungsgrad_LabelSolar", resources);
             this.Label_WP_ausreichend_VDI4650 = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_WP_ausreichend_VDI4650", resources);
-            this.Label_EnergieGeliefertVonWP_ANTEIL = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_EnergieGeliefertVonWP_ANTEIL", resources);
-            this.Label_EnergieGeliefertVomKessel_ANTEIL = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_EnergieGeliefertVomKessel_ANTEIL", resources);
-            this.Label_EnergieGeliefertKollektorkreis_ANTEIL = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_EnergieGeliefertKollektorkreis_ANTEIL", resources);
-            this.Label_EnergieGeliefertHeizstab_ANTEIL = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_EnergieGeliefertHeizstab_ANTEIL", resources);
-            this.Label_EnergieHeizung_ANTEIL = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_EnergieHeizung_ANTEIL", resources);
-            this.Label_EnergieTWW_ANTEIL = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_EnergieTWW_ANTEIL", resources);
-            this.Label_EnergieverbrauchWp_ANTEIL = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_EnergieverbrauchWp_ANTEIL", resources);
-            this.Label_EnergieverbrauchSolarkreispumpe_ANTEIL = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_EnergieverbrauchSolarkreispumpe_ANTEIL", resources);
-            this.Label_EnergieverbrauchZusatzheizer_ANTEIL = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_EnergieverbrauchZusatzheizer_ANTEIL", resources);
-            this.Label_EnergieverbrauchQuellenseitigePumpen_ANTEIL = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_EnergieverbrauchQuellenseitigePumpen_ANTEIL", resources);
             this.checkBoxMehrAlsZweiWohnungen = Add(new CheckBox(), this.Box_BaWu_Energieerfuellungsgrad, "checkBoxMehrAlsZweiWohnungen", resources);
             this.labelKollektorErfuellungsgradBemerkung = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "labelKollektorErfuellungsgradBemerkung", resources);
             this.labelKollektorErfuellt = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "labelKollektorErfuellt", resources);
             this.labelKesselErfuellt = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "labelKesselErfuellt", resources);
             this.labelSolaranlage = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "labelSolaranlage", resources);
-            this.Label_EnergieverbrauchKesselAnteil = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_EnergieverbrauchKesselAnteil", resources);
-            this.label69 = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "label69", resources);
-            this.Label_EnergieverbrauchKessel = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_EnergieverbrauchKessel", resources);
-            this.label70 = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "label70", resources);
-            this.Label_TempScInMin = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_TempScInMin", resources);
             this.label71 = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "label71", resources);
             this.Label_Deckungsanteil = Add(new Label(), this.Box_BaWu_Energieerfuellungsgrad, "Label_Deckungsanteil", resources);
             this.HeizgrenztemperaturBaWu_Box = Add(new UltraGroupBox(), this.tabPageWaermegesetze, "HeizgrenztemperaturBaWu_Box", resources);

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
+using QuareTix.Common.UnitConversion;
 using QuareTix.GeoTSol;
 using QuareTix.GeoTSol.Deklarationen;
 using QuareTix.GeoTSol.Deklarationen.Properties;
@@ -45,6 +46,14 @@ namespace GeoTSol.Tests.Program
             var view = (ISimulationsergebnissePageView)Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages")[11].View;
             var tabs = Field<TabControl>(view, "tabControl1");
             Assert.Contains(tabs.TabPages.Cast<TabPage>(), t => t.Text == "Details");
+
+            // the first tab shows the heat delivered by the heat pump in the year, in kWh
+            tabs.SelectedIndex = 0;
+            Application.DoEvents();
+            var delivered = Field<Label>(view, "Label_EnergieGeliefertVonWP");
+            Assert.True(delivered.Visible && tabs.SelectedTab.Contains(delivered));
+            Assert.Equal(UnitConvert.ToUserValueWithDecimalPlaces(Project.Model.TSolSimulationOutput.EnergieGeliefertVonWP.YearlyValue,
+                Unit.Kilowattstunde, 0, System.Globalization.CultureInfo.CurrentCulture), delivered.Text);
         }
 
         [Fact]
