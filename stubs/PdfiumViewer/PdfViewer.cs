@@ -83,7 +83,7 @@ namespace PdfiumViewer
         }
     }
 
-    /// <summary>Shows the pages of a document one below the other, fitted to the width, scrolling.</summary>
+    /// <summary>Shows the pages of a document one below the other, fitted to the width, framed, scrolling.</summary>
     public class PdfRenderer : Panel
     {
         private PdfDocument document;
@@ -150,6 +150,7 @@ namespace PdfiumViewer
                 if (page == null) break;
                 e.Graphics.FillRectangle(Brushes.White, r);
                 e.Graphics.DrawImage(page, r);
+                e.Graphics.DrawRectangle(Pens.DarkGray, r);
             }
         }
     }

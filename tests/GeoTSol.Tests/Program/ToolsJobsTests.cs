@@ -91,7 +91,11 @@ namespace GeoTSol.Tests.Program
                 var creator = Field<ReportCreator>(report, "_reportCreator");
                 Assert.True(new FileInfo(creator.DocxFilePath).Length > 0);
                 Assert.Equal("%PDF", Encoding.ASCII.GetString(File.ReadAllBytes(creator.PdfFilePath), 0, 4));
-                Assert.True(((PdfiumViewer.PdfViewer)Get(report.View, "viewer")).Document.PageCount > 0);
+                var viewer = (PdfiumViewer.PdfViewer)Get(report.View, "viewer");
+                Assert.True(viewer.Document.PageCount > 0);
+                // the preview is laid out: a tall enough view of the page, inside the page view
+                var preview = ((Control)report.View).RectangleToClient(viewer.RectangleToScreen(viewer.ClientRectangle));
+                Assert.True(preview.Height > 200 && ((Control)report.View).ClientRectangle.Contains(preview), preview.ToString());
 
                 // a profile name of blanks is refused with a message
                 report.RenameProfile(" * ");
