@@ -14,6 +14,9 @@
  * are the hourly weather; else the weather is made from the latitude with textbook formulas
  * (yearly and daily temperature waves, solar geometry with a fixed clearness).
  *
+ * The heat pump follows its test points (heating at the design flow temperature of the heating
+ * system); the brine of ground sources cools with the heat drawn from the ground.
+ *
  * Outputs: the simulation-results XML (main-info values, yearly and weekly results by the
  * names the wrapper maps), ergrec.dat (hourly series, tab-separated) beside it, and a CSV of
  * the hourly electricity of the consumers (for the export to the PV program).
@@ -211,7 +214,8 @@ static int read_meteo(const char *path, meteo_t *m)
 typedef struct { double src, sink, heat, el; } testpoint_t;
 
 /* Heating power (W) and COP at source/sink temperatures (°C): linear in the source temperature
- * between the test points of the nearest sink level, then scaled by the Carnot ratio. */
+ * between the test points of the nearest sink level, then scaled by half the relative change of
+ * the Carnot COP from that level to the sink temperature (real machines follow it only in part). */
 static void hp_at(const testpoint_t *tp, int n, double tsrc, double tsink, double *heat, double *cop)
 {
     double level = tp[0].sink;
@@ -229,7 +233,7 @@ static void hp_at(const testpoint_t *tp, int n, double tsrc, double tsink, doubl
     double c = lo->el > 0 && hi->el > 0 ? lo->heat / lo->el + f * (hi->heat / hi->el - lo->heat / lo->el) : 1;
     double carnot_pt = (level + 273.15) / fmax(level - tsrc, 5), carnot = (tsink + 273.15) / fmax(tsink - tsrc, 5);
     *heat = q > 0 ? q : 0;
-    *cop = fmax(1, c * carnot / carnot_pt);
+    *cop = fmax(1, c * (1 + 0.5 * (carnot / carnot_pt - 1)));
 }
 
 /* ---------- results ---------- */
@@ -392,7 +396,8 @@ static int simulate(const char *tpl, const char *cfg, const char *cfgdir, progre
     for (int h = 0; h < HOURS; h++) tyear += m->t[h] / HOURS;
 
     s->solar = collector;
-    s->theta_sc_min = collector ? 1e9 : 0;
+    s->theta_sc_min = 1e9;
+    double cooling = 0; /* K, of the ground around the borehole or collector by the heat drawn */
     double q_tww = 0, q_sol_tww = 0, q_sol_hzg = 0, q_hzg = 0, aux_heat = 0;
     for (int h = 0; h < HOURS; h++) {
         int d = h / 24, hour = h % 24;
@@ -438,7 +443,6 @@ static int simulate(const char *tpl, const char *cfg, const char *cfgdir, progre
                 s->pump_minutes += 60;
                 add(s, R_PIPE_IN, h, pipe_in * 10 / 1000, 0);
                 add(s, R_PIPE_OUT, h, pipe_out * 10 / 1000, 0);
-                if (tcol - 10 < s->theta_sc_min) s->theta_sc_min = tcol - 10;
             }
             add(s, R_SOLAR, h, (sol_w + sol_h) / 1000, 0);
             add(s, R_NUTZ, h, sol_w + sol_h, area * g);
@@ -457,8 +461,11 @@ static int simulate(const char *tpl, const char *cfg, const char *cfgdir, progre
             for (int k = 0; k < 24; k++) td += m->t[d * 24 + k] / 24;
             tsrc = tyear + 0.4 * (td - tyear) - 2;
         }
+        /* ground sources: the brine comes back 5 K below the ground while heat is drawn, and lower as the ground cools */
+        if (srctype == 0 || srctype == 2) tsrc -= cooling + (need_w + need_h > 0 ? 5 : 0);
+        if (tsrc < s->theta_sc_min) s->theta_sc_min = tsrc; /* the lowest source inlet temperature of the year */
 
-        /* heat pump: hot water first, then heating, within one hour of running time */
+        /* heat pump: hot water first, then heating at the design flow temperature, within one hour of running time */
         int blocked = alternative && tout < toff;
         for (int k = 0; k < 3; k++)
             if (block[k][0] > 0 && hour * 3600.0 >= block[k][1] && hour * 3600.0 < block[k][2]) blocked = 1;
@@ -466,8 +473,7 @@ static int simulate(const char *tpl, const char *cfg, const char *cfgdir, progre
         if (!blocked) {
             double pw, copw, ph, coph;
             hp_at(tp, ntp, tsrc, tset + 5, &pw, &copw);
-            double load = fmin(1, need_h / fmax(pheat, 1));
-            hp_at(tp, ntp, tsrc, troom + (tflow - troom) * load, &ph, &coph);
+            hp_at(tp, ntp, tsrc, tflow, &ph, &coph);
             hp_w = pw > 0 ? fmin(need_w, pw) : 0;
             run = pw > 0 ? hp_w / pw : 0;
             hp_h = ph > 0 ? fmin(need_h, ph * (1 - run)) : 0;
@@ -476,6 +482,8 @@ static int simulate(const char *tpl, const char *cfg, const char *cfgdir, progre
             double src_power = hp_w + hp_h - el;
             if (src_power > s->p_src_max) s->p_src_max = src_power;
         }
+        /* the ground cools by up to 15 K under steady full running, following the heat drawn over ten days */
+        cooling += (15 * run - cooling) / 240;
         double pump = srcpump * run;
         double rest = fmax(need_w - hp_w, 0) + fmax(need_h - hp_h, 0);
         aux_heat += rest;
@@ -519,7 +527,6 @@ static int simulate(const char *tpl, const char *cfg, const char *cfgdir, progre
     s->deck_tww = q_tww > 0 ? q_sol_tww / q_tww : 0;
     s->deck_hzg = q_hzg > 0 ? q_sol_hzg / q_hzg : 0;
     s->deck = q_tww + q_hzg > 0 ? (q_sol_tww + q_sol_hzg) / (q_tww + q_hzg) : 0;
-    if (s->theta_sc_min > 1e8) s->theta_sc_min = 0;
     if (q_tww + q_hzg > 0 && aux_heat / (q_tww + q_hzg) > 0.1)
         snprintf(s->message, sizeof s->message, "%s deckt %.0f %% des Waermebedarfs", boiler ? "Der Kessel" : "Der Zusatzheizer",
                  100 * aux_heat / (q_tww + q_hzg));

@@ -32,6 +32,8 @@ namespace GeoTSol.Tests.Program
 
             Assert.Equal(SimulationStatus.Success, _program.Presenter.StartSimulation(false));
             Assert.True(Project.HasValidSimulationResults);
+            // a brine/water heat pump on boreholes reaches a seasonal performance factor of about 3.5 to 5
+            Assert.InRange(Project.Model.TSolSimulationOutput.JAZWaermepumpe.YearlyValue, 3.5, 5.0);
         }
 
         [Fact]
