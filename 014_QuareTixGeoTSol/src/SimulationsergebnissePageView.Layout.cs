@@ -11,6 +11,7 @@ namespace QuareTix.GeoTSol
     // sits in the tab page or group box that precedes it in the declarations, but the yearly
     // result groups (with the shares, the boiler row and the source's lowest inlet temperature beside their values) sit on the first tab:
     // tabPageMonovalent is also tabPageBaWu, which HideWaermegesetze removes outside France.
+    // The photovoltaics labels sit in groups made here, each beside its caption and unit.
     // Texts, positions and sizes come from the class's resources.
     partial class SimulationsergebnissePageView
     {
@@ -257,37 +258,49 @@ namespace QuareTix.GeoTSol
             this.labelKesselErfuellungsgradBemerkung = Add(new Label(), this.Heizgrenztemperatur_Box, "labelKesselErfuellungsgradBemerkung", resources);
             this.tabPagePhotovoltaik = Add(new TabPage(), this.tabControl1, "tabPagePhotovoltaik", resources);
             this.tabPagePhotovoltaik.AutoScroll = true;
-            this.Label_PhotovoltaikGelieferteEnergie = Add(new Label(), this.tabPagePhotovoltaik, "Label_PhotovoltaikGelieferteEnergie", resources);
-            this.Label_PhotovoltaikEigenverbrauch = Add(new Label(), this.tabPagePhotovoltaik, "Label_PhotovoltaikEigenverbrauch", resources);
-            this.Label_PhotovoltaikEigenverbrauchAnteil = Add(new Label(), this.tabPagePhotovoltaik, "Label_PhotovoltaikEigenverbrauchAnteil", resources);
-            this.Label_PhotovoltaikNetzeinspeisung = Add(new Label(), this.tabPagePhotovoltaik, "Label_PhotovoltaikNetzeinspeisung", resources);
-            this.Label_PhotovoltaikNetzeinspeisungAnteil = Add(new Label(), this.tabPagePhotovoltaik, "Label_PhotovoltaikNetzeinspeisungAnteil", resources);
-            this.Label_PhotovoltaikAutarkiegrad = Add(new Label(), this.tabPagePhotovoltaik, "Label_PhotovoltaikAutarkiegrad", resources);
-            this.Label_ElektrischeEnergieVerbrauchGesamt = Add(new Label(), this.tabPagePhotovoltaik, "Label_ElektrischeEnergieVerbrauchGesamt", resources);
-            this.Label_ElektrischeEnergieGedecktDurchPV = Add(new Label(), this.tabPagePhotovoltaik, "Label_ElektrischeEnergieGedecktDurchPV", resources);
-            this.Label_ElektrischeEnergieGedecktDurchPVAnteil = Add(new Label(), this.tabPagePhotovoltaik, "Label_ElektrischeEnergieGedecktDurchPVAnteil", resources);
-            this.Label_ElektrischeEnergieFremdbezug = Add(new Label(), this.tabPagePhotovoltaik, "Label_ElektrischeEnergieFremdbezug", resources);
-            this.Label_ElektrischeEnergieFremdbezugAnteil = Add(new Label(), this.tabPagePhotovoltaik, "Label_ElektrischeEnergieFremdbezugAnteil", resources);
-            this.Label_MitPvFuerWaermepumpe = Add(new Label(), this.tabPagePhotovoltaik, "Label_MitPvFuerWaermepumpe", resources);
-            this.Label_PvAnWaermepumpe = Add(new Label(), this.tabPagePhotovoltaik, "Label_PvAnWaermepumpe", resources);
-            this.Label_PvAnWaermepumpeAnteil = Add(new Label(), this.tabPagePhotovoltaik, "Label_PvAnWaermepumpeAnteil", resources);
-            this.Label_NetzAnWaermepumpe = Add(new Label(), this.tabPagePhotovoltaik, "Label_NetzAnWaermepumpe", resources);
-            this.Label_NetzAnWaermepumpeAnteil = Add(new Label(), this.tabPagePhotovoltaik, "Label_NetzAnWaermepumpeAnteil", resources);
-            this.Label_MitPvFuerHeizstab = Add(new Label(), this.tabPagePhotovoltaik, "Label_MitPvFuerHeizstab", resources);
-            this.Label_PvAnHeizstab = Add(new Label(), this.tabPagePhotovoltaik, "Label_PvAnHeizstab", resources);
-            this.Label_PvAnHeizstabAnteil = Add(new Label(), this.tabPagePhotovoltaik, "Label_PvAnHeizstabAnteil", resources);
-            this.Label_NetzAnHeizstab = Add(new Label(), this.tabPagePhotovoltaik, "Label_NetzAnHeizstab", resources);
-            this.Label_NetzAnHeizstabAnteil = Add(new Label(), this.tabPagePhotovoltaik, "Label_NetzAnHeizstabAnteil", resources);
-            this.Label_MitPvFuerQuellenpumpe = Add(new Label(), this.tabPagePhotovoltaik, "Label_MitPvFuerQuellenpumpe", resources);
-            this.Label_PvAnQuellenpumpen = Add(new Label(), this.tabPagePhotovoltaik, "Label_PvAnQuellenpumpen", resources);
-            this.Label_PvAnQuellenpumpenAnteil = Add(new Label(), this.tabPagePhotovoltaik, "Label_PvAnQuellenpumpenAnteil", resources);
-            this.Label_NetzAnQuellenpumpen = Add(new Label(), this.tabPagePhotovoltaik, "Label_NetzAnQuellenpumpen", resources);
-            this.Label_NetzAnQuellenpumpenAnteil = Add(new Label(), this.tabPagePhotovoltaik, "Label_NetzAnQuellenpumpenAnteil", resources);
-            this.Label_MitPvFuerSolarkreispumpe = Add(new Label(), this.tabPagePhotovoltaik, "Label_MitPvFuerSolarkreispumpe", resources);
-            this.Label_PvAnSolarkreispumpe = Add(new Label(), this.tabPagePhotovoltaik, "Label_PvAnSolarkreispumpe", resources);
-            this.Label_PvAnSolarkreispumpeAnteil = Add(new Label(), this.tabPagePhotovoltaik, "Label_PvAnSolarkreispumpeAnteil", resources);
-            this.Label_NetzAnSolarkreispumpe = Add(new Label(), this.tabPagePhotovoltaik, "Label_NetzAnSolarkreispumpe", resources);
-            this.Label_NetzAnSolarkreispumpeAnteil = Add(new Label(), this.tabPagePhotovoltaik, "Label_NetzAnSolarkreispumpeAnteil", resources);
+            Control box = Add(new UltraGroupBox(), this.tabPagePhotovoltaik, "Photovoltaik_Box", resources);
+            this.Label_PhotovoltaikGelieferteEnergie = Add(new Label(), box, "Label_PhotovoltaikGelieferteEnergie", resources);
+            this.Label_PhotovoltaikEigenverbrauch = Add(new Label(), box, "Label_PhotovoltaikEigenverbrauch", resources);
+            this.Label_PhotovoltaikEigenverbrauchAnteil = Add(new Label(), box, "Label_PhotovoltaikEigenverbrauchAnteil", resources);
+            this.Label_PhotovoltaikNetzeinspeisung = Add(new Label(), box, "Label_PhotovoltaikNetzeinspeisung", resources);
+            this.Label_PhotovoltaikNetzeinspeisungAnteil = Add(new Label(), box, "Label_PhotovoltaikNetzeinspeisungAnteil", resources);
+            this.Label_PhotovoltaikAutarkiegrad = Add(new Label(), box, "Label_PhotovoltaikAutarkiegrad", resources);
+            AddRows(box, resources, "PhotovoltaikGelieferteEnergie", "PhotovoltaikEigenverbrauch", "PhotovoltaikNetzeinspeisung", "PhotovoltaikAutarkiegrad");
+            box = Add(new UltraGroupBox(), this.tabPagePhotovoltaik, "ElektrischeEnergie_Box", resources);
+            this.Label_ElektrischeEnergieVerbrauchGesamt = Add(new Label(), box, "Label_ElektrischeEnergieVerbrauchGesamt", resources);
+            this.Label_ElektrischeEnergieGedecktDurchPV = Add(new Label(), box, "Label_ElektrischeEnergieGedecktDurchPV", resources);
+            this.Label_ElektrischeEnergieGedecktDurchPVAnteil = Add(new Label(), box, "Label_ElektrischeEnergieGedecktDurchPVAnteil", resources);
+            this.Label_ElektrischeEnergieFremdbezug = Add(new Label(), box, "Label_ElektrischeEnergieFremdbezug", resources);
+            this.Label_ElektrischeEnergieFremdbezugAnteil = Add(new Label(), box, "Label_ElektrischeEnergieFremdbezugAnteil", resources);
+            AddRows(box, resources, "ElektrischeEnergieVerbrauchGesamt", "ElektrischeEnergieGedecktDurchPV", "ElektrischeEnergieFremdbezug");
+            box = Add(new UltraGroupBox(), this.tabPagePhotovoltaik, "Waermepumpe_Box", resources);
+            this.Label_MitPvFuerWaermepumpe = Add(new Label(), box, "Label_MitPvFuerWaermepumpe", resources);
+            this.Label_PvAnWaermepumpe = Add(new Label(), box, "Label_PvAnWaermepumpe", resources);
+            this.Label_PvAnWaermepumpeAnteil = Add(new Label(), box, "Label_PvAnWaermepumpeAnteil", resources);
+            this.Label_NetzAnWaermepumpe = Add(new Label(), box, "Label_NetzAnWaermepumpe", resources);
+            this.Label_NetzAnWaermepumpeAnteil = Add(new Label(), box, "Label_NetzAnWaermepumpeAnteil", resources);
+            AddRows(box, resources, "PvAnWaermepumpe", "NetzAnWaermepumpe");
+            box = Add(new UltraGroupBox(), this.tabPagePhotovoltaik, "Heizstab_Box", resources);
+            this.Label_MitPvFuerHeizstab = Add(new Label(), box, "Label_MitPvFuerHeizstab", resources);
+            this.Label_PvAnHeizstab = Add(new Label(), box, "Label_PvAnHeizstab", resources);
+            this.Label_PvAnHeizstabAnteil = Add(new Label(), box, "Label_PvAnHeizstabAnteil", resources);
+            this.Label_NetzAnHeizstab = Add(new Label(), box, "Label_NetzAnHeizstab", resources);
+            this.Label_NetzAnHeizstabAnteil = Add(new Label(), box, "Label_NetzAnHeizstabAnteil", resources);
+            AddRows(box, resources, "PvAnHeizstab", "NetzAnHeizstab");
+            box = Add(new UltraGroupBox(), this.tabPagePhotovoltaik, "Quellenpumpen_Box", resources);
+            this.Label_MitPvFuerQuellenpumpe = Add(new Label(), box, "Label_MitPvFuerQuellenpumpe", resources);
+            this.Label_PvAnQuellenpumpen = Add(new Label(), box, "Label_PvAnQuellenpumpen", resources);
+            this.Label_PvAnQuellenpumpenAnteil = Add(new Label(), box, "Label_PvAnQuellenpumpenAnteil", resources);
+            this.Label_NetzAnQuellenpumpen = Add(new Label(), box, "Label_NetzAnQuellenpumpen", resources);
+            this.Label_NetzAnQuellenpumpenAnteil = Add(new Label(), box, "Label_NetzAnQuellenpumpenAnteil", resources);
+            AddRows(box, resources, "PvAnQuellenpumpen", "NetzAnQuellenpumpen");
+            box = Add(new UltraGroupBox(), this.tabPagePhotovoltaik, "Solarkreispumpe_Box", resources);
+            this.Label_MitPvFuerSolarkreispumpe = Add(new Label(), box, "Label_MitPvFuerSolarkreispumpe", resources);
+            this.Label_PvAnSolarkreispumpe = Add(new Label(), box, "Label_PvAnSolarkreispumpe", resources);
+            this.Label_PvAnSolarkreispumpeAnteil = Add(new Label(), box, "Label_PvAnSolarkreispumpeAnteil", resources);
+            this.Label_NetzAnSolarkreispumpe = Add(new Label(), box, "Label_NetzAnSolarkreispumpe", resources);
+            this.Label_NetzAnSolarkreispumpeAnteil = Add(new Label(), box, "Label_NetzAnSolarkreispumpeAnteil", resources);
+            AddRows(box, resources, "PvAnSolarkreispumpe", "NetzAnSolarkreispumpe");
             this.tabPageDetails = Add(new TabPage(), this.tabControl1, "tabPageDetails", resources);
             this.tabPageDetails.AutoScroll = true;
             this.Details1_Box = Add(new UltraGroupBox(), this.tabPageDetails, "Details1_Box", resources);
@@ -391,6 +404,18 @@ namespace QuareTix.GeoTSol
             parent.Controls.Add(control);
             resources.ApplyResources(control, name);
             return control;
+        }
+
+        /// <summary>
+        /// Adds the caption and the unit beside each value label Label_&lt;name&gt; of a group.
+        /// </summary>
+        private static void AddRows(Control parent, ComponentResourceManager resources, params string[] names)
+        {
+            foreach (string name in names)
+            {
+                Add(new Label(), parent, "Label_" + name + "_Beschriftung", resources);
+                Add(new Label(), parent, "Label_" + name + "_Einheit", resources);
+            }
         }
     }
 }

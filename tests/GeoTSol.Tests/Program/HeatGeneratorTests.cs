@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTabControl;
+using QuareTix.Common.UnitConversion;
 using QuareTix.GeoTSol;
 using QuareTix.GeoTSol.Database;
 using QuareTix.GeoTSol.Deklarationen;
@@ -171,6 +172,16 @@ namespace GeoTSol.Tests.Program
             Assert.Equal(SimulationStatus.Success, _program.Presenter.StartSimulation(false));
             // a yearly yield of about 1000 kWh per kWp in Berlin (the result is in Wh)
             Assert.InRange(Model.PvResults.EnergiePvErzeugt.YearlyValue / pv.Anlagenleistung, 800, 1300);
+
+            // the results page shows the yield on its Photovoltaik tab, beside its caption and unit
+            _program.Presenter.GoToPage(11);
+            var tabs = Field<TabControl>(Pages[11].View, "tabControl1");
+            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Photovoltaik");
+            Application.DoEvents();
+            var yield = Field<Label>(Pages[11].View, "Label_PhotovoltaikGelieferteEnergie");
+            var row = yield.Parent.Controls.Cast<Control>().Where(c => c.Visible && c.Top == yield.Top).OrderBy(c => c.Left);
+            Assert.Equal("Gelieferte Energie " + UnitConvert.ToUserValueWithDecimalPlaces(Model.PvResults.EnergiePvErzeugt.YearlyValue,
+                Unit.Kilowattstunde, 0, System.Globalization.CultureInfo.CurrentCulture) + " kWh", string.Join(" ", row.Select(c => c.Text)));
             ProjectFileTests.NewProject(_program);
         }
     }
