@@ -15,11 +15,13 @@ namespace QuareTix.PV.Main.Simulation
     {
         private Plant plant;
         private SimulationController controller;
+        private double logInterval;
 
         /// <summary>Takes the plant and sets its times and logging switches.</summary>
         public void LoadSystem(Plant plant, SimulationInfos simulationInfos)
         {
             this.plant = plant;
+            logInterval = simulationInfos.logInterval;
             plant.Info.SetTimeControler(simulationInfos.CreateTimeController());
             plant.Info.SimLoggingInfo.LogAllTimes = Convert.ToBoolean(simulationInfos.Options[SimulationInfoOption.LOG_ALL_TIMES], CultureInfo.InvariantCulture);
             plant.Info.SimLoggingInfo.LogToDisc = false;
@@ -52,7 +54,8 @@ namespace QuareTix.PV.Main.Simulation
         /// <summary>
         /// The logged series of component componentName named resultName: a port or state
         /// variable of that name, else the logged port whose quantity has that name (e.g.
-        /// "Leistung"), else the component's logged output port.
+        /// "Leistung"), else the component's logged output port. A power ("Leistung", W) comes back
+        /// as the energy of each logging step (J), the unit of the program's energy results.
         /// </summary>
         public double[] ReturnResultValues(string resultName, string componentName)
         {
@@ -65,7 +68,7 @@ namespace QuareTix.PV.Main.Simulation
                           ?? logged.Single(p => p.Classification == PortClassification.Output)).Name;
             }
             controller.logging.ReturnResult(componentName, column, out double[] values, out string unit);
-            return values;
+            return resultName == "Leistung" ? values.Select(v => v * logInterval).ToArray() : values;
         }
     }
 }

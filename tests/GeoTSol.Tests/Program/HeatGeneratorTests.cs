@@ -170,8 +170,8 @@ namespace GeoTSol.Tests.Program
             Assert.Equal(20 * pv.PvModul.MPP_Leistung, pv.Anlagenleistung, 6);
 
             Assert.Equal(SimulationStatus.Success, _program.Presenter.StartSimulation(false));
-            // a yearly yield of about 1000 kWh per kWp in Berlin (the result is in Wh)
-            Assert.InRange(Model.PvResults.EnergiePvErzeugt.YearlyValue / pv.Anlagenleistung, 800, 1300);
+            // a yearly yield of about 1000 kWh per kWp in Berlin (the result is in J, the power in W)
+            Assert.InRange(Model.PvResults.EnergiePvErzeugt.YearlyValue / 3600 / pv.Anlagenleistung, 800, 1300);
 
             // the results page shows the yield on its Photovoltaik tab, beside its caption and unit
             _program.Presenter.GoToPage(11);

@@ -45,7 +45,7 @@ namespace GeoTSol.Tests.SimulationCore
 
         /// <summary>
         /// The PV run as 014's SimulationManager drives it: the PV result group, Simulate, then
-        /// CalculateResults against the heat pump's hourly demand (500 per hour, PV first).
+        /// CalculateResults against the heat pump's hourly demand (500 W, in J per hour, PV first).
         /// </summary>
         private static PvResults SimulateYear(string folder, int modules)
         {
@@ -61,7 +61,7 @@ namespace GeoTSol.Tests.SimulationCore
                 result.Daten.Prepare(2, 8760, 3600);
                 for (int i = 0; i < 8760; i++)
                 {
-                    result.Daten.Log(id == ResultId.RESULT_ID_ENERGIE_WP_ELEK ? 500 : 0, 3600);
+                    result.Daten.Log(id == ResultId.RESULT_ID_ENERGIE_WP_ELEK ? 500 * 3600 : 0, 3600);
                     result.Daten.Write();
                 }
             }
@@ -90,17 +90,17 @@ namespace GeoTSol.Tests.SimulationCore
                 Assert.Equal(8760, hourly.Length);
                 // Row i holds hour i; no sun, no power.
                 Assert.All(Enumerable.Range(0, 8760).Where(i => Irradiance(i) == 0), i => Assert.Equal(0.0, hourly[i]));
-                // Midsummer noon: 1.86 kWp at about 850 W/m² horizontal, a little more on the plane;
+                // Midsummer noon (the hour's energy in J): 1.86 kWp at about 850 W/m² horizontal, a little more on the plane;
                 // the module's inverter correction factor (1.092) offsets the inverter losses.
-                Assert.InRange(hourly[171 * 24 + 12], 1300, 1900);
+                Assert.InRange(hourly[171 * 24 + 12] / 3600, 1300, 1900);
                 // Yield per kWp against the horizontal irradiation (kWh/m²): the 30° tilt gains,
                 // the inverter loses a few percent. Twice the modules give twice the yield.
                 double horizontalKWh = Enumerable.Range(0, 8760).Sum(Irradiance) / 1000;
-                Assert.InRange(six.EnergiePvErzeugt.YearlyValue / 1000 / 1.86, 0.9 * horizontalKWh, 1.4 * horizontalKWh);
-                Assert.Equal(2 * six.EnergiePvErzeugt.YearlyValue, twelve.EnergiePvErzeugt.YearlyValue, 6);
+                Assert.InRange(six.EnergiePvErzeugt.YearlyValue / 3600 / 1000 / 1.86, 0.9 * horizontalKWh, 1.4 * horizontalKWh);
+                Assert.Equal(2 * six.EnergiePvErzeugt.YearlyValue, twelve.EnergiePvErzeugt.YearlyValue, 0);
                 // The heat pump takes PV first and the grid for the rest; PV it leaves is surplus.
-                Assert.Equal(8760 * 500.0, six.EnergiePvAnWp + six.EnergieNetzAnWp, 6);
-                Assert.Equal(six.EnergiePvErzeugt.YearlyValue, six.EnergiePvAnWp + six.EnergiePvUeberschuss, 6);
+                Assert.Equal(8760 * 500.0 * 3600, six.EnergiePvAnWp + six.EnergieNetzAnWp, 0);
+                Assert.Equal(six.EnergiePvErzeugt.YearlyValue, six.EnergiePvAnWp + six.EnergiePvUeberschuss, 0);
                 Assert.True(twelve.EnergiePvAnWp > six.EnergiePvAnWp && six.EnergiePvAnWp > 0);
             }
             finally
