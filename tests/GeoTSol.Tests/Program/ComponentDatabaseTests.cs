@@ -144,7 +144,7 @@ namespace GeoTSol.Tests.Program
         public void HeatPumpDatabaseCopiesEditsMarksAndDeletesUserProductsAndCompanies()
         {
             ProjectFileTests.NewProject(_program);
-            var standard = Field<ProjectManager>(_program.Presenter, "_projectManager").Project.Model.WaermepumpeInfo.WpWerte.ID;
+            var standard = _program.Project.Model.WaermepumpeInfo.WpWerte.ID;
             FbProduct copy = null, edited = null;
             bool shownAsFavourite = false, deleted = false;
             var companyName = "Prüfwerk " + Guid.NewGuid().ToString("N").Substring(0, 6);

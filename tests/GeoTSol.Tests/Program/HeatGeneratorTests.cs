@@ -27,13 +27,6 @@ namespace GeoTSol.Tests.Program
 
         public HeatGeneratorTests(ProgramFixture program) => _program = program;
 
-        private List<AbstractPagePresenter> Pages => Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages");
-
-        private Model Model => Field<ProjectManager>(_program.Presenter, "_projectManager").Project.Model;
-
-        private List<StatusMessage> Messages =>
-            Field<List<StatusMessage>>(Field<StatusBarPresenter>(_program.Presenter, "_statusBarPresenter"), "_statusMessages");
-
         /// <summary>
         /// Runs act once on the modal dialog T once its own message loop runs (closing it earlier
         /// disposes it under Mono), then closes it if act left it open; errors go to errors.
@@ -56,8 +49,8 @@ namespace GeoTSol.Tests.Program
         {
             ProjectFileTests.NewProject(_program);
             _program.Presenter.GoToPage(5);
-            var page = (WaermeerzeugerPagePresenter)Pages[5];
-            var original = Model.WaermepumpeInfo.WpWerte.ID;
+            var page = (WaermeerzeugerPagePresenter)_program.Pages[5];
+            var original = _program.Project.Model.WaermepumpeInfo.WpWerte.ID;
             var errors = new List<Exception>();
             var messages = new List<string>();
             var testPoints = new List<string>();
@@ -90,7 +83,7 @@ namespace GeoTSol.Tests.Program
                 Assert.Equal(new[] { Resources.RS_DatabaseDatenZuProduktSindFehlerhaft }, messages);
                 Assert.True(openAfterMistake);
                 Assert.Contains("B0/W35:", testPoints);
-                var wp = Model.WaermepumpeInfo.WpWerte;
+                var wp = _program.Project.Model.WaermepumpeInfo.WpWerte;
                 Assert.NotEqual(original, wp.ID);
                 Assert.True(wp.UserDefined);
                 Assert.Equal(900, wp.VpSenkeNenn * 3600000, 6);
@@ -98,7 +91,7 @@ namespace GeoTSol.Tests.Program
             }
             finally
             {
-                var copy = Model.WaermepumpeInfo.WpWerte.ID;
+                var copy = _program.Project.Model.WaermepumpeInfo.WpWerte.ID;
                 ProjectFileTests.NewProject(_program);
                 if (copy != original) FbDataModule.DeleteProduct(copy);
             }
@@ -122,23 +115,23 @@ namespace GeoTSol.Tests.Program
                 view.Sperrzeit1Ende = 13 * 3600;
                 presenter.SperrzeitenChanged();
                 okAfterMistake = ok.Enabled;
-                seen.AddRange(Messages.Select(m => m.Text));
+                seen.AddRange(_program.Messages.Select(m => m.Text));
                 view.Sperrzeit1Beginn = 11 * 3600;
                 view.StrompreisHochtarif = "31";
                 presenter.DataChanged();
                 ((IButtonControl)ok).PerformClick();
             }, errors))
-                ((IButtonControl)Field<Control>(Pages[13].View, "GeheZu_TarifDefinition_Button")).PerformClick();
+                ((IButtonControl)Field<Control>(_program.Pages[13].View, "GeheZu_TarifDefinition_Button")).PerformClick();
 
             Assert.Empty(errors);
             Assert.False(okAfterMistake);
             Assert.Contains(Resources.RS_SperrzeitenKuerzerAlsZweiStunden, seen);
-            var werte = Model.TarifeInfo.Werte;
+            var werte = _program.Project.Model.TarifeInfo.Werte;
             Assert.True(werte.MitSperrzeit1);
             Assert.Equal(new[] { 11 * 3600, 13 * 3600 }, new[] { werte.Sperrzeit1Beginn, werte.Sperrzeit1Ende });
-            Assert.DoesNotContain(Messages, m => m.Text == Resources.RS_SperrzeitenKuerzerAlsZweiStunden);
+            Assert.DoesNotContain(_program.Messages, m => m.Text == Resources.RS_SperrzeitenKuerzerAlsZweiStunden);
             string text, unit;
-            Model.TarifeInfo.Hochtarif.GetGuiTextAndUnit(out text, out unit);
+            _program.Project.Model.TarifeInfo.Hochtarif.GetGuiTextAndUnit(out text, out unit);
             Assert.Equal(31, double.Parse(text));
             ProjectFileTests.NewProject(_program);
         }
@@ -149,18 +142,18 @@ namespace GeoTSol.Tests.Program
             ProjectFileTests.NewProject(_program);
             // photovoltaics for the heat pump, chosen on the system page, enables the page
             _program.Presenter.GoToPage(2);
-            var auswahl = (AnlagenauswahlPagePresenter)Pages[2];
+            var auswahl = (AnlagenauswahlPagePresenter)_program.Pages[2];
             ((AnlagenauswahlPageView)auswahl.View).PhotovoltaikFuerWaermepumpe = true;
             auswahl.PhotovoltaikChangedRequest();
             _program.Presenter.GoToPage(10);
             Assert.Equal(10, Field<int>(_program.Presenter, "_currentPage"));
-            var page = (PhotovoltaikPagePresenter)Pages[10];
+            var page = (PhotovoltaikPagePresenter)_program.Pages[10];
             var view = (PhotovoltaikPageView)page.View;
-            var pv = Model.PhotovoltaikInfo;
+            var pv = _program.Project.Model.PhotovoltaikInfo;
 
             view.Aufstellwinkel = "95";
             page.DataChanged();
-            Assert.Contains(Messages, m => m.Text.StartsWith(Resources.RS_KollektorkreisAufstellwinkelKleinerAls.Split('{')[0]));
+            Assert.Contains(_program.Messages, m => m.Text.StartsWith(Resources.RS_KollektorkreisAufstellwinkelKleinerAls.Split('{')[0]));
 
             view.Aufstellwinkel = "30";
             view.Anzahl = 20;
@@ -171,16 +164,16 @@ namespace GeoTSol.Tests.Program
 
             Assert.Equal(SimulationStatus.Success, _program.Presenter.StartSimulation(false));
             // a yearly yield of about 1000 kWh per kWp in Berlin (the result is in J, the power in W)
-            Assert.InRange(Model.PvResults.EnergiePvErzeugt.YearlyValue / 3600 / pv.Anlagenleistung, 800, 1300);
+            Assert.InRange(_program.Project.Model.PvResults.EnergiePvErzeugt.YearlyValue / 3600 / pv.Anlagenleistung, 800, 1300);
 
             // the results page shows the yield on its Photovoltaik tab, beside its caption and unit
             _program.Presenter.GoToPage(11);
-            var tabs = Field<TabControl>(Pages[11].View, "tabControl1");
+            var tabs = Field<TabControl>(_program.Pages[11].View, "tabControl1");
             tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Photovoltaik");
             Application.DoEvents();
-            var yield = Field<Label>(Pages[11].View, "Label_PhotovoltaikGelieferteEnergie");
+            var yield = Field<Label>(_program.Pages[11].View, "Label_PhotovoltaikGelieferteEnergie");
             var row = yield.Parent.Controls.Cast<Control>().Where(c => c.Visible && c.Top == yield.Top).OrderBy(c => c.Left);
-            Assert.Equal("Gelieferte Energie " + UnitConvert.ToUserValueWithDecimalPlaces(Model.PvResults.EnergiePvErzeugt.YearlyValue,
+            Assert.Equal("Gelieferte Energie " + UnitConvert.ToUserValueWithDecimalPlaces(_program.Project.Model.PvResults.EnergiePvErzeugt.YearlyValue,
                 Unit.Kilowattstunde, 0, System.Globalization.CultureInfo.CurrentCulture) + " kWh", string.Join(" ", row.Select(c => c.Text)));
             ProjectFileTests.NewProject(_program);
         }

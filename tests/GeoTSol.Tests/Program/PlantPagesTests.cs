@@ -25,16 +25,11 @@ namespace GeoTSol.Tests.Program
 
         public PlantPagesTests(ProgramFixture program) => _program = program;
 
-        private Model Model => Field<ProjectManager>(_program.Presenter, "_projectManager").Project.Model;
-
         private T Page<T>(int position) where T : AbstractPagePresenter
         {
             _program.Presenter.GoToPage(position);
-            return (T)Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages")[position];
+            return (T)_program.Pages[position];
         }
-
-        private List<StatusMessage> Messages =>
-            Field<List<StatusMessage>>(Field<StatusBarPresenter>(_program.Presenter, "_statusBarPresenter"), "_statusMessages");
 
         /// <summary>
         /// Calls open, which shows a modal dialog of type T; act runs on that dialog from its own
@@ -113,16 +108,16 @@ namespace GeoTSol.Tests.Program
             Assert.NotEmpty(shown);
             Assert.True(shown.Count < DatabaseHelper.WpAnlagenRepository.AvailableSystems().Count);
             Assert.All(shown, s => Assert.True(s.HasCollector));
-            Assert.Equal(shown.Last().ID, Model.WpAnlageInfo.ID);
+            Assert.Equal(shown.Last().ID, _program.Project.Model.WpAnlageInfo.ID);
             var view = (Control)page.View;
             Assert.NotNull(Field<PictureBox>(view, "pbCurrentSystem").Image);
-            Assert.StartsWith(Model.WpAnlageInfo.Name, Field<Label>(view, "lblSystem").Text);
+            Assert.StartsWith(_program.Project.Model.WpAnlageInfo.Name, Field<Label>(view, "lblSystem").Text);
         }
 
         /// <summary>Picks the first system with hot water, storage and collector, as the system page does.</summary>
         private void SelectFullSystem() =>
             _program.Presenter.NewSystemSelected(DatabaseHelper.WpAnlagenRepository.AvailableSystems()
-                .First(s => s.HasDomesticHotWater && s.HasSpeicher && s.HasCollector).ID, Model.WaermequelleInfo.QuellenTyp);
+                .First(s => s.HasDomesticHotWater && s.HasSpeicher && s.HasCollector).ID, _program.Project.Model.WaermequelleInfo.QuellenTyp);
 
         /// <summary>Types text into a month of the monthly values grid as the user does.</summary>
         private static void EnterMonth(DataGridView grid, int month, string text)
@@ -138,7 +133,7 @@ namespace GeoTSol.Tests.Program
         {
             ProjectFileTests.NewProject(_program);
             var page = Page<HeizungPagePresenter>(3);
-            var heizung = Model.HeizungInfo.Werte;
+            var heizung = _program.Project.Model.HeizungInfo.Werte;
             // the engine's main info gives the heating load and the yearly output on arrival
             Assert.True(heizung.ErzeugerabgabeJahressumme > 0);
             var view = (HeizungPageView)page.View;
@@ -168,7 +163,7 @@ namespace GeoTSol.Tests.Program
             ProjectFileTests.NewProject(_program);
             SelectFullSystem();
             var page = Page<TrinkWarmwasserPagePresenter>(4);
-            var tww = Model.TrinkWarmwasserInfo.Werte;
+            var tww = _program.Project.Model.TrinkWarmwasserInfo.Werte;
             var view = (TrinkWarmwasserPageView)page.View;
             double perPerson = tww.TagesverbrauchProPerson;
 
@@ -177,7 +172,7 @@ namespace GeoTSol.Tests.Program
             // the next change checks the model again: its messages are replaced, not added
             view.AnzahlPersonen = 8;
             Assert.Equal(8 * perPerson, tww.Tagesverbrauch, 6);
-            var messages = Messages.Where(m => m.PageId == 4).ToList();
+            var messages = _program.Messages.Where(m => m.PageId == 4).ToList();
             Assert.NotEmpty(messages);
             Assert.Equal(messages.Count, messages.Select(m => m.Text).Distinct().Count());
         }
@@ -192,12 +187,12 @@ namespace GeoTSol.Tests.Program
 
             WithDialog<DbProductSelectionView>(() => page.SelectSpeicherRequest(0), dialog => tank = PickDatabaseProduct(dialog));
 
-            var picked = Model.Speicher.First().Werte;
+            var picked = _program.Project.Model.Speicher.First().Werte;
             Assert.Equal(tank.ID, picked.ID);
             Assert.False(picked.IsStandard);
             Assert.Equal(tank.Name, Field<Label>(page.View, "lbl_pit_typ").Text);
             // the shipped tank passes its own range checks: no storage message in the status bar
-            Assert.DoesNotContain(Messages, m => m.PageId == 8);
+            Assert.DoesNotContain(_program.Messages, m => m.PageId == 8);
         }
 
         [Fact]
@@ -216,7 +211,7 @@ namespace GeoTSol.Tests.Program
                 collector = PickDatabaseProduct(dialog);
             });
 
-            Assert.Equal(collector.ID, Model.KollektorInfo.Werte.ID);
+            Assert.Equal(collector.ID, _program.Project.Model.KollektorInfo.Werte.ID);
             Assert.Equal(collector.Name, Field<Control>(page.View, "textBoxKollektorbezeichnung").Text);
         }
 

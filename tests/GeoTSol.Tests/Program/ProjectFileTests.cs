@@ -47,12 +47,15 @@ namespace GeoTSol.Tests.Program
             WhenShown<SimpleMessageBox>(box =>
             {
                 messages.Add(ProjectTests.Field<UltraFormattedLinkLabel>(box, "ufrmMessage").Value?.ToString());
-                var buttons = AllButtons(box).ToList();
-                (buttons.FirstOrDefault(b => Equals(b.Tag, button)) ?? buttons.Last()).PerformClick();
+                Press(box, button);
             });
 
-        private static IEnumerable<UltraButton> AllButtons(Control c) =>
-            c.Controls.OfType<UltraButton>().Concat(c.Controls.Cast<Control>().SelectMany(AllButtons));
+        /// <summary>Presses a SimpleMessageBox button by its result (or its last button).</summary>
+        internal static void Press(Form box, DialogResult button)
+        {
+            var buttons = AllControls(box).OfType<UltraButton>().ToList();
+            (buttons.FirstOrDefault(b => Equals(b.Tag, button)) ?? buttons.Last()).PerformClick();
+        }
 
         /// <summary>A new project, a pending "save changes?" answered with No.</summary>
         internal static void NewProject(ProgramFixture program)
@@ -63,17 +66,20 @@ namespace GeoTSol.Tests.Program
 
         /// <summary>Types path into the file name box of the next file dialog and confirms it.</summary>
         internal static Timer AnswerFileDialog(string path) =>
-            WhenShown<Form>(form =>
-            {
-                AllControls(form).OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                form.AcceptButton.PerformClick();
-            }, form => form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+            WhenShown<Form>(form => ChooseFile(form, path), form => form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+
+        /// <summary>Types a path into the file dialog's name box and presses its Open/Save button.</summary>
+        internal static void ChooseFile(Form dialog, string path)
+        {
+            AllControls(dialog).OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            dialog.AcceptButton.PerformClick();
+        }
 
         internal static IEnumerable<Control> AllControls(Control c) =>
             c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
 
         internal ProjektdatenPageView ProjektdatenPage() =>
-            (ProjektdatenPageView)ProjectTests.Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages")[1].View;
+            (ProjektdatenPageView)_program.Pages[1].View;
 
         private static string TempFile(string name)
         {
@@ -179,7 +185,7 @@ namespace GeoTSol.Tests.Program
         public void ProjectDataPageReadsItsFieldsIntoTheModelAndWithoutClimateModuleSaysSo()
         {
             NewProject(_program);
-            var presenter = (ProjektdatenPagePresenter)ProjectTests.Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages")[1];
+            var presenter = (ProjektdatenPagePresenter)_program.Pages[1];
             var page = ProjektdatenPage();
             var werte = Manager.Project.Model.ProjektdatenInfo.Werte;
             var standort = Manager.Project.Model.MeteoInfo.Werte.Standort;

@@ -19,7 +19,7 @@ namespace GeoTSol.Tests.Program
         {
             ProjectFileTests.NewProject(_program);
 
-            var project = Field<ProjectManager>(_program.Presenter, "_projectManager").Project;
+            var project = _program.Project;
             Assert.NotNull(project.Model.WpAnlageInfo.TsolTemplate);
             Assert.Equal(1, Field<int>(_program.Presenter, "_currentPage"));
         }

@@ -58,7 +58,7 @@ namespace GeoTSol.Tests.Program
             var before = Preferences.Localization.TwoLetterCode;
             var menu = Field<ToolStripMenuItem>(_program.Form, "spracheMenuItem").DropDownItems.Cast<ToolStripMenuItem>().ToList();
             Assert.Equal(new[] { "de-DE", "en-US" }, menu.Select(i => (string)i.Tag).OrderBy(t => t));
-            var pages = Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages").ToList();
+            var pages = _program.Pages.ToList();
 
             try
             {
@@ -68,7 +68,7 @@ namespace GeoTSol.Tests.Program
                 Assert.Equal((string)other.Tag, Preferences.Localization.TwoLetterCode);
                 Assert.Equal((string)other.Tag, Thread.CurrentThread.CurrentUICulture.Name);
                 Assert.Equal(new[] { other }, menu.Where(i => i.Checked));
-                var rebuilt = Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages");
+                var rebuilt = _program.Pages;
                 Assert.Equal(pages.Count, rebuilt.Count);
                 Assert.DoesNotContain(rebuilt, pages.Contains);
                 Assert.Equal((string)other.Tag, Optionen.Load(Path.Combine(Preferences.GeoTSOLUserFolder, "optionen.xml")).GUISpracheTwoLetterCode);

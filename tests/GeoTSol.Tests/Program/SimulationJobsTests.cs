@@ -20,32 +20,27 @@ namespace GeoTSol.Tests.Program
 
         public SimulationJobsTests(ProgramFixture program) => _program = program;
 
-        private Project Project => Field<ProjectManager>(_program.Presenter, "_projectManager").Project;
-
-        private List<StatusMessage> Messages =>
-            Field<List<StatusMessage>>(Field<StatusBarPresenter>(_program.Presenter, "_statusBarPresenter"), "_statusMessages");
-
         [Fact]
         public void SimulationRunsWithTheProgressDialogAndLeavesResults()
         {
             ProjectFileTests.NewProject(_program);
 
             Assert.Equal(SimulationStatus.Success, _program.Presenter.StartSimulation(false));
-            Assert.True(Project.HasValidSimulationResults);
+            Assert.True(_program.Project.HasValidSimulationResults);
             // a brine/water heat pump on boreholes reaches a seasonal performance factor of about 3.5 to 5
-            Assert.InRange(Project.Model.TSolSimulationOutput.JAZWaermepumpe.YearlyValue, 3.5, 5.0);
+            Assert.InRange(_program.Project.Model.TSolSimulationOutput.JAZWaermepumpe.YearlyValue, 3.5, 5.0);
         }
 
         [Fact]
         public void ResultsPageShowsTheSimulatedYearOfAnAirHeatPump()
         {
             ProjectFileTests.NewProject(_program);
-            _program.Presenter.NewSystemSelected(Project.Model.WpAnlageInfo.ID, WaermequellenTyp.LuftWasserWaermepumpe);
+            _program.Presenter.NewSystemSelected(_program.Project.Model.WpAnlageInfo.ID, WaermequellenTyp.LuftWasserWaermepumpe);
 
             _program.Presenter.GoToPage(11);
 
             Assert.Equal(11, Field<int>(_program.Presenter, "_currentPage"));
-            var view = (ISimulationsergebnissePageView)Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages")[11].View;
+            var view = (ISimulationsergebnissePageView)_program.Pages[11].View;
             var tabs = Field<TabControl>(view, "tabControl1");
             Assert.Contains(tabs.TabPages.Cast<TabPage>(), t => t.Text == "Details");
 
@@ -54,7 +49,7 @@ namespace GeoTSol.Tests.Program
             Application.DoEvents();
             var delivered = Field<Label>(view, "Label_EnergieGeliefertVonWP");
             Assert.True(delivered.Visible && tabs.SelectedTab.Contains(delivered));
-            Assert.Equal(UnitConvert.ToUserValueWithDecimalPlaces(Project.Model.TSolSimulationOutput.EnergieGeliefertVonWP.YearlyValue,
+            Assert.Equal(UnitConvert.ToUserValueWithDecimalPlaces(_program.Project.Model.TSolSimulationOutput.EnergieGeliefertVonWP.YearlyValue,
                 Unit.Kilowattstunde, 0, System.Globalization.CultureInfo.CurrentCulture), delivered.Text);
         }
 
@@ -63,16 +58,16 @@ namespace GeoTSol.Tests.Program
         {
             ProjectFileTests.NewProject(_program);
             _program.Presenter.GoToPage(7);
-            var presenter = (BetriebsweisePagePresenter)Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages")[7];
+            var presenter = (BetriebsweisePagePresenter)_program.Pages[7];
             var view = (BetriebsweisePageView)presenter.View;
-            var anlage = Project.Model.WpAnlageInfo;
+            var anlage = _program.Project.Model.WpAnlageInfo;
             Assert.True(Field<RadioButton>(view, "rbFunktionsbeschreibung").Checked);
 
             // heat pump off below a temperature, the heater takes over; its power is still 0
             Field<RadioButton>(view, "rbBivalentstufe_ohne_Waermequelle_ausschalten").PerformClick();
             Assert.Equal(WpBetriebsweise.MonoenergetischTeilparallel, anlage.Werte.Betriebsweise);
             var tooLow = string.Format(Resources.RS_ModelMonoenergBetriebsweiseHeizstabLeistungGroesserAls, 0);
-            Assert.Contains(Messages, m => m.Text == tooLow);
+            Assert.Contains(_program.Messages, m => m.Text == tooLow);
 
             var leistung = Field<UltraTextEditor>(view, "txtLeistungZusatzheizer");
             var wpAus = Field<UltraTextEditor>(view, "txtTempZusatzheizungEin");
@@ -81,9 +76,9 @@ namespace GeoTSol.Tests.Program
             wpAus.Text = "-8";
             presenter.DataChanged();
 
-            Assert.Equal(6000, Project.Model.WaermepumpeInfo.LeistungZusatzheizer.GetValue(), 6);
+            Assert.Equal(6000, _program.Project.Model.WaermepumpeInfo.LeistungZusatzheizer.GetValue(), 6);
             Assert.Equal(265.15, anlage.Werte.TempWpAusUnterMitHeizstab, 6);
-            Assert.DoesNotContain(Messages, m => m.Text == tooLow);
+            Assert.DoesNotContain(_program.Messages, m => m.Text == tooLow);
         }
 
         [Fact]
@@ -111,7 +106,7 @@ namespace GeoTSol.Tests.Program
             var hours = File.ReadAllLines(file).Select(l => double.Parse(l, System.Globalization.CultureInfo.InvariantCulture)).ToList();
             File.Delete(file);
             Assert.Equal(8760, hours.Count);
-            Assert.Equal(Project.Model.TSolSimulationOutput.EnergieWpElek.YearlyValue / 3600, hours.Sum(), 1.0);
+            Assert.Equal(_program.Project.Model.TSolSimulationOutput.EnergieWpElek.YearlyValue / 3600, hours.Sum(), 1.0);
         }
     }
 }

@@ -21,18 +21,11 @@ namespace GeoTSol.Tests.Program
 
         public SourceAndEconomicsTests(ProgramFixture program) => _program = program;
 
-        private List<AbstractPagePresenter> Pages => Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages");
-
-        private Model Model => Field<ProjectManager>(_program.Presenter, "_projectManager").Project.Model;
-
-        private List<StatusMessage> Messages =>
-            Field<List<StatusMessage>>(Field<StatusBarPresenter>(_program.Presenter, "_statusBarPresenter"), "_statusMessages");
-
         /// <summary>Picks the heat source on the system selection page as the user does.</summary>
         private void SelectSource(WaermequellenTyp quelle)
         {
             _program.Presenter.GoToPage(2);
-            var auswahl = (AnlagenauswahlPagePresenter)Pages[2];
+            var auswahl = (AnlagenauswahlPagePresenter)_program.Pages[2];
             ((AnlagenauswahlPageView)auswahl.View).Quelle = quelle;
             auswahl.WaermequelleChanged();
         }
@@ -51,30 +44,30 @@ namespace GeoTSol.Tests.Program
             foreach (var source in sources)
             {
                 SelectSource(source.Key);
-                Assert.Equal(source.Key, Model.WaermequelleInfo.QuellenTyp);
-                Assert.IsType(source.Value, Pages[6]);
+                Assert.Equal(source.Key, _program.Project.Model.WaermequelleInfo.QuellenTyp);
+                Assert.IsType(source.Value, _program.Pages[6]);
                 _program.Presenter.GoToPage(6);
-                Assert.True(Pages[6].View.Display.Parent != null, source.Key + " " + Field<int>(_program.Presenter, "_currentPage"));
+                Assert.True(_program.Pages[6].View.Display.Parent != null, source.Key + " " + Field<int>(_program.Presenter, "_currentPage"));
                 // the default source, soil included, passes its own checks
                 var checks = new List<StatusMessage>();
-                Model.WaermequelleInfo.Check(checks);
+                _program.Project.Model.WaermequelleInfo.Check(checks);
                 Assert.Empty(checks.Select(m => m.Text));
             }
 
-            var sonde = (ErdwaermesondePagePresenter)Pages[6];
+            var sonde = (ErdwaermesondePagePresenter)_program.Pages[6];
             var view = (ErdwaermesondePageView)sonde.View;
-            var werte = ((ErdwaermesondeInfo)Model.WaermequelleInfo).Werte;
+            var werte = ((ErdwaermesondeInfo)_program.Project.Model.WaermequelleInfo).Werte;
             // a maximum depth of 0 is refused: no sizing
             int bohrungen = werte.AnzahlBohrungen;
             view.MaxBohrtiefe = "0";
             sonde.DimensionierungsRequest();
             Assert.Equal(bohrungen, werte.AnzahlBohrungen);
-            Assert.Contains(Messages, m => m.Text == QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_ErdwaermesondeMaxBohrtiefeGroesserAls);
+            Assert.Contains(_program.Messages, m => m.Text == QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_ErdwaermesondeMaxBohrtiefeGroesserAls);
 
             view.SpezEntzugsleistung = "50";
             view.MaxBohrtiefe = "40";
             sonde.DimensionierungsRequest();
-            double length = Model.WaermepumpeInfo.KaelteNennleistung.GetValue() / werte.SpezEntzugsleistung;
+            double length = _program.Project.Model.WaermepumpeInfo.KaelteNennleistung.GetValue() / werte.SpezEntzugsleistung;
             Assert.Equal((int)Math.Ceiling(length / 40), werte.AnzahlBohrungen);
             Assert.InRange(werte.Bohrtiefe, length / werte.AnzahlBohrungen - 0.1, 40);
             Assert.Equal(werte.AnzahlBohrungen, view.AnzahlBohrungen);
@@ -85,7 +78,7 @@ namespace GeoTSol.Tests.Program
         {
             ProjectFileTests.NewProject(_program);
             _program.Presenter.GoToPage(12);
-            var graphs = (GraphViewerPagePresenter)Pages[12];
+            var graphs = (GraphViewerPagePresenter)_program.Pages[12];
             var view = (GraphViewerPageView)graphs.View;
             var picture = Field<PictureBox>(view, "_pictureBox");
             Assert.Equal(12, Field<int>(_program.Presenter, "_currentPage"));
@@ -128,7 +121,7 @@ namespace GeoTSol.Tests.Program
             using (ProjectFileTests.AnswerMessage(DialogResult.Yes, messages))
                 graphs.ProfilDeleteRequest();
             Assert.NotSame(profil, Field<Profil>(graphs, "_currentProfil"));
-            Assert.DoesNotContain(ProfilListe.LoadUserDefinedProfiles(Preferences.UserGraphProfilesPath, Model.Results), p => p.Name == profil.Name);
+            Assert.DoesNotContain(ProfilListe.LoadUserDefinedProfiles(Preferences.UserGraphProfilesPath, _program.Project.Model.Results), p => p.Name == profil.Name);
         }
 
         [Fact]
@@ -136,10 +129,10 @@ namespace GeoTSol.Tests.Program
         {
             ProjectFileTests.NewProject(_program);
             _program.Presenter.GoToPage(13);
-            var economics = (WirtschaftlichkeitPagePresenter)Pages[13];
+            var economics = (WirtschaftlichkeitPagePresenter)_program.Pages[13];
             var view = (WirtschaftlichkeitPageView)economics.View;
             Assert.Equal(13, Field<int>(_program.Presenter, "_currentPage"));
-            Assert.Equal(new WirtschaftlichkeitErgebnisse(Model).Kapitalwert().ToString("N2"), Field<Label>(view, "KapitalwertLabel").Text);
+            Assert.Equal(new WirtschaftlichkeitErgebnisse(_program.Project.Model).Kapitalwert().ToString("N2"), Field<Label>(view, "KapitalwertLabel").Text);
             string annuitaet = Field<Label>(view, "AnnuitaetInvestitionWPSystem_Label").Text;
 
             // an interest rate below 0 % is marked (its message comes with the next simulation)
@@ -150,7 +143,7 @@ namespace GeoTSol.Tests.Program
             economics.NeuBerechnen();
 
             // the investments dialog: a negative investment keeps it open with its message, then twice the default is taken
-            var finanzierung = Model.WirtschaftlichkeitInfo.FinanzierungWPSystem;
+            var finanzierung = _program.Project.Model.WirtschaftlichkeitInfo.FinanzierungWPSystem;
             double investition = finanzierung.Werte.GesamtInvestitionen;
             var dialogMessages = new List<StatusMessage>();
             bool okAfterMistake = true;
@@ -172,7 +165,7 @@ namespace GeoTSol.Tests.Program
             Assert.Contains(dialogMessages, m => m.Text.StartsWith(QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_WirtschaftlichkeitInvestitionenGroesserGleich.Split('{')[0]));
             Assert.Equal(2 * investition, finanzierung.Werte.GesamtInvestitionen);
             Assert.NotEqual(annuitaet, Field<Label>(view, "AnnuitaetInvestitionWPSystem_Label").Text);
-            Assert.Equal(new WirtschaftlichkeitErgebnisse(Model).Kapitalwert().ToString("N2"), Field<Label>(view, "KapitalwertLabel").Text);
+            Assert.Equal(new WirtschaftlichkeitErgebnisse(_program.Project.Model).Kapitalwert().ToString("N2"), Field<Label>(view, "KapitalwertLabel").Text);
         }
     }
 }

@@ -57,32 +57,15 @@ namespace GeoTSol.Tests.Program
 
         private static object Get(object owner, string name) => owner.GetType().GetField(name, Any).GetValue(owner);
 
-        /// <summary>Presses a SimpleMessageBox button by its result.</summary>
-        private static void Answer(Form box, DialogResult result)
-        {
-            var buttons = All(box).OfType<Infragistics.Win.Misc.UltraButton>().ToList();
-            (buttons.FirstOrDefault(b => Equals(b.Tag, result)) ?? buttons.Last()).PerformClick();
-        }
-
-        /// <summary>Types a path into the file dialog's name box and presses its Open/Save button.</summary>
-        private static void ChooseFile(Form dialog, string path)
-        {
-            All(dialog).OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-            dialog.AcceptButton.PerformClick();
-        }
-
-        private static IEnumerable<Control> All(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
         [Fact]
         public void ProjectReportIsBuiltConvertedShownAndExported()
         {
             var target = Path.Combine(Path.GetTempPath(), "h-report-" + Guid.NewGuid().ToString("N") + ".pdf");
-            var dialogs = new Dialogs(f => { if (f is SimpleMessageBox) Answer(f, DialogResult.No); else ChooseFile(f, target); });
+            var dialogs = new Dialogs(f => { if (f is SimpleMessageBox) ProjectFileTests.Press(f, DialogResult.No); else ProjectFileTests.ChooseFile(f, target); });
             try
             {
                 _program.Presenter.NewProjectRequest();
-                var pages = Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages");
+                var pages = _program.Pages;
                 var report = pages.OfType<ProjektberichtPagePresenter>().Single();
 
                 _program.Presenter.GoToPage(pages.IndexOf(report));
@@ -108,8 +91,8 @@ namespace GeoTSol.Tests.Program
                 // back on the project data page, as if saved: the next job and the close ask nothing
                 _program.Presenter.GoToPage(1);
                 dialogs.Dispose();
-                Field<List<AbstractPagePresenter>>(_program.Presenter, "_pages")[1].ReadFromView();
-                Field<ProjectManager>(_program.Presenter, "_projectManager").Project.IsUnsaved = false;
+                _program.Pages[1].ReadFromView();
+                _program.Project.IsUnsaved = false;
             }
             File.Delete(target);
         }
@@ -118,7 +101,7 @@ namespace GeoTSol.Tests.Program
         public void HelpAndWebLinksOpenTheUrlBuiltFromTheHelpSetting()
         {
             Preferences.CommandlineOptions.HelpUrl = "http://127.0.0.1:9/help?lang=";
-            var dialogs = new Dialogs(f => Answer(f, DialogResult.OK));
+            var dialogs = new Dialogs(f => ProjectFileTests.Press(f, DialogResult.OK));
             try
             {
                 _program.Form.HelpTopicID = HelpIDs.GetUrl(HelpIDs.Seite_Projektbericht);
@@ -207,7 +190,7 @@ namespace GeoTSol.Tests.Program
         [Fact]
         public void UsageTrackingCollectsItsRowOnlyWhenTheUserOptedIn()
         {
-            var model = Field<ProjectManager>(_program.Presenter, "_projectManager").Project.Model;
+            var model = _program.Project.Model;
             var list = typeof(AbstractTrackingData).GetProperty("TrackingDataList", Any);
             var off = new SimulationTrackingData(model);
             var on = new SimulationTrackingData(model);
