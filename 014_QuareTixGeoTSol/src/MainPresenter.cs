@@ -438,13 +438,9 @@ namespace QuareTix.GeoTSol
 
         public void CheckModel()
         {
-            // Simulation, post-simulation and model messages are cleared before the check, so the
-            // status bar holds only current findings.
-            _statusBarPresenter.Clear(MessageSource.Simulation);
-            _statusBarPresenter.Clear(MessageSource.PostSimulation);
-            _statusBarPresenter.Clear(MessageSource.Model);
-            // so are the validators' own (sources GuiOnly, All): every message comes from
-            // this check, and kept ones would stay after their input is mended and add up
+            // Every message of the status bar comes from this check (simulation, post-simulation,
+            // model and the validators' own sources GuiOnly and All), so all are cleared before it
+            // and the status bar holds only current findings; kept ones would add up.
             _statusBarPresenter.Clear();
             var statusMessages = new List<StatusMessage>();
             Project.Model.Check(statusMessages);
