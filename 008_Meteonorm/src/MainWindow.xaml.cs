@@ -68,6 +68,8 @@ namespace Meteonorm
             UserDefinedLocations.ItemsSource        = _myApp.State.CustomLocations;
             UserDefinedLocations.Items.SortDescriptions.Add(new SortDescription("name", ListSortDirection.Ascending));
             DataExpander.DataContext                = _myApp.State.DataSettings;
+            futureTimePeriod.ItemsSource            = Enum.GetValues(typeof(FuturePeriods)).Cast<FuturePeriods>().Distinct().ToDictionary(p => p, p => p.Description());
+            randomSeedBox.ItemsSource               = Enum.GetValues(typeof(RandomSeeds)).Cast<RandomSeeds>().Distinct().ToDictionary(s => s, s => s == RandomSeeds.Automatic ? "Automatic".Translate() : ((int)s).ToString());
             DatasetSelector.DataContext             = _myApp.State.DataSettings;
             HorizonCorrectionOptions.DataContext    = _myApp.State.DataSettings;
             var mainPopup = this.FilterPopup;
@@ -83,7 +85,7 @@ namespace Meteonorm
 
 
             //Listbox Search-Texboxes
-            new TextSearchFilter(CollectionViewSource.GetDefaultView(LocationsListBox.ItemsSource), SearchBox);
+            new TextSearchFilter(CollectionViewSource.GetDefaultView(LocationsListBox.ItemsSource), SearchBox, _myApp.State.LocationFilter);
             new TextSearchFilter(CollectionViewSource.GetDefaultView(UserDefinedLocations.ItemsSource), SearchUserDefinedBox);
             var hasValidLicense = _myApp.LicenseManager.ValidLicenseFound;
             RevokeRegistrationMenuItem.IsEnabled = hasValidLicense;
@@ -872,6 +874,13 @@ namespace Meteonorm
         private void RadiationModelClearSkyChecked(object sender, RoutedEventArgs e)
         {
             _myApp.State.DataSettings.temperatureModel = TemperatureModels.Perez;
+        }
+
+        private void ExtremesChecked(object sender, RoutedEventArgs e)
+        {
+            // Both extremes radios share one group, so checking one returns the other's member to averages.
+            if (sender == TemperatureExtremesSummerWinter) _myApp.State.DataSettings.radiationExtreme = RadiationExtremes.CV_IEC;
+            else _myApp.State.DataSettings.temperatureExtreme = TemperatureExtremes.IEC;
         }
         private void OutputFormatSelectionChanged(object sender, RoutedEventArgs e)
         {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
+using DllAccess;
 using Meteonorm.Helpers.Misc;
 
 namespace Meteonorm.Models
@@ -120,6 +121,30 @@ namespace Meteonorm.Models
         /// If filter settings deviate from showing everything
         /// </summary>
         public bool FilterActive => !(ShowAfrica && ShowAmericas && ShowAsia && ShowDRY && ShowEurope && ShowInterpolatedCities && ShowOceania && ShowSwitzerland && ShowUSA && ShowWeatherstations && ShowWeatherstationsWithoutGlobalRadiation);
+
+        /// <summary>
+        /// If the location's type and its region are both shown. The region goes by coordinates:
+        /// Switzerland by its map rectangle, west of 30°W North America from 15°N and Central and
+        /// South America below, west of 60°E Europe from 35°N and Africa below (without Arabia, east
+        /// of 35°E from 12°N), east of 60°E Oceania below 10°S and Asia above.
+        /// </summary>
+        public bool Shows(Location location)
+        {
+            bool type;
+            switch (location.type)
+            {
+                case LocationTypes.Weatherstation: type = ShowWeatherstations; break;
+                case LocationTypes.WeatherstationWithoutGlobalRadiation: type = ShowWeatherstationsWithoutGlobalRadiation; break;
+                case LocationTypes.City: type = ShowInterpolatedCities; break;
+                case LocationTypes.DRY: type = ShowDRY; break;
+                default: type = true; break;
+            }
+            double lat = location.Coordinates.Latitude, lon = location.Coordinates.Longitude;
+            if (lat >= 45.75 && lat <= 47.86 && lon >= 5.91 && lon <= 10.71) return type && ShowSwitzerland;
+            if (lon < -30) return type && (lat >= 15 ? ShowUSA : ShowAmericas);
+            if (lon < 60) return type && (lat >= 35 ? ShowEurope : lon >= 35 && lat >= 12 ? ShowAsia : ShowAfrica);
+            return type && (lat < -10 ? ShowOceania : ShowAsia);
+        }
 
         public LocationFilter()
         {

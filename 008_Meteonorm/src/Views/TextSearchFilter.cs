@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Controls;
+using Meteonorm.Models;
 
 namespace Meteonorm.Views
 {
@@ -8,13 +9,16 @@ namespace Meteonorm.Views
     {
         /// <summary>
         /// Filters the view by the text box contents; matching is case-insensitive and ignores
-        /// culture.
+        /// culture. With a location filter, only the locations that it shows stay in the view.
         /// </summary>
-        public TextSearchFilter(ICollectionView filteredView, TextBox textBox)
+        public TextSearchFilter(ICollectionView filteredView, TextBox textBox, LocationFilter locationFilter = null)
         {
             string filterText = "";
             filteredView.Filter += obj =>
             {
+                if (locationFilter != null && !locationFilter.Shows((Location)obj))
+                    return false;
+
                 // Searches of two characters or fewer show every item, so a short prefix never
                 // empties the list.
                 if (String.IsNullOrEmpty(filterText) || filterText.Length <= 2)
@@ -30,6 +34,9 @@ namespace Meteonorm.Views
                 filterText = textBox.Text;
                 filteredView.Refresh();
             };
+
+            if (locationFilter != null)
+                locationFilter.PropertyChanged += (a, c) => filteredView.Refresh();
         }
     }
 }
