@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -7,6 +8,7 @@ using DllAccess;
 using GMap.NET;
 using GMap.NET.WindowsPresentation;
 using Meteonorm.Helpers.Coordinates;
+using Meteonorm.Helpers.Misc;
 using Meteonorm.Models;
 using Meteonorm.Views;
 using DORLATRA.Shared.Logging;
@@ -39,6 +41,9 @@ namespace Meteonorm.Windows
             InitializeComponent();
             _app = (App)Application.Current;
             _originalLocation = sendingLocation;
+            // Each value once, shown by its description or its first name (aliases follow it).
+            LocationTypeComboBox.ItemsSource = Enum.GetValues(typeof(LocationTypes)).Cast<LocationTypes>().Distinct().ToDictionary(t => t, t => t.Description().Translate());
+            LocationSituationComboBox.ItemsSource = Enum.GetNames(typeof(LocationSituations)).GroupBy(n => (LocationSituations)Enum.Parse(typeof(LocationSituations), n)).ToDictionary(g => g.Key, g => g.First());
             InitializeBackgroundWorker();
 
             if (sendingLocation is LocationUserDefined)

@@ -21,10 +21,20 @@ namespace Meteonorm.Windows
         {
             InitializeComponent();
 
+            userSaveDir.Text = Settings.Default.defaultOutputDirectory;
+
             // ---- Proxy settings
             proxyNone.IsChecked = !Settings.Default.proxyEnabled;
             proxyConfigured.IsChecked = Settings.Default.proxyEnabled;
+            proxyAddress.Text = Settings.Default.proxyServer;
+            proxyPort.Text = Settings.Default.proxyPort;
+            proxyUsername.Text = Settings.Default.proxyUsername;
             proxyPassword.Password = Settings.Default.proxyPassword;
+
+            // ---- Miscellaneous
+            persistOutputFormat.IsChecked = Settings.Default.persistOutputFormat;
+            saveHorizonFile.IsChecked = Settings.Default.saveHorizonFile;
+            openInfoUrl.IsChecked = Settings.Default.openInfoUrl;
 
             // ---- Language
             _translationManager = TranslationManager.Instance;
@@ -42,7 +52,7 @@ namespace Meteonorm.Windows
 
             // The choice is saved at once, without waiting for the dialog to close; cancelling the
             // chooser changes nothing.
-            Settings.Default.defaultOutputDirectory = dir;
+            Settings.Default.defaultOutputDirectory = userSaveDir.Text = dir;
             Settings.Default.Save();
         }
 
@@ -67,6 +77,8 @@ namespace Meteonorm.Windows
         /// </summary>
         private void OptionsClosed(object sender, EventArgs e)
         { 
+            Settings.Default.defaultOutputDirectory = userSaveDir.Text;
+
             // Proxy settings
             bool proxyAvailable;
             if (string.IsNullOrWhiteSpace(proxyAddress.Text))
@@ -91,11 +103,18 @@ namespace Meteonorm.Windows
                     proxyAvailable = false;
                 }
             }
-            // The password is stored even when the proxy ends up disabled.
+            // The address, port, user and password are stored even when the proxy ends up disabled.
+            Settings.Default.proxyServer = proxyAddress.Text;
+            Settings.Default.proxyPort = proxyPort.Text;
+            Settings.Default.proxyUsername = proxyUsername.Text;
             Settings.Default.proxyPassword = proxyPassword.Password;
             // Checking the radio button alone is not enough: the proxy stays disabled unless the
             // address and port also built a WebProxy in OptionsClosed.
             Settings.Default.proxyEnabled = true == proxyConfigured.IsChecked && proxyAvailable;
+
+            Settings.Default.persistOutputFormat = true == persistOutputFormat.IsChecked;
+            Settings.Default.saveHorizonFile = true == saveHorizonFile.IsChecked;
+            Settings.Default.openInfoUrl = true == openInfoUrl.IsChecked;
 
             // user language
             Settings.Default.currentLanguage = _translationManager.CurrentLanguage.ToString();
