@@ -3,11 +3,17 @@
 // DllAccess types), and SaveOutput hands the globals to the output writers of mn7output (OutPut3)
 // and of mn_mid (Chain_algorithms.load_result_sub for the user-defined format).
 //
-// The output format numbers (Formats.xml, which would name them, is not in the tree):
-//   1 Standard (monthly; hourly as columns of the user-defined kind, StandardHourlyColumns,
-//   since no hourly Standard writer is in the tree), 2 PVsyst (monthly, hourly), 3 TMY2 (monthly, hourly),
-//   4 TMY3 (monthly), 5 user-defined (hourly, from the .muf file).
+// The output format numbers (as 008's Resources/Settings/Formats.xml lists them):
+//   1 Standard (monthly; daily and hourly as columns of the user-defined kind, StandardHourlyColumns,
+//   since no daily or hourly Standard writer is in the tree), 2 PVsyst (monthly, hourly), 3 TMY2
+//   (monthly, hourly), 4 TMY3 (monthly; hourly written here, no writer is in the tree),
+//   5 user-defined (monthly as the Standard table in the file's units, hourly from the .muf file),
+//   98 minute values (monthly as Standard, hourly by output_60minu from the minute values,
+//   daily, 15-, 10- and 1-minute steps as columns).
 using System;
+using System.Globalization;
+using System.IO;
+using System.Text;
 using ClimateModel;
 using DllAccess;
 using mn7_output;
@@ -16,7 +22,7 @@ namespace mnd_70
 {
     public static class LegacyAccess
     {
-        public const int StandardFormat = 1, PvsystFormat = 2, Tmy2Format = 3, Tmy3Format = 4, UserFormat = 5;
+        public const int StandardFormat = 1, PvsystFormat = 2, Tmy2Format = 3, Tmy3Format = 4, UserFormat = 5, MinuteFormat = 98;
 
         /// <summary>Month, day, hour, Gh, Dh, Bn, Gk, Ta, Td, RH, FF, DD, p (numbers of Chain_algorithms.UserParameterNames).</summary>
         public static readonly int[] StandardHourlyColumns = {16, 17, 18, 1, 2, 3, 4, 6, 7, 8, 9, 10, 11};
@@ -158,29 +164,61 @@ namespace mnd_70
         /// </summary>
         private static void MinuteValues(DLLResult result, int days)
         {
+            var table = MinuteTable(days);
             result.GhMinute = new short[days, 1440];
             result.TaMinute = new float[days, 1440];
             for (var d = 0; d < days; d++)
-            for (var h = 0; h < 24; h++)
+            for (var i = 0; i < 1440; i++)
             {
-                double shapeSum = 0;
-                var shape = new double[60];
-                for (var m = 0; m < 60; m++)
+                result.GhMinute[d, i] = (short) Math.Round(table[0, d * 1440 + i]);
+                result.TaMinute[d, i] = table[6, d * 1440 + i];
+            }
+        }
+
+        /// <summary>
+        /// The minute values of the year, [row, minute of year]: rows 0 Gh, 1 Dh, 2 Bn, 3 Gk, 4 Dk
+        /// shaped by the sine of the sun's elevation within each hour and scaled back to the hour's
+        /// mean; 5 the clear-sky global radiation of the minute; 6 Ta, 7 Td, 8 RH, 9 FF, 11 p
+        /// joined by straight lines between the middles of the hours; 10 DD held through the hour.
+        /// </summary>
+        private static float[,] MinuteTable(int days)
+        {
+            var hourly = new[] {globaldefinitions.Gh, globaldefinitions.dh, globaldefinitions.Bm, globaldefinitions.Gkh, globaldefinitions.Dkh, null,
+                globaldefinitions.ta, globaldefinitions.td, globaldefinitions.rh, globaldefinitions.ff, globaldefinitions.dd, globaldefinitions.prs};
+            var table = new float[hourly.Length, days * 1440];
+            var year = globaldefinitions.yearx > 0 ? globaldefinitions.yearx : 2005;
+            for (var d = 0; d < days; d++)
+            {
+                var linke = globaldefinitions.tli[new DateTime(year, 1, 1).AddDays(d).Month - 1];
+                for (var h = 0; h < 24; h++)
                 {
-                    Sonne.Position(globaldefinitions.latitude, globaldefinitions.longitude, globaldefinitions.IZZone, d, h + (m + 0.5) / 60, out var elevation, out _);
-                    shape[m] = Math.Max(0, Math.Sin(elevation));
-                    shapeSum += shape[m];
-                }
-                var next = h < 23 ? globaldefinitions.ta[d, h + 1] : d + 1 < days ? globaldefinitions.ta[d + 1, 0] : globaldefinitions.ta[d, h];
-                var previous = h > 0 ? globaldefinitions.ta[d, h - 1] : d > 0 ? globaldefinitions.ta[d - 1, 23] : globaldefinitions.ta[d, h];
-                for (var m = 0; m < 60; m++)
-                {
-                    var gh = shapeSum > 0 ? globaldefinitions.Gh[d, h] * 60 * shape[m] / shapeSum : 0;
-                    result.GhMinute[d, h * 60 + m] = (short) Math.Round(gh);
-                    var t = (m + 0.5) / 60 - 0.5; // -0.5 .. 0.5 around the middle of the hour
-                    result.TaMinute[d, h * 60 + m] = (float) (globaldefinitions.ta[d, h] + (t < 0 ? (globaldefinitions.ta[d, h] - previous) * t : (next - globaldefinitions.ta[d, h]) * t));
+                    double shapeSum = 0;
+                    var shape = new double[60];
+                    for (var m = 0; m < 60; m++)
+                    {
+                        Sonne.Position(globaldefinitions.latitude, globaldefinitions.longitude, globaldefinitions.IZZone, d, h + (m + 0.5) / 60, out var elevation, out _);
+                        shape[m] = Math.Max(0, Math.Sin(elevation));
+                        shapeSum += shape[m];
+                        table[5, (d * 24 + h) * 60 + m] = (float) Turbidity.ClearSkyGlobal(d, elevation, globaldefinitions.altitude, linke);
+                    }
+                    for (var r = 0; r < hourly.Length; r++)
+                    {
+                        var values = hourly[r];
+                        if (values == null)
+                            continue;
+                        var next = h < 23 ? values[d, h + 1] : d + 1 < days ? values[d + 1, 0] : values[d, h];
+                        var previous = h > 0 ? values[d, h - 1] : d > 0 ? values[d - 1, 23] : values[d, h];
+                        for (var m = 0; m < 60; m++)
+                        {
+                            var t = (m + 0.5) / 60 - 0.5; // -0.5 .. 0.5 around the middle of the hour
+                            table[r, (d * 24 + h) * 60 + m] = (float) (r < 5 ? (shapeSum > 0 ? values[d, h] * 60 * shape[m] / shapeSum : 0)
+                                : r == 10 ? values[d, h]
+                                : values[d, h] + (t < 0 ? (values[d, h] - previous) * t : (next - values[d, h]) * t));
+                        }
+                    }
                 }
             }
+            return table;
         }
 
         /// <summary>The result back into the globals, so a stored result can be written again.</summary>
@@ -225,6 +263,7 @@ namespace mnd_70
             CopyHours(result.LinHourly, globaldefinitions.ird);
             CopyHours(result.LupHourly, globaldefinitions.iru);
             CopyHours(result.SdHourly, globaldefinitions.sd);
+            CopyHours(result.SolarInclinationHourly, globaldefinitions.sunelev);
         }
 
         /// <summary>
@@ -235,7 +274,9 @@ namespace mnd_70
         {
             var settings = result.CalculationSettings;
             var file = settings.OutputFileName;
-            var hourly = settings.OutputDataTime == OutputDataTimeFormatCodes.Hour;
+            var time = settings.OutputDataTime;
+            var hourly = time == OutputDataTimeFormatCodes.Hour;
+            var monthly = time == OutputDataTimeFormatCodes.Month;
             globaldefinitions.hoursavename = globaldefinitions.monsavename = file;
             globaldefinitions.hourly_output = hourly;
             Array.Clear(globaldefinitions.ParamX, 0, globaldefinitions.ParamX.Length);
@@ -248,35 +289,139 @@ namespace mnd_70
             Sprache_output.Monatsname_X();
             // units and columns of the format (and for format 5 the user file and its table)
             mn_mid.Chain_algorithms.load_result_sub();
+            // the monthly files of these formats label kWh/m² (their hourly files W/m²)
+            if (monthly && (settings.OutputFormat == PvsystFormat || settings.OutputFormat == Tmy2Format || settings.OutputFormat == Tmy3Format))
+                globaldefinitions.StraMonIndex = 4;
             var name = globaldefinitions.SName;
             var tilt = globaldefinitions.FlNeigDeg;
             var azimuth = globaldefinitions.FlAziDeg;
+            var days = globaldefinitions.ndays;
             var parameters = new mnd_class1.ParameterSet {fd = globaldefinitions.ParamX};
             switch (settings.OutputFormat)
             {
-                case StandardFormat when !hourly:
+                case StandardFormat when monthly:
+                case UserFormat when monthly:
+                case MinuteFormat when monthly:
                     OutPut3.StandardOutMon(tilt, name, globaldefinitions.StraMonIndex, globaldefinitions.TempIndex, globaldefinitions.SHF, globaldefinitions.SHHF, globaldefinitions.SHHIF, globaldefinitions.GhMaxF, file);
+                    break;
+                case StandardFormat when time == OutputDataTimeFormatCodes.Day:
+                case MinuteFormat when !hourly:
+                    WriteSteps(file, time == OutputDataTimeFormatCodes.Day ? 1440 : time == OutputDataTimeFormatCodes.FifteenMinutes ? 15 : time == OutputDataTimeFormatCodes.TenMinutes ? 10 : 1, days);
+                    break;
+                case MinuteFormat:
+                    var minutes = MinuteTable(days);
+                    var minuteData = new mnd_class1.MinuteData {fd = new float[7, days * 1440]};
+                    var hourlyData = new mnd_class1.HourlyData {fd = new float[3, days * 24]};
+                    // Gh, Dh, Gk, Dk, clear-sky Gh, PV output of 1 kWp (W: Gk, -0.4 %/K above 25 °C cells), Ta
+                    int[] rows = {0, 1, 3, 4, 5, 3, 6};
+                    for (var i = 0; i < days * 1440; i++)
+                    for (var r = 0; r < rows.Length; r++)
+                        minuteData.fd[r, i] = r == 5 ? minutes[3, i] * (1 - 0.004f * (minutes[6, i] + 0.03f * minutes[3, i] - 25)) : minutes[rows[r], i];
+                    for (var i = 0; i < days * 24; i++)
+                    {
+                        hourlyData.fd[0, i] = globaldefinitions.Gh[i / 24, i % 24];
+                        hourlyData.fd[1, i] = globaldefinitions.td[i / 24, i % 24];
+                        hourlyData.fd[2, i] = globaldefinitions.ff[i / 24, i % 24];
+                    }
+                    OutPut3.output_60minu(file, name, minuteData, hourlyData);
                     break;
                 case PvsystFormat when hourly:
                     OutPut3.PVSYSTOutput(file, globaldefinitions.SHF, globaldefinitions.Formattyp, name, tilt, azimuth, globaldefinitions.useranz, parameters, globaldefinitions.StrahlIndex);
                     break;
-                case PvsystFormat:
+                case PvsystFormat when monthly:
                     MonSave(OutPut3.PvSystMonSave, file);
                     break;
                 case Tmy2Format when hourly:
                     OutPut3.TMY2Output(file, globaldefinitions.SHF, globaldefinitions.Formattyp, name, tilt, azimuth, globaldefinitions.useranz, parameters, globaldefinitions.StrahlIndex, globaldefinitions.STyp, globaldefinitions.SIndex, globaldefinitions.SKuerzel);
                     break;
-                case Tmy2Format:
+                case Tmy2Format when monthly:
                     OutPut3.TMY2OutMon(globaldefinitions.StraMonIndex, globaldefinitions.SHF, globaldefinitions.SHHF, globaldefinitions.SHHIF, globaldefinitions.GhMaxF, file);
                     break;
-                case Tmy3Format when !hourly:
+                case Tmy3Format when hourly:
+                    Tmy3Hourly(file, days);
+                    break;
+                case Tmy3Format when monthly:
                     MonSave(OutPut3.TMY3MonSave, file);
                     break;
-                case StandardFormat:
+                case StandardFormat when hourly:
                 case UserFormat when hourly:
                     break; // written by load_result_sub (Calculate2)
                 default:
                     throw new NotSupportedException($"Output format {settings.OutputFormat} has no writer for {settings.OutputDataTime}");
+            }
+        }
+
+        private static readonly string[] StepColumns = {"Gh", "Dh", "Bn", "Gk", "Ta", "Td", "RH", "FF", "DD", "p"};
+        private static readonly int[] StepRows = {0, 1, 2, 3, 6, 7, 8, 9, 10, 11};
+
+        /// <summary>
+        /// Means of the minute values over steps of the given minutes (1440: days), as the columns of
+        /// the Standard hourly table, tab separated: month, day, and for steps within the day the
+        /// hour and minute at the end of the step (24:00 closes the day, as the hourly tables count);
+        /// the wind direction is that of the mean wind vector.
+        /// </summary>
+        private static void WriteSteps(string file, int minutes, int days)
+        {
+            var table = MinuteTable(days);
+            var year = globaldefinitions.yearx > 0 ? globaldefinitions.yearx : 2005;
+            using (var writer = new StreamWriter(file, false, Encoding.UTF8))
+            {
+                writer.WriteLine(globaldefinitions.SName);
+                writer.WriteLine((minutes < 1440 ? "m\tdm\th\tmi\t" : "m\tdm\t") + string.Join("\t", StepColumns));
+                var line = new StringBuilder();
+                for (var start = 0; start < days * 1440; start += minutes)
+                {
+                    var date = new DateTime(year, 1, 1).AddDays(start / 1440);
+                    var end = start + minutes - start / 1440 * 1440;
+                    line.Clear().Append(date.Month).Append('\t').Append(date.Day);
+                    if (minutes < 1440)
+                        line.Append('\t').Append(end / 60).Append('\t').Append(end % 60);
+                    foreach (var row in StepRows)
+                    {
+                        double sum = 0, east = 0, north = 0;
+                        for (var i = start; i < start + minutes; i++)
+                        {
+                            sum += table[row, i];
+                            east += table[9, i] * Math.Sin(table[10, i] * Math.PI / 180);
+                            north += table[9, i] * Math.Cos(table[10, i] * Math.PI / 180);
+                        }
+                        var value = row == 10 ? (Math.Atan2(east, north) * 180 / Math.PI + 360) % 360 : sum / minutes;
+                        line.Append('\t').Append(value.ToString("0.0", CultureInfo.InvariantCulture));
+                    }
+                    writer.WriteLine(line.ToString());
+                }
+            }
+        }
+
+        /// <summary>
+        /// The TMY3 file of the hours (NREL's layout: a site line, the 68 column names, one line per
+        /// hour ending at its time): the values the engine computes, the fields it has none for
+        /// left empty, sources and uncertainties empty.
+        /// </summary>
+        private static void Tmy3Hourly(string file, int days)
+        {
+            var year = globaldefinitions.yearx > 0 ? globaldefinitions.yearx : 2005;
+            var invariant = CultureInfo.InvariantCulture;
+            using (var writer = new StreamWriter(file, false, Encoding.ASCII))
+            {
+                writer.WriteLine(string.Format(invariant, "{0},\"{1}\",-,{2:0.0},{3:0.000},{4:0.000},{5:0}", globaldefinitions.SIndex, globaldefinitions.SName, globaldefinitions.IZZone, globaldefinitions.latitude, globaldefinitions.longitude, globaldefinitions.altitude));
+                writer.WriteLine("Date (MM/DD/YYYY),Time (HH:MM),ETR (W/m^2),ETRN (W/m^2),GHI (W/m^2),GHI source,GHI uncert (%),DNI (W/m^2),DNI source,DNI uncert (%),DHI (W/m^2),DHI source,DHI uncert (%)," +
+                    "GH illum (lx),GH illum source,Global illum uncert (%),DN illum (lx),DN illum source,DN illum uncert (%),DH illum (lx),DH illum source,DH illum uncert (%),Zenith lum (cd/m^2),Zenith lum source,Zenith lum uncert (%)," +
+                    "TotCld (tenths),TotCld source,TotCld uncert (code),OpqCld (tenths),OpqCld source,OpqCld uncert (code),Dry-bulb (C),Dry-bulb source,Dry-bulb uncert (code),Dew-point (C),Dew-point source,Dew-point uncert (code)," +
+                    "RHum (%),RHum source,RHum uncert (code),Pressure (mbar),Pressure source,Pressure uncert (code),Wdir (degrees),Wdir source,Wdir uncert (code),Wspd (m/s),Wspd source,Wspd uncert (code),Hvis (m),Hvis source,Hvis uncert (code)," +
+                    "CeilHgt (m),CeilHgt source,CeilHgt uncert (code),Pwat (cm),Pwat source,Pwat uncert (code),AOD (unitless),AOD source,AOD uncert (code),Alb (unitless),Alb source,Alb uncert (code),Lprecip depth (mm),Lprecip quantity (hr),Lprecip source,Lprecip uncert (code)");
+                var albedo = globaldefinitions.Fix_Albedo > -999f ? globaldefinitions.Fix_Albedo : 0.2f;
+                for (var d = 0; d < days; d++)
+                for (var h = 0; h < 24; h++)
+                {
+                    var date = new DateTime(year, 1, 1).AddDays(d);
+                    var g0 = globaldefinitions.g0h[d, h];
+                    var sinElevation = Math.Sin(globaldefinitions.sunelev[d, h]);
+                    writer.WriteLine(string.Format(invariant, "{0:MM'/'dd'/'yyyy},{1:00}:00,{2:0},{3:0},{4:0},,,{5:0},,,{6:0},,,{7:0},,,,,,{8:0},,,,,,{9:0},,,,,,{10:0.0},,,{11:0.0},,,{12:0},,,{13:0},,,{14:0},,,{15:0.0},,,,,,,,,{16:0.0},,,{17:0.000},,,{18:0.00},,,,,,",
+                        date, h + 1, g0, sinElevation > 0 ? g0 / sinElevation : 0, globaldefinitions.Gh[d, h], globaldefinitions.Bm[d, h], globaldefinitions.dh[d, h],
+                        globaldefinitions.ghlum[d, h], globaldefinitions.dhlum[d, h], globaldefinitions.bew[d, h] * 10 / 8, globaldefinitions.ta[d, h], globaldefinitions.td[d, h],
+                        globaldefinitions.rh[d, h], globaldefinitions.prs[d, h], globaldefinitions.dd[d, h], globaldefinitions.ff[d, h], globaldefinitions.precw[d, h] / 10, globaldefinitions.aot_daily[d], albedo));
+                }
             }
         }
 

@@ -33,7 +33,7 @@ namespace Meteonorm.Tests.App
             Assert.True(city.isFavorite);
 
             var formats = SystemFormatsImporter.ImportSystemFormatsFromXML(Directories.Resource(@"Settings\Formats.xml"), out var groups);
-            Assert.Equal(new[] { "Meteonorm" }, groups);
+            Assert.Equal(new[] { "Meteonorm", "Simulation" }, groups);
             Assert.True(formats.Single(f => f.ID == 98).HasMinutesOutput);
 
             var parameters = CustomFormatsImporter.ReadParametersFromDisk(Directories.Resource(@"Settings\OutputParameters.xml"));

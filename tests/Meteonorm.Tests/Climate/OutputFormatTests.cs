@@ -48,13 +48,13 @@ namespace Meteonorm.Tests.Climate
             Assert.Equal("m\tdm\th\tGh\tDh\tBn\tGk\tTa\tTd\tRH\tFF\tDD\tp", hourly[1]);
             Assert.Equal(2 + 8760, hourly.Length);
 
-            // TMY3: monthly means in W/m², site block above the table
+            // TMY3: monthly sums in kWh/m², as its legend says, site block above the table
             var tmy3 = Save(LegacyAccess.Tmy3Format, OutputDataTimeFormatCodes.Month, "bern-tmy3.txt");
             Assert.Contains("Bern", tmy3);
             rows = Table(tmy3, out header);
-            Assert.Equal(new[] {"Month", "G_Gh", "G_Bn", "G_Dh", "Lg", "Ld", "N"}, header.Split('\t'));
+            Assert.Equal(new[] {"Month", "H_Gh", "H_Bn", "H_Dh", "Lg", "Ld", "N"}, header.Split('\t'));
             Assert.Equal(Months, rows.Select(r => r.Split('\t')[0]));
-            Assert.Equal("40", rows[0].Split('\t')[1]);
+            Assert.Equal("30", rows[0].Split('\t')[1]); // 40 W/m² through 744 hours
 
             // TMY2: one header line and one line per hour
             var tmy2 = Save(LegacyAccess.Tmy2Format, OutputDataTimeFormatCodes.Hour, "bern.tm2");
@@ -79,10 +79,43 @@ namespace Meteonorm.Tests.Climate
             Assert.Equal(2 + 8760, lines.Length);
             Assert.Equal("1;1;1;0.0", string.Join(";", lines[2].Split(';').Take(4)));
 
-            // a format without a writer for the time step is refused
-            result.CalculationSettings.OutputFormat = LegacyAccess.Tmy3Format;
-            result.CalculationSettings.OutputDataTime = OutputDataTimeFormatCodes.Hour;
+            // its monthly file: the standard table in the file's unit (W/m²)
+            result.CalculationSettings.OutputDataTime = OutputDataTimeFormatCodes.Month;
+            DLLAccess.Output(result);
+            var rows = Table(File.ReadAllLines(result.CalculationSettings.OutputFileName), out var header);
+            Assert.Equal("G_Gh", header.Split(';')[1].Trim());
+            Assert.Equal("40", rows[0].Split(';')[1].Trim());
+
+            // a time step that the format has no writer for is refused
+            result.CalculationSettings.OutputFormat = LegacyAccess.PvsystFormat;
+            result.CalculationSettings.OutputDataTime = OutputDataTimeFormatCodes.Day;
             Assert.Throws<System.NotSupportedException>(() => DLLAccess.Output(result));
+        }
+
+        [Fact]
+        public void EveryTimeStepOfTheFormatsFileIsWrittenAsThatStep()
+        {
+            var formats = Meteonorm.Models.Importers.SystemFormatsImporter.ImportSystemFormatsFromXML(Meteonorm.Models.Directories.Resource(@"Settings\Formats.xml"), out _);
+            var result = DLLAccess.Calculate(Bern());
+            foreach (var format in formats)
+            foreach (var (offered, time, steps) in new[]
+            {
+                (format.HasMonthOutput, OutputDataTimeFormatCodes.Month, 12), (format.HasDayOutput, OutputDataTimeFormatCodes.Day, 365),
+                (format.HasHourOutput, OutputDataTimeFormatCodes.Hour, 8760), (format.HasMinutesOutput, OutputDataTimeFormatCodes.FifteenMinutes, 35040),
+                (format.HasTenMinutesOutput, OutputDataTimeFormatCodes.TenMinutes, 52560), (format.HasMinutesOutput, OutputDataTimeFormatCodes.Minutes, 525600),
+            })
+            {
+                if (!offered)
+                    continue;
+                result.CalculationSettings.OutputFormat = format.ID;
+                result.CalculationSettings.OutputDataTime = time;
+                result.CalculationSettings.OutputFileName = Path.Combine(Root, "out", $"bern-{format.ID}-{time}.{format.Extension}");
+                DLLAccess.Output(result);
+                var lines = File.ReadAllLines(result.CalculationSettings.OutputFileName);
+                Assert.True(lines.Length >= steps && lines.Length < steps + 100, $"{format.Name} {time}: {lines.Length} lines");
+                if (format.ID == LegacyAccess.StandardFormat && time == OutputDataTimeFormatCodes.Day)
+                    Assert.Equal(40, lines.Skip(2).Take(31).Average(l => double.Parse(l.Split('\t')[2], System.Globalization.CultureInfo.InvariantCulture)), 0);
+            }
         }
     }
 }
