@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using DllAccess;
+using Meteonorm.Models;
 using RdmTools.Lib.Codecs;
 using RdmTools.Lib.GeoData;
 using RdmTools.Lib.PosEncoder;
@@ -50,6 +52,17 @@ namespace Meteonorm.Tests.RdmTools
                 File.Delete(rdmPath);
                 File.Delete(pngPath);
             }
+        }
+
+        [Fact]
+        public void ShippedTilesGiveTheAltitudesOfTheShippedLocations()
+        {
+            // stations and cities of meteonorm8_small.sql with their altitudes
+            foreach (var (lat, lon, altitude) in new[] { (46.99, 7.46, 553), (47.25, 9.34, 2502), (47.56, 7.59, 260), (40.41, -3.68, 667), (40.65, -73.78, 4),
+                         (-33.87, 151.21, 19), (51.51, -0.13, 11), (52.52, 13.40, 34), (35.68, 139.77, 6), (48.86, 2.35, 35), (-1.29, 36.82, 1661) })
+                Assert.InRange(Utilities.GetAltitude(lat, lon, Directories.DataDirectory).Value, altitude - 50, altitude + 50);
+            // and terrain between them: the Alps south of Bern rise above the plateau
+            Assert.True(Utilities.GetAltitude(46.6, 7.9, Directories.DataDirectory) > 1500);
         }
     }
 }
