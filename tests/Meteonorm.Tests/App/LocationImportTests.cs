@@ -51,6 +51,9 @@ namespace Meteonorm.Tests.App
             // LV03 600000 / 200000 is the old observatory of Bern
             Assert.Equal(46.951, locations[1].Coordinates.Latitude, 2);
             Assert.Equal(7.439, locations[1].Coordinates.Longitude, 2);
+            // the altitude above sea level stays as given, both ways
+            Assert.Equal(540, locations[1].Coordinates.Altitude);
+            Assert.Equal(540, locations[1].Coordinates.CH.Altitude);
         }
     }
 }

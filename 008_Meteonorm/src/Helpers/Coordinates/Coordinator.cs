@@ -4,7 +4,8 @@ namespace Meteonorm.Helpers.Coordinates
 {
     /// <summary>
     /// Conversions between WGS84 and the Swiss grid CH1903 (LV03) with the approximate formulas of
-    /// the Swiss federal office of topography (about 1 m), and great-circle distances.
+    /// the Swiss federal office of topography (about 1 m), and great-circle distances. Altitudes are
+    /// above sea level in both systems and stay as given.
     /// </summary>
     public static class Coordinator
     {
@@ -18,8 +19,7 @@ namespace Meteonorm.Helpers.Coordinates
 
             var east = 600072.37 + 211455.93 * lambda - 10938.51 * lambda * phi - 0.36 * lambda * phi * phi - 44.54 * Math.Pow(lambda, 3);
             var north = 200147.07 + 308807.95 * phi + 3745.25 * lambda * lambda + 76.63 * phi * phi - 194.56 * lambda * lambda * phi + 119.79 * Math.Pow(phi, 3);
-            var altitude = wgs.Altitude - 49.55 + 2.73 * lambda + 6.94 * phi;
-            return new CH1903(east, north, altitude);
+            return new CH1903(east, north, wgs.Altitude);
         }
 
         public static WGS84 CH2WGS(CH1903 ch)
@@ -30,8 +30,7 @@ namespace Meteonorm.Helpers.Coordinates
 
             var lambda = 2.6779094 + 4.728982 * y + 0.791484 * y * x + 0.1306 * y * x * x - 0.0436 * Math.Pow(y, 3);
             var phi = 16.9023892 + 3.238272 * x - 0.270978 * y * y - 0.002528 * x * x - 0.0447 * y * y * x - 0.0140 * Math.Pow(x, 3);
-            var altitude = ch.Altitude + 49.55 - 12.60 * y - 22.64 * x;
-            return new WGS84(phi * 100 / 36, lambda * 100 / 36, altitude);
+            return new WGS84(phi * 100 / 36, lambda * 100 / 36, ch.Altitude);
         }
 
         /// <summary>
