@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Meteonorm.Models;
 using Meteonorm.Models.Importers;
 using Meteonorm.Windows;
@@ -23,9 +25,22 @@ namespace Meteonorm.Tests.App
             // Magnus formula: 20 °C at 50 % gives a dew point of 9.3 °C
             Assert.Equal(9.26, data.GetValue(ImportedDataHeaders.td, 7).Value, 2);
 
+            // a German user's values are stored and exported as they are read back: with a dot
             var saved = Path.Combine(folder, "saved.csv");
-            MonthlyDataImporter.SaveDataToFile(data, saved);
-            Assert.Equal(data.GetValues(ImportedDataHeaders.gh), MonthlyDataImporter.ImportDataFromFile(saved).GetValues(ImportedDataHeaders.gh));
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                data.SetValue(ImportedDataHeaders.gh, 1, 40.32258f);
+                MonthlyDataImporter.SaveDataToFile(data, saved);
+                Assert.Equal(data.GetValues(ImportedDataHeaders.gh), MonthlyDataImporter.ImportDataFromFile(saved).GetValues(ImportedDataHeaders.gh));
+                MonthlyDataImporter.SaveDataToFile(data, saved, 2);
+                Assert.Equal(40.32f, MonthlyDataImporter.ImportDataFromFile(saved).GetValue(ImportedDataHeaders.gh, 1));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             File.WriteAllLines(csv, new[] { "month;Gh", "13;5" });
             Assert.Throws<Exception>(() => MonthlyDataImporter.ImportDataFromFile(csv));

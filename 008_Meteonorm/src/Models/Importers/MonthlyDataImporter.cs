@@ -202,9 +202,7 @@ namespace Meteonorm.Models.Importers
                 return "";
             }
 
-            // ToString(format) uses the current culture, so the decimal separator here can differ
-            // from the other invariant-culture columns.
-            return ((float)value).ToString(format);
+            return ((float)value).ToString(format, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -220,7 +218,7 @@ namespace Meteonorm.Models.Importers
 
                 foreach (var row in data.ConvertToHolderList())
                 {
-                    string gh = row.Gh.ToString(), dh = row.Dh.ToString();
+                    string gh = row.Gh?.ToString(CultureInfo.InvariantCulture), dh = row.Dh?.ToString(CultureInfo.InvariantCulture);
 
                     if (radiationsDecimals != null)
                     {
