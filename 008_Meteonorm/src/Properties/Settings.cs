@@ -123,7 +123,7 @@ namespace Meteonorm.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("0")]
+        [DefaultSettingValue("1")]
         public int outputFormatID
         {
             get => (int) this[nameof(outputFormatID)];

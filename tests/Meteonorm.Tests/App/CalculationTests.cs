@@ -20,7 +20,12 @@ namespace Meteonorm.Tests.App
             var aeronet = AeronetImporter.ImportStationsFromTextFile(Directories.DataFile("tl_aeronet_mean_v7.txt"));
             var berlin = new LocationCity { id = "1524", name = "Berlin", Coordinates = new Coordinates(52.52, 13.40, 34), timezone = 1, situation = LocationSituations.City };
 
-            Dlllayer.Calculate(berlin, new DataSettings(), false, parameters, aeronet);
+            // the output format a first start restores (MainWindow): the setting's default, a format the formats file lists
+            var settings = new DataSettings();
+            settings.SetOutputFormatByID(Properties.Settings.Default.outputFormatID);
+            Assert.Contains(SystemFormatsImporter.ImportSystemFormatsFromXML(Directories.Resource(@"Settings\Formats.xml"), out _), f => f.ID == settings.GetOutputFormatID());
+
+            Dlllayer.Calculate(berlin, settings, false, parameters, aeronet);
 
             var result = berlin.CalculationResult;
             Assert.Equal(12, result.GhMonthly.Length);
