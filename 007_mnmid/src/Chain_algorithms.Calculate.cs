@@ -6,17 +6,20 @@ namespace mn_mid;
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using mnd_70;
 
 public sealed partial class Chain_algorithms
 {
 	/// <summary>
-	/// Parameters of the user-defined format by number (ParamX): 1 Gh, 2 Dh, 3 Bn, 4 Gk, 5 Dk,
-	/// 6 Ta, 7 Td, 8 RH, 9 FF, 10 DD, 11 p, 12 N, 13 Lin, 14 Lup, 15 G0 (radiation W/m², °C, %,
-	/// m/s, °, hPa, octas); 16 month, 17 day, 18 hour, 19 day of year.
+	/// Parameters of the user-defined format by their row in the .muf file (mufindex of
+	/// OutputParameters.xml; ParamX[row] is the parameter's column, 0 for none): 1 month, 2 day,
+	/// 3 day of year, 4 hour, 6 Gh, 7 Dh, 8 Bn, 9 Gk, 10 Dk, 13 G0, 16 Lin, 17 Lup (W/m²), 24 Ta,
+	/// 25 Td (°C, or °F with TempIndex 2), 30 RH (%), 33 FF (m/s), 34 DD (°), 35 p (hPa), 39 N
+	/// (octas). The rows without a name have no hourly values here and are left out.
 	/// </summary>
-	public static readonly string[] UserParameterNames = { "", "Gh", "Dh", "Bn", "Gk", "Dk", "Ta", "Td", "RH", "FF", "DD", "p", "N", "Lin", "Lup", "G0", "m", "dm", "h", "dy" };
+	public static readonly string[] UserParameterNames = { "", "m", "dm", "dy", "h", "", "Gh", "Dh", "Bn", "Gk", "Dk", "", "", "G0", "", "", "Lin", "Lup", "", "", "", "", "", "", "Ta", "Td", "", "", "", "", "RH", "", "", "FF", "DD", "p", "", "", "", "N" };
 
 	/// <summary>Tilt to 0..90°, azimuth to -180..180°.</summary>
 	private static void check_orientation()
@@ -49,7 +52,8 @@ public sealed partial class Chain_algorithms
 		var separator = string.IsNullOrEmpty(globaldefinitions.Trennz) ? "\t" : globaldefinitions.Trennz;
 		var year = globaldefinitions.yearx > 0 ? globaldefinitions.yearx : 2005;
 		var days = DateTime.IsLeapYear(year) ? 366 : 365;
-		var columns = Array.FindAll(globaldefinitions.ParamX, p => p > 0 && p < UserParameterNames.Length);
+		var columns = Enumerable.Range(0, UserParameterNames.Length).Where(p => globaldefinitions.ParamX[p] > 0 && UserParameterNames[p] != "")
+			.OrderBy(p => globaldefinitions.ParamX[p]).ToArray();
 		userTable = new float[days * 24, columns.Length];
 		using (var writer = new StreamWriter(globaldefinitions.hoursavename, false, Encoding.UTF8))
 		{
@@ -67,7 +71,7 @@ public sealed partial class Chain_algorithms
 				{
 					var value = userTable[d * 24 + h, c] = UserValue(columns[c], year, d, h);
 					if (c > 0) line.Append(separator);
-					line.Append(value.ToString(columns[c] >= 16 ? "0" : "0.0", CultureInfo.InvariantCulture));
+					line.Append(value.ToString(columns[c] <= 4 ? "0" : "0.0", CultureInfo.InvariantCulture));
 				}
 				writer.WriteLine(line.ToString());
 			}
@@ -78,26 +82,32 @@ public sealed partial class Chain_algorithms
 	{
 		switch (parameter)
 		{
-			case 1: return globaldefinitions.Gh[d, h];
-			case 2: return globaldefinitions.dh[d, h];
-			case 3: return globaldefinitions.Bm[d, h];
-			case 4: return globaldefinitions.Gkh[d, h];
-			case 5: return globaldefinitions.Dkh[d, h];
-			case 6: return globaldefinitions.ta[d, h];
-			case 7: return globaldefinitions.td[d, h];
-			case 8: return globaldefinitions.rh[d, h];
-			case 9: return globaldefinitions.ff[d, h];
-			case 10: return globaldefinitions.dd[d, h];
-			case 11: return globaldefinitions.prs[d, h];
-			case 12: return globaldefinitions.bew[d, h];
-			case 13: return globaldefinitions.ird[d, h];
-			case 14: return globaldefinitions.iru[d, h];
-			case 15: return globaldefinitions.g0h[d, h];
-			case 16: return new DateTime(year, 1, 1).AddDays(d).Month;
-			case 17: return new DateTime(year, 1, 1).AddDays(d).Day;
-			case 18: return h + 1;
-			default: return d + 1;
+			case 1: return new DateTime(year, 1, 1).AddDays(d).Month;
+			case 2: return new DateTime(year, 1, 1).AddDays(d).Day;
+			case 3: return d + 1;
+			case 4: return h + 1;
+			case 6: return globaldefinitions.Gh[d, h];
+			case 7: return globaldefinitions.dh[d, h];
+			case 8: return globaldefinitions.Bm[d, h];
+			case 9: return globaldefinitions.Gkh[d, h];
+			case 10: return globaldefinitions.Dkh[d, h];
+			case 13: return globaldefinitions.g0h[d, h];
+			case 16: return globaldefinitions.ird[d, h];
+			case 17: return globaldefinitions.iru[d, h];
+			case 24: return Temperature(globaldefinitions.ta[d, h]);
+			case 25: return Temperature(globaldefinitions.td[d, h]);
+			case 30: return globaldefinitions.rh[d, h];
+			case 33: return globaldefinitions.ff[d, h];
+			case 34: return globaldefinitions.dd[d, h];
+			case 35: return globaldefinitions.prs[d, h];
+			default: return globaldefinitions.bew[d, h];
 		}
+	}
+
+	/// <summary>°C, or °F where the format asks for it (TempIndex 2, "[F]").</summary>
+	private static float Temperature(float celsius)
+	{
+		return globaldefinitions.TempIndex == 2 ? celsius * 9f / 5f + 32f : celsius;
 	}
 }
 

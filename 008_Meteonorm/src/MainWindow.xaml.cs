@@ -1347,7 +1347,7 @@ namespace Meteonorm
             if (openFileDialog.ShowDialog() != true) return;
 
             // Importing the custom format
-            var customOutputformat = CustomFormatsImporter.ImportFormatFileFromDisk(openFileDialog.FileName);
+            var customOutputformat = CustomFormatsImporter.ImportFormatFileFromDisk(openFileDialog.FileName, _myApp.State.CustomFormatsParameters);
             // A null result means the file is not a valid definition; nothing is added.
             if (customOutputformat == null)
             {

@@ -18,8 +18,8 @@ namespace mnd_70
     {
         public const int StandardFormat = 1, PvsystFormat = 2, Tmy2Format = 3, Tmy3Format = 4, UserFormat = 5;
 
-        /// <summary>Month, day, hour, Gh, Dh, Bn, Gk, Ta, Td, RH, FF, DD, p (numbers of Chain_algorithms.UserParameterNames).</summary>
-        public static readonly int[] StandardHourlyColumns = {16, 17, 18, 1, 2, 3, 4, 6, 7, 8, 9, 10, 11};
+        /// <summary>Month, day, hour, Gh, Dh, Bn, Gk, Ta, Td, RH, FF, DD, p (their rows of the user-defined format, Chain_algorithms.UserParameterNames), in column order.</summary>
+        public static readonly int[] StandardHourlyColumns = {1, 2, 4, 6, 7, 8, 9, 24, 25, 30, 33, 34, 35};
 
         public static void PutSettingsIntoGlobaldefinitions(CalculationSettings settings)
         {
@@ -241,7 +241,8 @@ namespace mnd_70
             Array.Clear(globaldefinitions.ParamX, 0, globaldefinitions.ParamX.Length);
             if (settings.OutputFormat == StandardFormat && hourly)
             {
-                StandardHourlyColumns.CopyTo(globaldefinitions.ParamX, 0);
+                for (var c = 0; c < StandardHourlyColumns.Length; c++)
+                    globaldefinitions.ParamX[StandardHourlyColumns[c]] = c + 1;
                 globaldefinitions.Trennz = "\t";
                 globaldefinitions.chkKopfzeilen = 1;
             }

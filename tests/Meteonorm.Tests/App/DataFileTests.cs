@@ -49,7 +49,7 @@ namespace Meteonorm.Tests.App
         [Fact]
         public void CustomFormat_WrittenAsMufAndReadBack()
         {
-            UserFolder.Prepare();
+            var folder = UserFolder.Prepare();
             var all = CustomFormatsImporter.ReadParametersFromDisk(Directories.Resource(@"Settings\OutputParameters.xml"));
             var format = new CustomOutputformat { Name = "MyFormat", Hyphen = Hyphen.semicolon, UnitTemperature = UnitTemperature.farenheit, UnitMonthlyValues = UnitMonthlyValues.kWhm2monthly };
             format.Initialize(CustomFormatsImporter.ReturnInitialParametersInOrder(all).Concat(new[] { all.Single(p => p.Abbreviation == "RH") }));
@@ -64,6 +64,13 @@ namespace Meteonorm.Tests.App
             read.Load(all);
             Assert.Equal(format.MyParameters.Select(p => p.Abbreviation), read.MyParameters.Select(p => p.Abbreviation));
             Assert.Equal((Hyphen.semicolon, UnitTemperature.farenheit, "MyFormat"), (read.Hyphen, read.UnitTemperature, read.Name));
+
+            // imported from elsewhere: a format file is taken, a file that is no custom format refused (the window shows its message)
+            var elsewhere = Path.Combine(folder, "theirs.muf");
+            File.Copy(read.Filename, elsewhere);
+            Assert.Equal(format.MyParameters, CustomFormatsImporter.ImportFormatFileFromDisk(elsewhere, all).MyParameters);
+            File.WriteAllText(elsewhere, "name;latitude;longitude\nHut;46.1;7.9\n");
+            Assert.Null(CustomFormatsImporter.ImportFormatFileFromDisk(elsewhere, all));
 
             File.WriteAllText(read.Filename, "1\n2,3\n");
             Assert.Throws<Exception>(() => read.Load(all));

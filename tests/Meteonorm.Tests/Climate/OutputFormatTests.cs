@@ -1,6 +1,9 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using DllAccess;
+using Meteonorm.Models;
+using Meteonorm.Models.Importers;
 using mnd_70;
 using Xunit;
 
@@ -64,20 +67,23 @@ namespace Meteonorm.Tests.Climate
         [Fact]
         public void UserDefinedFormatFollowsItsFile()
         {
-            // 45 parameter rows (month, day, hour, Gh, Ta, then none), then separator, units and header flag
-            var format = Path.Combine(Root, "user", "mine.muf");
-            File.WriteAllLines(format, new[] {"16", "17", "18", "1", "6"}.Concat(Enumerable.Repeat("0", 40))
-                .Concat(new[] {"1,;,0,[hPa],0,[W/m2],0,[W/m2],0,[C],0,[m/s],1"}));
+            // the .muf file as the program writes it: one row per parameter (its mufindex) holding its column, then separator, units and header flag
+            var all = CustomFormatsImporter.ReadParametersFromDisk(Directories.Resource(@"Settings\OutputParameters.xml"));
+            var format = new CustomOutputformat { Filename = Path.Combine(Root, "user", "mine.muf"), Hyphen = Hyphen.semicolon, UnitTemperature = UnitTemperature.farenheit, Headers = Headers.withHeaders };
+            format.Initialize(new[] {"m", "dm", "h", "G_Gh", "G_Dh", "FF", "RH", "p", "Ta"}.Select(a => all.Single(p => p.Abbreviation == a)));
+            format.Save(all);
             var settings = Bern(LegacyAccess.UserFormat, OutputDataTimeFormatCodes.Hour);
-            settings.CustomOutputFormatFile = format;
+            settings.CustomOutputFormatFile = format.Filename;
             var result = DLLAccess.Calculate(settings);
             result.CalculationSettings.OutputFileName = Path.Combine(Root, "out", "bern-user.txt");
             DLLAccess.Output(result);
 
             var lines = File.ReadAllLines(result.CalculationSettings.OutputFileName);
-            Assert.Equal(new[] {"Bern", "m;dm;h;Gh;Ta"}, lines.Take(2));
+            Assert.Equal(new[] {"Bern", "m;dm;h;Gh;Dh;FF;RH;p;Ta"}, lines.Take(2));
             Assert.Equal(2 + 8760, lines.Length);
-            Assert.Equal("1;1;1;0.0", string.Join(";", lines[2].Split(';').Take(4)));
+            Assert.Equal("1;1;1;0.0;0.0", string.Join(";", lines[2].Split(';').Take(5)));
+            // the temperature in °F
+            Assert.Equal((result.TaHourly[0, 0] * 9f / 5f + 32f).ToString("0.0", CultureInfo.InvariantCulture), lines[2].Split(';')[8]);
 
             // a format without a writer for the time step is refused
             result.CalculationSettings.OutputFormat = LegacyAccess.Tmy3Format;

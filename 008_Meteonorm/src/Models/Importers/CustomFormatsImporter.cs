@@ -77,9 +77,9 @@ namespace Meteonorm.Models.Importers
 
         /// <summary>
         /// Files from outside the formats directory are copied in, so the format keeps working if
-        /// the source is moved; returns null on any failure.
+        /// the source is moved; returns null on any failure, and for a file that is no custom format.
         /// </summary>
-        public static CustomOutputformat ImportFormatFileFromDisk(string filename)
+        public static CustomOutputformat ImportFormatFileFromDisk(string filename, ObservableCollection<OutputformatParameter> allParameters)
         {
             var newFormat = new CustomOutputformat()
             {
@@ -89,6 +89,7 @@ namespace Meteonorm.Models.Importers
 
             try
             {
+                newFormat.Load(allParameters);
                 // This is a plain string comparison, so a path that differs only in case or a
                 // trailing separator still counts as outside and gets copied.
                 if (Path.GetDirectoryName(newFormat.Filename) != Directories.CustomFormatsDirectory)
