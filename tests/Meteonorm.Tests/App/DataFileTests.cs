@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Meteonorm.Models;
 using Meteonorm.Models.Importers;
 using Meteonorm.Windows;
@@ -23,9 +25,22 @@ namespace Meteonorm.Tests.App
             // Magnus formula: 20 °C at 50 % gives a dew point of 9.3 °C
             Assert.Equal(9.26, data.GetValue(ImportedDataHeaders.td, 7).Value, 2);
 
+            // a German user's values are stored and exported as they are read back: with a dot
             var saved = Path.Combine(folder, "saved.csv");
-            MonthlyDataImporter.SaveDataToFile(data, saved);
-            Assert.Equal(data.GetValues(ImportedDataHeaders.gh), MonthlyDataImporter.ImportDataFromFile(saved).GetValues(ImportedDataHeaders.gh));
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                data.SetValue(ImportedDataHeaders.gh, 1, 40.32258f);
+                MonthlyDataImporter.SaveDataToFile(data, saved);
+                Assert.Equal(data.GetValues(ImportedDataHeaders.gh), MonthlyDataImporter.ImportDataFromFile(saved).GetValues(ImportedDataHeaders.gh));
+                MonthlyDataImporter.SaveDataToFile(data, saved, 2);
+                Assert.Equal(40.32f, MonthlyDataImporter.ImportDataFromFile(saved).GetValue(ImportedDataHeaders.gh, 1));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             File.WriteAllLines(csv, new[] { "month;Gh", "13;5" });
             Assert.Throws<Exception>(() => MonthlyDataImporter.ImportDataFromFile(csv));
@@ -34,7 +49,7 @@ namespace Meteonorm.Tests.App
         [Fact]
         public void CustomFormat_WrittenAsMufAndReadBack()
         {
-            UserFolder.Prepare();
+            var folder = UserFolder.Prepare();
             var all = CustomFormatsImporter.ReadParametersFromDisk(Directories.Resource(@"Settings\OutputParameters.xml"));
             var format = new CustomOutputformat { Name = "MyFormat", Hyphen = Hyphen.semicolon, UnitTemperature = UnitTemperature.farenheit, UnitMonthlyValues = UnitMonthlyValues.kWhm2monthly };
             format.Initialize(CustomFormatsImporter.ReturnInitialParametersInOrder(all).Concat(new[] { all.Single(p => p.Abbreviation == "RH") }));
@@ -49,6 +64,13 @@ namespace Meteonorm.Tests.App
             read.Load(all);
             Assert.Equal(format.MyParameters.Select(p => p.Abbreviation), read.MyParameters.Select(p => p.Abbreviation));
             Assert.Equal((Hyphen.semicolon, UnitTemperature.farenheit, "MyFormat"), (read.Hyphen, read.UnitTemperature, read.Name));
+
+            // imported from elsewhere: a format file is taken, a file that is no custom format refused (the window shows its message)
+            var elsewhere = Path.Combine(folder, "theirs.muf");
+            File.Copy(read.Filename, elsewhere);
+            Assert.Equal(format.MyParameters, CustomFormatsImporter.ImportFormatFileFromDisk(elsewhere, all).MyParameters);
+            File.WriteAllText(elsewhere, "name;latitude;longitude\nHut;46.1;7.9\n");
+            Assert.Null(CustomFormatsImporter.ImportFormatFileFromDisk(elsewhere, all));
 
             File.WriteAllText(read.Filename, "1\n2,3\n");
             Assert.Throws<Exception>(() => read.Load(all));
