@@ -41,22 +41,23 @@ namespace DORLATRA.Shared.Geo
         }
 
         /// <summary>
-        /// One point per AzimuthStep degrees, azimuth 0 = north, clockwise, elevation in degrees,
-        /// never below minElevation.
+        /// One point per AzimuthStep degrees, azimuth as the program's horizon editor draws it
+        /// (-180..180, 0 = south, west positive), elevation in degrees, never below minElevation.
         /// </summary>
         public List<HorizonLinePoint> CalculateHorizonLine(Coords coords, double altitude, double minElevation)
         {
             var result = new List<HorizonLinePoint>();
             var cache = new Dictionary<long, double>();
             var latRad = coords.Latitude * Math.PI / 180;
-            for (int azimuth = 0; azimuth < 360; azimuth += AzimuthStep)
+            for (int azimuth = -180; azimuth < 180; azimuth += AzimuthStep)
             {
                 var maxElevation = minElevation;
                 var az = azimuth * Math.PI / 180;
                 for (double distance = 90; distance <= MaxDistance && (_terrain != null || _tiles != null); distance *= 1.05)
                 {
-                    var lat = coords.Latitude + distance * Math.Cos(az) / EarthRadius * 180 / Math.PI;
-                    var lon = coords.Longitude + distance * Math.Sin(az) / (EarthRadius * Math.Cos(latRad)) * 180 / Math.PI;
+                    // south is cos(az), west is sin(az)
+                    var lat = coords.Latitude - distance * Math.Cos(az) / EarthRadius * 180 / Math.PI;
+                    var lon = coords.Longitude - distance * Math.Sin(az) / (EarthRadius * Math.Cos(latRad)) * 180 / Math.PI;
                     var height = Altitude(lat, lon, cache);
                     if (height <= -500)
                         continue;

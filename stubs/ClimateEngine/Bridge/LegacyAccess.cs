@@ -8,8 +8,14 @@
 //   since no hourly Standard writer is in the tree), 2 PVsyst (monthly, hourly), 3 TMY2 (monthly, hourly),
 //   4 TMY3 (monthly), 5 user-defined (hourly, from the .muf file).
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using ClimateModel;
 using DllAccess;
+using DllAccess.Calculations.Helpers;
 using mn7_output;
 
 namespace mnd_70
@@ -44,21 +50,93 @@ namespace mnd_70
             globaldefinitions.MeasurementPeriodGlobalRadiation = settings.MeasurementPeriodGlobalRadiation ?? "";
             globaldefinitions.MeasurementPeriodTemperature = settings.MeasurementPeriodTemperature ?? "";
             globaldefinitions.SHF = globaldefinitions.SHHF = settings.HorizonType != HorizonType.None;
+            ReadHorizon(settings);
+            globaldefinitions.RandomSeed = (short) settings.RandomSeed;
+            globaldefinitions.lage = (short) settings.Situation;
 
-            var imported = settings.MonthlyImportedData;
+            // measured values only when the user chose them (the program's own data otherwise)
+            var useImport = settings.DataSource != DataSource.Meteonorm;
+            var imported = useImport ? settings.MonthlyImportedData : null;
             globaldefinitions.yearx = imported != null && imported.Year > 0 ? imported.Year
                 : settings.HourlyImportYear > 0 ? settings.HourlyImportYear : 2005;
             globaldefinitions.imp_gh = globaldefinitions.imp_ta = false;
             for (var m = 0; m < 12; m++)
             {
-                var gh = imported?.GlobalRadiation != null && imported.GlobalRadiation.Length > m ? imported.GlobalRadiation[m] : null;
-                var ta = imported?.Temperature != null && imported.Temperature.Length > m ? imported.Temperature[m] : null;
+                var gh = Month(imported?.GlobalRadiation, m);
+                var ta = Month(imported?.Temperature, m);
                 globaldefinitions.gh_import[m] = gh ?? -999f;
                 globaldefinitions.ta_import[m] = ta ?? -999f;
+                globaldefinitions.td_import[m] = Month(imported?.DewpointTemperature, m) ?? -999f;
+                globaldefinitions.ff_import[m] = Month(imported?.Windspeed, m) ?? -999f;
+                globaldefinitions.dh_import[m] = Month(imported?.DiffuseRadiationHorizontal, m) ?? -999f;
                 globaldefinitions.imp_gh |= gh.HasValue;
                 globaldefinitions.imp_ta |= ta.HasValue;
-                // user turbidity where given, else the engine's own
-                globaldefinitions.tli[m] = settings.TurbidityType == TurbidityType.Custom && settings.Turbidity != null && settings.Turbidity.Length > m ? settings.Turbidity[m] : 0f;
+                // the turbidity handed in (calculated, nearest AERONET site or the user's), else the engine's own
+                globaldefinitions.tli[m] = settings.Turbidity != null && settings.Turbidity.Length > m && settings.Turbidity[m] > 0 ? settings.Turbidity[m] : 0f;
+            }
+            ReadHourlyImport(useImport ? settings.HourlyImportFilename : null, settings.HourlyImportMonth);
+        }
+
+        private static float? Month(float?[] values, int month) => values != null && values.Length > month ? values[month] : null;
+
+        /// <summary>
+        /// The horizon handed in (HorizonFile: "auto" for the terrain's horizon, else a file of
+        /// "azimuth elevation" lines as the horizon editor saves them, "-999" for none) as the
+        /// elevation at each whole degree of azimuth, straight between the given points.
+        /// </summary>
+        private static void ReadHorizon(CalculationSettings settings)
+        {
+            Array.Clear(globaldefinitions.horizon, 0, globaldefinitions.horizon.Length);
+            var points = new List<HorizonPoint>();
+            if (settings.HorizonType == HorizonType.Automatic)
+                points = Utilities.GetHorizon(globaldefinitions.latitude, globaldefinitions.longitude, globaldefinitions.altitude, globaldefinitions.datadir, 0);
+            else if (settings.HorizonType == HorizonType.Custom && File.Exists(settings.HorizonFile))
+                foreach (var line in File.ReadAllLines(settings.HorizonFile))
+                {
+                    var parts = Regex.Split(line.Trim(), @"[ ]+|\t|,|;");
+                    if (parts.Length == 2 && double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var x) && double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var y))
+                        points.Add(new HorizonPoint(x, y));
+                }
+            if (points.Count == 0)
+                return;
+            points = points.OrderBy(p => p.X).ToList();
+            HorizonPoint first = points[0], last = points[points.Count - 1];
+            for (var i = 0; i < 360; i++)
+            {
+                var azimuth = i - 180.0;
+                var before = points.LastOrDefault(p => p.X <= azimuth);
+                var after = points.FirstOrDefault(p => p.X >= azimuth);
+                double x0 = before?.X ?? last.X - 360, y0 = before?.Y ?? last.Y, x1 = after?.X ?? first.X + 360, y1 = after?.Y ?? first.Y;
+                globaldefinitions.horizon[i] = (float) (x1 > x0 ? y0 + (y1 - y0) * (azimuth - x0) / (x1 - x0) : y0);
+            }
+        }
+
+        /// <summary>
+        /// The hourly import file (as 008 stores it: a line of key=value pairs, a line of column
+        /// names, then one line per hour from the first hour of the import month): its columns
+        /// "Gh" (W/m²) and "Ta" (°C), separated by tabs or semicolons, replace the generated hours.
+        /// </summary>
+        private static void ReadHourlyImport(string file, int month)
+        {
+            globaldefinitions.imp_hourly = !string.IsNullOrEmpty(file) && File.Exists(file);
+            for (var d = 0; d < 366; d++)
+            for (var h = 0; h < 24; h++)
+                globaldefinitions.gh_hourly_import[d, h] = globaldefinitions.ta_hourly_import[d, h] = -999f;
+            if (!globaldefinitions.imp_hourly)
+                return;
+            var lines = File.ReadAllLines(file);
+            var names = lines.Length > 1 ? lines[1].Split('\t', ';').Select(n => n.Trim().ToLowerInvariant()).ToList() : new List<string>();
+            int gh = names.IndexOf("gh"), ta = names.IndexOf("ta");
+            var hours = (DateTime.IsLeapYear(globaldefinitions.yearx) ? 366 : 365) * 24;
+            var start = (new DateTime(globaldefinitions.yearx, Math.Max(1, month), 1).DayOfYear - 1) * 24;
+            for (var i = 2; i < lines.Length && i - 2 < hours; i++)
+            {
+                var values = lines[i].Split('\t', ';');
+                var hour = (start + i - 2) % hours;
+                if (gh >= 0 && gh < values.Length && float.TryParse(values[gh], NumberStyles.Float, CultureInfo.InvariantCulture, out var g))
+                    globaldefinitions.gh_hourly_import[hour / 24, hour % 24] = g;
+                if (ta >= 0 && ta < values.Length && float.TryParse(values[ta], NumberStyles.Float, CultureInfo.InvariantCulture, out var t))
+                    globaldefinitions.ta_hourly_import[hour / 24, hour % 24] = t;
             }
         }
 
@@ -76,6 +154,8 @@ namespace mnd_70
             result.CalculatedInclination = globaldefinitions.FlNeigDeg;
             result.CalculatedAzimuth = globaldefinitions.FlAziDeg;
             result.GhImp = globaldefinitions.imp_gh;
+            result.GlobalRadiationDataSource = globaldefinitions.imp_gh || globaldefinitions.imp_hourly ? DataSource.ImportedData : DataSource.Meteonorm;
+            result.TemperatureDataSource = globaldefinitions.imp_ta || globaldefinitions.imp_hourly ? DataSource.ImportedData : DataSource.Meteonorm;
             result.skuerzel = globaldefinitions.SKuerzel;
 
             result.GhMonthly = Months(globaldefinitions.ghi);
@@ -85,7 +165,7 @@ namespace mnd_70
             result.BnMonthly = Months(globaldefinitions.BmMonth);
             result.BnHorMonthly = Months(globaldefinitions.BmhMonth);
             result.GkMonthly = Months(globaldefinitions.gkmonth);
-            result.GKHorMonthly = Months(globaldefinitions.gkmonth);
+            result.GKHorMonthly = Months(globaldefinitions.gkhmonth);
             result.DkMonthly = Months(globaldefinitions.DkMonth);
             result.DkHorMonthly = Months(globaldefinitions.DkMonth);
             result.TaMonthly = Months(globaldefinitions.tti);
@@ -119,13 +199,13 @@ namespace mnd_70
             result.G0hYearly = globaldefinitions.g0month[12];
 
             result.GhHourly = Hours(globaldefinitions.Gh, days);
-            result.GhHorHourly = Hours(globaldefinitions.Gh, days);
+            result.GhHorHourly = Hours(globaldefinitions.ghhor, days);
             result.DhHourly = Hours(globaldefinitions.dh, days);
             result.DhHorHourly = Hours(globaldefinitions.dh, days);
             result.BnHourly = Hours(globaldefinitions.Bm, days);
             result.BnHorHourly = Hours(globaldefinitions.BMh, days);
             result.GkHourly = Hours(globaldefinitions.Gkh, days);
-            result.GkHorHourly = Hours(globaldefinitions.Gkh, days);
+            result.GkHorHourly = Hours(globaldefinitions.gkhor, days);
             result.DkHourly = Hours(globaldefinitions.Dkh, days);
             result.DkHorHourly = Hours(globaldefinitions.Dkh, days);
             result.G0Hourly = Hours(globaldefinitions.g0h, days);
@@ -144,9 +224,8 @@ namespace mnd_70
 
             result.GhDaily = Days(globaldefinitions.ghd, days);
             result.TaDaily = Days(globaldefinitions.tad, days);
-            result.SAUDaily = new float[2, days];
-            Array.Copy(globaldefinitions.sau, 0, result.SAUDaily, 0, days);
-            Array.Copy(globaldefinitions.sau, 366, result.SAUDaily, days, days);
+            // all 366 slots: 008 (SunriseSunset) counts the last slot as a day only where it holds a time
+            result.SAUDaily = (float[,]) globaldefinitions.sau.Clone();
 
             if (result.CalculationSettings?.OutputDataTime >= OutputDataTimeFormatCodes.FifteenMinutes)
                 MinuteValues(result, days);

@@ -1,8 +1,10 @@
 // Stand-in for the calculation chain of the climate engine (the generation of monthly, daily,
 // hourly and minute values that LegacyAccess.StartCalculation starts). Plain textbook methods:
 // Kasten clear-sky radiation with the Linke turbidity, monthly means spread into hourly values in
-// proportion to the clear-sky radiation, Erbs' diffuse fraction, the isotropic sky on the tilted
-// plane, a daily cosine for the temperature around its monthly mean, Magnus' dew point.
+// proportion to the clear-sky radiation (each day's share drawn with the random seed), Erbs'
+// diffuse fraction, the isotropic sky on the tilted plane, the beam blocked below the horizon for
+// the values with horizon, a daily cosine for the temperature around its monthly mean, the dew point
+// at the daily minimum and Magnus' relative humidity, wind from the latitude belt and roughness.
 using System;
 
 namespace ClimateModel
@@ -19,17 +21,27 @@ namespace ClimateModel
             var days = leap ? 366 : 365;
             globaldefinitions.ndays = (short) days;
             double lat = globaldefinitions.latitude, lon = globaldefinitions.longitude, alt = globaldefinitions.altitude, tz = globaldefinitions.IZZone;
+            // the plane's azimuth in the sun's convention (0 = south, west positive)
             double tilt = globaldefinitions.FlNeigDeg * Math.PI / 180, planeAzimuth = globaldefinitions.FlAziDeg * Math.PI / 180;
             var albedo = globaldefinitions.Fix_Albedo > -999f ? globaldefinitions.Fix_Albedo : 0.2f;
             FillCalendar(leap);
+            Array.Clear(globaldefinitions.sau, 0, globaldefinitions.sau.Length);
 
             var monthOfDay = new int[days];
             for (var d = 0; d < days; d++)
                 monthOfDay[d] = new DateTime(year, 1, 1).AddDays(d).Month - 1;
 
+            // day-to-day weather: each day's share of its clear-sky radiation varies by a random
+            // factor 0.6..1.4 drawn with the random seed (the month keeps its mean)
+            var random = new Random(globaldefinitions.RandomSeed);
+            var dayFactor = new double[days];
+            for (var d = 0; d < days; d++)
+                dayFactor[d] = 0.6 + 0.8 * random.NextDouble();
+
             // clear-sky radiation of every hour (sun at mid-hour) and its monthly mean
             var clearSky = new double[days, 24];
             var clearSkyMonth = new double[12];
+            var weightedClearSkyMonth = new double[12];
             var hoursOfMonth = new int[12];
             for (var m = 0; m < 12; m++)
                 if (globaldefinitions.tli[m] <= 0)
@@ -43,6 +55,7 @@ namespace ClimateModel
                 globaldefinitions.g0h[d, h] = (float) Math.Max(0, Sonne.I0(d) * Math.Sin(elevation));
                 clearSky[d, h] = Turbidity.ClearSkyGlobal(d, elevation, alt, globaldefinitions.tli[monthOfDay[d]]);
                 clearSkyMonth[monthOfDay[d]] += clearSky[d, h];
+                weightedClearSkyMonth[monthOfDay[d]] += clearSky[d, h] * dayFactor[d];
                 hoursOfMonth[monthOfDay[d]]++;
             }
 
@@ -51,8 +64,41 @@ namespace ClimateModel
             for (var m = 0; m < 12; m++)
             {
                 clearSkyMonth[m] /= hoursOfMonth[m];
+                weightedClearSkyMonth[m] /= hoursOfMonth[m];
                 monthlyGh[m] = globaldefinitions.gh_import[m] > -999f ? globaldefinitions.gh_import[m] : DefaultClearness * clearSkyMonth[m];
                 monthlyTa[m] = globaldefinitions.ta_import[m] > -999f ? globaldefinitions.ta_import[m] : ClimatologicalTemperature(lat, alt, m);
+            }
+
+            // global radiation and temperature of every hour (measured hours where imported), and
+            // Erbs' diffuse part, scaled to the measured monthly diffuse where one is given
+            var dailyAmplitude = new double[days];
+            var diffuseMonth = new double[12];
+            for (var d = 0; d < days; d++)
+            {
+                var m = monthOfDay[d];
+                var share = weightedClearSkyMonth[m] > 0 ? monthlyGh[m] / weightedClearSkyMonth[m] * dayFactor[d] : 0;
+                dailyAmplitude[d] = 4.0 + 6.0 * Math.Min(1, share); // K, larger on clear days
+                for (var h = 0; h < 24; h++)
+                {
+                    var gh = clearSky[d, h] * share;
+                    var ta = monthlyTa[m] + dailyAmplitude[d] / 2 * Math.Cos(2 * Math.PI * (h + 0.5 - 15) / 24);
+                    if (globaldefinitions.imp_hourly && globaldefinitions.gh_hourly_import[d, h] > -999f)
+                        gh = globaldefinitions.gh_hourly_import[d, h];
+                    if (globaldefinitions.imp_hourly && globaldefinitions.ta_hourly_import[d, h] > -999f)
+                        ta = globaldefinitions.ta_hourly_import[d, h];
+                    var g0 = globaldefinitions.g0h[d, h];
+                    globaldefinitions.Gh[d, h] = (float) gh;
+                    globaldefinitions.ta[d, h] = (float) ta;
+                    globaldefinitions.dh[d, h] = (float) (gh > 0 ? gh * ErbsDiffuseFraction(g0 > 0 ? gh / g0 : 1) : 0);
+                    diffuseMonth[m] += globaldefinitions.dh[d, h] / hoursOfMonth[m];
+                }
+            }
+            for (var d = 0; d < days; d++)
+            for (var h = 0; h < 24; h++)
+            {
+                var m = monthOfDay[d];
+                if (globaldefinitions.dh_import[m] > -999f && diffuseMonth[m] > 0)
+                    globaldefinitions.dh[d, h] = Math.Min(globaldefinitions.Gh[d, h], (float) (globaldefinitions.dh[d, h] * globaldefinitions.dh_import[m] / diffuseMonth[m]));
             }
 
             Array.Clear(globaldefinitions.ghd, 0, globaldefinitions.ghd.Length);
@@ -60,39 +106,49 @@ namespace ClimateModel
             for (var d = 0; d < days; d++)
             {
                 var m = monthOfDay[d];
-                var share = clearSkyMonth[m] > 0 ? monthlyGh[m] / clearSkyMonth[m] : 0;
-                var dailyAmplitude = 4.0 + 6.0 * Math.Min(1, share); // K, larger on clear days
+                var share = weightedClearSkyMonth[m] > 0 ? monthlyGh[m] / weightedClearSkyMonth[m] * dayFactor[d] : 0;
+                // dew point: the measured monthly mean, else the day's minimum temperature (FAO 56)
+                var dewPoint = globaldefinitions.td_import[m] > -999f ? globaldefinitions.td_import[m] : monthlyTa[m] - dailyAmplitude[d] / 2;
+                var windMonth = globaldefinitions.ff_import[m] > -999f ? globaldefinitions.ff_import[m] : WindSpeed(lat, alt, globaldefinitions.lage, m);
+                var windFrom = PrevailingWindDirection(lat, Sonne.Declination(d) * 180 / Math.PI);
                 for (var h = 0; h < 24; h++)
                 {
                     var elevation = globaldefinitions.sunelev[d, h];
-                    var gh = clearSky[d, h] * share;
-                    var g0 = globaldefinitions.g0h[d, h];
-                    var diffuse = gh > 0 ? gh * ErbsDiffuseFraction(g0 > 0 ? gh / g0 : 1) : 0;
+                    var azimuth = globaldefinitions.sunazi[d, h];
+                    var gh = globaldefinitions.Gh[d, h];
+                    var diffuse = globaldefinitions.dh[d, h];
                     var beamNormal = gh > 0 && elevation > 0.01 ? (gh - diffuse) / Math.Sin(elevation) : 0;
-                    Sonne.Position(lat, lon, tz, d, h + 0.5, out _, out var azimuth);
                     var cosIncidence = Math.Cos(elevation) * Math.Sin(tilt) * Math.Cos(azimuth - planeAzimuth) + Math.Sin(elevation) * Math.Cos(tilt);
                     var diffuseTilted = diffuse * (1 + Math.Cos(tilt)) / 2;
                     var tilted = beamNormal * Math.Max(0, cosIncidence) + diffuseTilted + gh * albedo * (1 - Math.Cos(tilt)) / 2;
+                    // with the horizon: no beam while the sun is below it
+                    var beamWithHorizon = elevation * 180 / Math.PI < HorizonElevation(azimuth * 180 / Math.PI) ? 0 : beamNormal;
+                    var ghWithHorizon = diffuse + beamWithHorizon * Math.Max(0, Math.Sin(elevation));
+                    var tiltedWithHorizon = beamWithHorizon * Math.Max(0, cosIncidence) + diffuseTilted + ghWithHorizon * albedo * (1 - Math.Cos(tilt)) / 2;
 
-                    var ta = monthlyTa[m] + dailyAmplitude / 2 * Math.Cos(2 * Math.PI * (h + 0.5 - 15) / 24);
-                    const double rh = 70;
-                    var td = DewPoint(ta, rh);
+                    var ta = globaldefinitions.ta[d, h];
+                    var td = Math.Min(ta, dewPoint);
+                    var rh = RelativeHumidity(ta, td);
+                    // wind: stronger in the afternoon, from the prevailing direction turning with the day
+                    var ff = windMonth * (1 + 0.25 * Math.Cos(2 * Math.PI * (h + 0.5 - 14) / 24));
+                    var dd = (windFrom + (lat >= 0 ? 15 : -15) * Math.Cos(2 * Math.PI * (h + 0.5 - 14) / 24) + 360) % 360;
                     var cloudOctas = Math.Max(0, Math.Min(8, 8 * (1 - share) / (1 - 0.3)));
                     var skyEmissivity = 0.787 + 0.764 * Math.Log((td + 273.15) / 273.0); // Berdahl and Fromberg
                     var longwaveIn = (skyEmissivity + (1 - skyEmissivity) * cloudOctas / 8 * 0.8) * 5.670374e-8 * Math.Pow(ta + 273.15, 4);
 
-                    globaldefinitions.Gh[d, h] = (float) gh;
                     globaldefinitions.Gkh[d, h] = (float) tilted;
-                    globaldefinitions.dh[d, h] = (float) diffuse;
                     globaldefinitions.Dkh[d, h] = (float) diffuseTilted;
-                    globaldefinitions.Bm[d, h] = globaldefinitions.BMh[d, h] = (float) beamNormal;
-                    globaldefinitions.ta[d, h] = (float) ta;
+                    globaldefinitions.Bm[d, h] = (float) beamNormal;
+                    globaldefinitions.BMh[d, h] = (float) beamWithHorizon;
+                    globaldefinitions.ghhor[d, h] = (float) ghWithHorizon;
+                    globaldefinitions.gkhor[d, h] = (float) tiltedWithHorizon;
                     globaldefinitions.td[d, h] = (float) td;
                     globaldefinitions.rh[d, h] = (float) rh;
-                    globaldefinitions.ff[d, h] = 3f;
-                    globaldefinitions.dd[d, h] = 180f;
-                    globaldefinitions.FFE[d, h] = 0f;
-                    globaldefinitions.FFN[d, h] = 3f;
+                    globaldefinitions.ff[d, h] = (float) ff;
+                    globaldefinitions.dd[d, h] = (float) dd;
+                    // east and north components of the wind vector (it blows towards dd + 180)
+                    globaldefinitions.FFE[d, h] = (float) (-ff * Math.Sin(dd * Math.PI / 180));
+                    globaldefinitions.FFN[d, h] = (float) (-ff * Math.Cos(dd * Math.PI / 180));
                     globaldefinitions.prs[d, h] = (float) (1013.25 * Math.Exp(-alt / 8434.5));
                     globaldefinitions.bew[d, h] = (float) cloudOctas;
                     globaldefinitions.ird[d, h] = (float) longwaveIn;
@@ -107,14 +163,21 @@ namespace ClimateModel
                 globaldefinitions.aot_daily[d] = Turbidity.aot_scs(globaldefinitions.datadir, m, lat, lon, alt);
                 if (Sonne.SunriseSunset(lat, lon, tz, d, out var sunrise, out var sunset))
                 {
-                    // one o'clock is 1: the hour of the day plus one, as the day table counts
-                    globaldefinitions.sau[0, d] = (float) (sunrise + 1);
-                    globaldefinitions.sau[1, d] = (float) (sunset + 1);
+                    // hours of the day in local standard time (8.5 = 08:30)
+                    globaldefinitions.sau[0, d] = (float) sunrise;
+                    globaldefinitions.sau[1, d] = (float) sunset;
                 }
-                else
-                    globaldefinitions.sau[0, d] = globaldefinitions.sau[1, d] = 0f;
             }
             MonthlyMeans(days, monthOfDay);
+        }
+
+        /// <summary>Elevation (°) of the horizon at the azimuth (°, 0 = south, west positive), between its whole degrees.</summary>
+        public static double HorizonElevation(double azimuth)
+        {
+            var below = (int) Math.Floor(azimuth);
+            var i = ((below + 180) % 360 + 360) % 360;
+            var fraction = azimuth - below;
+            return globaldefinitions.horizon[i] * (1 - fraction) + globaldefinitions.horizon[(i + 1) % 360] * fraction;
         }
 
         /// <summary>Means of the hourly values per month (0..11) and for the year (12).</summary>
@@ -122,10 +185,10 @@ namespace ClimateModel
         {
             var pairs = new (float[,] hourly, float[] monthly)[]
             {
-                (globaldefinitions.Gh, globaldefinitions.ghi), (globaldefinitions.Gh, globaldefinitions.ghhmonth),
+                (globaldefinitions.Gh, globaldefinitions.ghi), (globaldefinitions.ghhor, globaldefinitions.ghhmonth),
                 (globaldefinitions.dh, globaldefinitions.DhMonth), (globaldefinitions.dh, globaldefinitions.dhhmonth),
                 (globaldefinitions.Bm, globaldefinitions.BmMonth), (globaldefinitions.BMh, globaldefinitions.BmhMonth),
-                (globaldefinitions.Gkh, globaldefinitions.gkmonth), (globaldefinitions.Dkh, globaldefinitions.DkMonth),
+                (globaldefinitions.Gkh, globaldefinitions.gkmonth), (globaldefinitions.gkhor, globaldefinitions.gkhmonth), (globaldefinitions.Dkh, globaldefinitions.DkMonth),
                 (globaldefinitions.ta, globaldefinitions.tti), (globaldefinitions.td, globaldefinitions.tdi),
                 (globaldefinitions.rh, globaldefinitions.rhi), (globaldefinitions.ff, globaldefinitions.ffi),
                 (globaldefinitions.dd, globaldefinitions.ddi), (globaldefinitions.prs, globaldefinitions.ppi),
@@ -191,12 +254,38 @@ namespace ClimateModel
             return 0.165;
         }
 
-        /// <summary>Magnus formula: dew point (°C) of the air temperature and relative humidity (%).</summary>
-        public static double DewPoint(double ta, double rh)
+        /// <summary>Magnus formula: relative humidity (%) of the air temperature and dew point (°C).</summary>
+        public static double RelativeHumidity(double ta, double td)
         {
             const double a = 17.62, b = 243.12;
-            var gamma = Math.Log(rh / 100) + a * ta / (b + ta);
-            return b * gamma / (a - gamma);
+            return 100 * Math.Exp(a * td / (b + td) - a * ta / (b + ta));
+        }
+
+        /// <summary>
+        /// Monthly mean wind speed (m/s) 10 m above ground where none is given: the wind above the
+        /// surface layer (60 m), strongest in the westerlies near 50° and in winter, growing with
+        /// altitude, brought down to 10 m by the logarithmic profile over the roughness of the
+        /// situation (LocationSituations: 3 sea, 4 city, 0 open land, others sheltered).
+        /// </summary>
+        public static double WindSpeed(double latitude, double altitude, int situation, int month)
+        {
+            var upper = (4 + 3 * Math.Exp(-Math.Pow((Math.Abs(latitude) - 50) / 15, 2))) * (1 + Math.Max(0, altitude) / 4000);
+            var winter = latitude >= 0 ? 0 : 6;
+            upper *= 1 + 0.2 * Math.Cos(2 * Math.PI * (month - winter) / 12.0);
+            var roughness = situation == 3 ? 0.0002 : situation == 4 ? 1.0 : situation == 0 ? 0.03 : 0.1; // m
+            return upper * Math.Log(10 / roughness) / Math.Log(60 / roughness);
+        }
+
+        /// <summary>
+        /// Direction (°, from north, clockwise, where the wind comes from) of the prevailing wind of
+        /// the latitude belt: trade winds below 30°, westerlies to 60°, polar easterlies beyond; the
+        /// belts follow the sun by half its declination (°).
+        /// </summary>
+        public static double PrevailingWindDirection(double latitude, double declination)
+        {
+            var belt = Math.Abs(latitude - declination / 2);
+            var westerlies = belt >= 30 && belt < 60;
+            return latitude >= 0 ? westerlies ? 225 : 45 : westerlies ? 315 : 135;
         }
 
         /// <summary>

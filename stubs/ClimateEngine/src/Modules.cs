@@ -82,7 +82,7 @@ namespace mnd_70
 
     public class mnd_module2
     {
-        /// <summary>Sun azimuth (fd[0, i]) and elevation (fd[1, i]) in radians for every hour of the year.</summary>
+        /// <summary>Sun azimuth (fd[0, i], 0 = south, west positive) and elevation (fd[1, i]) in radians for every hour of the year.</summary>
         public static mnd_class1.impdata4 get_solar_position(double latitude, double longitude, double altitude, double timezone, double timereference, int year, bool acknowledgeTimeReference)
         {
             return SolarPositions(latitude, longitude, timezone, timereference, year, acknowledgeTimeReference, 1);
@@ -153,10 +153,15 @@ namespace mnd_70
             globaldefinitions.IZZone = tzone;
             globaldefinitions.datadir = datapath;
             globaldefinitions.yearx = 2005;
+            globaldefinitions.lage = lage;
+            globaldefinitions.RandomSeed = randomseedx;
+            globaldefinitions.imp_hourly = false;
+            Array.Clear(globaldefinitions.horizon, 0, globaldefinitions.horizon.Length);
             for (var m = 0; m < 12; m++)
             {
                 globaldefinitions.gh_import[m] = rmax.fd[m, 0];
                 globaldefinitions.ta_import[m] = rmax.fd.GetLength(1) > 1 ? rmax.fd[m, 1] : -999f;
+                globaldefinitions.td_import[m] = globaldefinitions.ff_import[m] = globaldefinitions.dh_import[m] = -999f;
             }
             Generator.Run();
             var result = new mnd_class1.impdata4 {fd = new float[365 * 24, 4]};

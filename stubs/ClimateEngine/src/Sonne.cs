@@ -1,7 +1,8 @@
 // Stand-in for the solar geometry of the climate engine (ClimateModel.Sonne, reached as
 // mnd_70.Sonne): textbook formulas (Spencer 1971 for declination and equation of time, the
 // spherical astronomy relations for elevation and azimuth). Angles in radians unless stated;
-// azimuth 0 = north, clockwise.
+// azimuth as the program draws it (005's horizon editor, 008's horizon windows, the plane's
+// azimuth): 0 = south, west positive, east negative, -180..180 degrees (north = ±180).
 using System;
 
 namespace ClimateModel
@@ -50,12 +51,10 @@ namespace ClimateModel
             var omega = HourAngle(longitude, timezone, dayIndex, hour);
             var sinH = Math.Sin(phi) * Math.Sin(delta) + Math.Cos(phi) * Math.Cos(delta) * Math.Cos(omega);
             elevation = Math.Asin(Math.Max(-1, Math.Min(1, sinH)));
-            // azimuth from north, clockwise: east component and north component of the sun vector
-            var east = -Math.Cos(delta) * Math.Sin(omega);
-            var north = Math.Sin(delta) * Math.Cos(phi) - Math.Cos(delta) * Math.Sin(phi) * Math.Cos(omega);
-            azimuth = Math.Atan2(east, north);
-            if (azimuth < 0)
-                azimuth += 2 * Math.PI;
+            // azimuth from south, west positive: west component and south component of the sun vector
+            var west = Math.Cos(delta) * Math.Sin(omega);
+            var south = Math.Cos(delta) * Math.Sin(phi) * Math.Cos(omega) - Math.Sin(delta) * Math.Cos(phi);
+            azimuth = Math.Atan2(west, south);
         }
 
         /// <summary>
@@ -96,7 +95,7 @@ namespace ClimateModel
 
         /// <summary>
         /// The beam reflected by a plane (azimuth, tilt) lit from the sun (azimuth, elevation), all
-        /// in radians: fd[0] its azimuth and fd[1] its elevation in degrees, fd[2] the cosine of
+        /// in radians: fd[0] its azimuth (-180..180, 0 = south) and fd[1] its elevation in degrees, fd[2] the cosine of
         /// the angle of incidence (not above 0 when the sun is behind the plane).
         /// </summary>
         public static ReflectionResult reflex(double sunAzimuth, double sunElevation, double planeAzimuth, double planeTilt)
@@ -106,8 +105,6 @@ namespace ClimateModel
             var cosIncidence = sx * nx + sy * ny + sz * nz;
             double rx = 2 * cosIncidence * nx - sx, ry = 2 * cosIncidence * ny - sy, rz = 2 * cosIncidence * nz - sz;
             var azimuth = Math.Atan2(rx, ry) * 180 / Math.PI;
-            if (azimuth < 0)
-                azimuth += 360;
             var elevation = Math.Asin(Math.Max(-1, Math.Min(1, rz))) * 180 / Math.PI;
             return new ReflectionResult {fd = new[] {azimuth, elevation, cosIncidence}};
         }

@@ -186,13 +186,29 @@ namespace ClimateModel
         /// <summary>Measured monthly means (W/m², °C) for months 0..11; -999 where none.</summary>
         public static float[] gh_import = Missing(12);
         public static float[] ta_import = Missing(12);
+        /// <summary>Measured monthly dew point (°C), wind speed (m/s) and diffuse radiation (W/m²); -999 where none.</summary>
+        public static float[] td_import = Missing(12);
+        public static float[] ff_import = Missing(12);
+        public static float[] dh_import = Missing(12);
+        /// <summary>Measured hourly global radiation (W/m²) and temperature (°C) [day, hour] of the hourly import; -999 where none.</summary>
+        public static bool imp_hourly;
+        public static float[,] gh_hourly_import = new float[366, 24];
+        public static float[,] ta_hourly_import = new float[366, 24];
+        /// <summary>Situation of the site (number of LocationSituations: 0 open, 3 sea, 4 city, ...).</summary>
+        public static short lage;
+        /// <summary>Elevation (°) of the horizon at each whole degree of azimuth -180..179 (index azimuth + 180; 0 = south, west positive).</summary>
+        public static float[] horizon = new float[360];
+        /// <summary>Values with the horizon: the beam is blocked while the sun is below it (BMh is the beam normal with horizon).</summary>
+        public static float[,] ghhor = new float[366, 24];
+        public static float[,] gkhor = new float[366, 24];
+        public static float[] gkhmonth = new float[14];
         public static short ndays = 365;
         public static float[,] sunelev = new float[366, 24];
         public static float[,] sunazi = new float[366, 24];
         public static float[] g0month = new float[14];
         public static float[] ghd = new float[366];
         public static float[] tad = new float[366];
-        /// <summary>Sunrise [0, day] and sunset [1, day] in hours of the day plus one; 0 without either.</summary>
+        /// <summary>Sunrise [0, day] and sunset [1, day] in hours of the day (local standard time); 0 without either.</summary>
         public static float[,] sau = new float[2, 366];
 
         public static float[] Missing(int length)
