@@ -99,7 +99,7 @@ namespace DllAccess
         public float Inclination { get; set; } //Hdbh.H7
 
         /// <summary>
-        /// Orientation or azimuth of flat plate collector, south 0, west +, east - (as the horizon editor draws it)
+        /// Orientation or azimuth of flat plate collector, east +, west -
         /// </summary>
         public float Azimuth { get; set; } //Hdbh.MORIEN
 

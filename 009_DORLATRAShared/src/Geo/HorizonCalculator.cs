@@ -42,7 +42,7 @@ namespace DORLATRA.Shared.Geo
 
         /// <summary>
         /// One point per AzimuthStep degrees, azimuth as the program's horizon editor draws it
-        /// (-180..180, 0 = south, west positive), elevation in degrees, never below minElevation.
+        /// (-180..180, 0 = south, east positive), elevation in degrees, never below minElevation.
         /// </summary>
         public List<HorizonLinePoint> CalculateHorizonLine(Coords coords, double altitude, double minElevation)
         {
@@ -55,9 +55,9 @@ namespace DORLATRA.Shared.Geo
                 var az = azimuth * Math.PI / 180;
                 for (double distance = 90; distance <= MaxDistance && (_terrain != null || _tiles != null); distance *= 1.05)
                 {
-                    // south is cos(az), west is sin(az)
+                    // south is cos(az), east is sin(az)
                     var lat = coords.Latitude - distance * Math.Cos(az) / EarthRadius * 180 / Math.PI;
-                    var lon = coords.Longitude - distance * Math.Sin(az) / (EarthRadius * Math.Cos(latRad)) * 180 / Math.PI;
+                    var lon = coords.Longitude + distance * Math.Sin(az) / (EarthRadius * Math.Cos(latRad)) * 180 / Math.PI;
                     var height = Altitude(lat, lon, cache);
                     if (height <= -500)
                         continue;

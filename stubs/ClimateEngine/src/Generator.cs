@@ -21,7 +21,7 @@ namespace ClimateModel
             var days = leap ? 366 : 365;
             globaldefinitions.ndays = (short) days;
             double lat = globaldefinitions.latitude, lon = globaldefinitions.longitude, alt = globaldefinitions.altitude, tz = globaldefinitions.IZZone;
-            // the plane's azimuth in the sun's convention (0 = south, west positive)
+            // the plane's azimuth in the sun's convention (0 = south, east positive)
             double tilt = globaldefinitions.FlNeigDeg * Math.PI / 180, planeAzimuth = globaldefinitions.FlAziDeg * Math.PI / 180;
             var albedo = globaldefinitions.Fix_Albedo > -999f ? globaldefinitions.Fix_Albedo : 0.2f;
             FillCalendar(leap);
@@ -171,7 +171,7 @@ namespace ClimateModel
             MonthlyMeans(days, monthOfDay);
         }
 
-        /// <summary>Elevation (°) of the horizon at the azimuth (°, 0 = south, west positive), between its whole degrees.</summary>
+        /// <summary>Elevation (°) of the horizon at the azimuth (°, 0 = south, east positive), between its whole degrees.</summary>
         public static double HorizonElevation(double azimuth)
         {
             var below = (int) Math.Floor(azimuth);

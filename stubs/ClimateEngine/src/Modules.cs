@@ -82,7 +82,7 @@ namespace mnd_70
 
     public class mnd_module2
     {
-        /// <summary>Sun azimuth (fd[0, i], 0 = south, west positive) and elevation (fd[1, i]) in radians for every hour of the year.</summary>
+        /// <summary>Sun azimuth (fd[0, i], 0 = south, east positive) and elevation (fd[1, i]) in radians for every hour of the year.</summary>
         public static mnd_class1.impdata4 get_solar_position(double latitude, double longitude, double altitude, double timezone, double timereference, int year, bool acknowledgeTimeReference)
         {
             return SolarPositions(latitude, longitude, timezone, timereference, year, acknowledgeTimeReference, 1);

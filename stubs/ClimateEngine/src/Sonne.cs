@@ -2,7 +2,7 @@
 // mnd_70.Sonne): textbook formulas (Spencer 1971 for declination and equation of time, the
 // spherical astronomy relations for elevation and azimuth). Angles in radians unless stated;
 // azimuth as the program draws it (005's horizon editor, 008's horizon windows, the plane's
-// azimuth): 0 = south, west positive, east negative, -180..180 degrees (north = ±180).
+// azimuth): 0 = south, east positive, west negative, -180..180 degrees (north = ±180).
 using System;
 
 namespace ClimateModel
@@ -51,10 +51,10 @@ namespace ClimateModel
             var omega = HourAngle(longitude, timezone, dayIndex, hour);
             var sinH = Math.Sin(phi) * Math.Sin(delta) + Math.Cos(phi) * Math.Cos(delta) * Math.Cos(omega);
             elevation = Math.Asin(Math.Max(-1, Math.Min(1, sinH)));
-            // azimuth from south, west positive: west component and south component of the sun vector
-            var west = Math.Cos(delta) * Math.Sin(omega);
+            // azimuth from south, east positive: east component and south component of the sun vector
+            var east = -Math.Cos(delta) * Math.Sin(omega);
             var south = Math.Cos(delta) * Math.Sin(phi) * Math.Cos(omega) - Math.Sin(delta) * Math.Cos(phi);
-            azimuth = Math.Atan2(west, south);
+            azimuth = Math.Atan2(east, south);
         }
 
         /// <summary>

@@ -196,7 +196,7 @@ namespace ClimateModel
         public static float[,] ta_hourly_import = new float[366, 24];
         /// <summary>Situation of the site (number of LocationSituations: 0 open, 3 sea, 4 city, ...).</summary>
         public static short lage;
-        /// <summary>Elevation (°) of the horizon at each whole degree of azimuth -180..179 (index azimuth + 180; 0 = south, west positive).</summary>
+        /// <summary>Elevation (°) of the horizon at each whole degree of azimuth -180..179 (index azimuth + 180; 0 = south, east positive).</summary>
         public static float[] horizon = new float[360];
         /// <summary>Values with the horizon: the beam is blocked while the sun is below it (BMh is the beam normal with horizon).</summary>
         public static float[,] ghhor = new float[366, 24];

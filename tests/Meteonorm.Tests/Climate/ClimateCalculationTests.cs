@@ -95,8 +95,8 @@ namespace Meteonorm.Tests.Climate
 
             var atSunrise = new DateTime(2019, 6, 21).AddHours(sunrise);
             Assert.Equal(0, DLLAccess.GetSunAltitude(46.95, 7.44, 540, atSunrise, 1), 0);
-            // azimuth as the horizon editor draws it: 0 = south, east negative
-            Assert.InRange(DLLAccess.GetSunAzimuth(46.95, 7.44, 540, atSunrise, 1), -135, -120);
+            // azimuth as the program gives it: 0 = south, east positive
+            Assert.InRange(DLLAccess.GetSunAzimuth(46.95, 7.44, 540, atSunrise, 1), 120, 135);
 
             var bern = new LocationCity { Coordinates = new Coordinates(46.95, 7.44, 540), timezone = 1 };
             bern.Data.Azimuth = 0;
@@ -107,9 +107,9 @@ namespace Meteonorm.Tests.Climate
             var noon = paths[SunPaths.SunPath.Summer].OrderByDescending(p => p.Y).First();
             Assert.InRange(noon.Y, 60, 67);
             Assert.InRange(noon.X, -10, 10);
-            Assert.InRange(paths[SunPaths.SunPath.Summer][9 * 4].X, -100, -60);
+            Assert.InRange(paths[SunPaths.SunPath.Summer][9 * 4].X, 60, 100);
             // a south-facing plane throws the 9 o'clock sun back to the south-west
-            Assert.InRange(paths[SunPaths.SunPath.ReflexSummer][9 * 4].X, 0, 90);
+            Assert.InRange(paths[SunPaths.SunPath.ReflexSummer][9 * 4].X, -90, 0);
 
             // polar night at the end of the year: the last day is still in the table
             var tromso = Bern();
@@ -130,27 +130,27 @@ namespace Meteonorm.Tests.Climate
             Assert.True(south.GkYearly > south.GhYearly);
             settings.Azimuth = 180;
             Assert.True(DLLAccess.Calculate(settings).GkYearly < 0.8 * south.GhYearly);
-            // east (-90) and west (90) alike
+            // west (-90) and east (90) alike
             settings.Azimuth = -90;
-            var east = DLLAccess.Calculate(settings);
+            var west = DLLAccess.Calculate(settings);
             settings.Azimuth = 90;
-            Assert.Equal(1, DLLAccess.Calculate(settings).GkYearly / east.GkYearly, 1);
+            Assert.Equal(1, DLLAccess.Calculate(settings).GkYearly / west.GkYearly, 1);
 
-            // a horizon of 60° to the east (-180..0) and none to the west, as the horizon editor saves it
+            // a horizon of 60° to the east (0..180) and none to the west, as the horizon editor saves it
             settings.HorizonType = HorizonType.Custom;
             settings.HorizonFile = Path.Combine(Root, "user", "east.hor");
-            File.WriteAllLines(settings.HorizonFile, new[] {"-180 60", "-1 60", "0 0", "180 0"});
+            File.WriteAllLines(settings.HorizonFile, new[] {"-180 0", "0 0", "1 60", "180 60"});
             var result = DLLAccess.Calculate(settings);
             for (var d = 0; d < 365; d++)
             for (var h = 0; h < 24; h++)
             {
                 var sun = (azimuth: result.SolarAzimuthHourly[d, h] * 180 / Math.PI, elevation: result.SolarInclinationHourly[d, h] * 180 / Math.PI);
-                var horizon = sun.azimuth < -1 ? 60 : sun.azimuth < 0 ? -60 * sun.azimuth : 0; // straight from -1 to 0
+                var horizon = sun.azimuth > 1 ? 60 : sun.azimuth > 0 ? 60 * sun.azimuth : 0; // straight from 0 to 1
                 Assert.Equal(sun.elevation < horizon ? 0 : result.BnHourly[d, h], result.BnHorHourly[d, h]);
                 Assert.Equal(result.DhHourly[d, h] + result.BnHorHourly[d, h] * Math.Max(0, Math.Sin(result.SolarInclinationHourly[d, h])), result.GhHorHourly[d, h], 1);
             }
             Assert.True(result.GhHorYearly < 0.9 * result.GhYearly);
-            Assert.True(result.GkHorHourly.Cast<float>().Sum() < 0.99 * result.GkHourly.Cast<float>().Sum()); // a west plane
+            Assert.True(result.GkHorHourly.Cast<float>().Sum() < 0.99 * result.GkHourly.Cast<float>().Sum()); // an east plane
             Assert.Equal(result.DhYearly, result.DhhYearly, 3);
         }
 
