@@ -187,8 +187,9 @@ namespace Infragistics.Win.UltraWinEditors
     }
 
     /// <summary>
-    /// A date/time editor. With a time-only mask ("hh:mm") it shows a time spinner. Value and
-    /// DateTime hold the same date.
+    /// A date/time editor. With a time-only mask ("hh:mm") it shows a time spinner; a date mask
+    /// ("dd.mm", mm being the month there) is also the shown format. Value and DateTime hold the
+    /// same date.
     /// </summary>
     public class UltraDateTimeEditor : DateTimePicker, ISupportInitialize
     {
@@ -209,6 +210,11 @@ namespace Infragistics.Win.UltraWinEditors
                     Format = DateTimePickerFormat.Custom;
                     CustomFormat = value.Replace("hh", "HH");
                     ShowUpDown = true;
+                }
+                else if (!string.IsNullOrEmpty(value))
+                {
+                    Format = DateTimePickerFormat.Custom;
+                    CustomFormat = value.Replace("mm", "MM");
                 }
             }
         }

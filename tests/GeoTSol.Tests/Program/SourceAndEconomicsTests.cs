@@ -53,6 +53,13 @@ namespace GeoTSol.Tests.Program
                 _program.Project.Model.WaermequelleInfo.Check(checks);
                 Assert.Empty(checks.Select(m => m.Text));
             }
+            SelectSource(WaermequellenTyp.Grundwasser);
+            _program.Presenter.GoToPage(6);
+            // the ground-water page shows the day of the lowest temperature
+            var tag = ((GrundwasserInfo)_program.Project.Model.WaermequelleInfo).Werte.TagMinTemperatur;
+            Assert.Equal(new DateTime(1999, 1, 1).AddDays(tag - 1).ToString(DateTimeHelper.DayMonthFormatPattern()),
+                Field<Control>(_program.Pages[6].View, "udMinTemperatur").Text);
+            SelectSource(WaermequellenTyp.Erdwaermesonden);
 
             var sonde = (ErdwaermesondePagePresenter)_program.Pages[6];
             var view = (ErdwaermesondePageView)sonde.View;
