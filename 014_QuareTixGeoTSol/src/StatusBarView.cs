@@ -109,8 +109,9 @@ namespace QuareTix.GeoTSol
                     _dataGridView.Rows[i].Cells[1] = new DataGridViewTextBoxCell();
                 }
                 // The image is found by the category's name: the list's images are keyed error,
-                // warning and information; other categories get none.
-                _dataGridView.Rows[i].Cells[0].Value = imageList.Images[messages[i].Category.ToString().ToLowerInvariant()];
+                // warning and information; other categories get the list's blank last image (a
+                // cell without an image draws a red cross on Mono).
+                _dataGridView.Rows[i].Cells[0].Value = imageList.Images[messages[i].Category.ToString().ToLowerInvariant()] ?? imageList.Images[imageList.Images.Count - 1];
                 _dataGridView.Rows[i].Cells[1].Value = messages[i].Text;
                 switch (messages[i].Category)
                 {

@@ -1,14 +1,13 @@
 namespace QuareTix.GeoTSol.Deklarationen
 {
     /// <summary>
-    /// Art einer Meldung. Warnung ist derselbe Wert wie Warning.
+    /// Art einer Meldung.
     /// </summary>
     public enum MessageCategory
     {
         Unset,
         Error,
         Warning,
-        Warnung = Warning,
         Information,
         Logic,
         RecommendedInputValue,

@@ -175,6 +175,11 @@ namespace GeoTSol.Tests.Program
             var messages = _program.Messages.Where(m => m.PageId == 4).ToList();
             Assert.NotEmpty(messages);
             Assert.Equal(messages.Count, messages.Select(m => m.Text).Distinct().Count());
+            // each message shows an image (blank), none a missing-image cross
+            var statusBar = Field<StatusBarView>(Field<StatusBarPresenter>(_program.Presenter, "_statusBarPresenter"), "_view");
+            Assert.All(Field<DataGridView>(statusBar, "_dataGridView").Rows.Cast<DataGridViewRow>(), r => Assert.IsAssignableFrom<System.Drawing.Image>(r.Cells[0].Value));
+            // the circulation runs from the start of its first to the end of its last hour
+            Assert.Equal(new[] { "06:00", "22:00" }, new[] { "comboBoxZirkulationAnfang", "comboBoxZirkulationEnde" }.Select(c => Field<Control>(view, c).Text));
         }
 
         [Fact]
