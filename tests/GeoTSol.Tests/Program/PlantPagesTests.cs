@@ -110,8 +110,11 @@ namespace GeoTSol.Tests.Program
             Assert.All(shown, s => Assert.True(s.HasCollector));
             Assert.Equal(shown.Last().ID, _program.Project.Model.WpAnlageInfo.ID);
             var view = (Control)page.View;
-            Assert.NotNull(Field<PictureBox>(view, "pbCurrentSystem").Image);
-            Assert.StartsWith(_program.Project.Model.WpAnlageInfo.Name, Field<Label>(view, "lblSystem").Text);
+            var picture = Field<PictureBox>(view, "pbCurrentSystem");
+            Assert.Equal(picture.Image.Size, picture.Size);
+            var label = Field<Label>(view, "lblSystem");
+            Assert.StartsWith(_program.Project.Model.WpAnlageInfo.Name, label.Text);
+            Assert.True(label.PreferredWidth <= label.Width, label.Text);
         }
 
         /// <summary>Picks the first system with hot water, storage and collector, as the system page does.</summary>
