@@ -9,7 +9,8 @@
  * 1024 chars. Return values are the codes of TSolErrorCodes (0 = OK).
  *
  * The meteo file (.msd) is read as the model reads it: three 256-byte strings, 13 bytes, then
- * doubles latitude and longitude (degrees), height (m) and design outdoor temperature (°C).
+ * doubles latitude and longitude (degrees, longitude west positive), height (m) and design outdoor
+ * temperature (°C); the main-info longitude is written east positive, as MainInfo reads it.
  * When 8760 pairs of doubles (global horizontal irradiance W/m², temperature °C) follow, they
  * are the hourly weather; else the weather is made from the latitude with textbook formulas
  * (yearly and daily temperature waves, solar geometry with a fixed clearness).
@@ -551,7 +552,7 @@ static void write_results_xml(FILE *f, const run_t *s, int with_results)
     }
     fprintf(f, "</parameters-missing><parameters-not-read/><parameters-with-errors/></input-reader-messages>\n <main-info>\n");
     const struct { const char *name, *unit; double v; } info[] = {
-        {"Laengengrad", "rad", s->lon}, {"Breitengrad", "rad", s->lat}, {"E-TWWynom", "J", s->e_tww_nom},
+        {"Laengengrad", "rad", -s->lon}, {"Breitengrad", "rad", s->lat}, {"E-TWWynom", "J", s->e_tww_nom},
         {"Kaltwassertemp. Feb.", "°C", s->tkw_feb}, {"Kaltwassertemp. August", "°C", s->tkw_aug},
         {"Zirkulationsvolumenstrom", "m^3/s", s->circ_flow}, {"Zirkulationsverluste", "J", s->circ_loss},
         {"Berechneter P-Heiz", "W", s->p_heat}, {"E-EA-Abgabe", "J", s->e_demand},

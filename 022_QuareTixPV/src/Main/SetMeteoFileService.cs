@@ -7,8 +7,9 @@ namespace QuareTix.PV.Main.Meteo
     /// <summary>
     /// Reads the program's meteo file into the project's meteo model: the .msd that the
     /// heat-pump program writes from the model's meteo data, laid out as the model reads it
-    /// (three 256-byte strings, 13 bytes, then doubles latitude and longitude in degrees east
-    /// positive, height in m and design outdoor temperature in °C). When 8760 pairs of doubles
+    /// (three 256-byte strings, 13 bytes, then doubles latitude and longitude in degrees, the
+    /// longitude west positive as the program's report reads it, height in m and design outdoor
+    /// temperature in °C); the PV model takes the longitude east positive. When 8760 pairs of doubles
     /// follow (global horizontal irradiance W/m², temperature °C), they are the hourly weather;
     /// else the hourly weather is made from the latitude as the simulation engine makes it, so
     /// both simulations see the same weather. Hours are local mean solar time.
@@ -25,7 +26,7 @@ namespace QuareTix.PV.Main.Meteo
             if (bytes.Length < Header + 32)
                 throw new InvalidDataException("No meteo values in " + meteoFile);
             data.Latitude = BitConverter.ToDouble(bytes, Header);
-            data.Longitude = BitConverter.ToDouble(bytes, Header + 8);
+            data.Longitude = -BitConverter.ToDouble(bytes, Header + 8);
             data.Height = BitConverter.ToDouble(bytes, Header + 16);
             data.Timezone = data.Longitude / 15;
             bool hourly = bytes.Length >= Header + 32 + Hours * 16;

@@ -14,6 +14,7 @@ using QuareTix.GeoTSol.Src.Report;
 using QuareTix.GeoTSol.Statistics;
 using Xunit;
 using static GeoTSol.Tests.Program.ProjectTests;
+using Res = QuareTix.GeoTSol.Deklarationen.Properties.Resources;
 
 namespace GeoTSol.Tests.Program
 {
@@ -73,6 +74,10 @@ namespace GeoTSol.Tests.Program
                 Assert.Equal(pages.IndexOf(report), Field<int>(_program.Presenter, "_currentPage"));
                 var creator = Field<ReportCreator>(report, "_reportCreator");
                 Assert.True(new FileInfo(creator.DocxFilePath).Length > 0);
+                // the default climate data, Berlin, lies east of Greenwich
+                using (var docx = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(creator.DocxFilePath, false))
+                    Assert.Contains(docx.MainDocumentPart.Document.Body.Descendants<DocumentFormat.OpenXml.Wordprocessing.TableRow>().Select(r => r.InnerText),
+                        row => row.StartsWith(Res.RS_TrinkwarmwasserLaengengrad) && row.EndsWith(" " + Res.RS_AbkOestlicheLaenge));
                 Assert.Equal("%PDF", Encoding.ASCII.GetString(File.ReadAllBytes(creator.PdfFilePath), 0, 4));
                 var viewer = (PdfiumViewer.PdfViewer)Get(report.View, "viewer");
                 Assert.True(viewer.Document.PageCount > 0);

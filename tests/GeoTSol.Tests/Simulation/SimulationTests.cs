@@ -52,7 +52,7 @@ namespace GeoTSol.Tests.Simulation
             // meteo header as Meteo reads it: 3 strings of 256 bytes, 13 bytes, latitude,
             // longitude, height, design temperature; the engine makes the hourly weather from it
             var meteo = new byte[3 * 256 + 13 + 32];
-            new[] { 52.5, 13.4, 34, -14 }.Select(BitConverter.GetBytes).SelectMany(b => b).ToArray().CopyTo(meteo, 3 * 256 + 13);
+            new[] { 52.5, -13.4, 34, -14 }.Select(BitConverter.GetBytes).SelectMany(b => b).ToArray().CopyTo(meteo, 3 * 256 + 13);
             model.MeteoInfo.Werte.MeteoDatenBase64 = Convert.ToBase64String(meteo);
             model.MeteoInfo.Werte.RetrieveGeoLocationValuesFromBase64Data();
             return model;

@@ -33,7 +33,7 @@ namespace GeoTSol.Tests.SimulationCore
             using (var writer = new BinaryWriter(File.Create(Path.Combine(folder, "meteo.msd"))))
             {
                 writer.Write(new byte[3 * 256 + 13]);
-                foreach (double value in new[] { 48.1, 11.6, 520, -16 })
+                foreach (double value in new[] { 48.1, -11.6, 520, -16 })
                     writer.Write(value);
                 for (int i = 0; i < 8760; i++)
                 {
