@@ -26,8 +26,8 @@ namespace QuareTix.GeoTSol
                 new KollektorPagePresenter(9, new KollektorPageView()),
                 new PhotovoltaikPagePresenter(10, new PhotovoltaikPageView()),
                 new SimulationsergebnissePagePresenter(11, new SimulationsergebnissePageView()),
-                new GraphViewerPagePresenter(12, new GraphViewerPageView()),
-                new WirtschaftlichkeitPagePresenter(13, new WirtschaftlichkeitPageView()),
+                new WirtschaftlichkeitPagePresenter(12, new WirtschaftlichkeitPageView()),
+                new GraphViewerPagePresenter(13, new GraphViewerPageView()),
                 new ProjektberichtPagePresenter(14, new ProjektberichtPageView())
             };
         }

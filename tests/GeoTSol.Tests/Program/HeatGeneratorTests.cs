@@ -101,7 +101,7 @@ namespace GeoTSol.Tests.Program
         public void TariffDialogTakesAValidBlockingTimeAndRefusesATooLongOne()
         {
             ProjectFileTests.NewProject(_program);
-            _program.Presenter.GoToPage(13);
+            _program.Presenter.GoToPage(12);
             var errors = new List<Exception>();
             bool okAfterMistake = true;
             var seen = new List<string>();
@@ -121,7 +121,7 @@ namespace GeoTSol.Tests.Program
                 presenter.DataChanged();
                 ((IButtonControl)ok).PerformClick();
             }, errors))
-                ((IButtonControl)Field<Control>(_program.Pages[13].View, "GeheZu_TarifDefinition_Button")).PerformClick();
+                ((IButtonControl)Field<Control>(_program.Pages[12].View, "GeheZu_TarifDefinition_Button")).PerformClick();
 
             Assert.Empty(errors);
             Assert.False(okAfterMistake);

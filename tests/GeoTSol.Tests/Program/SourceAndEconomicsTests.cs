@@ -30,6 +30,10 @@ namespace GeoTSol.Tests.Program
             auswahl.WaermequelleChanged();
         }
 
+        /// <summary>Opens a page through its button of the navigation bar, as the user does.</summary>
+        private void ClickNavigationButton(string name) =>
+            Field<Infragistics.Win.Misc.UltraButton>(Field<NavigationButtons>(_program.Presenter, "_navigationButtons"), name).PerformClick();
+
         [Fact]
         public void EachHeatSourceGetsItsPageAndTheBoreholesAreSized()
         {
@@ -77,11 +81,11 @@ namespace GeoTSol.Tests.Program
         public void ResultGraphsShowTheSimulationInAUserProfileAndExportIt()
         {
             ProjectFileTests.NewProject(_program);
-            _program.Presenter.GoToPage(12);
-            var graphs = (GraphViewerPagePresenter)_program.Pages[12];
+            ClickNavigationButton("BTN_GraphViewer");
+            var graphs = (GraphViewerPagePresenter)_program.Pages[13];
             var view = (GraphViewerPageView)graphs.View;
             var picture = Field<PictureBox>(view, "_pictureBox");
-            Assert.Equal(12, Field<int>(_program.Presenter, "_currentPage"));
+            Assert.Equal(13, Field<int>(_program.Presenter, "_currentPage"));
             Assert.Equal(picture.Size, picture.Image.Size);
 
             // the user's copy of the shown profile: a blank name is refused, one more series, a month by days
@@ -128,10 +132,10 @@ namespace GeoTSol.Tests.Program
         public void EconomicsPageComparesTheSystemsWithTheInvestmentsEntered()
         {
             ProjectFileTests.NewProject(_program);
-            _program.Presenter.GoToPage(13);
-            var economics = (WirtschaftlichkeitPagePresenter)_program.Pages[13];
+            ClickNavigationButton("BTN_Wirtschaftlichkeit");
+            var economics = (WirtschaftlichkeitPagePresenter)_program.Pages[12];
             var view = (WirtschaftlichkeitPageView)economics.View;
-            Assert.Equal(13, Field<int>(_program.Presenter, "_currentPage"));
+            Assert.Equal(12, Field<int>(_program.Presenter, "_currentPage"));
             Assert.Equal(new WirtschaftlichkeitErgebnisse(_program.Project.Model).Kapitalwert().ToString("N2"), Field<Label>(view, "KapitalwertLabel").Text);
             string annuitaet = Field<Label>(view, "AnnuitaetInvestitionWPSystem_Label").Text;
 
