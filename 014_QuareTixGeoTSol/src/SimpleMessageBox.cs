@@ -154,9 +154,9 @@ namespace QuareTix.GeoTSol
             // Parent is unset here, so this normally resolves to centre-screen.
             box.StartPosition = box.Parent!=null?FormStartPosition.CenterParent:FormStartPosition.CenterScreen;
 
-            // Grows the form by how much the message label exceeds 40 pixels, e.g. a 100-pixel
-            // message adds 60; the result becomes the minimum size.
-            box.Height += box.MessageHeight - 40;
+            // The box takes the size of the message label (wrapped at its maximum width) and of
+            // the buttons that AddButton put into the button row; the result becomes the minimum size.
+            box.ClientSize = new Size(Math.Max(box.ufrmMessage.Right, box.tlpButtons.PreferredSize.Width) + 12, Math.Max(box.ufrmMessage.Bottom, box.picSystemIcon.Bottom) + 12 + box.tlpButtons.Height);
             box.MinimumSize = box.Size;            
 
             box.ShowDialog();

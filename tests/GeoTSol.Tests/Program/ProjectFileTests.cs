@@ -182,6 +182,33 @@ namespace GeoTSol.Tests.Program
     
 
         [Fact]
+        public void MessageBoxesShowTheWholeQuestionAndEveryAnswer()
+        {
+            // the long conversion question and the overwrite question with Yes, No and Cancel: text
+            // and buttons lie inside the box, and the last button (No, Cancel) answers
+            var questions = new Dictionary<MessageBoxButtons, string>
+            {
+                { MessageBoxButtons.YesNo, string.Format(Resources.RS_FrageAlteProjektdateiKonvertierenUndLaden, Preferences.ProgramNameGui) },
+                { MessageBoxButtons.YesNoCancel, Resources.RS_ExistierendeDateiUeberschreibenFrage },
+            };
+            foreach (var question in questions)
+            {
+                var outside = new List<string>();
+                DialogResult answer;
+                using (WhenShown<SimpleMessageBox>(box =>
+                {
+                    var text = ProjectTests.Field<UltraFormattedLinkLabel>(box, "ufrmMessage");
+                    outside.AddRange(AllControls(box).Where(c => c is UltraButton || c == text)
+                        .Where(c => !box.ClientRectangle.Contains(box.RectangleToClient(c.RectangleToScreen(c.ClientRectangle)))).Select(c => c.Text));
+                    Press(box, DialogResult.Cancel);
+                }))
+                    answer = SimpleMessageBox.Show(question.Value, Resources.RS_Frage, question.Key, MessageBoxIcon.Question);
+                Assert.Empty(outside);
+                Assert.Equal(question.Key == MessageBoxButtons.YesNo ? DialogResult.No : DialogResult.Cancel, answer);
+            }
+        }
+
+        [Fact]
         public void ProjectDataPageReadsItsFieldsIntoTheModelAndWithoutClimateModuleSaysSo()
         {
             NewProject(_program);
