@@ -115,7 +115,7 @@ namespace QuareTix.GeoTSol
 
         public static void ShowLizenzvertrag()
         {
-            Process.Start(Preferences.LizenzvertragFullPath);
+            UrlHelper.OpenWebLink(Preferences.LizenzvertragFullPath);
         }
         
         public static void LinkClicked(string linkText)
@@ -159,11 +159,7 @@ namespace QuareTix.GeoTSol
                 message.AppendLine();
             }
 
-            var process = new Process();
-
-            // Configure the process using the StartInfo properties.
-            process.StartInfo.FileName = "mailto:" + Resources.RS_SupportInfoEmailAdress + "?subject=Systeminformation&body=" + message;
-            process.Start();
+            UrlHelper.OpenWebLink("mailto:" + Resources.RS_SupportInfoEmailAdress + "?subject=Systeminformation&body=" + message);
         }
 
         internal void ChangeNetworkLicenseEnabled()

@@ -179,9 +179,9 @@ namespace QuareTix.GeoTSol
         /// <param name="e">Die Ereignissargumente.</param>
         private void lblMail_Click(object s, EventArgs e)
         {
-            // The prefix makes the label's address open in the mail program rather than as a web
+            // The prefix makes the support address open in the mail program rather than as a web
             // address.
-            AboutBoxPresenter.LinkClicked("MAILTO:" + lblMail.Text);
+            AboutBoxPresenter.LinkClicked("MAILTO:" + Resources.RS_SupportInfoEmailAdress);
         }
 
         /// <summary>
@@ -191,8 +191,7 @@ namespace QuareTix.GeoTSol
         /// <param name="e">Die Ereignissargumente.</param>
         private void lblWebLink_Click(object s, EventArgs e)
         {
-            // The label text is passed on unchanged as the link.
-            AboutBoxPresenter.LinkClicked(lblWebLink.Text);
+            AboutBoxPresenter.LinkClicked("https://" + Resources.RS_URLGardazo);
         }
 
 

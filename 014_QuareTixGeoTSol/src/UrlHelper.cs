@@ -15,7 +15,11 @@ namespace QuareTix.GeoTSol
         {
             try
             {
-                System.Diagnostics.Process.Start(url);
+                // Mono on Linux shell-executes neither web links nor files: xdg-open hands them to the desktop's program
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdg-open", "\"" + url + "\"") { UseShellExecute = false });
+                else
+                    System.Diagnostics.Process.Start(url);
             }
             catch (System.ComponentModel.Win32Exception e)
             {

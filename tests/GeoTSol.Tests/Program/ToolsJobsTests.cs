@@ -101,7 +101,19 @@ namespace GeoTSol.Tests.Program
         public void HelpAndWebLinksOpenTheUrlBuiltFromTheHelpSetting()
         {
             Preferences.CommandlineOptions.HelpUrl = "http://127.0.0.1:9/help?lang=";
-            var dialogs = new Dialogs(f => ProjectFileTests.Press(f, DialogResult.OK));
+            // a stand-in xdg-open first on the PATH notes each link handed to it (no browser opens)
+            var bin = Path.Combine(Path.GetTempPath(), "xdg-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(bin);
+            var log = Path.Combine(bin, "opened");
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\nprintf '%s\\0' \"$1\" >> '" + log + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            var dialogs = new Dialogs(f => { if (f is SimpleMessageBox) ProjectFileTests.Press(f, DialogResult.OK); });
+            // German, the links' own language (no language in the address)
+            var culture = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("de-DE");
+            var help = HelpStarter.BuildUrl(Preferences.Localization.TwoLetterCode, HelpIDs.GetUrl(HelpIDs.Seite_Projektbericht)).AbsoluteUri;
             try
             {
                 _program.Form.HelpTopicID = HelpIDs.GetUrl(HelpIDs.Seite_Projektbericht);
@@ -110,17 +122,45 @@ namespace GeoTSol.Tests.Program
                 // an unknown topic opens the index page
                 Assert.Equal("help_index", HelpIDs.GetUrl("no such topic"));
 
-                // F1 on the main window and the shop link hand their URL to the shell, which has
-                // no program for web links here: the program shows the shell's message
+                // F1 on the main window, the home page, and in the About box the mail and web links,
+                // the licence agreement and the mail with the system information
                 _program.Form.GetType().GetMethod("MainForm_HelpRequested", Any).Invoke(_program.Form, new object[] { _program.Form, new HelpEventArgs(default) });
-                UrlHelper.OpenShopPage("geotsol");
+                UrlHelper.OpenHomePage();
+                using (ProjectFileTests.WhenShown<AboutBoxView>(box =>
+                {
+                    foreach (var link in new[] { "lblMail_Click", "lblWebLink_Click" })
+                        box.GetType().GetMethod(link, Any).Invoke(box, new object[] { box, EventArgs.Empty });
+                    Field<Infragistics.Win.Misc.UltraButton>(box, "btnLizenzvertrag").PerformClick();
+                    var tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(box, "ultraTabControl");
+                    tabs.SelectedTab = tabs.Tabs[1];
+                    Field<Infragistics.Win.Misc.UltraButton>(box, "btnSystemInformationenSenden").PerformClick();
+                    Field<Infragistics.Win.Misc.UltraButton>(box, "btnSchliessen").PerformClick();
+                }))
+                    _program.Presenter.ShowAboutboxRequest();
+                for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllText(log).Count(c => c == '\0') < 6); i++)
+                    Thread.Sleep(100);
             }
             finally
             {
                 dialogs.Dispose();
+                Thread.CurrentThread.CurrentUICulture = culture;
+                Environment.SetEnvironmentVariable("PATH", path);
                 Preferences.CommandlineOptions.HelpUrl = string.Empty;
             }
-            Assert.Equal(2, dialogs.Shown.Count(m => m == "SimpleMessageBox: " + QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_Fehler));
+            // each in a process of its own, so in any order
+            var opened = File.ReadAllText(log).Split('\0').Where(o => o.Length > 0).OrderBy(o => o, StringComparer.Ordinal).ToList();
+            Directory.Delete(bin, true);
+            Assert.DoesNotContain(dialogs.Shown, m => m.StartsWith("SimpleMessageBox"));
+            string web = "https://" + QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_URLGardazo, mail = QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_SupportInfoEmailAdress;
+            Assert.Equal(new[]
+            {
+                Preferences.LizenzvertragFullPath,
+                "MAILTO:" + mail,
+                help,
+                web,
+                web,
+            }.OrderBy(o => o, StringComparer.Ordinal), opened.Where(o => !o.StartsWith("mailto:")));
+            Assert.StartsWith("mailto:" + mail + "?subject=Systeminformation&body=" + Preferences.ProgramNameFullGui, opened.Single(o => o.StartsWith("mailto:")));
         }
 
         [Fact]
