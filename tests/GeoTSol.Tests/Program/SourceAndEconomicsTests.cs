@@ -106,19 +106,24 @@ namespace GeoTSol.Tests.Program
             graphs.SetAufloesungRequest((Intervall)Field<Label>(view, "_labelSamplingDay").Tag);
             Assert.NotEmpty(graphs.GetTooltipTextRequest(middle));
 
-            // export: an unknown picture type is refused with a message, a PNG has the diagram's size
+            // export through the page's buttons, which lie inside the page: an unknown picture type
+            // is refused with a message, a PNG has the diagram's size
+            var export = Field<Button>(view, "_buttonExportChart");
+            var copy = Field<Button>(view, "_buttonCopyChart");
+            foreach (var button in new[] { export, copy })
+                Assert.True(view.ClientRectangle.Contains(view.RectangleToClient(button.RectangleToScreen(button.ClientRectangle))), button.Name);
             var messages = new List<string>();
             var file = Path.Combine(Path.GetTempPath(), "diagramm-" + Guid.NewGuid().ToString("N"));
             using (ProjectFileTests.AnswerMessage(DialogResult.OK, messages))
             using (ProjectFileTests.AnswerFileDialog(file + ".gif"))
-                graphs.ExportChart();
+                export.PerformClick();
             Assert.Equal(QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_BildformatWirdNichtUnterstuetzt, messages.Single());
             using (ProjectFileTests.AnswerFileDialog(file + ".png"))
-                graphs.ExportChart();
+                export.PerformClick();
             using (var png = new Bitmap(file + ".png"))
                 Assert.Equal(picture.Size, png.Size);
             File.Delete(file + ".png");
-            graphs.ExportChartToClipboard();
+            copy.PerformClick();
             Assert.True(Clipboard.ContainsImage());
 
             // the copy is deleted again after the question; another profile shows
