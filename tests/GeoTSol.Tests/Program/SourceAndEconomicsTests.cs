@@ -30,6 +30,10 @@ namespace GeoTSol.Tests.Program
             auswahl.WaermequelleChanged();
         }
 
+        /// <summary>Opens a page through its button of the navigation bar, as the user does.</summary>
+        private void ClickNavigationButton(string name) =>
+            Field<Infragistics.Win.Misc.UltraButton>(Field<NavigationButtons>(_program.Presenter, "_navigationButtons"), name).PerformClick();
+
         [Fact]
         public void EachHeatSourceGetsItsPageAndTheBoreholesAreSized()
         {
@@ -84,11 +88,11 @@ namespace GeoTSol.Tests.Program
         public void ResultGraphsShowTheSimulationInAUserProfileAndExportIt()
         {
             ProjectFileTests.NewProject(_program);
-            _program.Presenter.GoToPage(12);
-            var graphs = (GraphViewerPagePresenter)_program.Pages[12];
+            ClickNavigationButton("BTN_GraphViewer");
+            var graphs = (GraphViewerPagePresenter)_program.Pages[13];
             var view = (GraphViewerPageView)graphs.View;
             var picture = Field<PictureBox>(view, "_pictureBox");
-            Assert.Equal(12, Field<int>(_program.Presenter, "_currentPage"));
+            Assert.Equal(13, Field<int>(_program.Presenter, "_currentPage"));
             Assert.Equal(picture.Size, picture.Image.Size);
 
             // the user's copy of the shown profile: a blank name is refused, one more series, a month by days
@@ -109,19 +113,24 @@ namespace GeoTSol.Tests.Program
             graphs.SetAufloesungRequest((Intervall)Field<Label>(view, "_labelSamplingDay").Tag);
             Assert.NotEmpty(graphs.GetTooltipTextRequest(middle));
 
-            // export: an unknown picture type is refused with a message, a PNG has the diagram's size
+            // export through the page's buttons, which lie inside the page: an unknown picture type
+            // is refused with a message, a PNG has the diagram's size
+            var export = Field<Button>(view, "_buttonExportChart");
+            var copy = Field<Button>(view, "_buttonCopyChart");
+            foreach (var button in new[] { export, copy })
+                Assert.True(view.ClientRectangle.Contains(view.RectangleToClient(button.RectangleToScreen(button.ClientRectangle))), button.Name);
             var messages = new List<string>();
             var file = Path.Combine(Path.GetTempPath(), "diagramm-" + Guid.NewGuid().ToString("N"));
             using (ProjectFileTests.AnswerMessage(DialogResult.OK, messages))
             using (ProjectFileTests.AnswerFileDialog(file + ".gif"))
-                graphs.ExportChart();
+                export.PerformClick();
             Assert.Equal(QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_BildformatWirdNichtUnterstuetzt, messages.Single());
             using (ProjectFileTests.AnswerFileDialog(file + ".png"))
-                graphs.ExportChart();
+                export.PerformClick();
             using (var png = new Bitmap(file + ".png"))
                 Assert.Equal(picture.Size, png.Size);
             File.Delete(file + ".png");
-            graphs.ExportChartToClipboard();
+            copy.PerformClick();
             Assert.True(Clipboard.ContainsImage());
 
             // the copy is deleted again after the question; another profile shows
@@ -135,10 +144,10 @@ namespace GeoTSol.Tests.Program
         public void EconomicsPageComparesTheSystemsWithTheInvestmentsEntered()
         {
             ProjectFileTests.NewProject(_program);
-            _program.Presenter.GoToPage(13);
-            var economics = (WirtschaftlichkeitPagePresenter)_program.Pages[13];
+            ClickNavigationButton("BTN_Wirtschaftlichkeit");
+            var economics = (WirtschaftlichkeitPagePresenter)_program.Pages[12];
             var view = (WirtschaftlichkeitPageView)economics.View;
-            Assert.Equal(13, Field<int>(_program.Presenter, "_currentPage"));
+            Assert.Equal(12, Field<int>(_program.Presenter, "_currentPage"));
             Assert.Equal(new WirtschaftlichkeitErgebnisse(_program.Project.Model).Kapitalwert().ToString("N2"), Field<Label>(view, "KapitalwertLabel").Text);
             string annuitaet = Field<Label>(view, "AnnuitaetInvestitionWPSystem_Label").Text;
 
