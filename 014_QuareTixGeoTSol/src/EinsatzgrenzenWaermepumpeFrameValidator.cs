@@ -23,8 +23,9 @@ namespace QuareTix.GeoTSol
             string messageUnit;
             double maxValue;
             double maxConstraintValue;
-            // Big and Compact share one message unit and ACS uses another, but all three get the
-            // same bounds: every flow must lie between 100 and 500000 inclusive.
+            // Big and Compact share one source unit and ACS (air) uses another, but all three get the
+            // same bounds: every flow must lie between 100 and 500000 inclusive. The sink flows are
+            // water and are checked in l/h for every class.
             if (wp.ProductClass == FbProductClass.Big || wp.ProductClass == FbProductClass.Compact)
             {
                 messageUnit = Resources.m_kundm;
@@ -48,21 +49,21 @@ namespace QuareTix.GeoTSol
                 .GreaterThanOrEqualTo(maxValue, messageUnit, Resources.RS_WPNennvolumenstromQuellenseiteGroesserGleich)
                 .LessThanOrEqualTo(maxConstraintValue, messageUnit, Resources.RS_WPNennvolumenstromQuellenseiteKleinerGleich);
             this.RuleFor(x => x.VpSenkeMax)
-                .GreaterThanOrEqualTo(maxValue, messageUnit, Resources.RS_WaermepumpeEinsatzgrenzenMaxVolumenstromGroesserGleich)
-                .LessThanOrEqualTo(maxConstraintValue, messageUnit, Resources.RS_WaermepumpeEinsatzgrenzenMaxVolumenstromKleinerGleich);
+                .GreaterThanOrEqualTo(maxValue, Resources.m_kundm, Resources.RS_WaermepumpeEinsatzgrenzenMaxVolumenstromGroesserGleich)
+                .LessThanOrEqualTo(maxConstraintValue, Resources.m_kundm, Resources.RS_WaermepumpeEinsatzgrenzenMaxVolumenstromKleinerGleich);
             // The Must comparison is strict. A rated sink flow equal to the maximum fails, for
             // example 2000 against a maximum of 2000.
             this.RuleFor(x => x.VpSenkeNenn)
-                .GreaterThanOrEqualTo(maxValue, messageUnit, Resources.RS_WaermepumpeEinsatzgrenzenNennvolumenstromSenkenseiteGroesserGleich)
-                .LessThanOrEqualTo(maxConstraintValue, messageUnit, Resources.RS_WaermepumpeEinsatzgrenzenNennvolumenstromSenkenseiteKleinerGleich)
+                .GreaterThanOrEqualTo(maxValue, Resources.m_kundm, Resources.RS_WaermepumpeEinsatzgrenzenNennvolumenstromSenkenseiteGroesserGleich)
+                .LessThanOrEqualTo(maxConstraintValue, Resources.m_kundm, Resources.RS_WaermepumpeEinsatzgrenzenNennvolumenstromSenkenseiteKleinerGleich)
                 .Must((x, VolumenstromNennSenke) => x.VpSenkeMax > VolumenstromNennSenke)
                     .WithMessage(Resources.RS_WaermepumpeEinsatzgrenzenNennvolumstromSenkenseiteKleinerAlsMaxVolumenstrom);
             // The minimum must be strictly below both the rated and the maximum sink flow. Each
             // comparison has its own message. When the rated flow is below the maximum, the second
             // check can only fail together with the first.
             this.RuleFor(x => x.VpSenkeMin)
-                .GreaterThanOrEqualTo(maxValue, messageUnit, Resources.RS_WaermepumpeEinsatzgrenzenVolumenstromSenkenseiteGroesserGleich)
-                .LessThanOrEqualTo(maxConstraintValue, messageUnit, Resources.RS_WaermepumpeEinsatzgrenzenVolumenstromSenkenseiteKleinerGleich)
+                .GreaterThanOrEqualTo(maxValue, Resources.m_kundm, Resources.RS_WaermepumpeEinsatzgrenzenVolumenstromSenkenseiteGroesserGleich)
+                .LessThanOrEqualTo(maxConstraintValue, Resources.m_kundm, Resources.RS_WaermepumpeEinsatzgrenzenVolumenstromSenkenseiteKleinerGleich)
                 .Must((x, VolumenstromMinSenke) => x.VpSenkeNenn > VolumenstromMinSenke)
                     .WithMessage(Resources.RS_WaermepumpeEinsatzgrenzenVolumenstromSenkenseiteKleinerAlsNennvolumenstrom)
                 .Must((x, VolumenstromMinSenke) => x.VpSenkeMax > VolumenstromMinSenke)

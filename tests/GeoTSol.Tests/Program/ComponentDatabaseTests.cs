@@ -228,6 +228,44 @@ namespace GeoTSol.Tests.Program
         }
 
         [Fact]
+        public void ProductDialogSavesAnUnchangedCopyOfEachMakerHeatPump()
+        {
+            ProjectFileTests.NewProject(_program);
+            var makers = FbDataModule.GetProducts(FbProductGroup.HeatPump, null)
+                .Where(p => !p.UserDefined && p.CompanyID != FbStandardProducts.StandardHerstellerId).Select(p => p.ID.ToString()).ToList();
+            var before = HeatPumpIds();
+            var copies = new List<FbProduct>();
+            Action<Form> pressOk = view => Field<UltraButton>(view, "CancelButton").PerformClick();
+            try
+            {
+                InDatabase("WaermepumpenMenuItem_Click", view =>
+                {
+                    var tree = Field<TreeView>(view, "treeView1");
+                    var types = Field<ComboBox>(view, "comboBoxProduktart");
+                    foreach (var type in types.Items.Cast<object>().ToList())
+                        foreach (var id in makers)
+                        {
+                            // all makers, one product type (a copy lists its own maker afterwards)
+                            tree.SelectedNode = tree.Nodes[0];
+                            types.SelectedItem = type;
+                            view.GetType().GetMethod("HandleProductTypeChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { types, EventArgs.Empty });
+                            if (!Shown(view, "ID").Contains(id)) continue;
+                            view.SelectedProductID = new Guid(id);
+                            copies.Add(Copy(view));
+                        }
+                }, makers.Select(_ => pressOk).ToArray());
+            }
+            finally
+            {
+                foreach (var id in HeatPumpIds().Except(before)) FbDataModule.DeleteProduct(id);
+            }
+
+            // air, brine and water heat pumps of the makers, the copies taken as they are
+            Assert.Equal(5, copies.Count);
+            Assert.Empty(_messages);
+        }
+
+        [Fact]
         public void ExportedUserProductComesBackByImportIntoTheList()
         {
             ProjectFileTests.NewProject(_program);
