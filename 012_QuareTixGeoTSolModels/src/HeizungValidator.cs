@@ -86,9 +86,10 @@ namespace QuareTix.GeoTSol.Models
                 LessThanOrEqualTo(1000.0, "kW", Deklarationen.Properties.Resources.RS_HeizungHeizlastKleinerGleich).
                 When(x => (x.Bedarfseingabe == HeizungBedarfseingabe.Heizlast));
 
-            // The annual output is always checked, whatever the demand input mode; 0 is allowed.
-            this.RuleFor(x => x.ErzeugerabgabeJahressumme).GreaterThanOrEqualTo(0.0, "kWh", Deklarationen.Properties.Resources.RS_HeizungErzeugerwaermeabgabeJahressummeGroesserGleich).
-                LessThanOrEqualTo(10000.0, "kWh", Deklarationen.Properties.Resources.RS_HeizungErzeugerwaermeabgabeJahressummeKleinerGleich);
+            // The annual output is always checked, whatever the demand input mode; 0 is allowed. Its
+            // limit of 10000 MWh matches the heating load of at most 1000 kW (8760 MWh in a year).
+            this.RuleFor(x => x.ErzeugerabgabeJahressumme).GreaterThanOrEqualTo(0.0, "MWh", Deklarationen.Properties.Resources.RS_HeizungErzeugerwaermeabgabeJahressummeGroesserGleich).
+                LessThanOrEqualTo(10000.0, "MWh", Deklarationen.Properties.Resources.RS_HeizungErzeugerwaermeabgabeJahressummeKleinerGleich);
 
             // The floor area must be strictly positive, so 0 is rejected.
             this.RuleFor(x => x.BeheizteNutzflaeche).GreaterThan(0.0, "m²", Deklarationen.Properties.Resources.RS_HeizungBeheizteNutzflaecheGroesserAls).

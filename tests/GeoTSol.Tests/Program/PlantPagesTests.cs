@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
+using QuareTix.Common.UnitConversion;
 using QuareTix.GeoTSol;
 using QuareTix.GeoTSol.Database;
 using QuareTix.GeoTSol.Deklarationen;
@@ -155,6 +156,27 @@ namespace GeoTSol.Tests.Program
             Assert.Equal(3000 * 3.6e6, heizung.ErzeugerabgabeMonatswerte[0], 0);
             Assert.Equal(heizung.ErzeugerabgabeMonatswerte.Sum(), heizung.ErzeugerabgabeJahressumme, 0);
             Assert.Equal(HeizungBedarfseingabe.ErzeugerabgabeMonatswerte, view.Bedarfseingabe);
+        }
+
+        [Fact]
+        public void HeatingPageTakesTheYearlyDemandOfAnEightKilowattHouse()
+        {
+            ProjectFileTests.NewProject(_program);
+            var page = Page<HeizungPagePresenter>(3);
+            var heizung = _program.Project.Model.HeizungInfo.Werte;
+            var view = (HeizungPageView)page.View;
+
+            view.Bedarfseingabe = HeizungBedarfseingabe.Heizlast;
+            view.Heizlast = "8";
+            page.BedarfChanged();
+
+            // over 10,000 kWh in the year, within the limits of the heating page
+            Assert.InRange(heizung.ErzeugerabgabeJahressumme / 3.6e6, 10000, 12000);
+            Assert.DoesNotContain(_program.Messages, m => m.PageId == 3);
+            UnitConvert.ToUserValueAndUnitWithSignificantPlaces(heizung.ErzeugerabgabeJahressumme / heizung.BeheizteNutzflaeche,
+                Quantity.EnergieFlaechenspezifisch, 2, out string specific, out string _, System.Globalization.CultureInfo.CurrentCulture);
+            Assert.Equal(specific, Field<Label>(view, "labelSpezJahresheizwaermebedarfValue").Text);
+            ProjectFileTests.NewProject(_program);
         }
 
         [Fact]

@@ -36,6 +36,7 @@ namespace QuareTix.Common.UnitConversion
         public static readonly Unit Wattstunden = new Unit(new Guid("8f3c2a10-5b1e-4c37-9a0d-1e6f2b7c4d12"), "Wattstunden", "Wh", 3600, 0, Dim(2, 1, -2));
         public static readonly Unit Kilowattstunde = new Unit(new Guid("8f3c2a10-5b1e-4c37-9a0d-1e6f2b7c4d13"), "Kilowattstunde", "kWh", 3600000, 0, Dim(2, 1, -2));
         public static readonly Unit Kilowattstunden = Kilowattstunde;
+        public static readonly Unit Megawattstunde = new Unit(new Guid("8f3c2a10-5b1e-4c37-9a0d-1e6f2b7c4d23"), "Megawattstunde", "MWh", 3600000000, 0, Dim(2, 1, -2));
         public static readonly Unit ProKilowattstunde = new Unit(new Guid("8f3c2a10-5b1e-4c37-9a0d-1e6f2b7c4d14"), "ProKilowattstunde", "/kWh", 1 / 3600000.0, 0, Dim(-2, -1, 2));
         public static readonly Unit Watt = new Unit(new Guid("8f3c2a10-5b1e-4c37-9a0d-1e6f2b7c4d15"), "Watt", "W", 1, 0, Dim(2, 1, -3));
         public static readonly Unit Kilowatt = new Unit(new Guid("8f3c2a10-5b1e-4c37-9a0d-1e6f2b7c4d16"), "Kilowatt", "kW", 1000, 0, Dim(2, 1, -3));
