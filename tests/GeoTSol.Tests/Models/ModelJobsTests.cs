@@ -79,6 +79,11 @@ namespace GeoTSol.Tests.Models
             var message = Assert.Single(messages);
             Assert.Equal(expected, message.Text);
             Assert.Equal(4, message.PageId);
+
+            // a tank of volume 0 fails the first comparison of its rule: the program's text, not the validation library's
+            var tank = new List<StatusMessage>();
+            new SpeicherValidator { Candidate = new FbSpeicher { Volumen = 0 } }.Check(tank);
+            Assert.Equal(QuareTix.GeoTSol.Deklarationen.Properties.Resources.ResourceManager.GetString("RS_Seite8Meldung1"), tank[0].Text);
         }
 
         [Fact]
