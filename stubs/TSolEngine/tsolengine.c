@@ -399,9 +399,16 @@ static int simulate(const char *tpl, const char *cfg, const char *cfgdir, progre
     s->theta_sc_min = 1e9;
     double cooling = 0; /* K, of the ground around the borehole or collector by the heat drawn */
     double q_tww = 0, q_sol_tww = 0, q_sol_hzg = 0, q_hzg = 0, aux_heat = 0;
-    for (int h = 0; h < HOURS; h++) {
-        int d = h / 24, hour = h % 24;
-        if (hour == 0 && cb && !cb(d + 1)) { free(m); free(qh); free(qw); return fail(err, E_UNKNOWN, "Simulation abgebrochen", NULL); }
+    /* presimulation (minutes, read as 014's progress presenter reads them): the days before the year, taken from
+       its end, bring the ground to temperature; the callback counts them before the days of the year, and what they
+       summed up is dropped when the year begins */
+    int pre = (int)(num(cfg, "Vorsimulationszeit", 0) / 1440);
+    run_t *year = malloc(sizeof *year);
+    memcpy(year, s, sizeof *s);
+    for (int i = -pre * 24; i < HOURS; i++) {
+        int h = (i % HOURS + HOURS) % HOURS, d = h / 24, hour = h % 24;
+        if (i == 0) { memcpy(s, year, sizeof *s); q_tww = q_sol_tww = q_sol_hzg = q_hzg = aux_heat = 0; }
+        if (hour == 0 && cb && !cb(pre + i / 24 + 1)) { free(m); free(qh); free(qw); free(year); return fail(err, E_UNKNOWN, "Simulation abgebrochen", NULL); }
         double tout = m->t[h], g = m->g[h];
         add(s, R_GLOB, h, g / 1000, 0);
         s->series[S_TOUT][h] = tout;
@@ -530,7 +537,7 @@ static int simulate(const char *tpl, const char *cfg, const char *cfgdir, progre
     if (q_tww + q_hzg > 0 && aux_heat / (q_tww + q_hzg) > 0.1)
         snprintf(s->message, sizeof s->message, "%s deckt %.0f %% des Waermebedarfs", boiler ? "Der Kessel" : "Der Zusatzheizer",
                  100 * aux_heat / (q_tww + q_hzg));
-    free(m); free(qh); free(qw);
+    free(m); free(qh); free(qw); free(year);
     return E_OK;
 }
 

@@ -8,6 +8,7 @@ using QuareTix.GeoTSol;
 using QuareTix.GeoTSol.Deklarationen;
 using QuareTix.GeoTSol.Deklarationen.Properties;
 using QuareTix.GeoTSol.Models;
+using QuareTix.GeoTSol.Presentation.SimulationDialog;
 using Xunit;
 using static GeoTSol.Tests.Program.ProjectTests;
 
@@ -29,6 +30,21 @@ namespace GeoTSol.Tests.Program
             Assert.True(_program.Project.HasValidSimulationResults);
             // a brine/water heat pump on boreholes reaches a seasonal performance factor of about 3.5 to 5
             Assert.InRange(_program.Project.Model.TSolSimulationOutput.JAZWaermepumpe.YearlyValue, 3.5, 5.0);
+        }
+
+        [Fact]
+        public void ProgressDialogCountsThePresimulationAndReachesTheLastDayOfTheYear()
+        {
+            ProjectFileTests.NewProject(_program);
+            // the dialog and presenter as StartSimulation makes them
+            using (var progress = new SimulationProgressDialog())
+            {
+                var run = new SimulationProgressPresenter(progress, _program.Project);
+                run.ShowDialog();
+
+                Assert.True(run.Saved);
+                Assert.Equal(string.Format(Resources.RS_SimulationDayProgress, 365, 365), Field<Label>(progress, "_progressbarText").Text);
+            }
         }
 
         [Fact]

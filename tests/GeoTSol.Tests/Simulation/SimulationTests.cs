@@ -90,7 +90,8 @@ namespace GeoTSol.Tests.Simulation
             string dir = NewFolder();
             var state = Run(model, dir, "WPA 2.tpl", out int days);
             Assert.True(state.IsValid, state.Message);
-            Assert.Equal(365, days);
+            // the presimulation days (the forward time in minutes, as the progress presenter reads it) before the year
+            Assert.Equal(model.WaermepumpeInfo.ForwardSimulationTime / 24 / 60 + 365, days);
             var results = TSolResultsMapper.Load(Path.Combine(dir, "result.xml"));
             Assert.False(results.HasInputMissingParameters);
             TSolResultsMapper.MapMainInfoValues(results, model.TSolSimulationOutput.MainInfo);
