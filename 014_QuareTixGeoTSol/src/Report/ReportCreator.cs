@@ -1475,8 +1475,8 @@ namespace QuareTix.GeoTSol.Src.Report
 			GrundwasserInfo grundwasserInfo = (GrundwasserInfo)_model.WaermequelleInfo;
 			string brunnenTitel = RS_Grundwasser;
 			// The second check always holds inside this method. The title gets the
-			// intermediate-circuit tag whenever the medium is water.
-			if (_model.WaermepumpeInfo.Medium == WpMedienTyp.Wasser && _model.WaermequelleInfo.QuellenTyp == WaermequellenTyp.Grundwasser)
+			// intermediate-circuit tag whenever the heat pump is a brine/water one.
+			if (_model.WaermepumpeInfo.Medium == WpMedienTyp.Sole && _model.WaermequelleInfo.QuellenTyp == WaermequellenTyp.Grundwasser)
 			{
 				brunnenTitel = brunnenTitel + ' ' + RS_MitZwischenkreisInKlammern;
 			}
@@ -1498,9 +1498,9 @@ namespace QuareTix.GeoTSol.Src.Report
 			grundwasserInfo.NennleistungGrundwasserpumpe.GetGuiTextAndUnit(out text, out unit);
 			t.AddRow(RS_GrundwasserpumpeLeistungImDauerbetriebDp, text, unit, "", "");
 
-			// With a water medium the pump info is cast to the brine/water type, otherwise to
-			// water/water. A mismatch throws.
-			if (_model.WaermepumpeInfo.Medium == WpMedienTyp.Wasser)
+			// A brine/water heat pump (intermediate circuit) is cast to its type, otherwise to
+			// water/water.
+			if (_model.WaermepumpeInfo.Medium == WpMedienTyp.Sole)
 			{
 				WpSoleWasserInfo spWpInfo = (WpSoleWasserInfo)_model.WaermepumpeInfo;
 

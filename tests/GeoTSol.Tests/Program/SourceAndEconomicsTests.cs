@@ -22,10 +22,10 @@ namespace GeoTSol.Tests.Program
         public SourceAndEconomicsTests(ProgramFixture program) => _program = program;
 
         /// <summary>Picks the heat source on the system selection page as the user does.</summary>
-        private void SelectSource(WaermequellenTyp quelle)
+        internal static void SelectSource(ProgramFixture program, WaermequellenTyp quelle)
         {
-            _program.Presenter.GoToPage(2);
-            var auswahl = (AnlagenauswahlPagePresenter)_program.Pages[2];
+            program.Presenter.GoToPage(2);
+            var auswahl = (AnlagenauswahlPagePresenter)program.Pages[2];
             ((AnlagenauswahlPageView)auswahl.View).Quelle = quelle;
             auswahl.WaermequelleChanged();
         }
@@ -47,7 +47,7 @@ namespace GeoTSol.Tests.Program
             };
             foreach (var source in sources)
             {
-                SelectSource(source.Key);
+                SelectSource(_program, source.Key);
                 Assert.Equal(source.Key, _program.Project.Model.WaermequelleInfo.QuellenTyp);
                 Assert.IsType(source.Value, _program.Pages[6]);
                 _program.Presenter.GoToPage(6);
@@ -57,13 +57,13 @@ namespace GeoTSol.Tests.Program
                 _program.Project.Model.WaermequelleInfo.Check(checks);
                 Assert.Empty(checks.Select(m => m.Text));
             }
-            SelectSource(WaermequellenTyp.Grundwasser);
+            SelectSource(_program, WaermequellenTyp.Grundwasser);
             _program.Presenter.GoToPage(6);
             // the ground-water page shows the day of the lowest temperature
             var tag = ((GrundwasserInfo)_program.Project.Model.WaermequelleInfo).Werte.TagMinTemperatur;
             Assert.Equal(new DateTime(1999, 1, 1).AddDays(tag - 1).ToString(DateTimeHelper.DayMonthFormatPattern()),
                 Field<Control>(_program.Pages[6].View, "udMinTemperatur").Text);
-            SelectSource(WaermequellenTyp.Erdwaermesonden);
+            SelectSource(_program, WaermequellenTyp.Erdwaermesonden);
 
             var sonde = (ErdwaermesondePagePresenter)_program.Pages[6];
             var view = (ErdwaermesondePageView)sonde.View;

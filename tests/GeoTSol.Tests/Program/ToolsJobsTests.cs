@@ -90,9 +90,16 @@ namespace GeoTSol.Tests.Program
                 report.ExportPDF();
                 Assert.Equal(File.ReadAllBytes(creator.PdfFilePath), File.ReadAllBytes(target));
                 Assert.Contains("SimpleMessageBox: " + QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_Information, dialogs.Shown);
+
+                // a ground-water plant (water/water heat pump) gets its source section
+                SourceAndEconomicsTests.SelectSource(_program, QuareTix.GeoTSol.Models.WaermequellenTyp.Grundwasser);
+                _program.Presenter.GoToPage(pages.IndexOf(report));
+                using (var docx = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(creator.DocxFilePath, false))
+                    Assert.Contains(Res.RS_Grundwasser, docx.MainDocumentPart.Document.Body.Descendants<DocumentFormat.OpenXml.Wordprocessing.Paragraph>().Select(p => p.InnerText));
             }
             finally
             {
+                SourceAndEconomicsTests.SelectSource(_program, QuareTix.GeoTSol.Models.WaermequellenTyp.Erdwaermesonden);
                 // back on the project data page, as if saved: the next job and the close ask nothing
                 _program.Presenter.GoToPage(1);
                 dialogs.Dispose();
