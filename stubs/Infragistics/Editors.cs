@@ -17,10 +17,22 @@ namespace Infragistics.Win.UltraWinEditors
         public static Infragistics.Win.Appearance Bind(Control owner, Infragistics.Win.Appearance old, Infragistics.Win.Appearance value, Action<Infragistics.Win.Appearance> extra)
         {
             value = value ?? new Infragistics.Win.Appearance();
-            EventHandler h = (s, e) => { value.ApplyTo(owner); extra?.Invoke(value); };
+            EventHandler h = (s, e) => { value.ApplyTo(owner); extra?.Invoke(value); owner.Invalidate(); };
             value.Changed += h;
             h(value, EventArgs.Empty);
             return value;
+        }
+
+        /// <summary>
+        /// After the control has painted itself (WM_PAINT), draws the appearance's border colour, when
+        /// one is set, as a frame just inside the control's own border.
+        /// </summary>
+        public static void PaintBorder(Control owner, Infragistics.Win.Appearance appearance, ref Message m)
+        {
+            if (m.Msg != 0x000F || appearance == null || appearance.BorderColor.IsEmpty) return;
+            using (var g = owner.CreateGraphics())
+            using (var pen = new Pen(appearance.BorderColor, 2))
+                g.DrawRectangle(pen, 1, 1, owner.ClientSize.Width - 2, owner.ClientSize.Height - 2);
         }
     }
 
@@ -54,6 +66,12 @@ namespace Infragistics.Win.UltraWinEditors
         {
             base.OnLeave(e);
             AfterExitEditMode?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            AppearanceBinder.PaintBorder(this, appearance, ref m);
         }
 
         public void BeginInit() { }
@@ -182,6 +200,13 @@ namespace Infragistics.Win.UltraWinEditors
                 SelectedIndex = -1;
             }
         }
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            AppearanceBinder.PaintBorder(this, appearance, ref m);
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -224,6 +249,13 @@ namespace Infragistics.Win.UltraWinEditors
         public ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
         public ButtonDisplayStyle SpinButtonDisplayStyle { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            AppearanceBinder.PaintBorder(this, appearance, ref m);
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }

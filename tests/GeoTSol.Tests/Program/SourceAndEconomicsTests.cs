@@ -135,10 +135,18 @@ namespace GeoTSol.Tests.Program
             Assert.Equal(new WirtschaftlichkeitErgebnisse(_program.Project.Model).Kapitalwert().ToString("N2"), Field<Label>(view, "KapitalwertLabel").Text);
             string annuitaet = Field<Label>(view, "AnnuitaetInvestitionWPSystem_Label").Text;
 
-            // an interest rate below 0 % is marked (its message comes with the next simulation)
-            view.Zinsfuss = "-5";
+            // an interest rate of 150 % is refused: its field shows an orange-red frame on the screen
+            // (its message comes with the next simulation)
+            view.Zinsfuss = "150";
             economics.NeuBerechnen();
-            Assert.Equal(Color.OrangeRed, Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(view, "Zinsfuss_TextBox").Appearance.BorderColor);
+            Application.DoEvents();
+            var zinsfuss = Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(view, "Zinsfuss_TextBox");
+            using (var screen = new Bitmap(1, 1))
+            {
+                using (var g = Graphics.FromImage(screen))
+                    g.CopyFromScreen(zinsfuss.PointToScreen(new Point(1, zinsfuss.ClientSize.Height / 2)), Point.Empty, screen.Size);
+                Assert.Equal(Color.OrangeRed.ToArgb(), screen.GetPixel(0, 0).ToArgb());
+            }
             view.Zinsfuss = "3";
             economics.NeuBerechnen();
 
