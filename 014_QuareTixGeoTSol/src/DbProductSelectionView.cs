@@ -55,6 +55,11 @@ namespace QuareTix.GeoTSol
 
             ultraTextEditorSuchtext.Text = string.Empty;
 
+            // The tools are image-only; a tool whose image is missing shows its caption instead.
+            foreach (ToolStripItem tool in toolStrip1.Items)
+                if (tool.Image == null && tool.DisplayStyle == ToolStripItemDisplayStyle.Image)
+                    tool.DisplayStyle = ToolStripItemDisplayStyle.Text;
+
             // An empty image cell (no favourite, no label) shows the column's blank NullValue;
             // Mono does not put it in for DBNull by itself and fails to paint the row.
             dataGridViewProducts.CellFormatting += (s, e) =>

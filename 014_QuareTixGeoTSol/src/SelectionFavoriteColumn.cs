@@ -41,6 +41,8 @@ namespace QuareTix.GeoTSol {
       // A 1x1 bitmap replaces the default missing-image icon for non-favourites.
       result.DefaultCellStyle.NullValue = new Bitmap(1, 1);
       result.DefaultCellStyle.Padding = new Padding(1);
+      // as wide as a favourite's 22x22 image, so the star can be set where none is shown yet
+      result.MinimumWidth = 24;
       return result;
     }
 

@@ -149,7 +149,7 @@ namespace GeoTSol.Tests.Program
             bool shownAsFavourite = false, deleted = false;
             var companyName = "Prüfwerk " + Guid.NewGuid().ToString("N").Substring(0, 6);
             FbCompany company = null;
-            string renamed = null;
+            string renamed = null, copyShownAs = null;
             var before = HeatPumpIds();
             try
             {
@@ -168,6 +168,11 @@ namespace GeoTSol.Tests.Program
                     Assert.Equal(new[] { standard.ToString() }, Shown(view, "ID"));
                     Field<Button>(view, "buttonSearch").PerformClick();
                     Assert.Equal(count, Grid(view).Rows.Count);
+
+                    // the tools, whose images are blank here, show their captions; the star column is wide enough to click
+                    foreach (var tool in Field<ToolStrip>(view, "toolStrip1").Items.OfType<ToolStripButton>())
+                        Assert.True(tool.Width >= TextRenderer.MeasureText(tool.Text, tool.Font).Width, tool.Text);
+                    Assert.True(Grid(view).Columns["Favorite"].Width >= 22);
 
                     // the star column marks a favourite, kept in the user's favourites file
                     MarkFavourite(view, standard);
@@ -197,7 +202,7 @@ namespace GeoTSol.Tests.Program
                     view.SelectedCompanyId = FbStandardProducts.StandardHerstellerId;
                     Field<ToolStripItem>(view, "toolStripMenuItemEntferneUnternehmen").PerformClick();
                 },
-                NameProduct(" ", "WP Prüfling"),
+                f => { copyShownAs = ProjectFileTests.AllControls(f).OfType<CommonProductFrame>().Single().Name; NameProduct(" ", "WP Prüfling")(f); },
                 NameProduct("WP Prüfling 2"),
                 NameCompany("", companyName),
                 NameCompany("Standard", companyName + " Nord"));
@@ -208,6 +213,7 @@ namespace GeoTSol.Tests.Program
                 foreach (var c in FbDataModule.GetCompanies().Where(c => c.Name.StartsWith(companyName))) FbDataModule.DeleteCompanyWithProducts(c.ID);
             }
 
+            Assert.EndsWith(" (Kopie)", copyShownAs);
             Assert.Equal("WP Prüfling", copy.Name);
             Assert.True(shownAsFavourite);
             Assert.Equal("WP Prüfling 2", edited.Name);
