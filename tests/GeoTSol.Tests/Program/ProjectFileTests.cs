@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Infragistics.Win.FormattedLinkLabel;
@@ -192,7 +193,11 @@ namespace GeoTSol.Tests.Program
 
             page.Projekttitel = "Schule am See";
             page.Kundenadresse = "Seeweg 3";
-            presenter.KopiereAdresse();
+            // the copy-address button is a framed box beside the plant site, clicked as a user does
+            _program.Presenter.GoToPage(1);
+            var copy = ProjectTests.Field<PictureBox>(page, "picMobileCopy");
+            Assert.True(copy.Visible && copy.Image != null && copy.BorderStyle != BorderStyle.None);
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(copy, new object[] { EventArgs.Empty });
             Assert.Equal("Schule am See", werte.Projekttitel);
             Assert.Equal("Seeweg 3", werte.Anlagenstandort);
             Assert.Equal("Seeweg 3", page.Anlagenstandort);

@@ -36,6 +36,15 @@ namespace GeoTSol.Tests.Program
             {
                 if (done) return;
                 done = true;
+                // the folder buttons lie wholly in their tab with room for their texts; the tracking explanation fits its panel
+                foreach (var name in new[] { "m_btnProjektverzeichnisAendern", "m_btnBerichtverzeichnisAendern" })
+                {
+                    var button = Field<UltraButton>(view, name);
+                    Assert.True(button.Right <= button.Parent.ClientSize.Width && button.Width >= TextRenderer.MeasureText(button.Text, button.Font).Width, name);
+                }
+                var explanation = Field<UltraLabel>(view, "m_TrackingErklaerung");
+                Assert.True(explanation.Right <= explanation.Parent.Width && explanation.Bottom <= explanation.Parent.Height);
+                Assert.True(TextRenderer.MeasureText(explanation.Text, explanation.Font, new System.Drawing.Size(explanation.Width, 0), TextFormatFlags.WordBreak).Height <= explanation.Height);
                 Field<UltraButton>(view, "m_btnLaden").PerformClick();
                 view.Bearbeiter = "Erika Muster";
                 view.Email = "erika@example.org";
