@@ -330,6 +330,8 @@ namespace QuareTix.GeoTSol
             _mainView.SuspendEvents();
             // sets the language for Windows
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(twoLetterCode);
+            // and for the shared declarations, whose texts (page titles, messages) keep the culture last given to them
+            Localization.LocalizeForQuareTixNamespace();
             Preferences.Localization = LocalizationRepository.GetLocalization(twoLetterCode);
             TSolInterface.ChangeLanguageTo(Preferences.Localization.TSolLanguageCode);
             DatabaseHelper.WpAnlagenRepository.CreateAllSystems();

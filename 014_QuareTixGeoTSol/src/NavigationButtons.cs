@@ -197,6 +197,10 @@ namespace QuareTix.GeoTSol
         {
             this.toolTipControl.SetToolTip(this.btnNext, Resources.RS_Weiter);
             this.toolTipControl.SetToolTip(this.btnPrevious, Resources.RS_Zurueck);
+            // the button texts in the current UI culture
+            var resources = new System.ComponentModel.ComponentResourceManager(typeof(NavigationButtons));
+            foreach (var button in new List<UltraButton>(dictionary.Values) { btnNext, btnPrevious })
+                button.Text = resources.GetString(button.Name + ".Text");
         }
 
         /// <summary>

@@ -81,12 +81,18 @@ namespace GeoTSol.Tests.Program
                 Assert.Equal(pages.Count, rebuilt.Count);
                 Assert.DoesNotContain(rebuilt, pages.Contains);
                 Assert.Equal((string)other.Tag, Optionen.Load(Path.Combine(Preferences.GeoTSOLUserFolder, "optionen.xml")).GUISpracheTwoLetterCode);
+                // the menus and the page titles speak the new language
+                var english = (string)other.Tag == "en-US";
+                Assert.Equal(english ? "File" : "Datei", Field<ToolStripMenuItem>(_program.Form, "dateiMenuItem").Text);
+                Assert.Equal(english ? "Project Data" : "Projektdaten", Field<Label>(rebuilt[1].View, "HeaderLabel").Text);
+                Assert.Equal(english ? "Project Data" : "Projektdaten", Field<UltraButton>(Field<NavigationButtons>(_program.Presenter, "_navigationButtons"), "BTN_Projektdaten").Text);
             }
             finally
             {
                 menu.Single(i => (string)i.Tag == before).PerformClick();
             }
             Assert.Equal(before, Preferences.Localization.TwoLetterCode);
+            Assert.Equal(before == "en-US" ? "File" : "Datei", Field<ToolStripMenuItem>(_program.Form, "dateiMenuItem").Text);
         }
 
         [Fact]
