@@ -26,7 +26,7 @@ namespace QuareTix.Drawing.Anlagenbilder {
                     Ports["Anschluss_3"] = new DrawingPort(this, Direction.Left) { Name = "Anschluss_3", X = 1, Y = 0.5 };
                     break;
                 case Direction.Right:
-                    Ports["Anschluss_1"] = new DrawingPort(this, Direction.Right) { Name = "Anschluss_1", X = 0, Y = 0.5 };
+                    Ports["Anschluss_1"] = new DrawingPort(this, Direction.Right) { Name = "Anschluss_1", X = 1, Y = 0.5 };
                     Ports["Anschluss_2"] = new DrawingPort(this, Direction.Down) { Name = "Anschluss_2", X = 0.5, Y = 1 };
                     Ports["Anschluss_3"] = new DrawingPort(this, Direction.Up) { Name = "Anschluss_3", X = 0.5, Y = 0 };
                     break;
