@@ -208,10 +208,10 @@ namespace QuareTix.Drawing.Anlagenbilder
 
                 Add(new Segment(p1, pn1, temp[i].Typ));
                 Add(new Segment(pn1, pn2, typ));
-                Add(new Segment(pn2, p3, temp[i + 1].Typ));
-                // Skips temp[i + 1], which was already added after the arc.
-                i++;
+                // temp[i + 1] now starts after the arc and is handled in the next pass.
+                temp[i + 1] = new Segment(pn2, p3, temp[i + 1].Typ);
             }
+            Add(temp[temp.Count - 1]);
         }
     }
 }
