@@ -10,9 +10,9 @@ namespace QuareTix.Drawing.Anlagenbilder
 
         public Waermeuebertrager()
         {
-            AddPort(new DrawingPort(this, Direction.Down) { Name = "LinksOben", X = 0.0, Y = 0.25 });
-            AddPort(new DrawingPort(this, Direction.Up) { Name = "LinksUnten", X = 0.0, Y = 0.75 });
-            AddPort(new DrawingPort(this, Direction.Left) { Name = "RechtsOben", X = 1.0, Y = 0.25 });
+            AddPort(new DrawingPort(this, Direction.Left) { Name = "LinksOben", X = 0.0, Y = 0.25 });
+            AddPort(new DrawingPort(this, Direction.Left) { Name = "LinksUnten", X = 0.0, Y = 0.75 });
+            AddPort(new DrawingPort(this, Direction.Right) { Name = "RechtsOben", X = 1.0, Y = 0.25 });
             AddPort(new DrawingPort(this, Direction.Right) { Name = "RechtsUnten", X = 1.0, Y = 0.75 });
         }
 
