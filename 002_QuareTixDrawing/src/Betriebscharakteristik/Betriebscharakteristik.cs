@@ -61,8 +61,8 @@ namespace QuareTix.Drawing.Betriebscharakteristik
             int min = (int)Math.Floor(UnitConvert.ToUserValue(minSi, Quantity.Temperatur)) - 1;
             int max = (int)Math.Ceiling(UnitConvert.ToUserValue(maxSI, Quantity.Temperatur)) + 1;
 
-            _properties.StartTemperatur = Convert.ToInt32(UnitConvert.ToSIvalue(min, Unit.Celsius));
-            _properties.StopTemperatur = Convert.ToInt32(UnitConvert.ToSIvalue(max, Unit.Celsius));
+            _properties.StartTemperatur = Convert.ToInt32(UnitConvert.ToSIvalue(min, Quantity.Temperatur));
+            _properties.StopTemperatur = Convert.ToInt32(UnitConvert.ToSIvalue(max, Quantity.Temperatur));
 
             _datenreihen.Clear();
             ((YAchse)_yAchseLinks).Datenreihen.Clear();
