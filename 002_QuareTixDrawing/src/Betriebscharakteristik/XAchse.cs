@@ -118,7 +118,7 @@ namespace QuareTix.Drawing.Betriebscharakteristik
         {
             // Truncation toward zero maps positions left of the axis origin to the first slot as
             // well.
-            return (int)(((BetriebscharakteristikProperties)this._properties).StartTemperatur + (sx - this.Position.X) / this.PixelProGrad);
+            return ((BetriebscharakteristikProperties)this._properties).StartTemperatur + Math.Max(0, (int)((sx - this.Position.X) / this.PixelProGrad));
         }
     }
 }
