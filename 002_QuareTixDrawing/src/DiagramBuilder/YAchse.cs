@@ -210,8 +210,8 @@ namespace QuareTix.Drawing.DiagramBuilder
             // value keeps that value as its bound.
             if (MathHelper.AreClose(num, num2))
             {
-                num = (MathHelper.AreClose(num, 0.0) ? -1.0 : num);
-                num2 = (MathHelper.AreClose(num2, 0.0) ? 1.0 : num2);
+                num = (MathHelper.AreClose(num, 0.0) ? -1.0 : System.Math.Min(num, 0.0));
+                num2 = (MathHelper.AreClose(num2, 0.0) ? 1.0 : System.Math.Max(num2, 0.0));
             }
             // Adds 5% padding only on bounds that are not zero, so an axis starting at zero stays
             // anchored there.
