@@ -69,12 +69,12 @@ namespace QuareTix.Drawing.Diagrams {
 		}
 
 		/// <summary>
-		/// Both styles use a contrast-adjusted colour, not the raw one.
+		/// The normal style uses the chosen colour; the marked style fills with its contrast colour.
 		/// </summary>
 		private void SetStyles() {
 			Color color = ColorHelper.SimilarContrastColor(this._color);
 			this.Style = new SvgStyle() { Stroke = Color, Fill = Color };
-			this.InvertedStyle = new SvgStyle() { StrokeWidth = 2, Stroke = Color.Black, Fill = Color, StrokeDash = new[] { 1, 1f } };
+			this.InvertedStyle = new SvgStyle() { StrokeWidth = 2, Stroke = Color.Black, Fill = color, StrokeDash = new[] { 1, 1f } };
 		}
 
 		public double CalculateUserValue(int fromIndex, int toIndex) {
