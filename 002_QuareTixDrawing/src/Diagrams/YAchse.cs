@@ -146,16 +146,16 @@ namespace QuareTix.Drawing.Diagrams
             double minValue;
 
             // With two or more stacked bars, the top is the sum of their maxima, which bounds any
-            // stacked column, and the axis starts at zero.
+            // stacked column, and the axis starts at zero unless another series goes below it.
             if (this.Datenreihen.Count(r => r.DiagramType == DiagramType.StackedBar) > 1)
             {
                 double maxStackedBarValue = this.Datenreihen.Where(r => r.DiagramType == DiagramType.StackedBar).Sum(x => x.MaxPlottingValue);
-                double maxBarValue = this.Datenreihen.Count(r => r.DiagramType == DiagramType.Bar) > 0
-                    ? this.Datenreihen.Where(r => r.DiagramType == DiagramType.Bar).Max(x => x.MaxPlottingValue)
+                double maxBarValue = this.Datenreihen.Count(r => r.DiagramType != DiagramType.StackedBar) > 0
+                    ? this.Datenreihen.Where(r => r.DiagramType != DiagramType.StackedBar).Max(x => x.MaxPlottingValue)
                     : double.MinValue;
 
                 maxValue = maxStackedBarValue > maxBarValue ? maxStackedBarValue : maxBarValue;
-                minValue = 0;
+                minValue = Math.Min(0, this.Datenreihen.Where(r => r.DiagramType != DiagramType.StackedBar).Select(x => x.MinPlottingValue).DefaultIfEmpty(0).Min());
             }
             else
             {
@@ -169,11 +169,11 @@ namespace QuareTix.Drawing.Diagrams
             {
                 minValue = MathHelper.AreClose(minValue, 0.0, 0)
                          ? -1.0
-                         : minValue * 0.95;
+                         : minValue - Math.Abs(minValue) * 0.05;
 
                 maxValue = MathHelper.AreClose(maxValue, 0.0, 0)
                          ? 1.0
-                         : maxValue * 1.05;
+                         : maxValue + Math.Abs(maxValue) * 0.05;
             }
 
             // A 5% margin is added only on sides not at zero, so zero-based bars keep their
