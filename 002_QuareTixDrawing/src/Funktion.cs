@@ -88,11 +88,11 @@ namespace QuareTix.Drawing
                 index++;
             }
 
-            // Keeps the first point with X >= x_min; a duplicate at x_min is kept next to the new
+            // Keeps the first point with X >= x_min; a point exactly at x_min serves as the new
             // start point.
             Stuetzpunkte.RemoveRange(0, index);
 
-            Stuetzpunkte.Insert(0, new Point2D(x_min, y_min));
+            if (Stuetzpunkte[0].X > x_min) Stuetzpunkte.Insert(0, new Point2D(x_min, y_min));
         }
 
         /// <summary>
