@@ -494,8 +494,10 @@ namespace QuareTix.Drawing.SVG
         {
             // The embedded markup is rendered to a bitmap at the screen size and drawn without
             // scaling at its screen position.
-            Bitmap bitmap = SvgHelper.ToBitmap(svgMarkup.Code, context.PaperToScreen(svgMarkup.Size));
-            context.Graphics.DrawImageUnscaled(bitmap, (Point)context.PaperToScreen(svgMarkup.Position));
+            using (Bitmap bitmap = SvgHelper.ToBitmap(svgMarkup.Code, context.PaperToScreen(svgMarkup.Size)))
+            {
+                context.Graphics.DrawImageUnscaled(bitmap, (Point)context.PaperToScreen(svgMarkup.Position));
+            }
         }
 
         private void DrawPath(DrawingContext context, SvgPath element)
@@ -511,6 +513,7 @@ namespace QuareTix.Drawing.SVG
                 switch (cmd.CommandType)
                 {
                     case SvgPathCommandType.MoveToAbsolute:
+                        path.StartFigure();
                         p = context.PaperToScreen((cmd as SvgPathMoveToAbsoluteCommand)!.EndPoint);
                         break;
 
@@ -538,6 +541,7 @@ namespace QuareTix.Drawing.SVG
                         if (gdi.Valid)
                         {
                             var sub = new GraphicsPath();
+                            sub.AddArc((float)gdi.Bounds.Left, (float)gdi.Bounds.Top, (float)gdi.Bounds.Width, (float)gdi.Bounds.Height, (float)gdi.StartAngle, (float)gdi.SweepAngle);
                             {
                                 Matrix m1 = new Matrix();
                                 m1.Translate(-(float)gdi.Bounds.Center.X, -(float)gdi.Bounds.Center.Y);
@@ -545,11 +549,10 @@ namespace QuareTix.Drawing.SVG
                                 m2.Rotate((float)gdi.Rotation);
                                 sub.Transform(m1);
                                 sub.Transform(m2);
-                                m1.Scale(-1, -1);
+                                m1.Invert();
                                 sub.Transform(m1);
                             }
 
-                            sub.AddArc((float)gdi.Bounds.Left, (float)gdi.Bounds.Top, (float)gdi.Bounds.Width, (float)gdi.Bounds.Height, (float)gdi.StartAngle, (float)gdi.SweepAngle);
                             path.AddPath(sub, true);
                         }
                         else
@@ -984,6 +987,7 @@ namespace QuareTix.Drawing.SVG
             Stroke = from.Stroke;
             Fill = from.Fill;
             StrokeWidth = from.StrokeWidth;
+            IsFilled = from.IsFilled;
             // Line cap is not copied; every copy gets "square".
             StrokeLinecap = "square";
             FontSize = from.FontSize;
