@@ -200,8 +200,7 @@ namespace QuareTix.Drawing
         }
         public static explicit operator System.Drawing.RectangleF(Rect2D rect)
         {
-            // TopLeft is used as the origin whatever the Y direction is, and the size is rounded
-            // to whole units.
+            // TopLeft is used as the origin whatever the Y direction is.
             return new System.Drawing.RectangleF((System.Drawing.PointF)rect.TopLeft, (System.Drawing.SizeF)rect.Size);
         }
     }

@@ -68,8 +68,8 @@ namespace QuareTix.Drawing
 
         public static explicit operator System.Drawing.SizeF(Size2D size)
         {
-            // Rounds to whole numbers even though SizeF could hold fractions.
-            return new System.Drawing.SizeF((float) Math.Round(size.Width), (float) Math.Round(size.Height));
+            // Keeps fractions, within single precision.
+            return new System.Drawing.SizeF((float) size.Width, (float) size.Height);
         }
 
         public static Size2D operator +(Size2D left, Size2D right) { return (new Size2D(left.Width + right.Width, left.Height + right.Height)); }
