@@ -1095,20 +1095,26 @@ namespace QuareTix.GeoTSol.Database
             AddOrUpdateConfiguration(true);
             Connect(string.Empty, databasefile);
 
-            var version = GetVersion();
-
-            Disconnect();
-            if (config.Configuration != null)
+            FbDatabaseVersion version;
+            try
             {
-                // A new builder is parsed from the saved string, since the original builder object
-                // was replaced by AddOrUpdateConfiguration.
-                var fbConfig = new FbConnectionStringBuilder(config.Configuration);
-                _configurations.AddOrUpdate(TaskId, fbConfig, (i, c) => fbConfig);
-                // Reconnects only if a connection was open before the switch, so a thread that was
-                // merely configured stays disconnected.
-                if (config.Result)
+                version = GetVersion();
+            }
+            finally
+            {
+                Disconnect();
+                if (config.Configuration != null)
                 {
-                    Reconnect();
+                    // A new builder is parsed from the saved string, since the original builder object
+                    // was replaced by AddOrUpdateConfiguration.
+                    var fbConfig = new FbConnectionStringBuilder(config.Configuration);
+                    _configurations.AddOrUpdate(TaskId, fbConfig, (i, c) => fbConfig);
+                    // Reconnects only if a connection was open before the switch, so a thread that was
+                    // merely configured stays disconnected.
+                    if (config.Result)
+                    {
+                        Reconnect();
+                    }
                 }
             }
 
@@ -1129,16 +1135,22 @@ namespace QuareTix.GeoTSol.Database
             AddOrUpdateConfiguration(true);
             Connect(string.Empty, databasefile);
 
-            var updatedAt = GetDateOfNewestProduct();
-
-            Disconnect();
-            if (config.Configuration != null)
+            DateTime updatedAt;
+            try
             {
-                var fbConfig = new FbConnectionStringBuilder(config.Configuration);
-                _configurations.AddOrUpdate(TaskId, fbConfig, (i, c) => fbConfig);
-                if (config.Result)
+                updatedAt = GetDateOfNewestProduct();
+            }
+            finally
+            {
+                Disconnect();
+                if (config.Configuration != null)
                 {
-                    Reconnect();
+                    var fbConfig = new FbConnectionStringBuilder(config.Configuration);
+                    _configurations.AddOrUpdate(TaskId, fbConfig, (i, c) => fbConfig);
+                    if (config.Result)
+                    {
+                        Reconnect();
+                    }
                 }
             }
             return updatedAt;
@@ -1241,8 +1253,8 @@ namespace QuareTix.GeoTSol.Database
                         cmd.CommandText = "select COUNT(*) from COMPANIES";
                         da.Fill(dt);
                         // Fill maps the server's count to whatever type the client returns; the
-                        // cast requires that type to be Int32.
-                        return (int)dt.Rows[0][0];
+                        // conversion accepts any integer type.
+                        return Convert.ToInt32(dt.Rows[0][0]);
                     }
                 }
             }
@@ -1258,7 +1270,7 @@ namespace QuareTix.GeoTSol.Database
                     {
                         cmd.CommandText = "select COUNT(*) from PRODUCTS";
                         da.Fill(dt);
-                        return (int)dt.Rows[0][0];
+                        return Convert.ToInt32(dt.Rows[0][0]);
                     }
                 }
             }
@@ -1275,7 +1287,7 @@ namespace QuareTix.GeoTSol.Database
                         cmd.CommandText =
                             $"select COUNT(*) from PRODUCTS where (PRODUCT_CLASS_ID={(int)productClass})";
                         da.Fill(dt);
-                        return (int)dt.Rows[0][0];
+                        return Convert.ToInt32(dt.Rows[0][0]);
                     }
                 }
             }
@@ -1303,7 +1315,7 @@ namespace QuareTix.GeoTSol.Database
                         cmd.CommandText =
                             $"select COUNT(*) from PRODUCTS where (COMPANY_ID='{companyID}') and (PRODUCT_CLASS_ID={(int)productClass})";
                         da.Fill(dt);
-                        return (int)dt.Rows[0][0];
+                        return Convert.ToInt32(dt.Rows[0][0]);
                     }
                 }
             }
@@ -1319,7 +1331,7 @@ namespace QuareTix.GeoTSol.Database
                     {
                         cmd.CommandText = "select COUNT(*) from PRODUCTS where COMPANY_ID='" + companyID + "'";
                         da.Fill(dt);
-                        return (int)dt.Rows[0][0];
+                        return Convert.ToInt32(dt.Rows[0][0]);
                     }
                 }
             }
