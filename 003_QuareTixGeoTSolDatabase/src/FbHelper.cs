@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 namespace QuareTix.GeoTSol.Database
@@ -19,7 +20,8 @@ namespace QuareTix.GeoTSol.Database
 		/// </summary>
 		public static string MultiLineTextToSql(string txt)
 		{
-			string s = txt.Trim();
+			// Quotes of the text are doubled before the line breaks bring in their own quotes.
+			string s = StringToSql(txt.Trim());
 
 			if (string.IsNullOrWhiteSpace(s))
 			{
@@ -28,19 +30,13 @@ namespace QuareTix.GeoTSol.Database
 
 			s = s.Replace(Environment.NewLine, "' || ASCII_CHAR(13) || ASCII_CHAR(10) ||'");
 
-			// Removes two characters near the end when the result ends with a quote.
-			if (s.Last() == '\'')
-			{
-				s = s.Remove(s.Length - 3, 2);
-			}
-
 			return s;
 		}
 
 		public static string DateTimeToSql(DateTime datum)
 		{
-			// The format has no culture, so date separators never change with the UI culture.
-			return datum.ToString("yyyy-MM-dd HH:mm:ss");
+			// The format uses the invariant culture, so date separators never change with the UI culture.
+			return datum.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>
