@@ -51,40 +51,48 @@ namespace QuareTix.GeoTSol.Database
             _enabled = true;
             _timer = Stopwatch.StartNew();
 
-            _database.Connect(datasource, database);
-            _companies = new Dictionary<Guid, FbCompany>();
-            // Add throws on a duplicate company ID, which aborts initialization with _initializing
-            // still true.
-            _database.GetCompanies().ToList().ForEach(company => _companies.Add(company.ID, company));
-
-            var alleWaermepumpen = new List<FbProduct>();
-            var alleKessel = new List<FbProduct>();
-            var alleSpeicher = new List<FbProduct>();
-            var alleKollektoren = new List<FbProduct>();
-
-            // Each group is loaded by its own task, which connects and disconnects on its own;
-            // WaitAll rethrows any task failure wrapped in an AggregateException.
-            Task.WaitAll(new List<Task>
+            try
             {
-                Task.Factory.StartNew(() => { GetBaseProducts(FbProductGroup.Waermepumpen, alleWaermepumpen, datasource, database); }),
-                Task.Factory.StartNew(() => { GetBaseProducts(FbProductGroup.Kollektoren, alleKollektoren, datasource, database); }),
-                Task.Factory.StartNew(() => { GetBaseProducts(FbProductGroup.Kessel, alleKessel, datasource, database); }),
-                Task.Factory.StartNew(() => { GetBaseProducts(FbProductGroup.Speicher, alleSpeicher, datasource, database); })
-            }.ToArray());
+                _database.Connect(datasource, database);
+                _companies = new Dictionary<Guid, FbCompany>();
+                // Add throws on a duplicate company ID, which aborts initialization.
+                _database.GetCompanies().ToList().ForEach(company => _companies.Add(company.ID, company));
 
-            _products = new Dictionary<Guid, FbProduct>();
+                var alleWaermepumpen = new List<FbProduct>();
+                var alleKessel = new List<FbProduct>();
+                var alleSpeicher = new List<FbProduct>();
+                var alleKollektoren = new List<FbProduct>();
 
-            // Dictionary.Add throws if two groups return the same product ID, so product IDs must
-            // be unique across all four groups.
-            alleKessel.ForEach(p => _products.Add(p.ID, p));
-            alleSpeicher.ForEach(p => _products.Add(p.ID, p));
-            alleKollektoren.ForEach(p => _products.Add(p.ID, p));
-            alleWaermepumpen.ForEach(p => _products.Add(p.ID, p));
+                // Each group is loaded by its own task, which connects and disconnects on its own;
+                // WaitAll rethrows any task failure wrapped in an AggregateException.
+                Task.WaitAll(new List<Task>
+                {
+                    Task.Factory.StartNew(() => { GetBaseProducts(FbProductGroup.Waermepumpen, alleWaermepumpen, datasource, database); }),
+                    Task.Factory.StartNew(() => { GetBaseProducts(FbProductGroup.Kollektoren, alleKollektoren, datasource, database); }),
+                    Task.Factory.StartNew(() => { GetBaseProducts(FbProductGroup.Kessel, alleKessel, datasource, database); }),
+                    Task.Factory.StartNew(() => { GetBaseProducts(FbProductGroup.Speicher, alleSpeicher, datasource, database); })
+                }.ToArray());
 
-            // _initializing is cleared only after the database is disconnected; if anything above
-            // throws, it stays true and waiting callers keep polling.
-            _database.Disconnect();
-            _initializing = false;
+                _products = new Dictionary<Guid, FbProduct>();
+
+                // Dictionary.Add throws if two groups return the same product ID, so product IDs must
+                // be unique across all four groups.
+                alleKessel.ForEach(p => _products.Add(p.ID, p));
+                alleSpeicher.ForEach(p => _products.Add(p.ID, p));
+                alleKollektoren.ForEach(p => _products.Add(p.ID, p));
+                alleWaermepumpen.ForEach(p => _products.Add(p.ID, p));
+
+                // _initializing is cleared only after the database is disconnected; if anything above
+                // throws, the cache is disabled and waiting callers stop polling.
+                _database.Disconnect();
+                _initializing = false;
+            }
+            catch
+            {
+                _enabled = false;
+                _initializing = false;
+                throw;
+            }
         }
 
         /// <summary>
@@ -131,9 +139,8 @@ namespace QuareTix.GeoTSol.Database
                 DoEventsDuringInitialize?.Invoke();
             }
 
-            // Once the loop above exits, _initializing is false, so this exception is never
-            // thrown.
-            if (_initializing)
+            // If loading failed while waiting, the cache was disabled and cannot be used.
+            if (!_enabled)
             {
                 throw new Exception("Datenbank konnte nicht geladen werden.");
             }
@@ -155,8 +162,8 @@ namespace QuareTix.GeoTSol.Database
             WaitIfInitializing();
             lock (_locker)
             {
-                _products.Clear();
-                _companies.Clear();
+                _products?.Clear();
+                _companies?.Clear();
             }
         }
 
