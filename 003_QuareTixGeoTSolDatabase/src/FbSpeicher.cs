@@ -56,9 +56,59 @@ namespace QuareTix.GeoTSol.Database
         }
         public override FbAbstractEntity Copy()
         {
-            // MemberwiseClone copies the fields, so the copy shares the same Anschluesse,
-            // Waermeuebertrager and Fuehler list instances with the original.
-            return (FbSpeicher)MemberwiseClone();
+            // MemberwiseClone copies the fields. The Anschluesse, Waermeuebertrager and Fuehler
+            // lists and their items are then copied, so the copy does not share them.
+            var copy = (FbSpeicher)MemberwiseClone();
+            var map = new System.Collections.Generic.Dictionary<FbSpeicherAnschluss, FbSpeicherAnschluss>();
+            if (Anschluesse != null)
+            {
+                copy.Anschluesse = new System.Collections.Generic.List<FbSpeicherAnschluss>();
+                foreach (var a in Anschluesse)
+                {
+                    var c = CopyAnschluss(a);
+                    if (a != null && !map.ContainsKey(a))
+                        map.Add(a, c);
+                    copy.Anschluesse.Add(c);
+                }
+            }
+            if (Fuehler != null)
+                copy.Fuehler = Fuehler.Select(f => f == null ? null : new FbSpeicherFuehler() { SpeicherID = f.SpeicherID, Typ = f.Typ, Hoehe = f.Hoehe }).ToList();
+            if (Waermeuebertrager != null)
+            {
+                copy.Waermeuebertrager = new System.Collections.Generic.List<FbSpeicherWT>();
+                foreach (var wt in Waermeuebertrager)
+                {
+                    if (wt == null)
+                    {
+                        copy.Waermeuebertrager.Add(null);
+                        continue;
+                    }
+                    copy.Waermeuebertrager.Add(new FbSpeicherWT()
+                    {
+                        SpeicherID = wt.SpeicherID,
+                        Typ = wt.Typ,
+                        AnschlussOben = wt.AnschlussOben != null && map.ContainsKey(wt.AnschlussOben) ? map[wt.AnschlussOben] : CopyAnschluss(wt.AnschlussOben),
+                        AnschlussUnten = wt.AnschlussUnten != null && map.ContainsKey(wt.AnschlussUnten) ? map[wt.AnschlussUnten] : CopyAnschluss(wt.AnschlussUnten),
+                        KA = wt.KA,
+                        VolumenOben = wt.VolumenOben,
+                        VolumenMitte = wt.VolumenMitte,
+                        VolumenUnten = wt.VolumenUnten,
+                        HoeheLanze = wt.HoeheLanze,
+                        HoeheObenMitte = wt.HoeheObenMitte,
+                        HoeheUntenMitte = wt.HoeheUntenMitte,
+                        TankVolumen = wt.TankVolumen,
+                        TankWandstaerke = wt.TankWandstaerke
+                    });
+                }
+            }
+            return copy;
+        }
+
+        private static FbSpeicherAnschluss CopyAnschluss(FbSpeicherAnschluss a)
+        {
+            if (a == null)
+                return null;
+            return new FbSpeicherAnschluss() { SpeicherID = a.SpeicherID, IstWT = a.IstWT, Typ = a.Typ, Hoehe = a.Hoehe, Verlust = a.Verlust };
         }
 
         // Daten des Speichers
