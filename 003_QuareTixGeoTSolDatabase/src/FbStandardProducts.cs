@@ -106,8 +106,8 @@ namespace QuareTix.GeoTSol.Database {
                     retval.Anschluesse.Add(new FbSpeicherAnschluss { SpeicherID = retval.ID, Typ = FbSpeicherAnschlussTyp.TrinkwasserUnten, Hoehe = 010 / 1000d, Verlust = uv2 });
                     // The heat exchanger below takes Anschluesse[3] and [4] by index, so these two
                     // backup connections must stay the fourth and fifth items added.
-                    retval.Anschluesse.Add(new FbSpeicherAnschluss { SpeicherID = retval.ID, Typ = FbSpeicherAnschlussTyp.NachheizungOben, Hoehe = 600 / 1000d, Verlust = uv2 });
-                    retval.Anschluesse.Add(new FbSpeicherAnschluss { SpeicherID = retval.ID, Typ = FbSpeicherAnschlussTyp.NachheizungUnten, Hoehe = 020 / 1000d, Verlust = uv2 });
+                    retval.Anschluesse.Add(new FbSpeicherAnschluss { SpeicherID = retval.ID, IstWT = true, Typ = FbSpeicherAnschlussTyp.NachheizungOben, Hoehe = 600 / 1000d, Verlust = uv2 });
+                    retval.Anschluesse.Add(new FbSpeicherAnschluss { SpeicherID = retval.ID, IstWT = true, Typ = FbSpeicherAnschlussTyp.NachheizungUnten, Hoehe = 020 / 1000d, Verlust = uv2 });
 
                     // The exchanger references the connection objects themselves, not copies, so
                     // later edits to those connections also reach the exchanger.
