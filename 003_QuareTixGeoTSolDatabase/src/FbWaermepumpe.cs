@@ -295,16 +295,16 @@ namespace QuareTix.GeoTSol.Database
                     Idx.Equals(x.Idx) &&
                     T_InQuelleCelsius.Equals(x.T_InQuelleCelsius) &&
                     T_OutSenkeCelsius.Equals(x.T_OutSenkeCelsius) &&
-                    Min.Equals(x.Min) &&
-                    Max.Equals(x.Max) &&
-                    Nenn.Equals(x.Nenn) &&
+                    object.Equals(Min, x.Min) &&
+                    object.Equals(Max, x.Max) &&
+                    object.Equals(Nenn, x.Nenn) &&
                     Typ.Equals(x.Typ);
             }
         }
 
         /// <summary>
         /// Hashes the same fields as Equals, so the hash agrees with equality. It calls GetHashCode
-        /// on Min, Max and Nenn directly.
+        /// on Min, Max and Nenn and uses 0 for a missing one.
         /// </summary>
         public override int GetHashCode()
         {
@@ -313,9 +313,9 @@ namespace QuareTix.GeoTSol.Database
             hashCode = hashCode * -1521134295 + Idx.GetHashCode();
             hashCode = hashCode * -1521134295 + T_InQuelleCelsius.GetHashCode();
             hashCode = hashCode * -1521134295 + T_OutSenkeCelsius.GetHashCode();
-            hashCode = hashCode * -1521134295 + Min.GetHashCode();
-            hashCode = hashCode * -1521134295 + Max.GetHashCode();
-            hashCode = hashCode * -1521134295 + Nenn.GetHashCode();
+            hashCode = hashCode * -1521134295 + (Min != null ? Min.GetHashCode() : 0);
+            hashCode = hashCode * -1521134295 + (Max != null ? Max.GetHashCode() : 0);
+            hashCode = hashCode * -1521134295 + (Nenn != null ? Nenn.GetHashCode() : 0);
             hashCode = hashCode * -1521134295 + Typ.GetHashCode();
             return hashCode;
         }
