@@ -210,7 +210,7 @@ namespace QuareTix.GeoTSol.PV
                     int cc = 0;
                     // The index jumps by nsum, so each pass reads one whole hour's block of
                     // values. cc counts output hours, and tmp has room for exactly 8760 of them.
-                    for (int i = 0; i < (values.Count() - nsum); i += nsum)
+                    for (int i = 0; i <= (values.Count() - nsum) && cc < tmp.Length; i += nsum)
                     {
                         double sum = 0;
                         for (int j = 0; j < nsum; j++)
