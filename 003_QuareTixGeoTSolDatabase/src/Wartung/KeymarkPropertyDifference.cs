@@ -46,9 +46,9 @@ namespace QuareTix.GeoTSol.Database.Wartung
 			{
 				var sk = (string)vk;
 				var sd = (string)vd;
-				// A null certified string throws here; a null stored string counts as a
+				// A null string on only one side counts as a
 				// difference.
-				if (sk.Equals(sd) == false)
+				if (string.Equals(sk, sd) == false)
 				{
 					AddDifference(messagePrefix, name, sk, sd);
 				}
