@@ -168,11 +168,11 @@ namespace QuareTix.GeoTSol.Database.Wartung
 			{
 				for (var i = 0; i < einsatzgrenzenDatabase.Count; i++)
 				{
-					// The stored list is passed as the first object here, so in these lines the
-					// stored values are reported as the certified value and the other way round.
+					// The certified list is passed as the first object here, in the same order as
+					// the list constructor.
 					differences
-						.CheckProperty("T_InQuelleCelsius", einsatzgrenzenDatabase[i], einsatzgrenzenKeymark[i], $"Einsatzgrenze[{i}]")
-						.CheckProperty("T_OutSenkeCelsius", einsatzgrenzenDatabase[i], einsatzgrenzenKeymark[i], $"Einsatzgrenze[{i}]");
+						.CheckProperty("T_InQuelleCelsius", einsatzgrenzenKeymark[i], einsatzgrenzenDatabase[i], $"Einsatzgrenze[{i}]")
+						.CheckProperty("T_OutSenkeCelsius", einsatzgrenzenKeymark[i], einsatzgrenzenDatabase[i], $"Einsatzgrenze[{i}]");
 				}
 			}
 
@@ -190,22 +190,22 @@ namespace QuareTix.GeoTSol.Database.Wartung
 				for (var i = 0; i < prueefpunkteDatabase.Count; i++)
 				{
 					differences
-						.CheckProperty("Typ", prueefpunkteDatabase[i], prueefpunkteKeymark[i], $"Prüfpunkt[{i}]")
-						.CheckProperty("T_InQuelleCelsius", prueefpunkteDatabase[i], prueefpunkteKeymark[i], $"Prüfpunkt[{i}]")
-						.CheckProperty("T_OutSenkeCelsius", prueefpunkteDatabase[i], prueefpunkteKeymark[i], $"Prüfpunkt[{i}]")
-						.CheckProperty("P_Antrieb", prueefpunkteDatabase[i].Min, prueefpunkteKeymark[i].Min, $"Prüfpunkt[{i}].Min")
-						.CheckProperty("P_Heizen", prueefpunkteDatabase[i].Min, prueefpunkteKeymark[i].Min, $"Prüfpunkt[{i}].Min")
-						.CheckProperty("Auslastung", prueefpunkteDatabase[i].Min, prueefpunkteKeymark[i].Min, $"Prüfpunkt[{i}].Min")
-						.CheckProperty("P_Antrieb", prueefpunkteDatabase[i].Max, prueefpunkteKeymark[i].Max, $"Prüfpunkt[{i}].Max")
-						.CheckProperty("P_Heizen", prueefpunkteDatabase[i].Max, prueefpunkteKeymark[i].Max, $"Prüfpunkt[{i}].Max")
-						.CheckProperty("Auslastung", prueefpunkteDatabase[i].Max, prueefpunkteKeymark[i].Max, $"Prüfpunkt[{i}].Max")
-						.CheckProperty("P_Antrieb", prueefpunkteDatabase[i].Nenn, prueefpunkteKeymark[i].Nenn, $"Prüfpunkt[{i}].Nenn")
-						.CheckProperty("P_Heizen", prueefpunkteDatabase[i].Nenn, prueefpunkteKeymark[i].Nenn, $"Prüfpunkt[{i}].Nenn")
-						.CheckProperty("Auslastung", prueefpunkteDatabase[i].Nenn, prueefpunkteKeymark[i].Nenn, $"Prüfpunkt[{i}].Nenn")
-						.CheckProperty("KlimaKategorie", prueefpunkteDatabase[i], prueefpunkteKeymark[i], $"Prüfpunkt[{i}]")
-						.CheckProperty("TemperaturKategorie", prueefpunkteDatabase[i], prueefpunkteKeymark[i], $"Prüfpunkt[{i}]")
-						.CheckProperty("AntriebsleistungOrigin", prueefpunkteDatabase[i], prueefpunkteKeymark[i], $"Prüfpunkt[{i}]")
-						.CheckProperty("HeizleistungOrigin", prueefpunkteDatabase[i], prueefpunkteKeymark[i], $"Prüfpunkt[{i}]");
+						.CheckProperty("Typ", prueefpunkteKeymark[i], prueefpunkteDatabase[i], $"Prüfpunkt[{i}]")
+						.CheckProperty("T_InQuelleCelsius", prueefpunkteKeymark[i], prueefpunkteDatabase[i], $"Prüfpunkt[{i}]")
+						.CheckProperty("T_OutSenkeCelsius", prueefpunkteKeymark[i], prueefpunkteDatabase[i], $"Prüfpunkt[{i}]")
+						.CheckProperty("P_Antrieb", prueefpunkteKeymark[i].Min, prueefpunkteDatabase[i].Min, $"Prüfpunkt[{i}].Min")
+						.CheckProperty("P_Heizen", prueefpunkteKeymark[i].Min, prueefpunkteDatabase[i].Min, $"Prüfpunkt[{i}].Min")
+						.CheckProperty("Auslastung", prueefpunkteKeymark[i].Min, prueefpunkteDatabase[i].Min, $"Prüfpunkt[{i}].Min")
+						.CheckProperty("P_Antrieb", prueefpunkteKeymark[i].Max, prueefpunkteDatabase[i].Max, $"Prüfpunkt[{i}].Max")
+						.CheckProperty("P_Heizen", prueefpunkteKeymark[i].Max, prueefpunkteDatabase[i].Max, $"Prüfpunkt[{i}].Max")
+						.CheckProperty("Auslastung", prueefpunkteKeymark[i].Max, prueefpunkteDatabase[i].Max, $"Prüfpunkt[{i}].Max")
+						.CheckProperty("P_Antrieb", prueefpunkteKeymark[i].Nenn, prueefpunkteDatabase[i].Nenn, $"Prüfpunkt[{i}].Nenn")
+						.CheckProperty("P_Heizen", prueefpunkteKeymark[i].Nenn, prueefpunkteDatabase[i].Nenn, $"Prüfpunkt[{i}].Nenn")
+						.CheckProperty("Auslastung", prueefpunkteKeymark[i].Nenn, prueefpunkteDatabase[i].Nenn, $"Prüfpunkt[{i}].Nenn")
+						.CheckProperty("KlimaKategorie", prueefpunkteKeymark[i], prueefpunkteDatabase[i], $"Prüfpunkt[{i}]")
+						.CheckProperty("TemperaturKategorie", prueefpunkteKeymark[i], prueefpunkteDatabase[i], $"Prüfpunkt[{i}]")
+						.CheckProperty("AntriebsleistungOrigin", prueefpunkteKeymark[i], prueefpunkteDatabase[i], $"Prüfpunkt[{i}]")
+						.CheckProperty("HeizleistungOrigin", prueefpunkteKeymark[i], prueefpunkteDatabase[i], $"Prüfpunkt[{i}]");
 				}
 			}
 
