@@ -152,7 +152,16 @@ namespace QuareTix.GeoTSol.Database.Wartung
             {
                 if (HatBetriebspunkteFuerTQuelle(T_QuelleCelsius))
                 {
-                    InterpolateBySameQuellentemperatur(T_QuelleCelsius);
+                    InterpolateBySameQuellentemperatur(T_QuelleCelsius, 2);
+                }
+            }
+            // Without a row of two points a sink column stays empty; the rows are then
+            // extrapolated from their single point.
+            if (Enumerable.Range(T_OutSenkeCelsius_min, AnzahlSenkenTemperaturen).Any(s => Enumerable.Range(T_InQuelleCelsius_min, AnzahlQuellenTemperaturen).All(q => !IsCalculated(q, s))))
+            {
+                for (int T_QuelleCelsius = T_InQuelleCelsius_min; T_QuelleCelsius <= T_InQuelleCelsius_max; T_QuelleCelsius++)
+                {
+                    InterpolateBySameQuellentemperatur(T_QuelleCelsius, 1);
                 }
             }
             for (int T_SenkeCelsius = T_OutSenkeCelsius_min; T_SenkeCelsius <= T_OutSenkeCelsius_max; T_SenkeCelsius++)
@@ -161,7 +170,7 @@ namespace QuareTix.GeoTSol.Database.Wartung
             }
         }
 
-        private void InterpolateBySameQuellentemperatur(int T_QuelleCelsius)
+        private void InterpolateBySameQuellentemperatur(int T_QuelleCelsius, int mindestAnzahl)
         {
             var liste = new List<WpBetriebspunkt>();
             for (int T_SenkeCelsius = T_OutSenkeCelsius_min; T_SenkeCelsius <= T_OutSenkeCelsius_max; T_SenkeCelsius++)
@@ -172,9 +181,9 @@ namespace QuareTix.GeoTSol.Database.Wartung
                 }
             }
 
-            // With fewer than two points on this row nothing is filled here; the column pass fills
-            // it later.
-            if (liste.Count < 2) return;
+            // With fewer points than asked for nothing is filled here; the column pass fills it
+            // later. With a single point the whole row is extrapolated from it via the Carnot factor.
+            if (liste.Count < mindestAnzahl) return;
 
             int idx = 0;
             // Walks sink temperatures upward alongside the sorted list; idx points at the next
