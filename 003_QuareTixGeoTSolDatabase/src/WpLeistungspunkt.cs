@@ -103,8 +103,8 @@ namespace QuareTix.GeoTSol.Database
             if (auslastung < p1.Auslastung || auslastung > p2.Auslastung)
                 throw new ArgumentException("Auslastung nicht im Bereich zwischen p1 und p2.");
 
-            // If p1 and p2 have the same Auslastung, r is 0/0 = NaN.
-            double r = (auslastung - p1.Auslastung) / (p2.Auslastung - p1.Auslastung);
+            // If p1 and p2 have the same Auslastung, the values of p1 are used.
+            double r = p2.Auslastung == p1.Auslastung ? 0.0 : (auslastung - p1.Auslastung) / (p2.Auslastung - p1.Auslastung);
 
             return new WpLeistungspunkt
             {
