@@ -46,8 +46,16 @@ namespace DllAccess
         /// <param name="result"></param>
         public static void Output(DLLResult result)
         {
-            LegacyAccess.PutResultsIntoGlobaldefinitions(result);
-            LegacyAccess.SaveOutput(result);
+            Mutex.WaitOne();
+            try
+            {
+                LegacyAccess.PutResultsIntoGlobaldefinitions(result);
+                LegacyAccess.SaveOutput(result);
+            }
+            finally
+            {
+                Mutex.ReleaseMutex();
+            }
         }
 
         /// <summary>
