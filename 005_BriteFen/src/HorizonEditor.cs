@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -704,7 +705,7 @@ namespace BriteFen
                 var rightAbsX = startPoint.X + 180 + (180 - endPoint.X);
                 var rightAbsY = startPoint.Y - endPoint.Y;
                 var slope = rightAbsY / rightAbsX;
-                var distanceTo180 = 180 - Math.Abs(startPoint.X);
+                var distanceTo180 = startPoint.X + 180;
                 y180 = startPoint.Y - distanceTo180 * slope;
             }
 
@@ -1090,8 +1091,17 @@ namespace BriteFen
                 var bitmap = BitmapImage2Bitmap((BitmapImage) _currentImage.ImageSource);
                 bitmap = AdjustBrightness(bitmap, ImageBrightness);
                 bitmap = AdjustContrast(bitmap, ImageContrast);
-                var newImage = Imaging.CreateBitmapSourceFromHBitmap(bitmap.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty,
-                    BitmapSizeOptions.FromEmptyOptions());
+                var hBitmap = bitmap.GetHbitmap();
+                BitmapSource newImage;
+                try
+                {
+                    newImage = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty,
+                        BitmapSizeOptions.FromEmptyOptions());
+                }
+                finally
+                {
+                    DeleteObject(hBitmap);
+                }
                 bitmap.Dispose();
                 resultBrush.ImageSource = newImage;
                 Canvas.Background = resultBrush;
@@ -1100,6 +1110,10 @@ namespace BriteFen
             {
             }
         }
+
+        [DllImport("gdi32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         /// <summary>Adjusts the brightness.</summary>
         private System.Drawing.Bitmap AdjustBrightness(System.Drawing.Bitmap im, int value)
