@@ -814,9 +814,13 @@ namespace Meteonorm
             var id = _myApp.State.DataSettings.GetOutputFormatID();
             _myApp.State.DataSettings = new DataSettings();
             _myApp.State.DataSettings.SetOutputFormatByID(id);
-            // Only DataExpander is rebound. The other views that were bound to the old
-            // DataSettings in the constructor keep the old instance.
+            // The views bound in the constructor and the quickinfo handler are moved to the new
+            // DataSettings instance.
             DataExpander.DataContext = _myApp.State.DataSettings;
+            DatasetSelector.DataContext = _myApp.State.DataSettings;
+            HorizonCorrectionOptions.DataContext = _myApp.State.DataSettings;
+            _myApp.State.DataSettings.PropertyChanged += (s, args) => UpdateQuickinfo();
+            UpdateQuickinfo();
         }
 
         private void CreateUserLocationButtonClick(object sender, RoutedEventArgs e)
@@ -1023,6 +1027,7 @@ namespace Meteonorm
                     // Each delegate captures its own location and file name instead of values from
                     // later iterations.
                     Location myLocation = location;
+                    if (!myLocation.Data.IsCalculated) continue;
 
                     string myFilename = sdd.Filename.Replace("LOCATIONNAME", location.SaneName);
                     // AZIMUTH and INCLINATION are replaced with the angles stored in the
@@ -1080,13 +1085,14 @@ namespace Meteonorm
             if (location.Data.HorizonType == HorizonType.CUSTOM)
             {
                 // The cached horizon window is reused only for the location it was built for. Any
-                // other custom-horizon location gets a newly built one, which is cached in turn.
+                // other custom-horizon location gets a newly built one, which is cached only when
+                // it belongs to the current location.
                 if (_hori != null && _loc == location)
                     h = _hori;
                 else
                 {
-                    h = GetHoricatcher(true);
-                    _hori = h;
+                    h = GetHoricatcher(location);
+                    if (_loc == location) _hori = h;
                 }
             }
             else h = null;
@@ -1109,14 +1115,14 @@ namespace Meteonorm
         }
 
         /// <summary>
-        /// Generiert einen versteckten Horicatcher für die aktuell gewählte Location,
+        /// Generiert einen versteckten Horicatcher für die gegebene Location,
         /// zeigt ihn kurz unsichtbar an, schliesst ihn wieder und gibt ihn zurück.
         /// </summary>
-        public Horicatcher GetHoricatcher(bool isCustomHorizon)
+        public Horicatcher GetHoricatcher(Location location)
         {
             // The window is shown and closed while hidden and borderless so it builds its content.
             // That lets it be used for report rendering without appearing on screen.
-            var h  = new Horicatcher(GetCurrentSingleLocationFromModificationsLocationsListBox() ) { Owner = this, Visibility = Visibility.Hidden };
+            var h  = new Horicatcher(location) { Owner = this, Visibility = Visibility.Hidden };
             h.HorizonEditor.Visibility = Visibility.Hidden;
             h.WindowStyle = WindowStyle.None;
             h.Show();
