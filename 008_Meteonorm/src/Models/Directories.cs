@@ -357,8 +357,8 @@ namespace Meteonorm.Models
         public static string GetTemporaryFilename(string extension = ".data")
         {
             string filename;
-            // Loops until a file actually exists. If the temporary directory is missing or
-            // unwritable, Create fails every time and this never returns.
+            // Loops until a file actually exists. A missing temporary directory is recreated;
+            // a failure to create the file is logged and rethrown.
             while (true)
             {
                 filename = Path.Combine(TempDirectory, string.Format("{0}{1}", Guid.NewGuid().ToString(), extension));
@@ -368,11 +368,13 @@ namespace Meteonorm.Models
                     {
                         // The file is created at once to reserve the name, so another caller
                         // cannot pick it between the check and use.
+                        Directory.CreateDirectory(TempDirectory);
                         File.Create(filename).Dispose();
                     }
                     catch (Exception e)
                     {
                         Logger.Exception(e);
+                        throw;
                     }
                     if (File.Exists(filename))
                         break;
