@@ -192,7 +192,7 @@ namespace Meteonorm.Models
 
             parameters.OutputFormat = settings.GetOutputFormatID();
 
-            parameters.CustomOutputFormatFile = settings.customOutputformat.Filename;
+            parameters.CustomOutputFormatFile = settings.customOutputformat?.Filename;
 
             PrepareCustomFormatFile(settings, parameters, allCustomFormatsParameters);
             parameters.PHPPColdDays = settings.phppColdDays;
