@@ -14,8 +14,9 @@ namespace Meteonorm.Models.Importers
         {
             var stations = new List<AeronetStation>();
 
-            var sr = new StreamReader(filename);
+            using (var sr = new StreamReader(filename))
 
+            {
             string line;
             int lineNr = 0;
             while ((line = sr.ReadLine()) != null)
@@ -48,6 +49,7 @@ namespace Meteonorm.Models.Importers
                 } 
 
                 stations.Add(station);
+            }
             }
 
             return stations;
