@@ -310,7 +310,7 @@ namespace Meteonorm.Models.Importers
 
                     double? alt;
                     var altitudeEl = ofItemXml.Element("altitude");
-                    if (altitudeEl == null)
+                    if (altitudeEl == null || string.IsNullOrWhiteSpace(altitudeEl.Value))
                     {
                         alt = Utilities.GetAltitude(latitude, longitude, Directories.DataDirectory, true);
                     }
