@@ -21,7 +21,7 @@ namespace Meteonorm.Models.Importers
                 {
                     lineNr++;
                     // Space runs, tabs, commas and semicolons all separate the two values.
-                    var parts = Regex.Split(line.Trim(), @"[ ]+|\t|,|;");
+                    var parts = Regex.Split(line.Trim(), @"[ ]*[,;\t][ ]*|[ ]+");
 
                     // Each line must hold exactly an azimuth and an elevation, so blank lines are
                     // rejected too.
