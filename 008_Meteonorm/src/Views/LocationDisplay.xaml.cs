@@ -38,8 +38,9 @@ namespace Meteonorm.Views {
         }
 
         private void ShowActiveParameters() {
-            // Adds a panel each time this runs and never removes earlier ones, so repeated
-            // DataContext changes for stations stack up panels.
+            // Replaces any earlier panel, so repeated DataContext changes for stations
+            // still show a single panel.
+            this.ParameterDisplayZone.Children.Clear();
             this.ParameterDisplayZone.Children.Add(new ParametersDisplay());
         }
 
