@@ -116,9 +116,10 @@ namespace Meteonorm.Windows
 
                 try
                 {
-                    // An empty or "null" JSON file deserializes to null, which getConfig and
-                    // saveConfig do not check for.
-                    config_list = JsonConvert.DeserializeObject<Dictionary<string, HoricatcherConfig>>(json);
+                    // An empty or "null" JSON file deserializes to null, so an empty
+                    // dictionary is used in that case.
+                    config_list = JsonConvert.DeserializeObject<Dictionary<string, HoricatcherConfig>>(json)
+                        ?? new Dictionary<string, HoricatcherConfig>();
                 }
                 catch(Exception e)
                 {
