@@ -470,9 +470,10 @@ namespace Meteonorm.Windows
             // without a matching completion.
             if (string.IsNullOrWhiteSpace(searchQuery)) return;
             SearchBox.IsEnabled = false;
-            // A new search cancels any request still running. WebClient allows only one async call
-            // at a time, and starting a second one while busy would throw.
-            if (_mapBoxWebClient.IsBusy) _mapBoxWebClient.CancelAsync();
+            // A new search is ignored while a request is still running. WebClient allows only one
+            // async call at a time, and starting a second one while busy would throw. The box is
+            // disabled meanwhile, so the query cannot have changed.
+            if (_mapBoxWebClient.IsBusy) return;
             // The query goes into the URL as typed, so the Uri may contain spaces or reserved
             // characters.
             _mapBoxWebClient.DownloadStringAsync(new Uri(string.Format(MapBoxGeocoderURL, searchQuery)));
