@@ -125,10 +125,7 @@ namespace Meteonorm.Windows
 
         private ImportedData GetImportedDataFromDatagrid()
         {
-            // Drops a pending cell edit so that the values read are the committed ones. The month
-            // comes from the webservice selector.
-            DataGrid.CancelEdit();
-
+            // The month comes from the webservice selector.
             return new ImportedData(DataGrid.ItemsSource)
                 {
                     Year = (int?)GeneralYearNumeral.Value,
@@ -143,7 +140,8 @@ namespace Meteonorm.Windows
         {
             // Stored data is always Celsius and W/m2, whatever units are shown. Both conversions
             // must run before the grid is read. The displayed unit fields are left in base units
-            // afterwards.
+            // afterwards. A pending cell edit is committed first, in the unit it was typed in.
+            DataGrid.CommitEdit(DataGridEditingUnit.Row, true);
             ConvertTemperatures(_temperatureUnit, UnitTemperature.celcius);
             ConvertRadiations(_radiationUnit, UnitMonthlyValues.Wm2);
 
@@ -262,7 +260,9 @@ namespace Meteonorm.Windows
         private void ExportDataToFileClick(object sender, RoutedEventArgs e)
         {
             // Exports are always written in kWh/m2 per month, the same unit the import expects, so
-            // an exported file can be read back unchanged.
+            // an exported file can be read back unchanged. A pending cell edit is committed first,
+            // in the unit it was typed in.
+            DataGrid.CommitEdit(DataGridEditingUnit.Row, true);
             ForceRadiationUnits(UnitMonthlyValues.kWhm2monthly);
 
             var dlg = new SaveFileDialog
@@ -275,7 +275,6 @@ namespace Meteonorm.Windows
                           FileName = $"{_location.SaneName}-{GeneralYearNumeral.Value}.csv"
                       };
             if (dlg.ShowDialog() != true) return;
-            DataGrid.CancelEdit();
             // The last argument is 2 when the daily radio is checked and 0 otherwise. This mirrors
             // the "0.00" and "0" formats used for Gh and Dh in the grid.
             MonthlyDataImporter.SaveDataToFile(new ImportedData(DataGrid.ItemsSource), dlg.FileName, RadiokWhm2day.IsChecked == true ? 2 : 0);
