@@ -75,6 +75,16 @@ namespace Meteonorm.Windows
                 return;
             }
 
+            if (e.Error != null)
+            {
+                Logger.Information($"Download of '{_updateVersionInfo.URL}' to '{DownloadedFile}' failed: {e.Error.Message}");
+                CustomMessageBox.Show("The download of the newest version of Meteonorm has failed. Please go to https://meteonorm.com/en/download and install the update from the website.".Translate(),
+                                      "Download failed".Translate(), MessageBoxButton.OK, MessageBoxImage.Error);
+                File.Delete(DownloadedFile);
+                DialogResult = false;
+                return;
+            }
+
             // The file is accepted only when its SHA-256 matches the value in UpdateInfo, and
             // DialogResult = true closes the dialog.
             var hash = Files.GetSHA256Hash(DownloadedFile);
