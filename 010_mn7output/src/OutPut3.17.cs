@@ -450,8 +450,8 @@ namespace mn7_output
 					FileSystem.PrintLine (s, FileSystem.TAB (0), ColumnPrefix + "Bh:", FileSystem.TAB (12), m);
 					FileSystem.PrintLine (s, FileSystem.TAB (0), ColumnPrefix + "H_Dh:", FileSystem.TAB (12), e1);
 				}
-				FileSystem.PrintLine (s, FileSystem.TAB (0), "Lup:", FileSystem.TAB (12), q1);
-				FileSystem.PrintLine (s, FileSystem.TAB (0), "Lin:", FileSystem.TAB (12), r1);
+				FileSystem.PrintLine (s, FileSystem.TAB (0), "Lup:", FileSystem.TAB (12), r1);
+				FileSystem.PrintLine (s, FileSystem.TAB (0), "Lin:", FileSystem.TAB (12), q1);
 				FileSystem.PrintLine (s, "");
 
 				FileSystem.PrintLine (s, Sprache_output.translate ("Strahlungin") + "  [kWh/m²]");
