@@ -422,6 +422,7 @@ namespace mn7_output
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
         }
