@@ -374,7 +374,7 @@ namespace mn7_output
                                     string td = ClimateModel.MathHelpers.LnTrmLeft(Strings.Format(10f * (ClimateModel.globaldefinitions.td[ClimateModel.globaldefinitions.dofy, ClimateModel.globaldefinitions.hi] + 50f), "0"), 3);
                                     // Cloud cover has no width argument, so its field length
                                     // follows the number of digits.
-                                    string N = Strings.Format(ClimateModel.globaldefinitions.bew[i, ClimateModel.globaldefinitions.hi], "0");
+                                    string N = Strings.Format(ClimateModel.globaldefinitions.bew[ClimateModel.globaldefinitions.dofy, ClimateModel.globaldefinitions.hi], "0");
                                     // Wind is converted with Unitkn and written in a field of
                                     // width 2.
                                     string ff = ClimateModel.MathHelpers.LnTrmLeft(Strings.Format(ClimateModel.MathHelpers.Unitkn(ClimateModel.globaldefinitions.ff[ClimateModel.globaldefinitions.dofy, ClimateModel.globaldefinitions.hi]), "0"), 2);
