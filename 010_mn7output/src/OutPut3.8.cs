@@ -10,8 +10,8 @@ namespace mn7_output
         /// <summary>
         /// Writes one tab-separated line per hour for the whole year: 12 months, each with DaysPM
         /// days of 24 hours. Columns are the station value, two-digit year, day of year, hour, then
-        /// the weather values. Any exception is caught, the file is closed and nothing is passed to
-        /// the caller, so a failure can leave a partly written file with no signal.
+        /// the weather values. Any exception is caught, the file is closed and the exception is
+        /// passed on to the caller.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
         public static void CHBasOutput(string HourSaveName, short styp, long sindex, long drynr, bool shf, bool shfgt5)
@@ -99,6 +99,7 @@ namespace mn7_output
                 var ex2 = ex;
                 FileSystem.FileClose(fileno2);
                 ProjectData.ClearProjectError();
+                throw;
             }
         }
 
@@ -211,13 +212,13 @@ namespace mn7_output
                 // annual
                 i = checked((short)12);
                 // The annual row applies different rules from the monthly rows. With styp 1 it
-                // always takes sdi, whatever shf is, and it does not test drynr. Otherwise it
+                // takes sdich with shf and sdi without, and it does not test drynr. Otherwise it
                 // takes sdich with shf and sdic without.
                 if (styp == 1)
                 {
                     if (shf)
                     {
-                        s = globaldefinitions.monname[i] + tab + MathHelpers.UniGX(globaldefinitions.ghhmonth[i], i, stramonindex, checked((short)mn_output_calc.DaysPM(RuntimeHelpers.GetObjectValue(i)))) + tab + Strings.Format(globaldefinitions.sdi[i], "0") + tab + mn_output_calc.KoTrm(globaldefinitions.ffi[i], 1) + tab + mn_output_calc.KoTrm(globaldefinitions.tdi[i], 1) + tab + mn_output_calc.KoTrm(globaldefinitions.tpsi[i], 1) + tab + Strings.Format(globaldefinitions.bgi[i], "0");
+                        s = globaldefinitions.monname[i] + tab + MathHelpers.UniGX(globaldefinitions.ghhmonth[i], i, stramonindex, checked((short)mn_output_calc.DaysPM(RuntimeHelpers.GetObjectValue(i)))) + tab + Strings.Format(globaldefinitions.sdich[i], "0") + tab + mn_output_calc.KoTrm(globaldefinitions.ffi[i], 1) + tab + mn_output_calc.KoTrm(globaldefinitions.tdi[i], 1) + tab + mn_output_calc.KoTrm(globaldefinitions.tpsi[i], 1) + tab + Strings.Format(globaldefinitions.bgi[i], "0");
                         FileSystem.PrintLine(fileno, s);
                     }
                     else
