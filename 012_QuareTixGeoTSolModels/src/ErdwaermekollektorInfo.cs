@@ -86,6 +86,7 @@ namespace QuareTix.GeoTSol.Models
         {
             // Recreated so that validation messages pick up the current language.
             this.Validator = new ErdwaermekollektorValidator();
+            this.Validator.Candidate = this.Werte;
         }
 
         public override string GetGesamtPumpenleistungToTsolValue(WaermepumpeInfo wp)
@@ -128,8 +129,8 @@ namespace QuareTix.GeoTSol.Models
             // MemberwiseClone would leave the copy's ModelValues bound to the original's Werte;
             // assigning Werte through its setter rebuilds them for the copy.
             var copy = (ErdwaermekollektorInfo)this.MemberwiseClone();
-            // The copy's Validator stays shared with the original and still targets the original
-            // Werte until the next Check runs.
+            // The copy gets its own Validator, which the Werte setter points at the copied Werte.
+            copy.Validator = new ErdwaermekollektorValidator();
             copy.Werte = this.Werte.Copy();
             copy.BodenartInfo = this.BodenartInfo.Copy();
             return copy;
