@@ -74,17 +74,17 @@ namespace QuareTix.GeoTSol.Models
 
         public FinanzierungInfo Copy()
         {
-            // The shallow clone shares the validator with this instance. Assigning Werte then
-            // rebinds the copy's wrappers to the copied values and points the shared validator at
-            // them.
+            // The copy gets its own validator. Assigning Werte then rebinds the copy's wrappers to
+            // the copied values and points the copy's validator at them.
             FinanzierungInfo copy = (FinanzierungInfo)MemberwiseClone();
+            copy.Validator = new FinanzierungValidator();
             copy.Werte = Werte.Copy();
             return copy;
         }
         public void Check(List<StatusMessage> messages)
         {
-            // The candidate is set again before every check, because a shared validator may point
-            // at another instance's values, and Retranslate leaves a new validator without one.
+            // The candidate is set again before every check, so the validator always checks this
+            // instance's current values.
             Validator.Candidate = Werte;
             Validator.Check(messages);
         }
@@ -133,9 +133,9 @@ namespace QuareTix.GeoTSol.Models
         }
         public void Retranslate()
         {
-            // A fresh validator picks up the current language. It has no candidate until Check
-            // assigns one.
+            // A fresh validator picks up the current language and is pointed at the current values.
             Validator = new FinanzierungValidator();
+            Validator.Candidate = Werte;
         }
     }
 }
