@@ -8,8 +8,7 @@ namespace QuareTix.GeoTSol.Models
   {
     private Meteo _werte;
     /// <summary>
-    /// These wrappers hold the Meteo created in the constructor; replacing Werte later does not
-    /// rebind them.
+    /// These wrappers hold the current Meteo; replacing Werte rebinds them.
     /// </summary>
     private ModelValue<Meteo> _geobreite;
     private ModelValue<Meteo> _geolaenge;
@@ -43,6 +42,16 @@ namespace QuareTix.GeoTSol.Models
       set
       {
         _werte = value;
+        GeoBreite = new ModelValue<Meteo>(_werte, x => x.GeoBreite, (x, y) => x.GeoBreite = y)
+        {
+          Quantity = Quantity.Winkel,
+          Places = 5
+        };
+        GeoLaenge = new ModelValue<Meteo>(_werte, x => x.GeoLaenge, (x, y) => x.GeoLaenge = y)
+        {
+          Quantity = Quantity.Winkel,
+          Places = 5
+        };
       }
     }
 
@@ -67,8 +76,7 @@ namespace QuareTix.GeoTSol.Models
     public MeteoInfo Copy()
     {
       var result = (MeteoInfo)this.MemberwiseClone();
-      // The copy gets its own Meteo, but the copied ModelValue fields still point at the original
-      // Meteo.
+      // The copy gets its own Meteo, and setting Werte rebinds its ModelValue fields to it.
       result.Werte = Werte.Copy();
       return result;
     }
@@ -78,9 +86,8 @@ namespace QuareTix.GeoTSol.Models
       if (other == null)
         return false;
 
-      // Two instances count as equal for the UI when they hold the same weather data. Throws if
-      // either MeteoDatenBase64 is null.
-      return this == other || Werte.MeteoDatenBase64.Equals(other.Werte.MeteoDatenBase64);
+      // Two instances count as equal for the UI when they hold the same weather data.
+      return this == other || string.Equals(Werte.MeteoDatenBase64, other.Werte.MeteoDatenBase64);
     }
 
     /// <summary>
