@@ -79,13 +79,15 @@ namespace QuareTix.GeoTSol.Models
         }
 
         /// <summary>
-        /// Compares display text of each of obj1's anzahl entries; a null operand that differs from
-        /// the other throws.
+        /// Compares display text of each of obj1's anzahl entries; a null operand compares unequal
+        /// to a non-null one.
         /// </summary>
         public static bool operator ==(ModelValueArray<T> obj1, ModelValueArray<T> obj2)
         {
             if (ReferenceEquals(obj1, obj2))
                 return true;
+            if (ReferenceEquals(obj1, null) || ReferenceEquals(obj2, null))
+                return false;
 
             for (int i = 0; i < obj1._anzahl; i++)
             {
