@@ -175,19 +175,16 @@ namespace QuareTix.GeoTSol.Models
         }
         /// <summary>
         /// Gibt den Hash-Code per <see cref="System.Collections.Generic.EqualityComparer{T}"/> an.<br/>
-        /// Die einzelnen Instanzen (nicht nur Typen!) von <see cref="Werte"/>, <see cref="PvModul"/>, <see cref="Aufstellwinkel"/>
-        /// und <see cref="Ausrichtung"/> werden verglichen.
+        /// Die Modulanzahl von <see cref="Werte"/> und der Modultyp von <see cref="PvModul"/>
+        /// werden verwendet.
         /// </summary>
         public override int GetHashCode()
         {
-            // The hash is built from the member instances, while Equals compares field values.
-            // Equal objects can therefore produce different hash codes, and hashed collections
-            // must take that into account.
+            // The hash is built only from field values that Equals compares directly, so equal
+            // objects produce equal hash codes.
             int hashCode = -501361247;
-            hashCode = hashCode * -1521134295 + EqualityComparer<Photovoltaik>.Default.GetHashCode(Werte);
-            hashCode = hashCode * -1521134295 + EqualityComparer<PvModul>.Default.GetHashCode(PvModul);
-            hashCode = hashCode * -1521134295 + EqualityComparer<ModelValue<Photovoltaik>>.Default.GetHashCode(Aufstellwinkel);
-            hashCode = hashCode * -1521134295 + EqualityComparer<ModelValue<Photovoltaik>>.Default.GetHashCode(Ausrichtung);
+            hashCode = hashCode * -1521134295 + EqualityComparer<object>.Default.GetHashCode(Werte.Anzahl);
+            hashCode = hashCode * -1521134295 + EqualityComparer<object>.Default.GetHashCode(PvModul.ModulTyp);
             return hashCode;
         }
     }
