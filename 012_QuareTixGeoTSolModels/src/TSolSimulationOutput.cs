@@ -225,6 +225,7 @@ namespace QuareTix.GeoTSol.Models
             this.JAZErzeugersystem = new OutputValue();
             this.SolareDeckung = new OutputValue();
             this.SolareDeckungTWW = new OutputValue();
+            this.SolareDeckungHzg = new OutputValue();
             this.Nutzungsgrad = new OutputValue();
             this.EnergieWpElek = new OutputValue();
             this.EnergieWpElek_Tarif = new OutputValue();
