@@ -91,8 +91,7 @@ namespace QuareTix.GeoTSol.Models
 
     public void Check(List<StatusMessage> messages)
     {
-      // The candidate is set again here because Retranslate replaces the validator with one that
-      // has no candidate.
+      // The candidate is set again here so that the validator always checks the current Werte.
       this.Validator.Candidate = this.Werte;
       this.Validator.Check(messages);
     }
@@ -145,14 +144,16 @@ namespace QuareTix.GeoTSol.Models
       // copy's Werte is assigned through the property. That rebuilds the copy's model values on
       // its own Tarife, and edits to the copy do not reach the original.
       TarifeInfo result = (TarifeInfo)this.MemberwiseClone();
+      result.Validator = new TarifeValidator();
       result.Werte = this.Werte.Copy();
       return result;
     }
 
     public void Retranslate()
     {
-      // The new validator gets its candidate only on the next Check.
+      // The new validator gets the current Werte as its candidate.
       this.Validator = new TarifeValidator();
+      this.Validator.Candidate = this.Werte;
     }
   }
 }
