@@ -72,7 +72,10 @@ namespace QuareTix.GeoTSol.Models
 
                 // Same weighting as JAZ_gesamt, but with the solar-improved values for heating and
                 // hot water.
-                JAZ_gesamt_solar = 1 / ((1 - anteilTWW) * DeckungsanteilAlpha / JAZ_Hzg_solar + anteilTWW * DeckungsanteilAlpha / JAZ_WW_solar + (1 - DeckungsanteilAlpha));
+                if (eingaben.MitTWW)
+                    JAZ_gesamt_solar = 1 / ((1 - anteilTWW) * DeckungsanteilAlpha / JAZ_Hzg_solar + anteilTWW * DeckungsanteilAlpha / JAZ_WW_solar + (1 - DeckungsanteilAlpha));
+                else
+                    JAZ_gesamt_solar = 1 / (DeckungsanteilAlpha / JAZ_Hzg_solar + 1 - DeckungsanteilAlpha);
             }
         }
 
