@@ -97,9 +97,9 @@ namespace QuareTix.GeoTSol.Models
         /// <returns>die neue Kopie dieses Objektes</returns>
         public VergleichssystemInfo Copy()
         {
-            // MemberwiseClone copies the references, including the one to the validator. Only
-            // Werte is replaced below.
+            // MemberwiseClone copies the references. The validator and Werte are replaced below.
             var copy = (VergleichssystemInfo)MemberwiseClone();
+            copy.Validator = new VergleichssystemValidator();
             // Assigning through Werte rather than the field rebinds the copy's value trackers to
             // the copied data. Without it they would still edit the original's data.
             copy.Werte = this.Werte.Copy();
