@@ -267,7 +267,8 @@ namespace QuareTix.GeoTSol.Models
         /// </summary>
         private void CashflowAufstellen()
         {
-            double brennstoffpreis = EnergieSystemTarif() + BrennstoffWpSystem();
+            double brennstoffpreis = EnergieSystemTarif();
+            double brennstoffWpSystem = BrennstoffWpSystem();
             double brennstoffpreisVergleichsSystem = Brennstoffverbrauch();
             double betriebskosten = HilfsstromSoleSole() + _finanzierungWP.BetriebskostenProJahr;
             double betriebskostenVergleichssystem = _finanzierungAlt.BetriebskostenProJahr;
@@ -280,7 +281,7 @@ namespace QuareTix.GeoTSol.Models
             {
                 #region Zahlungsreihen aufstellen
 
-                double cashflowSystem = -(betriebskosten + brennstoffpreis);
+                double cashflowSystem = -(betriebskosten + brennstoffpreis + brennstoffWpSystem);
                 double cashflowVergleichsSystem = -(betriebskostenVergleichssystem + brennstoffpreisVergleichsSystem);
 
                 // Payments received only count while their duration lasts. With a duration of 0
@@ -320,6 +321,7 @@ namespace QuareTix.GeoTSol.Models
                 #endregion Zahlungsreihen aufstellen
 
                 brennstoffpreis *= (1 + _wirtschaftlichkeit.PreissteigerungStrom);
+                brennstoffWpSystem *= (1 + _vergleichssystem.PreissteigerungBrennstoff);
                 brennstoffpreisVergleichsSystem *= (1 + _vergleichssystem.PreissteigerungBrennstoff);
                 betriebskosten *= (1 + _wirtschaftlichkeit.Preissteigerungsrate);
                 betriebskostenVergleichssystem *= (1 + _wirtschaftlichkeit.Preissteigerungsrate);
