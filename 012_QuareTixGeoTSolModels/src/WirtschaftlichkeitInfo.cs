@@ -177,8 +177,8 @@ namespace QuareTix.GeoTSol.Models
         }
 
         /// <summary>
-        /// Candidate is reset before validating because the validator may be shared with a copy or
-        /// recreated by Retranslate without a candidate. Messages from all sub-models are appended
+        /// Candidate is reset before validating because the validator may be shared with a copy.
+        /// Messages from all sub-models are appended
         /// to the same list.
         /// </summary>
         public void Check(List<StatusMessage> messages)
@@ -216,12 +216,12 @@ namespace QuareTix.GeoTSol.Models
         #endregion IModelUIEquatable<WirtschaftlichkeitInfo>
 
         /// <summary>
-        /// Creates new validators so their messages use the current language. Check sets the
-        /// Candidate of the new validator before it is used.
+        /// Creates new validators so their messages use the current language. The new validator
+        /// is pointed at the current values right away.
         /// </summary>
         public void Retranslate()
         {
-            Validator = new WirtschaftlichkeitValidator();
+            Validator = new WirtschaftlichkeitValidator { Candidate = Werte };
 
             FinanzierungWPSystem.Retranslate();
             FinanzierungVergleichsSystem.Retranslate();
