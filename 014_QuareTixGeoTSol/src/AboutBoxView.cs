@@ -105,6 +105,7 @@ namespace QuareTix.GeoTSol
         /// <param name="pageChangeAllowed">Wenn true, kann auf andere Seiten gewechselt werden.</param>
         public void SetPage(AboutBoxSeite page, bool pageChangeAllowed)
         {
+            seitenwechselErlaubt = true;
             // Every page other than Registrieren shows the general tab.
             if (page == AboutBoxSeite.Registrieren)
             {
@@ -115,8 +116,8 @@ namespace QuareTix.GeoTSol
                 ultraTabControl.SelectedTab = tabGeneral.Tab;
             }
 
-            // Set after the tab is selected. ActiveTabChanging reads this flag, so the earlier
-            // value still decides whether this selection goes through.
+            // Set after the tab is selected. ActiveTabChanging reads this flag, so the selection
+            // above always goes through and only later changes are governed by it.
             seitenwechselErlaubt = pageChangeAllowed;
         }
 
