@@ -44,7 +44,7 @@ namespace QuareTix.GeoTSol
             chart.ChartType = ChartType.SplineChart;
             ParseCsv();
 
-            // ParseCsv leaves the collection null only when no file has ever been found. Then an
+            // ParseCsv leaves the collection null when no file is found. Then an
             // empty template is rendered rather than a chart with no data bound.
             if (csvRowDataCollection == null)
             {
@@ -163,8 +163,8 @@ namespace QuareTix.GeoTSol
         }
 
         /// <summary>
-        /// Reads the characteristic CSV. It returns early when the file is missing, leaving the
-        /// static fields as they were.
+        /// Reads the characteristic CSV. It clears the series collection and returns early when
+        /// the file is missing.
         /// </summary>
         private static void ParseCsv()
         {
@@ -172,6 +172,7 @@ namespace QuareTix.GeoTSol
 
             if (!File.Exists(csvFilePath))
             {
+                csvRowDataCollection = null;
                 return;
             }
 
