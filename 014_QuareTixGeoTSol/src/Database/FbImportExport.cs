@@ -24,15 +24,16 @@ namespace QuareTix.GeoTSol.Database
 			// place.
 			string tempDir = Path.Combine(Preferences.ProgramTempFolder, Guid.NewGuid().ToString());
 			Directory.CreateDirectory(tempDir);
-			ZipFile.ExtractToDirectory(filename, tempDir);
 			string xmlFile = Path.Combine(tempDir, "data.xml");
-			if (!File.Exists(xmlFile))
-			{
-				return false;
-			}
 
 			try
 			{
+				ZipFile.ExtractToDirectory(filename, tempDir);
+				if (!File.Exists(xmlFile))
+				{
+					return false;
+				}
+
 				XmlDocument xmlDoc = new XmlDocument();
 				xmlDoc.Load(xmlFile);
 				
@@ -77,9 +78,9 @@ namespace QuareTix.GeoTSol.Database
 			}
 			finally
 			{
-				// This cleanup runs on success and on failure, once data.xml was found.
+				// This cleanup runs on success and on failure.
 				File.Delete(xmlFile);
-				Directory.Delete(tempDir);
+				Directory.Delete(tempDir, true);
 			}
 
 			return true;
