@@ -186,11 +186,11 @@ public class DlgCheckSpeicher : Form
             switch (S.ProductClass)
             {
                 case FbProductClass.PuffermehrschichtSandwich:
-                    // Both added sensors get this same value, flow height minus return height,
-                    // e.g. 0.95 − 0.6 = 0.35. A missing afterheater tube throws here for this
-                    // class.
-                    double TV = S.GetAnschluss(FbSpeicherAnschlussTyp.Nachheizung_vl)!.Hoehe -
-                      S.GetAnschluss(FbSpeicherAnschlussTyp.Nachheizung_rl)!.Hoehe;
+                    // Both added sensors get this same value, the midpoint of flow and return
+                    // height, e.g. (0.95 + 0.6) / 2 = 0.775. A missing afterheater tube throws
+                    // here for this class.
+                    double TV = (S.GetAnschluss(FbSpeicherAnschlussTyp.Nachheizung_vl)!.Hoehe +
+                      S.GetAnschluss(FbSpeicherAnschlussTyp.Nachheizung_rl)!.Hoehe) / 2;
 
                     // A sensor is only added when absent, so running the correction twice adds
                     // nothing more.
