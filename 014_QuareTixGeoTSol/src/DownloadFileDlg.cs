@@ -80,7 +80,7 @@ namespace QuareTix.GeoTSol
                 bytesPerSeconds = 0;
             }
 
-            if (bytesPerSeconds > 0)
+            if (bytesPerSeconds > 0 && e.TotalBytesToReceive > 0)
             {
                 remainingSeconds = (int) ((e.TotalBytesToReceive - e.BytesReceived))/bytesPerSeconds;
             }
@@ -109,7 +109,10 @@ namespace QuareTix.GeoTSol
 
             lblDataRateIn1s.Text = (bytesPerSeconds/1000).ToString() + Deklarationen.Properties.Resources.RS_KB_Zur_S;
 
-            progressBarDownload.Value = (int) (e.BytesReceived*100.0/e.TotalBytesToReceive);
+            if (e.TotalBytesToReceive > 0)
+            {
+                progressBarDownload.Value = (int) (e.BytesReceived*100.0/e.TotalBytesToReceive);
+            }
         }
 
         private void webClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
