@@ -656,6 +656,7 @@ namespace QuareTix.GeoTSol
             resources.ApplyResources(this.cbxEws_Bauart, nameof(cbxEws_Bauart));
             this.cbxEws_Bauart.FormattingEnabled = true;
             this.cbxEws_Bauart.Name = nameof(cbxEws_Bauart);
+            this.cbxEws_Bauart.SelectionChangeCommitted += new System.EventHandler(this.ValueChanged);
             // 
             // lblEws_Bauart
             // 
@@ -669,6 +670,7 @@ namespace QuareTix.GeoTSol
             resources.ApplyResources(this.cbxEws_Fuellmaterial, nameof(cbxEws_Fuellmaterial));
             this.cbxEws_Fuellmaterial.FormattingEnabled = true;
             this.cbxEws_Fuellmaterial.Name = nameof(cbxEws_Fuellmaterial);
+            this.cbxEws_Fuellmaterial.SelectionChangeCommitted += new System.EventHandler(this.ValueChanged);
             // 
             // lblEws_Fuellmaterial
             // 
