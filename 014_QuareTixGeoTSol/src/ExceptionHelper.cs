@@ -17,7 +17,9 @@ namespace QuareTix.GeoTSol
         private static readonly int[] InternalExceptionCodes = 
         {
             ECODE_CANT_CREATE_FAVORITES_FILE,
-            ECODE_FOLDER_OF_INSTALLATION_NOT_FOUND
+            ECODE_FOLDER_OF_INSTALLATION_NOT_FOUND,
+            ECODE_CONFIGFILE_MISSING_OR_CORRUPT,
+            ECODE_FOLDER_OF_METEOSYN_NOT_FOUND
         };
 
         public static bool IsInternalError(int errorCode)
