@@ -261,11 +261,10 @@ namespace QuareTix.GeoTSol {
             // ColorLightGray. Derived panels such as TableLayoutPanel get white here first and are
             // then overwritten by their own rule further down.
             if (c is Panel) {
-                // The client area of an UltraPanel is a Panel too; returning here leaves its
-                // colour alone and also skips every later rule and the recursion into its
-                // children, so controls placed inside an UltraPanel are not styled by this pass.
-                if (c is UltraPanelClientArea) return;
-                if ((c as Panel).Name == "mapContainer")
+                // The client area of an UltraPanel is a Panel too; its colour is left alone, while
+                // the later rules and the recursion into its children still run.
+                if (c is UltraPanelClientArea) { }
+                else if ((c as Panel).Name == "mapContainer")
                     (c as Panel).BackColor = Settings.Default.ColorLightGray; //Farbe der Mapsteuerelemente 
                 else
                     (c as Panel).BackColor = Color.White;
