@@ -159,20 +159,20 @@ namespace QuareTix.GeoTSol
 			{
 				comboboxHeizgrenztemperaturenListe.Add(new ComboboxItemWithValue
 				{
-					SelectedText = "15 °F",
-					Description = "15 °F",
+					SelectedText = "15 °C",
+					Description = "15 °C",
 					Value = "15"
 				});
 				comboboxHeizgrenztemperaturenListe.Add(new ComboboxItemWithValue
 				{
-					SelectedText = "12 °F",
-					Description = "12 °F",
+					SelectedText = "12 °C",
+					Description = "12 °C",
 					Value = "12"
 				});
 				comboboxHeizgrenztemperaturenListe.Add(new ComboboxItemWithValue
 				{
-					SelectedText = "12 °F/ 15 °F",
-					Description = "12 °F/ 15 °F",
+					SelectedText = "12 °C/ 15 °C",
+					Description = "12 °C/ 15 °C",
 					Value = "12/15"
 				});
 			}
