@@ -366,7 +366,8 @@ namespace QuareTix.GeoTSol
             {
                 // If the value is not in the list yet, it is added and the whole list re-sorted,
                 // so the setter can always select it afterwards.
-                if (this.comboBoxHeizgrenztemperatur.Items.Cast<ComboboxItemWithValue>().FirstOrDefault(x => (string)x.Value == value) == null)
+                var plainValue = value != null ? value.Replace("[value]", "").Replace("[/value]", "") : null;
+                if (this.comboBoxHeizgrenztemperatur.Items.Cast<ComboboxItemWithValue>().FirstOrDefault(x => (string)x.Value == plainValue) == null)
                 {
                     // The stored Value has the "[value]" and "[/value]" markers removed, while
                     // SelectedText and Description keep the string as passed in.
@@ -381,7 +382,7 @@ namespace QuareTix.GeoTSol
                     this.comboBoxHeizgrenztemperatur.Items.AddRange(myc.ToArray());
                 }
                 // If no item matches, SelectedItem is set to null, which leaves nothing selected.
-                var item = this.comboBoxHeizgrenztemperatur.Items.Cast<ComboboxItemWithValue>().FirstOrDefault(x => (string)x.Value == value);
+                var item = this.comboBoxHeizgrenztemperatur.Items.Cast<ComboboxItemWithValue>().FirstOrDefault(x => (string)x.Value == plainValue);
                 this.comboBoxHeizgrenztemperatur.SelectedItem = item;
             }
         }
