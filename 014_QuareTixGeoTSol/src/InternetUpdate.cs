@@ -144,7 +144,7 @@ namespace QuareTix.GeoTSol
                 dbUpdateProcess.StartInfo.UseShellExecute = true;
                 dbUpdateProcess.StartInfo.WorkingDirectory = Path.GetDirectoryName(possibleDbUpdateProgramFile);
                 dbUpdateProcess.Start();
-                dbUpdateProcess.WaitForExit(60 * 1000);
+                dbUpdateProcess.WaitForExit();
                 exitCode = dbUpdateProcess.ExitCode;
             }
 
