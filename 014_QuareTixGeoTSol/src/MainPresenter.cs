@@ -307,6 +307,10 @@ namespace QuareTix.GeoTSol
                 }
                 return;
             }
+            if (!CheckIfUnsavedProjectShouldBeSaved())
+            {
+                return;
+            }
             LoadProject(name);
         }
 
