@@ -56,10 +56,10 @@ namespace QuareTix.GeoTSol.ModelConversion
 			// The product number and name come from the old settings node, not from the standard
 			// product.
 			var prodNumber = storage.SelectSingleNode("prodnumber").InnerXml;
-			spEl.SelectSingleNode("prodnumber").InnerXml = prodNumber;
+			serElement.SelectSingleNode("prodnumber").InnerXml = prodNumber;
 
 			var storageType = storage.SelectSingleNode("prodname").InnerXml;
-			spEl.SelectSingleNode("prodname").InnerXml = storageType;
+			serElement.SelectSingleNode("prodname").InnerXml = storageType;
 			return spEl;
 		}
 
