@@ -49,7 +49,7 @@ namespace QuareTix.GeoTSol.ModelConversion
 
         private static void RemoveModelSettings( XmlDocument xmlDoc )
         {
-            var node = xmlDoc.DocumentElement.SelectSingleNode( "Profiles" );
+            var node = xmlDoc.DocumentElement.SelectSingleNode( "ModelSettings" );
             xmlDoc.DocumentElement.RemoveChild( node );
         }
 
