@@ -17,7 +17,7 @@ namespace QuareTix.GeoTSol.ModelConversion
         {
             var node = xmlDoc.CreateElement( "Elevation" );
 
-            xmlDoc.DocumentElement.SelectSingleNode( "RegionalSettings" ).AppendChild( node );
+            xmlDoc.DocumentElement.SelectSingleNode( "RegionalSettings" )?.AppendChild( node );
         }
     }
 }
