@@ -88,9 +88,9 @@ namespace QuareTix.GeoTSol.ModelConversion
             if (betriebsweise.InnerText.Equals("Manuell", StringComparison.InvariantCultureIgnoreCase))
                 return;
 
-            // If either flag is missing, the mode becomes Monovalent. If both are "false", none of
-            // the branches below matches and the old Betriebsweise text is kept.
-            if (bivalent == null || heizstab == null)
+            // If either flag is missing, or both are "false", the mode becomes Monovalent.
+            if (bivalent == null || heizstab == null
+                || (bivalent.InnerText.Equals("false", StringComparison.InvariantCultureIgnoreCase) && heizstab.InnerText.Equals("false", StringComparison.InvariantCultureIgnoreCase)))
             {
                 betriebsweise.InnerText = WpBetriebsweise.Monovalent.ToString();
                 return;
