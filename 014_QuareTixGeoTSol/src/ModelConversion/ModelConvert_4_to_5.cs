@@ -35,14 +35,13 @@ namespace QuareTix.GeoTSol.ModelConversion
 
         private static void RemoveOldDirectories(XmlDocument xmlDoc)
         {
-            // Searched directly under the document element but removed from Model, so this only
-            // succeeds when both resolve to the same parent.
+            // Searched directly under the document element and removed from the parent it was found in.
             XmlNode root = xmlDoc.DocumentElement.SelectSingleNode("directories");
 
             if (root == null)
                 return;
 
-            xmlDoc.DocumentElement.SelectSingleNode("Model").RemoveChild(root);
+            root.ParentNode.RemoveChild(root);
         }
 
         private static void AddImprovedPlanarDesigns(XmlDocument xmlDoc)
