@@ -340,12 +340,12 @@ namespace QuareTix.GeoTSol.ModelConversion
       else if (graphCheckNode != null)
       {
         renameNode(datenbankNode, "graphcheck_class", "fb_product_class");
-        productClass = FbProductClass.PVT_UNGLAZED;
+        productClass = FbProductClass.PVT_GLAZED;
       }
       else if (xmlGraphNode != null)
       {
         renameNode(datenbankNode, "graph_class", "fb_product_class");
-        productClass = FbProductClass.PVT_UNGLAZED;
+        productClass = FbProductClass.PVT_CONCENTRATING;
       }
       else
       {
