@@ -186,7 +186,7 @@ namespace QuareTix.GeoTSol.ModelConversion
             var typeRegexPatternSub = string.Format(@"(\s+)<xs:complexType name=""{0}"" [^>]*>(.*?)</xs:extension>(\s+)</xs:complexContent>(\s+)</xs:complexType>", type.Name, modelType.Name) + @"(\s+)</xs:sequence>(\s+)</xs:complexType>";
             Match typeMatchSub = Regex.Match(schema, typeRegexPatternSub);
 
-            if (typeMatchSub.Groups.Count != 9)
+            if (!typeMatchSub.Success)
                 return;
 
             string fieldDefinition = typeMatchSub.Groups[3].Value;
