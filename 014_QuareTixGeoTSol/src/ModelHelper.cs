@@ -120,9 +120,8 @@ namespace QuareTix.GeoTSol
         public static Model LoadModel( string filepath )
         {
             XmlDocument xmlDoc = new XmlDocument();
-            // LoadXml parses its argument as XML text, so this overload only works when the string
-            // holds the document itself.
-            xmlDoc.LoadXml( filepath );
+            // Load reads the document from the file at the given path.
+            xmlDoc.Load( filepath );
             return LoadModel( xmlDoc );
         }
 
