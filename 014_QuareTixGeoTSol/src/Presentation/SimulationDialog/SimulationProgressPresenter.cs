@@ -165,6 +165,7 @@ namespace QuareTix.GeoTSol.Presentation.SimulationDialog
                 if (simulationHeader.HasInputMissingParameters || simulationHeader.HasInputParametersWithErrors)
                 {
                     Saved = false;
+                    _project.HasValidSimulationResults = false;
                     string errorMessage = Deklarationen.Properties.Resources.RS_InternerFehler;
                     if (simulationHeader.HasInputMissingParameters)
                     {
@@ -188,6 +189,7 @@ namespace QuareTix.GeoTSol.Presentation.SimulationDialog
             else
             {
                 Saved = false;
+                _project.HasValidSimulationResults = false;
                 _project.Model.TSolSimulationOutput.SimulationErrorMessage = Deklarationen.Properties.Resources.RS_FehlerBeimAuswertenDerSimulationsergebnisse;
             }
 
