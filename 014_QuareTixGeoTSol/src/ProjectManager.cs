@@ -145,7 +145,7 @@ namespace QuareTix.GeoTSol
 				File.Open(filename, FileMode.Open, FileAccess.ReadWrite, FileShare.Read).Close();
 				return false;
 			}
-			catch (IOException)
+			catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
 			{
 				return true;
 			}
