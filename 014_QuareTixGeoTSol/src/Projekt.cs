@@ -83,9 +83,8 @@ namespace QuareTix.GeoTSol
             var newFolderName = CreateNewFoldername();
             if (oldFolderName.Equals(newFolderName))
                 return;
-            // This existence check uses the bare folder name, so it resolves against the current
-            // working directory, not ProgramTempFolder.
-            if (!Directory.Exists(oldFolderName))
+            // This existence check resolves the folder name against ProgramTempFolder.
+            if (!Directory.Exists(Path.Combine(Preferences.ProgramTempFolder, oldFolderName)))
                 return;
             Directory.Move(Path.Combine(Preferences.ProgramTempFolder, oldFolderName), Path.Combine(Preferences.ProgramTempFolder, newFolderName));
             Model.ProjektdatenInfo.Werte.TempFoldername = newFolderName;
