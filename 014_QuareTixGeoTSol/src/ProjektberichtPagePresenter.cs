@@ -143,12 +143,16 @@ namespace QuareTix.GeoTSol
             {
                 CreateAndShowReport();
             }
+            else
+            {
+                View.ShowReport(_reportCreator.PdfFilePath);
+            }
         }
 
         public override void Deactivate()
         {
-            // Release the preview when the page is left; Activate reloads it only if content
-            // changed.
+            // Release the preview when the page is left; Activate rebuilds it if content
+            // changed and otherwise shows the existing report again.
             View.ReportPreviewUnload();
         }
 
@@ -275,6 +279,7 @@ namespace QuareTix.GeoTSol
             // while more than one profile exists, so index 0 is always present.
             _profileCurrent = _profiles.GetProfile(0).Copy();
 
+            UpdateView();
             RefreshProfileNames();
             View.RemoveProfileEnabel(_profiles.Profiles.Count > 1);
             CreateAndShowReport();
@@ -402,9 +407,10 @@ namespace QuareTix.GeoTSol
                 System.Diagnostics.Process p = new System.Diagnostics.Process();
                 p.StartInfo.FileName = _reportCreator.PdfFilePath;
 
-                // The "print" shell verb hands the PDF to the application registered for printing
-                // PDFs.
-                p.StartInfo.Verb = "print";
+                // The "printto" shell verb hands the PDF and the selected printer to the
+                // application registered for printing PDFs.
+                p.StartInfo.Verb = "printto";
+                p.StartInfo.Arguments = "\"" + prtd.PrinterSettings.PrinterName + "\"";
 
                 try
                 {
