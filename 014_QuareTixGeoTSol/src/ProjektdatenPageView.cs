@@ -106,6 +106,7 @@ namespace QuareTix.GeoTSol
       {
         return;
       }
+      _klimadatenauswahlAktiv = true;
       _presenter.MeteodatenAuswaehlen();
     }
 
