@@ -80,6 +80,20 @@ namespace QuareTix.GeoTSol
 		{
 			// Row 0 holds the header labels for Q, COP and Pel, so resetting to one row keeps only
 			// the header.
+			if (panelsQ != null)
+			{
+				for (var i = 0; i < panelsQ.Count && tlpPruefpunkte.RowStyles.Count > 0; i++)
+				{
+					tlpPruefpunkte.RowStyles.RemoveAt(tlpPruefpunkte.RowStyles.Count - 1);
+				}
+			}
+			DisposeRowControls(panelsQ);
+			DisposeRowControls(panelsCOP);
+			DisposeRowControls(panelsQunit);
+			DisposeRowControls(panelsPelUnit);
+			DisposeRowControls(panelsPel);
+			DisposeRowControls(panelsPunktName);
+			DisposeRowControls(panelsNennleistungspunktGenerieren);
 			tlpPruefpunkte.RowCount = 1;
 			panelsQ = new List<UltraTextEditor>();
 			panelsCOP = new List<UltraTextEditor>();
@@ -88,6 +102,18 @@ namespace QuareTix.GeoTSol
 			panelsPel = new List<Label>();
 			panelsPunktName = new List<Label>();
 			panelsNennleistungspunktGenerieren = new List<CheckBox>();
+		}
+
+		private static void DisposeRowControls<T>(IList<T> controls) where T : Control
+		{
+			if (controls == null)
+			{
+				return;
+			}
+			foreach (var control in controls)
+			{
+				control.Dispose();
+			}
 		}
 
 		public void AddPruefpunkt(string name)
