@@ -82,7 +82,7 @@ namespace QuareTix.GeoTSol
 		{
 			Waermepumpe.FromBafaListe = _view.BAFAListe;
             Waermepumpe.HatInverter = _view.Inverter;
-            Waermepumpe.HeizstabElLeistung = Convert.ToDouble(_view.HeizstabLeistung);
+            Waermepumpe.HeizstabElLeistung = ParseDoubleSafe(_view.HeizstabLeistung, Waermepumpe.HeizstabElLeistung);
 
 		    var i = 0;
 			foreach (var p in Waermepumpe.Pruefpunkte)
@@ -98,7 +98,8 @@ namespace QuareTix.GeoTSol
 				var COP = ParseDoubleSafe(COPtext, 0);
                 // Pel is not read back; it is recomputed from Q and the entered COP, e.g. 8500 W
                 // with COP 4 gives 2125 W.
-                p.Antriebsleistung = p.Heizleistung / COP;
+                if (COP != 0)
+                    p.Antriebsleistung = p.Heizleistung / COP;
 
 				i++;   
 			}
