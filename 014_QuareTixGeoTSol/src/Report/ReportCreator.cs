@@ -364,8 +364,8 @@ namespace QuareTix.GeoTSol.Src.Report
 			{
 				t.AddRow(string.Format(RS_MindestGebaeudenutzflaecheMessageBox, UnitConvert.ToUserValueAndUnitWithDecimalPlaces(BerechnungenGEG.MinGebaeudeflaeche, 
 					Unit.Quadratmeter, 0)), "", "", "", "");
-				// Note that this return skips t.Save(), so the notice row never reaches the
-				// document.
+				// The notice row is saved before returning.
+				t.Save();
 				return;
 			}
 
@@ -454,7 +454,7 @@ namespace QuareTix.GeoTSol.Src.Report
 
 		/// <summary>
 		/// Proof under the state renewable-heat law for existing buildings. It follows the same
-		/// minimum-area rule as the GEG section, including the early return that skips Save.
+		/// minimum-area rule as the GEG section, including the early return after saving the notice row.
 		/// </summary>
 		private void ReportGEGNachEWaermeGB()
 		{
@@ -466,6 +466,7 @@ namespace QuareTix.GeoTSol.Src.Report
 			{
 				t.AddRow(string.Format(RS_MindestGebaeudenutzflaecheMessageBox,
 					UnitConvert.ToUserValueAndUnitWithDecimalPlaces(BerechnungenEWaermeGBaWu.MinGebaeudeflaeche, Unit.Quadratmeter, 0)), "", "", "", "");
+				t.Save();
 				return;
 			}
 
@@ -565,10 +566,7 @@ namespace QuareTix.GeoTSol.Src.Report
 			_model.HeizungInfo.Normaussentemperatur.GetGuiTextAndUnit(out text, out unit);
 			t.AddRow(RS_Normaussentemperatur.Dp(), text, unit, "", "");
 
-			// This table is saved before the rows below are added to it. Those rows are written
-			// after Save, so whether they appear depends on DocxTable.
-			t.Save();
-
+			// The rows below belong to this table, which is saved after they are added.
 			t.AddEmptyRow();
 			t.AddRow(RS_Vdi4650TemperaturdifferenzAmVerfluessigerBetrieb, _vdiEingaben.DeltaThetaBetrieb.ToString("0.0"), "K", "", "");
 			t.AddRow(RS_Vdi4650TemperaturdifferenzAmVerfluessigerPruefung, _vdiEingaben.DeltaThetaPruefung.ToString("0.0"), "K", "", "");
@@ -579,6 +577,8 @@ namespace QuareTix.GeoTSol.Src.Report
 				UnitConvert.ToUserValueAndUnitWithDecimalPlaces(_model.TSolSimulationOutput.MainInfo.ThetaScInMin, Quantity.Temperatur, 1, out text, out unit);
 				t.AddRow(RS_Vdi4650MinQuellentemperatur, text, unit, "", "");
 			}
+
+			t.Save();
 
 			_docxDok.Newline();
 			_docxDok.Text(RS_Waermepumpe, HEADING2);
