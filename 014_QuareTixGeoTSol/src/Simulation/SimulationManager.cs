@@ -53,7 +53,7 @@ namespace QuareTix.GeoTSol.Simulation
                 SaveMeteoDataToTempFile();
                 InputDocumentBuilder.BuildInputFileFromResource(model, tmpMainInfoTemplate, Deklarationen.Properties.Resources.ValidationVorlageSystemVars, Deklarationen.Properties.Resources.ValidationVorlageAnlagenVars);
 
-                result = TSolInterface.BuildInitializedMainInfo(systemTemplateFilepath, TSolMainInfoInputFile, TSolMainInfoOutputFile);
+                result = TSolInterface.BuildInitializedMainInfo(systemTemplateFilepath, tmpMainInfoTemplate, TSolMainInfoOutputFile);
                 if (!result.IsValid)
                 {
                     return (result, null);
