@@ -91,7 +91,7 @@ namespace QuareTix.GeoTSol
 				Bilanz.TestAndShowMessage(_model);
 			}
 			// Shows the heat-law section again for now. It is hidden near the end of this method
-			// unless the localization code is "FR".
+			// unless the localization code is "de-DE".
 			View.HideWaermegesetze(false);
 			TSolSimulationOutput tSolSimulationOutput = _model.TSolSimulationOutput;
 			WpAnlageInfo wpAnlageInfo = _model.WpAnlageInfo;
@@ -364,12 +364,12 @@ namespace QuareTix.GeoTSol
 				View.MitPvFuerSolarkreispumpe = _model.PhotovoltaikInfo.Werte.Verbraucher.Solarkreispumpe;
 			}
 			// The usable floor area is compared with the minimum building area before the region
-			// check, and the result is applied only inside the "FR" branch.
+			// check, and the result is applied only inside the "de-DE" branch.
 			bool flag = _model.HeizungInfo.Werte.BeheizteNutzflaeche >= BerechnungenGEG.MinGebaeudeflaeche;
-			// The heat-law section stays visible only when the localization code is "FR". For any
+			// The heat-law section stays visible only when the localization code is "de-DE". For any
 			// other code it is hidden and the method ends here.
-			View.HideWaermegesetze(!Preferences.Localization.TwoLetterCode.Equals("FR"));
-			if (!Preferences.Localization.TwoLetterCode.Equals("FR"))
+			View.HideWaermegesetze(!Preferences.Localization.TwoLetterCode.Equals("de-DE"));
+			if (!Preferences.Localization.TwoLetterCode.Equals("de-DE"))
 			{
 				return;
 			}

@@ -10,7 +10,7 @@ namespace QuareTix.GeoTSol
     // the photovoltaics labels that SimulationsergebnissePageView.Designer.cs fills. Each control
     // sits in the tab page or group box that precedes it in the declarations, but the yearly
     // result groups (with the shares, the boiler row and the source's lowest inlet temperature beside their values) sit on the first tab:
-    // tabPageMonovalent is also tabPageBaWu, which HideWaermegesetze removes outside France.
+    // tabPageMonovalent is also tabPageBaWu, which HideWaermegesetze removes outside the German localization.
     // The photovoltaics labels sit in groups made here, each beside its caption and unit.
     // Texts, positions and sizes come from the class's resources.
     partial class SimulationsergebnissePageView
