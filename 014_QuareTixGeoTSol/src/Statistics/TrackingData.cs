@@ -99,7 +99,8 @@ namespace QuareTix.GeoTSol.Statistics
             {
                 if (result.Length > 0)
                     result += ", ";
-                result += prefix + trackingData.Name;
+                // User is a reserved word of the server's SQL, so that column name is bracketed.
+                result += prefix.Length == 0 && trackingData.Name == "User" ? "[User]" : prefix + trackingData.Name;
             }
             return result;
         }
