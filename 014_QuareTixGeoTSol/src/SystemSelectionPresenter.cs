@@ -63,10 +63,12 @@ namespace QuareTix.GeoTSol
             // The view mode is saved to the options at once, so the next opening uses it too.
             Preferences.Options.ShowSystemsAsList = asList;
             Preferences.SaveOptions();
+            _view.SuspendEvents();
             _view.ShowSystems(asList);
             // Switching between list and tiles rebuilds the entries for the new view, then the
             // selection is restored, since a rebuilt list has none.
             _view.SetSystems(AlleHydrauliksverschaltungenHolen(), _model.WaermequelleInfo.QuellenTyp);
+            _view.ResumeEvents();
             _view.SetCurrentSystem(SelectedSystem);
         }
 
