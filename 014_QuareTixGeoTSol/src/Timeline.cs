@@ -70,7 +70,7 @@ namespace QuareTix.GeoTSol
             {
                 // The reported time is rounded, but the scroll bar itself keeps its unrounded
                 // position.
-                handler(this, Round(t1.Value));
+                handler(this, Round(e.NewValue));
             }
         }
 
