@@ -69,10 +69,9 @@ namespace QuareTix.GeoTSol
                 case WaermequellenTyp.Luft:
                     productTypes.Add(QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_DatabaseProdukttypLuftWasser, "WPL");
                     break;
-                // A water source offers only the brine/water type "WPE", not "WPW"; only
-                // groundwater offers water/water.
+                // A water source offers the water/water type "WPW".
                 case WaermequellenTyp.Wasser:
-                    productTypes.Add(QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_DatabaseProdukttypSoleWasser, "WPE");
+                    productTypes.Add(QuareTix.GeoTSol.Deklarationen.Properties.Resources.RS_DatabaseProdukttypWasserWasser, "WPW");
                     break;
                 // Groundwater offers two choices that differ by the intermediate circuit, so the
                 // display texts get a suffix. The codes stay "WPE" and "WPW" and must match the
