@@ -1053,6 +1053,8 @@ namespace QuareTix.GeoTSol
             resources.ApplyResources(this.PreissteigerungsrateTextBox, "PreissteigerungsrateTextBox");
             this.Main_TableLayoutPanel.SetColumnSpan(this.PreissteigerungsrateTextBox, 2);
             this.PreissteigerungsrateTextBox.Name = "PreissteigerungsrateTextBox";
+            this.PreissteigerungsrateTextBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.KeyDownPressNeuBerechnen);
+            this.PreissteigerungsrateTextBox.Leave += new System.EventHandler(this.LeaveNeuBerechnen);
             // 
             // RestInvestitionLabel
             // 
