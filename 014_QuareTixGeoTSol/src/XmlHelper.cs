@@ -11,10 +11,10 @@ public static class XmlHelper
     public static string ReadString(XmlNode parentNode, string nodeName) => ReadString(parentNode.SelectSingleNode(nodeName));
 
     /// <summary>
-    /// Parses with the current culture, while WriteDouble writes invariant, so a round trip can
-    /// misread decimals under a comma culture.
+    /// Parses with the invariant culture, matching WriteDouble, so a round trip keeps decimals
+    /// under any culture.
     /// </summary>
-    public static double ReadDouble(XmlNode xmlNode) => Convert.ToDouble(xmlNode.InnerText);
+    public static double ReadDouble(XmlNode xmlNode) => Convert.ToDouble(xmlNode.InnerText, CultureInfo.InvariantCulture);
 
     public static double ReadDouble(XmlNode parentNode, string nodeName) => ReadDouble(parentNode.SelectSingleNode(nodeName));
 
