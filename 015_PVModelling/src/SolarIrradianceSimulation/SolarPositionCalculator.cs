@@ -28,6 +28,7 @@ namespace SolarIrradianceSimulation
         public SolarPositionCalculator(LocationInfo location)
         {
             solarConstant = 1367;
+            currentDayOfYear = -1;
             this.location = location;
             calendar = new CalendarPosition();
             // 0.017453292519943295 is pi/180 (degrees to radians); longitude is negated, so
@@ -49,7 +50,7 @@ namespace SolarIrradianceSimulation
             int hour = calendar.GetHourOfDay(time);
             int minute = calendar.GetMinuteOfHour(time);
             int dayOfYear = calendar.GetDayOfYear(time);
-            // currentDayOfYear starts at 0, which no real day matches, so the first sample always
+            // currentDayOfYear starts at -1, which no real day matches, so the first sample always
             // fills the per-day fields before they are read.
             if (dayOfYear != currentDayOfYear)
             {
