@@ -480,6 +480,7 @@ namespace BravoMex.Simulation.Core
                         case (int)ModusLaderegelung.ECarNetz_Boost:
                             // The car charges from the grid here, so PV serves only the load and
                             // no PV goes into the battery.
+                            E_NetzZuBatterieLoc = pBattDC;
                             E_PVzuLastLoc = Math.Max(0, Math.Min(pv, last));
                             E_PVInsNetzLoc = Math.Min(0, -(pv - E_PVzuLastLoc));
                             E_NetzZuLastLoc = last - E_PVzuLastLoc - Math.Min(0, pv);
