@@ -98,8 +98,8 @@ namespace BravoMex.Simulation.Core
 			// area for the step.
 			PVGlobalstrahlung.Value = TotalArea.NewValue.Values.Sum() * GesamtStrahlung * AnzahlWR;
 			// Bifaciality is optional; with no ratio this step it contributes zero. Its sign is
-			// negative, matching the sign of the losses.
-			PVBifaciality.Value = RatioBifaciality.NewValueAvailable ? -RatioBifaciality.NewValue * PVGlobalstrahlung.Value : 0;
+			// positive, because rear-side irradiation is a gain.
+			PVBifaciality.Value = RatioBifaciality.NewValueAvailable ? RatioBifaciality.NewValue * PVGlobalstrahlung.Value : 0;
 			PVVerschmutzung.Value = -Verschmutzung.NewValue * AnzahlWR * stepSize;
             // gProzentSTC is STC power per area divided by 1000, i.e. the module efficiency at
             // 1000 W/m² STC irradiance. Example: 4000 W over 20 m² gives 0.2, so the conversion
