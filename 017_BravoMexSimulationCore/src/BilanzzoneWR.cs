@@ -125,12 +125,13 @@ public class BilanzzoneWR : SubComponent
 
 	/// <summary>
 	/// Tells whether Bilanzieren can read its ports: the input, the two loss rates and the inverter
-	/// count. EWROutput, which Bilanzieren also reads, is not checked here.
+	/// count. EWROutput, which Bilanzieren also reads, is checked here as well.
 	/// </summary>
 	public bool AllPortsAvailable()
 	{
 		return
 			EWRInput.NewValueAvailable &&
+			EWROutput.NewValueAvailable &&
 			EetaAnpassungVerlust.NewValueAvailable &&
 			EkabelACVerlust.NewValueAvailable &&
 			AnzahlWR.NewValueAvailable;
