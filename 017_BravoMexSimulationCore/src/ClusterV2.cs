@@ -537,7 +537,10 @@ namespace BravoMex.Simulation.Core
                                                                 SwitchedToEntladen.Value, ladestrategieParameter, info.SimulationTime);
 
                         //nur beim ersten Mal initialisieren
-                        SwitchedToEntladen.Value = false;
+                        if (i_soll < 0)
+                        {
+                            SwitchedToEntladen.Value = false;
+                        }
 
                         // Non-negative requests run through overload and protection. Negative
                         // requests and maintenance charging with a generator go through
@@ -564,7 +567,7 @@ namespace BravoMex.Simulation.Core
                                 }
 
                                 //Batterieschonbetrieb aktiv? => dann Abschaltung des Clusters
-                                socNutzbarUnterschritten = PruefeBattschonbetrieb(out i_ist_batt, UCluster);
+                                socNutzbarUnterschritten = PruefeBattschonbetrieb(out i_ist_batt, UBatt_Battcom);
 
                                 if (Battschonbetrieb.Value == 0 && i_soll != 0)
                                 {
@@ -616,7 +619,7 @@ namespace BravoMex.Simulation.Core
                         // While protection is active, the cluster carries no current. Only the
                         // stand-by current is drawn from the battery.
                         i_cluster_ist = 0;
-                        socNutzbarUnterschritten = PruefeBattschonbetrieb(out i_ist_batt, UCluster);
+                        socNutzbarUnterschritten = PruefeBattschonbetrieb(out i_ist_batt, UBatt_Battcom);
                         if (Battschonbetrieb.Value == 2)
                         {
                             // Stage 2 is re-examined at most every 2 hours (7200 s). It is left
