@@ -58,11 +58,11 @@ namespace BravoMex.Simulation.Core.Core
             else
                 OutValue.NewValue = ArrayParameters.Value[currentIndex];
 
-            // Both branches advance by one, so the index moves on every step whatever the
-            // simulation time.
-            if (ConversionToQuarterHours && info.SimulationTime % 3600 == 0)
+            // With conversion the index moves on only after a step that ends on a full hour of
+            // simulation time; otherwise it moves on every step.
+            if (ConversionToQuarterHours && info.EndOfTimeStep % 3600 == 0)
                 currentIndex++;
-            else
+            else if (!ConversionToQuarterHours)
                 currentIndex++;
 
             // Wraps to the start after the last element, so the series repeats; an empty array
