@@ -58,11 +58,11 @@ namespace BravoMex.Simulation.Core
 				return SimulationStatus.Success;
 			}
 			// If the step spans more than one full interval, the index is restored and a shorter
-			// step equal to the next interval is requested, so the step is retried without double
+			// step ending at the boundary after the next one is requested, so the step is retried without double
 			// advancing.
 			if(aktuellerIndex.Value > aktuellerIndexInEinemDavor + 1)
 			{
-				requestedStepSize = ZeitReihe[aktuellerIndexInEinemDavor + 1] - ZeitReihe[aktuellerIndexInEinemDavor];
+				requestedStepSize = ZeitReihe[aktuellerIndexInEinemDavor + 2] - currentTime;
 				aktuellerIndex.Value = aktuellerIndexErsterAlter;
 				return SimulationStatus.RequestTimeStepReduction;
 			}
