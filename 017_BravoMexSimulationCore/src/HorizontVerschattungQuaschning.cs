@@ -111,11 +111,12 @@ namespace BravoMex.Simulation.Core
             if (!azimutSonneIn.NewValueAvailable || !hoehenWinkelSonneIn.NewValueAvailable || !einstrahlungAnisotropIn.NewValueAvailable || !einstrahlungIsotropIn.NewValueAvailable)
                 return SimulationStatus.Waiting;
 
-            // The sun azimuth is truncated to whole degrees and used as the list index, which
-            // assumes one point per degree with point i at i degrees. For example, 1.0 rad gives
-            // index 57. A negative azimuth or an index at or beyond the point count throws
-            // ArgumentOutOfRangeException.
-            int idx = (int)(azimutSonneIn.NewValue * 180 / Math.PI);
+            // The sun azimuth is wrapped into [0, 2pi) and the last horizon point whose azimuth
+            // does not exceed it is used, so any point spacing is supported.
+            double azimutSonne = azimutSonneIn.NewValue % (2 * Math.PI);
+            if (azimutSonne < 0) azimutSonne += 2 * Math.PI;
+            int idx = 0;
+            while (idx + 1 < horizontPunkte.Count && horizontPunkte[idx + 1].azimut <= azimutSonne) idx++;
             bool schatten = horizontPunkte[idx].faecherAzimut > hoehenWinkelSonneIn.NewValue;
             double nettoEinstrahlungAnisotrop = einstrahlungAnisotropIn.NewValue;            
             einstrahlungAnisotropOut.NewValue = schatten ? 0 : nettoEinstrahlungAnisotrop;
