@@ -92,7 +92,7 @@ namespace BravoMex.Simulation.Core {
                     }
                     // The inner sum is added once for every m, so the Rs share grows with the
                     // number of lines, not just with n.
-                    Ub[n] += Sum * I[n];
+                    Ub[n] += Sum * I[m];
                 }
             }
             I0 = 0;
@@ -120,7 +120,7 @@ namespace BravoMex.Simulation.Core {
                     U = (Ub[n] - Ub_old[n]) / Ub[n];
                     // Every line must change by less than Eloss (0.002) for the whole harness to
                     // count as converged.
-                    InnerEpruef &= U < Eloss;
+                    InnerEpruef &= Math.Abs(U) < Eloss;
                 }
             }
             return InnerEpruef;
