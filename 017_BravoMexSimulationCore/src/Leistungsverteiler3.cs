@@ -35,9 +35,9 @@ namespace BravoMex.Simulation.Core {
             Pn3 = Pn * Pnenn3.Value/Pnn;
             // Dividing by the same U again means the currents split in the same ratios as the
             // ratings and sum to I.
-            I1 = Pn1 / U;
-            I2 = Pn2 / U;
-            I3 = Pn3 / U;
+            I1 = U != 0 ? Pn1 / U : I * Pnenn1.Value / Pnn;
+            I2 = U != 0 ? Pn2 / U : I * Pnenn2.Value / Pnn;
+            I3 = U != 0 ? Pn3 / U : I * Pnenn3.Value / Pnn;
         }
 
         public override SimulationStatus SimulateTimeStep(ref double? requestedStepSize, ref double? requestedNextStepSize) {
