@@ -640,6 +640,7 @@ namespace BravoMex.Simulation.Core
 
             OpenResultFileStreams();
             StreamReader sw = this.resultStreamReader;
+            sw.BaseStream.Position = 0;
             char delimeter = Convert.ToChar(";");
             string line;
             while ((line = sw.ReadLine()) != "")
