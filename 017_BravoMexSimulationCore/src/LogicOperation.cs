@@ -63,11 +63,11 @@ namespace BravoMex.Simulation.Core
         {
             base.Initialise();
 
-            // Any string other than "AND" or "XOR" keeps this default. Equals is case-sensitive,
+            // Any string other than "OR" or "XOR" keeps this default. Equals is case-sensitive,
             // so "and" also falls through.
             OT = operationType.AND;
 
-            if (OperationType.Value.Equals("AND"))
+            if (OperationType.Value.Equals("OR"))
                 OT = operationType.OR;
             if (OperationType.Value.Equals("XOR"))
                 OT = operationType.XOR;
