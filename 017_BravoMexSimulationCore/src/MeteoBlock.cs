@@ -118,7 +118,7 @@ namespace BravoMex.Simulation.Core
                 return SimulationStatus.RequestTimeStepReduction;
             }
 
-            int secondsInYear = (int)info.SimulationTime;
+            int secondsInYear = (int)(info.SimulationTime % 31536000);
             // A negative time wraps into the end of the same year. For example, -3600 becomes
             // 31532400, so a warm-up period reads the last hour of the series.
             if (secondsInYear < 0) secondsInYear += 31536000;
