@@ -53,8 +53,8 @@ namespace BravoMex.Simulation.Core
 			}
 
 			int secondsrun = (int)info.SimulationTime;
-			// Only one year is added, so times below -31536000 still give a negative index. Times
-			// at or above one year are not wrapped and index past the array end.
+			// Times are wrapped into one year; negative times are shifted by one year after wrapping.
+			secondsrun %= 31536000;
 			if (secondsrun < 0)     // für Simulationen mit nicht progressiver Zeit
 				secondsrun += 31536000;
 
