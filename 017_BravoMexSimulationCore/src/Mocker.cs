@@ -239,6 +239,47 @@ namespace BravoMex.Simulation.Core {
             Double10Out.NewValue = Double10Array.Value[Double10I];
             Double10I++;
 
+            // Series 11 to 20 are optional: an empty one leaves its output unset.
+            if (Double11I >= Double11Array.Value.Length) Double11I = 0;
+            if (Double11Array.Value.Length > 0) Double11Out.NewValue = Double11Array.Value[Double11I];
+            Double11I++;
+
+            if (Double12I >= Double12Array.Value.Length) Double12I = 0;
+            if (Double12Array.Value.Length > 0) Double12Out.NewValue = Double12Array.Value[Double12I];
+            Double12I++;
+
+            if (Double13I >= Double13Array.Value.Length) Double13I = 0;
+            if (Double13Array.Value.Length > 0) Double13Out.NewValue = Double13Array.Value[Double13I];
+            Double13I++;
+
+            if (Double14I >= Double14Array.Value.Length) Double14I = 0;
+            if (Double14Array.Value.Length > 0) Double14Out.NewValue = Double14Array.Value[Double14I];
+            Double14I++;
+
+            if (Int15I >= Double15Array.Value.Length) Int15I = 0;
+            if (Double15Array.Value.Length > 0) Double15Out.NewValue = Double15Array.Value[Int15I];
+            Int15I++;
+
+            if (Int16I >= Double16Array.Value.Length) Int16I = 0;
+            if (Double16Array.Value.Length > 0) Double16Out.NewValue = Double16Array.Value[Int16I];
+            Int16I++;
+
+            if (Int17I >= Double17Array.Value.Length) Int17I = 0;
+            if (Double17Array.Value.Length > 0) Double17Out.NewValue = Double17Array.Value[Int17I];
+            Int17I++;
+
+            if (Int18I >= Double18Array.Value.Length) Int18I = 0;
+            if (Double18Array.Value.Length > 0) Double18Out.NewValue = Double18Array.Value[Int18I];
+            Int18I++;
+
+            if (Int19I >= Double19Array.Value.Length) Int19I = 0;
+            if (Double19Array.Value.Length > 0) Double19Out.NewValue = Double19Array.Value[Int19I];
+            Int19I++;
+
+            if (Int20I >= Double20Array.Value.Length) Int20I = 0;
+            if (Double20Array.Value.Length > 0) Double20Out.NewValue = Double20Array.Value[Int20I];
+            Int20I++;
+
             return SimulationStatus.Success;
         }
 
