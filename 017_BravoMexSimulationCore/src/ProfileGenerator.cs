@@ -70,8 +70,8 @@ namespace BravoMex.Simulation.Core
             NumberOfHoursForAverageAmbientTemperature = new Parameter<double>(this, "NumberOfHoursForAverageAmbientTemperature", Contexts.NumberOf, 6);
             IsNightTemperatureLowered = new Parameter<bool>(this, "IsNightTemperatureLowered", Contexts.YesNoDefaultYes);
             DeltaTRoomNight = new Parameter<double>(this, "DeltaTRoomNight", Contexts.TemperatureDifference, 4);
-            SecondOfDayForLowerTRoomStart = new Parameter<double>(this, "SecondOfDayForLowerTRoomStart", Contexts.Unspecific, 18000);
-            SecondOfDayForLowerTRoomEnd = new Parameter<double>(this, "SecondOfDayForLowerTRoomEnd", Contexts.Unspecific, 79200);
+            SecondOfDayForLowerTRoomStart = new Parameter<double>(this, "SecondOfDayForLowerTRoomStart", Contexts.Unspecific, 79200);
+            SecondOfDayForLowerTRoomEnd = new Parameter<double>(this, "SecondOfDayForLowerTRoomEnd", Contexts.Unspecific, 18000);
             HeatingInactiveStart = new Parameter<double>(this, "HeatingInactiveStart", Contexts.Unspecific, 134);
             HeatingInactiveEnd = new Parameter<double>(this, "HeatingInactiveEnd", Contexts.Unspecific, 284);
             TAmbientMean = new StateVariable<double>(this, "TAmbientMean", info, Contexts.Temperature);
