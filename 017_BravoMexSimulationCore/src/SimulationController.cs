@@ -554,6 +554,11 @@ namespace BravoMex.Simulation.Core
                                     ". Time: " + CurrentTimeController.Time + " StepSize: " + CurrentTimeController.StepSize);
                                 if (ExceptionHandling.DoExceptionHandling(typeof(SimulationException)))
                                     throw exc;
+                                // Without exception handling the step is accepted at the minimum size.
+                                needsTimeStepReduction.Remove(instance);
+                                component.NextSimulation = CurrentTimeController.EndOfStepTime;
+                                if (!firstSimulatedPlant && !simulatedComponents.Contains(component))
+                                    simulatedComponents.Add(component);
                             }
                             break;
                         // Die Komponente fordert eine Iteration
@@ -620,6 +625,7 @@ namespace BravoMex.Simulation.Core
             // State of each participant, in list order; the reset on each new attempt relies on
             // the list keeping this order.
             var simContents = simulatedComponents.Select(catp => catp.Component.RememberState()).ToList();
+            var simTimes = simulatedComponents.Select(catp => catp.NextSimulation).ToList();
             // Prepare Iterationport
             foreach (var iterationPort in component.IterationPorts)
             {
@@ -696,6 +702,7 @@ namespace BravoMex.Simulation.Core
                         // Rolls each participant back to the state remembered before the first
                         // attempt.
                         cup.Component.Reset(simContents[j]);
+                        cup.NextSimulation = simTimes[j];
                         j++;
                     }
                     simulatedComponents = components_temp;
@@ -737,6 +744,9 @@ namespace BravoMex.Simulation.Core
                     var exc =
                         new SimulationException("Component " + component.Name + " requested a reduction of the time step below the defined minimum of " + CurrentTimeController.MinStepSize +
                                                         ". Time: " + CurrentTimeController.Time + " StepSize: " + CurrentTimeController.StepSize);
+                    if (ExceptionHandling.DoExceptionHandling(typeof(SimulationException)))
+                        throw exc;
+                    finished = true;
                 }
                 else if (returnValue == SimulationStatus.Undefined)
                 {
