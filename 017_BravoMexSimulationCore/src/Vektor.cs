@@ -151,6 +151,9 @@ namespace BravoMex.Simulation.Core
         {
             double xtemp = x_ / _zeitEinheit;
             _aenderungstest = Lookup(xtemp, _aenderungstest);
+            // At or beyond the last point there is no following segment, so the last Y is held.
+            if (_aenderungstest >= _XWerte.Length - 1)
+                return _YWerte[_aenderungstest];
             // Offset into the segment that starts at the looked-up index, in X units.
             double a = xtemp - _XWerte[_aenderungstest];
             return _YWerte[_aenderungstest] + (a) *
