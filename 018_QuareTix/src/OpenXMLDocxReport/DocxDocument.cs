@@ -212,9 +212,8 @@ namespace OpenXMLDocxReport
             // the KeepNext lookup is skipped.
             if (DocxStyles.ContainsKey(styleID) && DocxStyles[styleID].KeepNext) 
             {
-                // KeepNext is added inside a PreviousParagraphProperties element, not in the
-                // paragraph properties the style is set on.
-                paragraph.AppendChild(new PreviousParagraphProperties()).AppendChild(new KeepNext());
+                // KeepNext is set in the same paragraph properties the style is set on.
+                paragraphProperties.KeepNext = new KeepNext();
             }
 
             var paragraphStyleId = new ParagraphStyleId
