@@ -201,10 +201,10 @@ namespace QuareTix.GeoTSol.Src.Report.DocxFiles
 
             // PAGE and NUMPAGES are fields with no stored result; Word fills in the numbers when
             // it lays out or updates the document, giving for example "3/12".
-            Run pagenumber = new Run(new SimpleField() { Instruction = "PAGE   \\* MERGEFORMAT" });
+            SimpleField pagenumber = new SimpleField() { Instruction = "PAGE   \\* MERGEFORMAT" };
             Run slash = new Run(new DocumentFormat.OpenXml.Wordprocessing.Text("/"));
 
-            Run pagecount = new Run(new SimpleField() { Instruction = "NUMPAGES  \\* MERGEFORMAT" });
+            SimpleField pagecount = new SimpleField() { Instruction = "NUMPAGES  \\* MERGEFORMAT" };
 
             p2.Append(footertext_2);
             p2.Append(Tab_2);
@@ -296,7 +296,7 @@ namespace QuareTix.GeoTSol.Src.Report.DocxFiles
             paragraphProperties_0.Append(paragraphStyleId_0);
             paragraphProperties_0.Append(borders);
 
-            paragraph_1.Append(paragraphProperties_0);
+            paragraph_1.PrependChild(paragraphProperties_0);
 
             header.Append(paragraph_1);
             header.Save(hp1);
