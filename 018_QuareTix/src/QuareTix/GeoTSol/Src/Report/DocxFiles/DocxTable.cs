@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
@@ -51,7 +52,7 @@ namespace QuareTix.GeoTSol.Src.Report.DocxFiles
         public void AddEmptyRow()
         {
             // Passes five empty texts because the five-argument AddRow always builds an array of
-            // five; more than five columns would then index past its end.
+            // five; columns beyond five get empty cells.
             AddRow("", "", "", "", "");
         }
 
@@ -64,9 +65,9 @@ namespace QuareTix.GeoTSol.Src.Report.DocxFiles
         public void AddAndLayoutColumn(double width, JustificationValues justification, int rowHeight = 0)
         {
             // Percentage widths are stored in fiftieths of a percent, so 100% of the table is
-            // 5000; for example a width of 25 gives 5000*(25/100) = 1250. The value is formatted
-            // with the current culture.
-            _columnWidth.Add((5000d*(width/100)).ToString());
+            // 5000; for example a width of 25 gives 5000*(25/100) = 1250. The value is rounded to a
+            // whole number and formatted with the invariant culture.
+            _columnWidth.Add(Convert.ToInt32(5000d*(width/100)).ToString(CultureInfo.InvariantCulture));
             _columnTxtAlign.Add(justification);
             _columnCount = _columnWidth.Count;
             // Only the height passed with the last column is kept, and every row added afterwards
@@ -106,13 +107,13 @@ namespace QuareTix.GeoTSol.Src.Report.DocxFiles
                 }));
 
             // Cells are created only for the columns laid out so far, so a table without columns
-            // gets empty rows, and texts beyond the column count are dropped. The array must have
-            // at least _columnCount entries.
+            // gets empty rows, and texts beyond the column count are dropped. Columns beyond the
+            // array length get empty cells.
             for (var i = 0; i < _columnCount; i++)
             {
                 // The width is a fiftieths-of-a-percent string, and each cell carries its own
                 // width and alignment from the column lists, kept in order by AddAndLayoutColumn.
-                AddRow(row, text[i], _columnWidth[i], _columnTxtAlign[i]);
+                AddRow(row, i < text.Length ? text[i] : "", _columnWidth[i], _columnTxtAlign[i]);
             }
 
             // Rows are added only to this table object; nothing reaches the document until Save is
@@ -150,7 +151,6 @@ namespace QuareTix.GeoTSol.Src.Report.DocxFiles
                 });
 
             var tableStyle = new TableProperties();
-            tableStyle.Append(tableCellMarginDefault);
 
             var tableWidth = new TableWidth
             {
@@ -158,6 +158,7 @@ namespace QuareTix.GeoTSol.Src.Report.DocxFiles
                 Type = TableWidthUnitValues.Pct
             };
             tableStyle.Append(tableWidth);
+            tableStyle.Append(tableCellMarginDefault);
 
             Append(tableStyle);
         }
@@ -176,15 +177,12 @@ namespace QuareTix.GeoTSol.Src.Report.DocxFiles
                 Val = align
             };
 
-            // The style is set before the justification properties are appended, so the paragraph
-            // ends up with two ParagraphProperties elements; only the first one carries the style
-            // id.
-            SetParagraphStyle(_styleID, paragraph);
-
+            // The style is set after the justification properties are appended, so the paragraph
+            // has a single ParagraphProperties element carrying the style id.
             paragraphProperties.Append(justification);
             paragraph.Append(paragraphProperties);
+            SetParagraphStyle(_styleID, paragraph);
             paragraph.Append(run);
-            cell.Append(paragraph);
 
             var cellProperties = new TableCellProperties(new TableCellWidth
             {
@@ -200,6 +198,7 @@ namespace QuareTix.GeoTSol.Src.Report.DocxFiles
             };
 
             cell.Append(cellProperties);
+            cell.Append(paragraph);
             row.Append(cell);
         }
 
