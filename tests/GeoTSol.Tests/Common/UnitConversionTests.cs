@@ -29,6 +29,15 @@ namespace GeoTSol.Tests.Common
         }
 
         [Fact]
+        public void FormatsWithSignificantPlaces()
+        {
+            // The engine's input values are written this way: the digits after the point make up
+            // the significant places, and zero keeps its decimals.
+            Assert.Equal("3.14", UnitConvert.ToUserValueWithSignificantPlaces(3.14159, Unit.Dimensionslos, 3, CultureInfo.InvariantCulture));
+            Assert.Equal("0.00", UnitConvert.ToUserValueWithSignificantPlaces(0.0, Unit.Dimensionslos, 3, CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
         public void DatenreiheSumsEnergiesAndAveragesTemperatures()
         {
             var energie = new Datenreihe("E") { Quantity = Quantity.ThermischeEnergie, Aggregation = DatenreiheAggregation.Kumuliert };
