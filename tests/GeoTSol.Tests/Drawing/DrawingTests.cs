@@ -67,6 +67,42 @@ namespace GeoTSol.Tests.Drawing
         }
 
         [Fact]
+        public void ValveTurnedRightHasItsFirstConnectionOnTheRight()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "plant-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Test.xml"),
+                "<drawing version=\"1.0\"><components>" +
+                "<component id=\"Dreiwegeventil\" name=\"V\" richtung=\"Right\" x=\"20\" y=\"20\"/>" +
+                "</components><connections/></drawing>");
+
+            var properties = new DrawingProperties { ResourceLoader = new FileResourceLoader(folder, "components"), Styles = new Styles() };
+            DrawingPlant plant = DrawingPlantSerializer.Load("Test", properties);
+            plant.PrepareDraw();
+
+            // Turned right, the valve has no connection on its left side.
+            Assert.Equal(plant.Components["V"].Bounds.Right, plant.GetPort("V.Anschluss_1").Position.X, 9);
+        }
+
+        [Fact]
+        public void PipeWithTwoBendsKeepsItsLastLeg()
+        {
+            // Right 100, down 50, right 100 with a bend radius of 10: each bend becomes an arc and
+            // the pipe still ends at its last point.
+            var pipe = new Verbindung(new SvgStyle(), 10)
+            {
+                new Segment(new Point2D(0, 0), new Point2D(100, 0), SegmentTyp.Horizontal),
+                new Segment(new Point2D(100, 0), new Point2D(100, 50), SegmentTyp.Vertical),
+                new Segment(new Point2D(100, 50), new Point2D(200, 50), SegmentTyp.Horizontal)
+            };
+            pipe.AddCorners();
+
+            Assert.Equal(5, pipe.Count);
+            Assert.Equal(200, pipe[4].P_2.X, 9);
+            Assert.Equal(50, pipe[4].P_2.Y, 9);
+        }
+
+        [Fact]
         public void DrawsYearDiagramOfGivenSeries()
         {
             var builder = new DiagramBuilder(
