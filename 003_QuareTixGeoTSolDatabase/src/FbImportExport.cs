@@ -446,7 +446,7 @@ namespace QuareTix.GeoTSol.Database
     /// </summary>
     public string DecodeTSqlFromDateTime(DateTime date)
     {
-      return date.ToString("yyyy-MM-dd") + "T" + date.ToString("HH:mm:ss");
+      return date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "T" + date.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
     }
 
     /// <summary>
