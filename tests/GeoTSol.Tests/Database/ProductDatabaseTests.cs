@@ -72,6 +72,19 @@ namespace GeoTSol.Tests.Database
         }
 
         [Fact]
+        public void LoadsAHeatPumpWhoseTestPointsLieAtOneSinkTemperature()
+        {
+            var copy = (FbWaermepumpe)FbDataModule.CopyProduct(new Guid(FbStandardProducts.StandardLuftWasserWpId), true);
+            copy.Pruefpunkte.RemoveAll(p => p.T_OutSenkeCelsius != 35);
+            FbDataModule.UpdateProduct(copy, false);
+
+            var loaded = FbDataModule.GetProduct<FbWaermepumpe>(copy.ID);
+            Assert.Equal(5, loaded.Pruefpunkte.Count);
+            Assert.True(loaded.GetPruefpunkt("A2/W55").COP < loaded.GetPruefpunkt("A2/W35").COP);
+            FbDataModule.DeleteProduct(copy.ID);
+        }
+
+        [Fact]
         public void AddsEditsAndDeletesACompany()
         {
             var company = new FbCompany { Name = "Wärmetechnik O'Brien", Webseite = "www.example.org", UserDefined = true };
