@@ -85,6 +85,17 @@ namespace GeoTSol.Tests.Database
         }
 
         [Fact]
+        public void SavesATankWhoseDescriptionEndsWithAQuote()
+        {
+            var tank = FbDataModule.CopyProduct(FbDataModule.GetProductIdByNameAndCompanyName("Puffer P 300", "Nordwärme GmbH"), true);
+            tank.Description = "Puffer 'Eco'";
+            FbDataModule.UpdateProduct(tank, true);
+
+            Assert.Equal("Puffer 'Eco'", FbDataModule.GetProduct(tank.ID).Description);
+            FbDataModule.DeleteProduct(tank.ID);
+        }
+
+        [Fact]
         public void AddsEditsAndDeletesACompany()
         {
             var company = new FbCompany { Name = "Wärmetechnik O'Brien", Webseite = "www.example.org", UserDefined = true };
