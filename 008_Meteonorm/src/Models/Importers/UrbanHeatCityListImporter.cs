@@ -56,7 +56,7 @@ namespace Meteonorm.Models.Importers
         private DataTable ParseFile()
         {
             var dataTable = new DataTable();
-            var fs = new StreamReader(this._filename);
+            using var fs = new StreamReader(this._filename);
             var separator = new[] { '\t' };
             var headers = fs.ReadLine()?.Split(separator);
 
