@@ -117,10 +117,8 @@ namespace mn7_output
                 }
 
                 FileSystem.PrintLine(NFile, FileSystem.TAB(0), "Lg:", FileSystem.TAB(12), gl_l);
-                // Lup gets the text keyed Leg_H_Lin and Lin the text keyed Leg_H_Lup; the labels
-                // and keys are crossed here, so any change must keep both in step.
-                FileSystem.PrintLine(NFile, FileSystem.TAB(0), "Lup:", FileSystem.TAB(12), lin_l);
-                FileSystem.PrintLine(NFile, FileSystem.TAB(0), "Lin:", FileSystem.TAB(12), lio_l);
+                FileSystem.PrintLine(NFile, FileSystem.TAB(0), "Lup:", FileSystem.TAB(12), lio_l);
+                FileSystem.PrintLine(NFile, FileSystem.TAB(0), "Lin:", FileSystem.TAB(12), lin_l);
                 FileSystem.PrintLine(NFile);
                 FileSystem.PrintLine(NFile, Sprache_output.translate("Strahlungin") + "  [kWh/m²]");
                 FileSystem.PrintLine(NFile, Sprache_output.translate("Temperaturin") + "  [°C]");
