@@ -79,10 +79,8 @@ namespace mn7_output
                     FileSystem.PrintLine((int)fnr, ColumnPrefix + "Dh:", ";", H_Dh);
                 }
 
-                // The label "Lup:" is printed with the Lin text and "Lin:" with the Lup text; the
-                // order is kept as written.
-                FileSystem.PrintLine((int)fnr, "Lup:", ";", Lin);
-                FileSystem.PrintLine((int)fnr, "Lin:", ";", Lup);
+                FileSystem.PrintLine((int)fnr, "Lup:", ";", Lup);
+                FileSystem.PrintLine((int)fnr, "Lin:", ";", Lin);
                 FileSystem.FileClose(fnr);
             }
             catch (Exception ex)
