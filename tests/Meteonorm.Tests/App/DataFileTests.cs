@@ -77,6 +77,17 @@ namespace Meteonorm.Tests.App
         }
 
         [Fact]
+        public void HorizonFile_WithCommaAndBlankBetweenTheValues_IsRead()
+        {
+            var file = Path.Combine(UserFolder.Prepare(), "horizon.csv");
+            File.WriteAllLines(file, new[] { "0, 5", "90; 12", "180,3" });
+
+            var horizon = HorizonImporter.LoadFromDisk(file);
+
+            Assert.Equal(new[] { (0.0, 5.0), (90.0, 12.0), (180.0, 3.0) }, horizon.Select(p => (p.X, p.Y)));
+        }
+
+        [Fact]
         public void SunriseSunsetTable_FromTheCalculatedDailyTimes()
         {
             var sau = new float[4, 366];
