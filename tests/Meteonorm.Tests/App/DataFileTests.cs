@@ -88,6 +88,17 @@ namespace Meteonorm.Tests.App
         }
 
         [Fact]
+        public void HoricatcherConfig_EmptyFile_TakesANewEntry()
+        {
+            UserFolder.Prepare();
+            File.WriteAllText(Directories.HoricatcherConfigFile, "");
+
+            HoricatcherConfigHelper.saveConfig("roof.jpg", new HoricatcherConfig("roof.jpg", 100, 120, 90, "roof-dewarped.jpg", 5, default, 0, 0, null));
+
+            Assert.Equal(90, HoricatcherConfigHelper.getConfig("roof.jpg").radius);
+        }
+
+        [Fact]
         public void SunriseSunsetTable_FromTheCalculatedDailyTimes()
         {
             var sau = new float[4, 366];
