@@ -37,6 +37,17 @@ namespace Meteonorm.Tests.App
         }
 
         [Fact]
+        public void UserDefinedLocation_WithoutAltitude_GetsTheTerrainAltitudeWhenReadBackFromXml()
+        {
+            var xml = Path.Combine(UserFolder.Prepare(), "custom.xml");
+            CustomLocationImporter.ExportLocationsToFile(xml, new[] { new LocationUserDefined { id = "bern", name = "Bern", Coordinates = new Coordinates(46.99, 7.46, null), timezone = 1 } });
+
+            var read = CustomLocationImporter.ImportLocationsFromFile(xml).Single();
+
+            Assert.InRange(read.Coordinates.Altitude.Value, 503, 603);
+        }
+
+        [Fact]
         public void BatchFile_ReadsFormatLineAndSwissGridCoordinates()
         {
             var folder = UserFolder.Prepare();
