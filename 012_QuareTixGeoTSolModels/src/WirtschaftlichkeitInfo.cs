@@ -159,14 +159,14 @@ namespace QuareTix.GeoTSol.Models
         /// <summary>
         /// MemberwiseClone shares every reference, so each sub-model is replaced by its own copy.
         /// Werte is assigned through the setter so the copy's ModelValues bind to the copy's values
-        /// rather than the original's. The Validator reference stays shared with the original.
+        /// rather than the original's. The copy gets its own Validator.
         /// </summary>
         public WirtschaftlichkeitInfo Copy()
         {
             var copy = (WirtschaftlichkeitInfo)this.MemberwiseClone();
 
-            // Because the validator is shared, this line also repoints its Candidate to the copy's
-            // values.
+            // The copy's own validator is pointed at the copy's values by the Werte setter.
+            copy.Validator = new WirtschaftlichkeitValidator();
             copy.Werte = Werte.Copy();
             copy.FinanzierungWPSystem = FinanzierungWPSystem.Copy();
             copy.FinanzierungVergleichsSystem = FinanzierungVergleichsSystem.Copy();
