@@ -123,16 +123,15 @@ namespace QuareTix.GeoTSol.Models
 
         public override void Check(List<StatusMessage> messages)
         {
-            // Candidate is set again before every check. Retranslate creates a fresh validator
-            // without a candidate, and a cloned instance shares its validator with the original.
+            // Candidate is set again before every check, so it always holds the current Werte.
             Validator.Candidate = this.Werte;
             Validator.Check(messages);
         }
         public override void Retranslate()
         {
             // This creates a new validator, presumably so its messages use the current language.
-            // Its Candidate stays unset until Check assigns it.
-            Validator = new ErdwaermesondeValidator();
+            // It is pointed at the current values right away.
+            Validator = new ErdwaermesondeValidator { Candidate = this.Werte };
         }
 
         #endregion Implementation
@@ -151,8 +150,10 @@ namespace QuareTix.GeoTSol.Models
         public override WaermequelleInfo Copy()
         {
             // MemberwiseClone shares Werte and the wrappers with the original. Assigning a copied
-            // Werte through the setter gives the clone its own values and new wrappers.
+            // Werte through the setter gives the clone its own values and new wrappers, and points
+            // the clone's own validator at them.
             var copy = (ErdwaermesondeInfo)MemberwiseClone();
+            copy.Validator = new ErdwaermesondeValidator();
             copy.Werte = Werte.Copy();
             return copy;
         }
