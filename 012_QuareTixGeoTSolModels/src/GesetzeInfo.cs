@@ -28,8 +28,7 @@ namespace QuareTix.GeoTSol.Models
 
         public void Check(List<StatusMessage> messages)
         {
-            // Retranslate replaces the validator without a candidate, so the current values are
-            // set again before every check.
+            // The current values are set again before every check.
             Validator.Candidate = Werte;
             Validator.Check(messages);
         }
@@ -39,7 +38,8 @@ namespace QuareTix.GeoTSol.Models
             GesetzeInfo info = (GesetzeInfo)MemberwiseClone();
 
             // A clone made by MemberwiseClone would share the settings object, so Werte gets its
-            // own copy.
+            // own copy; the copy's own validator is pointed at it.
+            info.Validator = new GesetzeValidator();
             info.Werte = Werte.Copy();
 
             return info;
@@ -68,7 +68,7 @@ namespace QuareTix.GeoTSol.Models
 
         public void Retranslate()
         {
-            Validator = new GesetzeValidator();
+            Validator = new GesetzeValidator { Candidate = Werte };
         }
     }
 }
