@@ -124,8 +124,7 @@ namespace QuareTix.GeoTSol.Models
 
     public override void Check(List<StatusMessage> messages)
     {
-      // Candidate is refreshed first so the check always uses the current Werte, even after the
-      // validator was replaced by Retranslate.
+      // Candidate is refreshed first so the check always uses the current Werte.
       _validator.Candidate = _werte;
       _validator.Check(messages);
     }
@@ -136,10 +135,11 @@ namespace QuareTix.GeoTSol.Models
 
     public override WaermequelleInfo Copy()
     {
-      // MemberwiseClone shares the ModelValues and validator with the original; assigning Werte on
-      // the clone rebuilds its ModelValues and retargets the shared validator to the copied
-      // values.
+      // MemberwiseClone shares the ModelValues and validator with the original; the clone gets its
+      // own validator, and assigning Werte on the clone rebuilds its ModelValues and points that
+      // validator to the copied values.
       GrundwasserInfo erg = (GrundwasserInfo)this.MemberwiseClone();
+      erg.Validator = new GrundwasserValidator();
       erg.Werte = this.Werte.Copy();
       return erg;
     }
@@ -214,9 +214,10 @@ namespace QuareTix.GeoTSol.Models
 
     public override void Retranslate()
     {
-      // A new validator picks up resource strings in the current language; its Candidate stays
-      // unset until Check assigns it.
+      // A new validator picks up resource strings in the current language and gets the current
+      // Werte as its Candidate.
       Validator = new GrundwasserValidator();
+      Validator.Candidate = Werte;
     }
   }
 }
