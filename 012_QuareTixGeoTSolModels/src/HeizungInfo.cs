@@ -274,9 +274,8 @@ namespace QuareTix.GeoTSol.Models
         /// </summary>
         public void Check(List<Deklarationen.StatusMessage> messages)
         {
-            // Candidate is reassigned before every check. Retranslate creates a validator without
-            // a Candidate, and a copied instance may share this validator, so the check must
-            // always target this object's Werte.
+            // Candidate is reassigned before every check, so the check always targets this
+            // object's Werte.
             Validator.Candidate = Werte;
             Validator.Check(messages);
         }
@@ -315,8 +314,8 @@ namespace QuareTix.GeoTSol.Models
             // all ModelValue wrappers and the validator with this instance.
             HeizungInfo copy = (HeizungInfo)MemberwiseClone();
             // Going through the Werte setter gives the copy its own Heizung and fresh wrappers
-            // bound to it. The validator reference stays shared, and its Candidate now points at
-            // the copy's Werte.
+            // bound to it, and points the copy's own validator at the copy's Werte.
+            copy._Validator = new HeizungValidator();
             copy.Werte = Werte.Copy();
 
             return copy;
@@ -372,8 +371,8 @@ namespace QuareTix.GeoTSol.Models
         public void Retranslate()
         {
             // A new validator is created so its messages are built again in the current locale.
-            // Candidate is left unset here, and Check assigns it before validating.
-            _Validator = new HeizungValidator();
+            // It is pointed at the current Werte right away.
+            _Validator = new HeizungValidator { Candidate = Werte };
         }
 
         #endregion Neutranslation
