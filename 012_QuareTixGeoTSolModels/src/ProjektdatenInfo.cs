@@ -48,10 +48,11 @@ namespace QuareTix.GeoTSol.Models
 
 		public ProjektdatenInfo Copy()
 		{
-			// MemberwiseClone shares the original's interval wrappers and validator. Assigning
-			// Werte a fresh copy then replaces the validator's candidate and rebuilds both
-			// wrappers over that copy.
+			// MemberwiseClone shares the original's interval wrappers and validator. The copy gets
+			// its own validator; assigning Werte a fresh copy then sets that validator's candidate
+			// and rebuilds both wrappers over that copy.
 			ProjektdatenInfo other = (ProjektdatenInfo)MemberwiseClone();
+			other.Validator = new();
 			other.Werte = Werte.Copy();
 			return other;
 		}
@@ -96,9 +97,8 @@ namespace QuareTix.GeoTSol.Models
 
 		public void Retranslate()
 		{
-			// Replaces the validator without setting Candidate, so it stays null until Check or
-			// the Werte setter assigns one.
-			Validator = new();
+			// Replaces the validator and points it at the current Werte.
+			Validator = new ProjektdatenValidator { Candidate = Werte };
 		}
 	}
 }
