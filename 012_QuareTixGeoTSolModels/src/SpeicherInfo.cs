@@ -136,22 +136,24 @@ namespace QuareTix.GeoTSol.Models
         }
 
         /// <summary>
-        /// MemberwiseClone shares the validator and ModelValues; assigning Werte rebuilds the
-        /// ModelValues against the copied Werte and retargets the shared validator to the copy.
+        /// MemberwiseClone shares the validator and ModelValues; the copy gets its own validator,
+        /// and assigning Werte rebuilds the ModelValues against the copied Werte and points that
+        /// validator to the copy.
         /// </summary>
         public SpeicherInfo Copy()
         {
             SpeicherInfo kopie = (SpeicherInfo)MemberwiseClone();
+            kopie.Validator = new SpeicherValidator();
             kopie.Werte = (FbSpeicher)Werte.Copy();
             return kopie;
         }
 
         /// <summary>
-        /// The new validator has no candidate; Check sets it before use.
+        /// The new validator gets the current Werte as its candidate.
         /// </summary>
         public void Retranslate()
         {
-            Validator = new SpeicherValidator();
+            Validator = new SpeicherValidator { Candidate = Werte };
         }
     }
 }
