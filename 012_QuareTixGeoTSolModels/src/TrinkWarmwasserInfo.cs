@@ -159,11 +159,12 @@ namespace QuareTix.GeoTSol.Models
 
         /// <summary>
         /// The values are copied deeply and assigned through the property, so the clone's display
-        /// values bind to its own copy; the validator is still shared with the original.
+        /// values bind to its own copy; the clone gets its own validator.
         /// </summary>
         public TrinkWarmwasserInfo Copy()
         {
             var clone = (TrinkWarmwasserInfo)MemberwiseClone();
+            clone.Validator = new TrinkWarmwasserValidator();
 
             clone.Werte = Werte.Copy();
 
@@ -171,12 +172,13 @@ namespace QuareTix.GeoTSol.Models
         }
 
         /// <summary>
-        /// A new validator is created so its messages pick up the current language; its candidate
-        /// is not set here and is assigned again in Check.
+        /// A new validator is created so its messages pick up the current language; it gets the
+        /// current Werte as its candidate.
         /// </summary>
         public void Retranslate()
         {
             Validator = new TrinkWarmwasserValidator();
+            Validator.Candidate = Werte;
         }
 
         /// <summary>
