@@ -167,7 +167,7 @@ namespace QuareTix.GeoTSol.Models
 
         /// <summary>
         /// The candidate is set again before checking so that the check always runs against the
-        /// current Werte, even after Retranslate replaced the validator.
+        /// current Werte.
         /// </summary>
         public void Check(List<StatusMessage> messages)
         {
@@ -176,12 +176,12 @@ namespace QuareTix.GeoTSol.Models
         }
 
         /// <summary>
-        /// A fresh validator is created, and it gets no candidate until the next Check or Werte
-        /// assignment.
+        /// A fresh validator is created and pointed at the current Werte.
         /// </summary>
         public void Retranslate()
         {
             Validator = new WpAnlageValidator();
+            Validator.Candidate = Werte;
         }
 
 
@@ -239,9 +239,10 @@ namespace QuareTix.GeoTSol.Models
         public WpAnlageInfo Copy()
         {
             // The memberwise clone shares Speicher, SystemTemplate and the Validator with the
-            // source object. Reassigning Werte afterwards points the shared validator at the copy
-            // and gives the copy its own wrappers.
+            // source object. The copy gets its own validator; reassigning Werte afterwards points
+            // it at the copy and gives the copy its own wrappers.
             WpAnlageInfo ret = (WpAnlageInfo)this.MemberwiseClone();
+            ret.Validator = new WpAnlageValidator();
             if (this.Werte != null)
             {
                 // When Werte is null, the copy keeps the source's wrappers, which are also null in
