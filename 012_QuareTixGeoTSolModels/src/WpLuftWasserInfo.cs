@@ -139,12 +139,11 @@ namespace QuareTix.GeoTSol.Models
 
 
         /// <summary>
-        /// Replaces the validator with a fresh instance whose Candidate is not set; Check sets it
-        /// again before use.
+        /// Replaces the validator with a fresh instance whose Candidate is the current Werte.
         /// </summary>
         public override void Retranslate()
         {
-            Validator = new WpLuftWasserValidator();
+            Validator = new WpLuftWasserValidator { Candidate = Werte };
         }
 
 
@@ -295,10 +294,11 @@ namespace QuareTix.GeoTSol.Models
         /// <returns>Kopie.</returns>
         public override WaermepumpeInfo Copy()
         {
-            // MemberwiseClone shares the model values and the validator with the original;
-            // assigning a copied Werte rebuilds the model values and points the shared validator
-            // at the copy.
+            // MemberwiseClone shares the model values and the validator with the original; the
+            // copy gets its own validator, and assigning a copied Werte rebuilds the model values
+            // and points that validator at the copy.
             WpLuftWasserInfo result = (WpLuftWasserInfo)MemberwiseClone();
+            result.Validator = new WpLuftWasserValidator();
             result.Werte = (FbWaermepumpe)Werte.Copy();
             return result;
         }
