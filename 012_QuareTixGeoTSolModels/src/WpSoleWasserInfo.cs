@@ -159,8 +159,8 @@ namespace QuareTix.GeoTSol.Models
 
         public override void Check(List<StatusMessage> messages)
         {
-            // Candidate is set again before every check because Retranslate creates a validator
-            // without a candidate.
+            // Candidate is set again before every check, so the check always sees the current
+            // Werte.
             Validator.Candidate = Werte;
             Validator.Check(messages);
         }
@@ -179,9 +179,10 @@ namespace QuareTix.GeoTSol.Models
         public override WaermepumpeInfo Copy()
         {
             var retobj = (WpSoleWasserInfo)this.MemberwiseClone();
+            retobj.Validator = new WpSoleWasserValidator();
             // MemberwiseClone shares the ModelValue fields with the original. Assigning through
-            // the property gives the copy its own FbWaermepumpe and rebuilds its ModelValues
-            // against it.
+            // the property gives the copy its own FbWaermepumpe, rebuilds its ModelValues
+            // against it and points the copy's own validator at it.
             retobj.Werte = (FbWaermepumpe)Werte.Copy();
             return retobj; 
         }
@@ -225,8 +226,8 @@ namespace QuareTix.GeoTSol.Models
 
         public override void Retranslate()
         {
-            // The new validator has no Candidate until the next Check or Werte assignment.
-            Validator = new WpSoleWasserValidator();
+            // The new validator gets the current Werte as its Candidate.
+            Validator = new WpSoleWasserValidator { Candidate = Werte };
         }
 
         private void AktualisiereUIWerte()
