@@ -94,17 +94,18 @@ namespace QuareTix.GeoTSol.Models
 
         public override void Check(List<StatusMessage> messages)
         {
-            // Rebinds the candidate before checking in case Retranslate created a fresh validator
-            // without one.
+            // Rebinds the candidate before checking, so the check always sees the current Werte.
             Validator.Candidate = Werte;
             Validator.Check(messages);
         }
 
         public override WaermepumpeInfo Copy()
         {
-            // MemberwiseClone shares the ModelValues with the original; assigning Werte afterwards
-            // creates new ones bound to the copied values.
+            // MemberwiseClone shares the ModelValues and the validator with the original; the copy
+            // gets its own validator, and assigning Werte afterwards creates new ModelValues bound
+            // to the copied values and points that validator at them.
             var c = (WpWasserWasserInfo)MemberwiseClone();
+            c.Validator = new WpWasserWasserValidator();
             c.Werte = (FbWaermepumpe)Werte.Copy();
             return c;
         }
@@ -163,12 +164,12 @@ namespace QuareTix.GeoTSol.Models
         }
 
         /// <summary>
-        /// Creates the validator anew, presumably to pick up changed language; Candidate is not set
-        /// here and is restored by Check or by assigning Werte.
+        /// Creates the validator anew, presumably to pick up changed language, with the current
+        /// Werte as Candidate.
         /// </summary>
         public override void Retranslate()
         {
-            Validator = new WpWasserWasserValidator();
+            Validator = new WpWasserWasserValidator { Candidate = Werte };
         }
 
         private void CreateModelValues()
