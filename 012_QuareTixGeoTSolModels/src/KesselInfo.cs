@@ -184,7 +184,8 @@ namespace QuareTix.GeoTSol.Models
 
 			// Assigning through the Werte setter rather than the field rebuilds every ModelValue,
 			// so the copy's wrappers read and write the copied FbKessel instead of this instance's
-			// data.
+			// data. The copy gets its own validator, which the setter points at the copied FbKessel.
+			copy.Validator = new KesselValidator();
 			copy.Werte = (FbKessel)Werte.Copy();
 
 			return copy;
