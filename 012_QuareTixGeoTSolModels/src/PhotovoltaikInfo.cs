@@ -159,9 +159,9 @@ namespace QuareTix.GeoTSol.Models
         /// </summary>
         public void Retranslate()
         {
-            // The new validator has no candidate; Check sets it before use, but
-            // CheckAufstellwinkel and CheckAusrichtung rely on a candidate being set beforehand.
-            Validator = new PhotovoltaikValidator();
+            // CheckAufstellwinkel and CheckAusrichtung rely on a candidate, so the new validator
+            // gets the current Werte.
+            Validator = new PhotovoltaikValidator { Candidate = Werte };
         }
         /// <summary>
         /// Prüft auf Gleichheit per <see cref="UIEquals(PhotovoltaikInfo)"/>.
