@@ -184,9 +184,10 @@ namespace QuareTix.GeoTSol.Models
 
         public void Retranslate()
         {
-            // A new validator is built so its rule messages come from the current resources; its
-            // Candidate stays unset until the next Check assigns it.
+            // A new validator is built so its rule messages come from the current resources; it
+            // gets the current Werte as its Candidate.
             Validator = new KollektorkreisValidator();
+            Validator.Candidate = Werte;
         }
 
         #endregion Methoden
