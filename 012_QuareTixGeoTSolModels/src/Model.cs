@@ -203,7 +203,7 @@ namespace QuareTix.GeoTSol.Models {
         /// every section. The same eight sections as in Check must be non-null.
         /// </summary>
         public void Retranslate() {
-            Validator = new ModelValidator();
+            Validator = new ModelValidator { Candidate = this };
 
             ProjektdatenInfo.Retranslate();
             HeizungInfo.Retranslate();
