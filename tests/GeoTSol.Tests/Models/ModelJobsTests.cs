@@ -175,5 +175,95 @@ namespace GeoTSol.Tests.Models
             // No interest: 2 x 640 saved less 1000 invested.
             Assert.Equal(280, e.Kapitalwert(), 9);
         }
+
+        [Fact]
+        public void BoilerFuelOfTheHeatPumpSystemRisesAtTheFuelRate()
+        {
+            var model = NewModel();
+            var w = model.WirtschaftlichkeitInfo;
+            w.Werte.Lebensdauer = 2;
+            w.Werte.Zinsfuss = 0;
+            w.Werte.Preissteigerungsrate = 0;
+            w.Werte.PreissteigerungStrom = 0;
+            w.FinanzierungWPSystem.Werte.BetriebskostenProJahr = 0;
+            var v = w.VergleichsSystem.Werte;
+            v.Brennstoffpreis = 0.1; v.PreissteigerungBrennstoff = 0.5;
+            model.TSolSimulationOutput.EnergieKesselBrennstoff.YearlyValue = 1000;
+
+            var e = new WirtschaftlichkeitErgebnisse(model);
+            e.Calculate();
+
+            // 0.1 x 1000 = 100 of fuel in the first year, 50 % more in the second; electricity
+            // does not rise.
+            Assert.Equal(new[] { 0, -100.0, -150.0 }, e.CashflowWpSystem);
+        }
+
+        [Fact]
+        public void Vdi4650WithCollectorAndWithoutHotWater()
+        {
+            var model = NewModel();
+            var heizung = model.HeizungInfo.Werte;
+            heizung.AnteilNT = 1;
+            heizung.TVorlaufNT = K0 + 35; heizung.TRuecklaufNT = K0 + 28;
+            model.TSolSimulationOutput.MainInfo.ThetaScInMin = K0 + 0;
+            model.TSolSimulationOutput.MainInfo.DeckungHzg = 0.2;
+            model.WpAnlageInfo.HasCollector = true;
+
+            var vdi = new VDI4650Berechnungen(new VDI4650Eingaben(model));
+            vdi.Calculate();
+
+            // The heat pump covers all heating: the overall value is the heating value with the
+            // solar share, 20 % charged at 2 %.
+            double jazHzg = 4.5 * 1.177 * 1.02 / 1.05;
+            Assert.Equal(jazHzg / (1 - 0.2 + 0.02 * 0.2 * jazHzg), vdi.JAZ_gesamt_solar, 6);
+        }
+
+        [Fact]
+        public void NewProjectWithoutWeatherDataEqualsItsSavedCopy()
+        {
+            var model = NewModel();
+            model.MeteoInfo.Werte.MeteoDatenBase64 = null;
+
+            var saved = model.Copy();
+
+            Assert.False(model.IsUnsaved(saved));
+            Assert.True(model.HasValidSimulationResults(saved));
+        }
+
+        [Fact]
+        public void FieldChecksAfterSavingSeeTheEditedValues()
+        {
+            var model = NewModel();
+            // saving keeps a copy of the model to tell unsaved changes
+            var saved = model.Copy();
+            model.TarifeInfo.Werte.StrompreisHochtarif = -1;
+            model.HeizungInfo.Werte.Heizlast = -1;
+            ((ErdwaermesondeInfo)model.WaermequelleInfo).Werte.SpezEntzugsleistung = 10;
+            model.WirtschaftlichkeitInfo.FinanzierungWPSystem.Werte.GesamtInvestitionen = -1;
+            model.WirtschaftlichkeitInfo.VergleichsSystem.Werte.Brennstoffpreis = -1;
+
+            Assert.False(model.TarifeInfo.Validator.CheckStrompreisTag());
+            Assert.False(model.HeizungInfo.Validator.CheckHeizlast());
+            Assert.False(((ErdwaermesondeInfo)model.WaermequelleInfo).Validator.CheckSpezEntzugsleistung());
+            Assert.False(model.WirtschaftlichkeitInfo.FinanzierungWPSystem.Validator.CheckGesamtInvestitionen());
+            Assert.False(model.WirtschaftlichkeitInfo.VergleichsSystem.Validator.CheckBrennstoffPreis());
+            Assert.True(saved.TarifeInfo.Validator.CheckStrompreisTag());
+        }
+
+        [Fact]
+        public void FieldChecksAfterALanguageChange()
+        {
+            var model = NewModel();
+
+            model.Retranslate();
+
+            Assert.True(model.Validator.CheckLeistungZusatzheizer());
+            Assert.True(model.TarifeInfo.Validator.CheckStrompreisTag());
+            Assert.True(model.HeizungInfo.Validator.CheckHeizlast());
+            Assert.True(((ErdwaermesondeInfo)model.WaermequelleInfo).Validator.CheckSpezEntzugsleistung());
+            Assert.True(model.WirtschaftlichkeitInfo.Validator.CheckZinsfuss());
+            Assert.True(model.WirtschaftlichkeitInfo.FinanzierungWPSystem.Validator.CheckGesamtInvestitionen());
+            Assert.True(model.PhotovoltaikInfo.Validator.CheckAusrichtung());
+        }
     }
 }
