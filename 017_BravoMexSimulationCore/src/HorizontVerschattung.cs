@@ -113,10 +113,11 @@ namespace BravoMex.Simulation.Core
             if (!azimutSonneIn.NewValueAvailable || !hoehenWinkelSonneIn.NewValueAvailable || !einstrahlungAnisotropIn.NewValueAvailable || !einstrahlungIsotropIn.NewValueAvailable)
                 return SimulationStatus.Waiting;
 
-            // This relies on points sorted by ascending azimut starting at 0. The comparison is
-            // strict, so a sun azimuth at or below the first point's azimut finds no point and
-            // Last throws InvalidOperationException.
-            bool schatten = horizontPunkte.Last(p => p.azimut < azimutSonneIn.NewValue).faecherAzimut > hoehenWinkelSonneIn.NewValue;
+            // This relies on points sorted by ascending azimut starting at 0. The sun azimuth is
+            // wrapped into [0, 2pi), so a morning (negative) azimuth also finds its point.
+            double azimutSonne = azimutSonneIn.NewValue % (2 * Math.PI);
+            if (azimutSonne < 0) azimutSonne += 2 * Math.PI;
+            bool schatten = horizontPunkte.Last(p => p.azimut <= azimutSonne).faecherAzimut > hoehenWinkelSonneIn.NewValue;
             double nettoEinstrahlung = einstrahlungAnisotropIn.NewValue;
             // Direct radiation is cut off completely when shaded and passed through unchanged
             // otherwise.
