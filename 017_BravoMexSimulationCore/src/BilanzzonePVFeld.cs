@@ -131,7 +131,7 @@ namespace BravoMex.Simulation.Core
 			// Each curtailment share counts only when its input loss is positive; the ohmic gain
 			// is netted against it, because less current through the cabling lowers the resistive
 			// loss while curtailing.
-			PVAbregelungUnterschreitungPDCStart.Value = EabregelungPdcStartVerlust.NewValue > 0 ? (-EabregelungPdcStartVerlust.NewValue - EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
+			PVAbregelungUnterschreitungPDCStart.Value = EabregelungPdcStartVerlust.NewValueAvailable && EabregelungPdcStartVerlust.NewValue > 0 ? (-EabregelungPdcStartVerlust.NewValue - EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
 			PVAbregelungTrackingbereichVerlust.Value = EabregelungUVerlust.NewValue>0 ? (-EabregelungUVerlust.NewValue - EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
 			PVAbregelungDCStromVerlust.Value = EabregelungIVerlust.NewValue>0 ? (-EabregelungIVerlust.NewValue - EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
 			PVAbregelungDCLeistungVerlust.Value = EabregelungPVerlust.NewValue>0 ? (-EabregelungPVerlust.NewValue - EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
@@ -170,7 +170,6 @@ namespace BravoMex.Simulation.Core
 		/// <summary>
 		/// RatioBifaciality, EPowerOptimizerVerlust, EabregelungPdcStartVerlust and the two DC
 		/// coupling ports are left out because Bilanzieren treats them as optional.
-		/// EabregelungPdcStartVerlust is still read there without that guard.
 		/// </summary>
 		public bool AllPortsAvailable()
 		{
