@@ -215,5 +215,25 @@ namespace GeoTSol.Tests.SimulationCore
             Assert.Equal(SimulationStatus.Success, mocker.SimulateTimeStep(ref step, ref next));
             Assert.Equal(4.0, mocker.Double11Out.NewValue);
         }
+
+        [Fact]
+        public void MorningSunFindsItsHorizonPoint()
+        {
+            var info = Info(new TimeController(0, 3600, 3600, 3600, 3600, 0));
+            var shading = new HorizontVerschattung("horizon", info);
+            shading.HorizontWinkel.Value = new[] { 0, Math.PI / 2, Math.PI, 3 * Math.PI / 2 };
+            shading.HoehenWinkel.Value = new[] { 0, 0, 0, 0.5 };
+            shading.Initialise();
+            foreach (Port port in new Port[] { shading.azimutSonneIn, shading.hoehenWinkelSonneIn, shading.einstrahlungAnisotropIn, shading.einstrahlungIsotropIn })
+                port.MakeConnection();
+            shading.azimutSonneIn.NewValue = -0.3;
+            shading.hoehenWinkelSonneIn.NewValue = 0.2;
+            shading.einstrahlungAnisotropIn.NewValue = 500;
+            shading.einstrahlungIsotropIn.NewValue = 100;
+
+            double? step = null, next = null;
+            Assert.Equal(SimulationStatus.Success, shading.SimulateTimeStep(ref step, ref next));
+            Assert.Equal(0, shading.einstrahlungAnisotropOut.NewValue);
+        }
     }
 }
