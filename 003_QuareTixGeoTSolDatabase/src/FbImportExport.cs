@@ -35,9 +35,15 @@ namespace QuareTix.GeoTSol.Database
       // The archive is unpacked next to the source file, so that folder must be writable.
       var folder = Path.GetDirectoryName(filename);
 
-      // Extraction runs before the try block. Its exceptions reach the caller instead of turning
-      // into false, and nothing cleans up files that were already extracted.
-      ZipFile.ExtractToDirectory(filename, folder);
+      // A failed extraction returns false; files that were already extracted stay in the folder.
+      try
+      {
+        ZipFile.ExtractToDirectory(filename, folder);
+      }
+      catch (Exception)
+      {
+        return false;
+      }
 
       var xmlComponentsFile = Path.Combine(folder, COMP_FILENAME);
 
