@@ -183,6 +183,28 @@ namespace GeoTSol.Tests.Program
     
 
         [Fact]
+        public void OpeningARecentProjectAsksFirstWhetherToSaveTheChangedProject()
+        {
+            NewProject(_program);
+            var file = TempFile("Lagerhalle.gtprj");
+            using (AnswerFileDialog(file))
+                _program.Presenter.SaveProjectRequest();
+            NewProject(_program);
+            var project = Manager.Project;
+            ProjektdatenPage().Projekttitel = "Halle Ost";
+
+            // Cancel keeps the changed project open
+            var messages = new List<string>();
+            using (AnswerMessage(DialogResult.Cancel, messages))
+                _program.Presenter.LoadLetztesProjektRequest(file);
+            Assert.Equal(new[] { Resources.RS_AenderungenSpeichern }, messages);
+            Assert.Same(project, Manager.Project);
+            Assert.Equal("Halle Ost", project.Model.ProjektdatenInfo.Werte.Projekttitel);
+            NewProject(_program);
+        }
+    
+
+        [Fact]
         public void MessageBoxesShowTheWholeQuestionAndEveryAnswer()
         {
             // the long conversion question and the overwrite question with Yes, No and Cancel: text
