@@ -240,6 +240,26 @@ namespace GeoTSol.Tests.Program
         }
 
         [Fact]
+        public void ProductImportOfAFileWithoutProductsOrOfNoArchiveFailsAndLeavesNoFiles()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "gttcomp-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var withoutProducts = Path.Combine(folder, "Liste.tcomp");
+            using (var zip = new Ionic.Zip.ZipFile(withoutProducts))
+            {
+                zip.AddEntry("liesmich.txt", "Produkte folgen");
+                zip.Save();
+            }
+            var noArchive = Path.Combine(folder, "Notiz.tcomp");
+            File.WriteAllText(noArchive, "Produkte folgen");
+            var before = Directory.GetFileSystemEntries(Preferences.ProgramTempFolder);
+
+            Assert.False(FbImportExport.ImportFromTCOMP(withoutProducts));
+            Assert.False(FbImportExport.ImportFromTCOMP(noArchive));
+            Assert.Equal(before, Directory.GetFileSystemEntries(Preferences.ProgramTempFolder));
+        }
+
+        [Fact]
         public void UsageTrackingCollectsItsRowOnlyWhenTheUserOptedIn()
         {
             var model = _program.Project.Model;
