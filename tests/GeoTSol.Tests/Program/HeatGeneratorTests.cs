@@ -98,6 +98,49 @@ namespace GeoTSol.Tests.Program
         }
 
         [Fact]
+        public void CopiedHeatPumpKeepsItsDrivePowerAndRodPowerWhenTheirFieldsAreLeftEmpty()
+        {
+            ProjectFileTests.NewProject(_program);
+            _program.Presenter.GoToPage(5);
+            var page = (WaermeerzeugerPagePresenter)_program.Pages[5];
+            var original = _program.Project.Model.WaermepumpeInfo.WpWerte;
+            var errors = new List<Exception>();
+            var messages = new List<string>();
+            try
+            {
+                using (Once<DbProductSelectionView>(selection =>
+                {
+                    Field<ToolStripButton>(selection, "toolStripButtonKopieren").PerformClick();
+                    ((IButtonControl)Field<Control>(selection, "buttonOk")).PerformClick();
+                }, errors))
+                using (Once<DbProductView>(product =>
+                {
+                    // the user empties the heating rod power and the COP of the first test point
+                    var tabs = Field<UltraTabControl>(product, "DbProduktGenericTabControl");
+                    var points = (PruefpunkteWaermepumpeFrame)tabs.TabPages[1].Controls[0];
+                    points.HeizstabLeistung = "";
+                    Field<IList<Infragistics.Win.UltraWinEditors.UltraTextEditor>>(points, "panelsCOP")[0].Text = "";
+                    using (ProjectFileTests.AnswerMessage(DialogResult.OK, messages))
+                        Field<UltraButton>(product, "CancelButton").PerformClick();
+                }, errors))
+                    page.SelectWaermepumpe();
+
+                Assert.Empty(errors);
+                Assert.Empty(messages);
+                var wp = _program.Project.Model.WaermepumpeInfo.WpWerte;
+                Assert.NotEqual(original.ID, wp.ID);
+                Assert.Equal(original.HeizstabElLeistung, wp.HeizstabElLeistung);
+                Assert.Equal(original.Pruefpunkte[0].Antriebsleistung, wp.Pruefpunkte[0].Antriebsleistung, 6);
+            }
+            finally
+            {
+                var copy = _program.Project.Model.WaermepumpeInfo.WpWerte.ID;
+                ProjectFileTests.NewProject(_program);
+                if (copy != original.ID) FbDataModule.DeleteProduct(copy);
+            }
+        }
+
+        [Fact]
         public void TariffDialogTakesAValidBlockingTimeAndRefusesATooLongOne()
         {
             ProjectFileTests.NewProject(_program);
