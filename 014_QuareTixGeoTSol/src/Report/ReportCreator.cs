@@ -343,9 +343,9 @@ namespace QuareTix.GeoTSol.Src.Report
 
 			// The GEG and state-law proofs depend on the VDI 4650 section being selected and on a
 			// German localization. A GEG flag set alone prints nothing.
-			RunIfTrue(ReportGEGBundesweit, _profile.BerichtMitGEG && _profile.BerichtMitVdi4650 && Preferences.Localization.TwoLetterCode.Equals("de"));
+			RunIfTrue(ReportGEGBundesweit, _profile.BerichtMitGEG && _profile.BerichtMitVdi4650 && Preferences.Localization.TwoLetterCode.Equals("de-DE"));
 
-			RunIfTrue(ReportGEGNachEWaermeGB, _profile.BerichtMitEWaermeGBaWu && _profile.BerichtMitVdi4650 && Preferences.Localization.TwoLetterCode.Equals("de"));
+			RunIfTrue(ReportGEGNachEWaermeGB, _profile.BerichtMitEWaermeGBaWu && _profile.BerichtMitVdi4650 && Preferences.Localization.TwoLetterCode.Equals("de-DE"));
 
 
 			ReportDisclaimer();
@@ -1307,7 +1307,7 @@ namespace QuareTix.GeoTSol.Src.Report
 			table.AddRow(RS_Nennleistung.Dp(), text, unit, "", "");
 
 			//Gesetz-Kurzforum "Bedarfsdeckung mit Erneuerbaren Energien"
-			if (_options.GUISpracheTwoLetterCode.ToUpper() == @"DE")
+			if (_options.GUISpracheTwoLetterCode.ToUpper() == EnergieSparen.Strings.deutsch)
 			{
 				table.AddRow(RS_KesselErfuelltGesetz.Dp(), _model.GesetzeInfo.Werte.KesselIstErneuerbarerWaermeerzeuger ? RS_Jaklein : RS_Neinklein, string.Empty, "", "");
 			}
@@ -1372,7 +1372,7 @@ namespace QuareTix.GeoTSol.Src.Report
 			}
 
 			//BAFA-Kurzforum "Bedarfsdeckung mit Erneuerbaren Energien"
-			if (_options.GUISpracheTwoLetterCode.ToUpper() == @"DE")
+			if (_options.GUISpracheTwoLetterCode.ToUpper() == EnergieSparen.Strings.deutsch)
 			{
 				t.AddRow(RS_BAFAFoerderungswuerdigeWP, wpInfo.WpWerte.FromBafaListe ? RS_Jaklein : RS_Neinklein, string.Empty, "", "");
 
