@@ -116,9 +116,6 @@ namespace QuareTix.GeoTSol.Src.Report.DocxFiles
 
             TitlePage titlePage1 = new TitlePage();
 
-            // Only with a title page does the First header and footer pair take effect.
-            if (hasTitelpage)
-                sectionProperties2.Append(titlePage1);
             sectionProperties2.Append(headerReference1);
             sectionProperties2.Append(headerReference2);
             sectionProperties2.Append(footerReference1);
@@ -127,6 +124,9 @@ namespace QuareTix.GeoTSol.Src.Report.DocxFiles
             sectionProperties2.Append(footerReference3);
             sectionProperties2.Append(pageSize1);
             sectionProperties2.Append(pageMargin1);
+            // Only with a title page does the First header and footer pair take effect.
+            if (hasTitelpage)
+                sectionProperties2.Append(titlePage1);
 
 
             body1.Append(paragraph2);
