@@ -70,6 +70,29 @@ namespace GeoTSol.Tests.Program
         }
 
         [Fact]
+        public void ResultsPageShowsTheHeatLawFulfilmentInTheGermanLocalization()
+        {
+            var language = Preferences.Localization.TwoLetterCode;
+            _program.Presenter.ChangeLanguageRequest("de-DE");
+            try
+            {
+                ProjectFileTests.NewProject(_program);
+                _program.Presenter.GoToPage(11);
+
+                var view = (ISimulationsergebnissePageView)_program.Pages[11].View;
+                Assert.Contains(Field<TabPage>(view, "tabPageWaermegesetze"), Field<TabControl>(view, "tabControl1").TabPages.Cast<TabPage>());
+                var vdi = new VDI4650Berechnungen(new VDI4650Eingaben(_program.Project.Model));
+                vdi.Calculate();
+                var gesetz = new BerechnungenGEG(_program.Project.Model, vdi.JAZ_gesamt);
+                Assert.Equal(UnitConvert.ToUserValueAndUnitWithDecimalPlaces(gesetz.ErfuellungsgradWP, Unit.Prozent, 0), Field<Label>(view, "Label_Energieerfuellungsgrad_WP").Text);
+            }
+            finally
+            {
+                _program.Presenter.ChangeLanguageRequest(language);
+            }
+        }
+
+        [Fact]
         public void OperatingModePageTakesTheHeaterAndTheSwitchOffTemperatureOfThePartlyParallelMode()
         {
             ProjectFileTests.NewProject(_program);

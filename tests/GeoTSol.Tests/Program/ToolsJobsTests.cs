@@ -110,6 +110,55 @@ namespace GeoTSol.Tests.Program
         }
     
         [Fact]
+        public void ReportPreviewShowsAgainWhenThePageIsOpenedAgain()
+        {
+            ProjectFileTests.NewProject(_program);
+            var report = _program.Pages.OfType<ProjektberichtPagePresenter>().Single();
+            try
+            {
+                _program.Presenter.GoToPage(_program.Pages.IndexOf(report));
+                // the page is left and shown again with nothing changed: the report made before is shown
+                report.Deactivate();
+                report.Activate();
+                var viewer = (PdfiumViewer.PdfViewer)Get(report.View, "viewer");
+                Assert.True(viewer.Renderer.Visible);
+                Assert.True(viewer.Document.PageCount > 0);
+            }
+            finally
+            {
+                _program.Presenter.GoToPage(1);
+                _program.Project.IsUnsaved = false;
+            }
+        }
+
+        [Fact]
+        public void GermanLawProofOfASmallBuildingNamesTheMinimumArea()
+        {
+            var language = Preferences.Localization.TwoLetterCode;
+            _program.Presenter.ChangeLanguageRequest("de-DE");
+            try
+            {
+                ProjectFileTests.NewProject(_program);
+                var report = _program.Pages.OfType<ProjektberichtPagePresenter>().Single();
+                _program.Presenter.GoToPage(_program.Pages.IndexOf(report));
+                _program.Project.Model.HeizungInfo.Werte.BeheizteNutzflaeche = 40;
+                var creator = Field<ReportCreator>(report, "_reportCreator");
+                creator.CreateReport(new ReportProfile { BerichtMitVdi4650 = true, BerichtMitGEG = true });
+
+                var notice = string.Format(Res.RS_MindestGebaeudenutzflaecheMessageBox,
+                    QuareTix.Common.UnitConversion.UnitConvert.ToUserValueAndUnitWithDecimalPlaces(QuareTix.GeoTSol.Models.BerechnungenGEG.MinGebaeudeflaeche, QuareTix.Common.UnitConversion.Unit.Quadratmeter, 0));
+                using (var docx = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(creator.DocxFilePath, false))
+                    Assert.Contains(notice, docx.MainDocumentPart.Document.Body.Descendants<DocumentFormat.OpenXml.Wordprocessing.TableRow>().Select(r => r.InnerText));
+            }
+            finally
+            {
+                _program.Presenter.ChangeLanguageRequest(language);
+                _program.Presenter.GoToPage(1);
+                _program.Project.IsUnsaved = false;
+            }
+        }
+
+        [Fact]
         public void HelpAndWebLinksOpenTheUrlBuiltFromTheHelpSetting()
         {
             Preferences.CommandlineOptions.HelpUrl = "http://127.0.0.1:9/help?lang=";

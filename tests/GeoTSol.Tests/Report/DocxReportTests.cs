@@ -67,5 +67,57 @@ namespace GeoTSol.Tests.Report
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void HeaderFooterTableAndKeepNextAreWhereTheSchemaPutsThem()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "report-" + System.Guid.NewGuid() + ".docx");
+            try
+            {
+                var doc = new DocxDocument(path);
+                var style = doc.CreateNewStyle("Text");
+                style.KeepNext = true;
+                style.SetStyleParameterToStyle();
+                doc.CreateHeaderFooter("", "Projekt", "GeoTSol", "Firma", true);
+                doc.Text("Heizlast", "Text");
+                var table = doc.NewTable("Text");
+                table.AddAndLayoutColumn(60, JustificationValues.Left);
+                table.AddAndLayoutColumn(40, JustificationValues.Right);
+                table.AddRow("Leistung", "12 kW");
+                table.Save();
+                doc.Save();
+
+                using (var word = WordprocessingDocument.Open(path, false))
+                {
+                    var main = word.MainDocumentPart;
+                    // the page fields stand in the footer paragraph, not inside a run
+                    var fields = main.FooterParts.SelectMany(f => f.Footer.Descendants<SimpleField>()).ToList();
+                    Assert.NotEmpty(fields);
+                    Assert.All(fields, f => Assert.IsType<Paragraph>(f.Parent));
+                    // the header paragraph opens with its properties
+                    Assert.All(main.HeaderParts.SelectMany(h => h.Header.Elements<Paragraph>()).Where(p => p.InnerText == "Projekt"),
+                        p => Assert.IsType<ParagraphProperties>(p.FirstChild));
+                    // keep with next is set in the paragraph's own properties
+                    var text = main.Document.Body.Elements<Paragraph>().First(p => p.InnerText == "Heizlast");
+                    Assert.NotNull(text.ParagraphProperties.KeepNext);
+                    Assert.Empty(text.Elements<PreviousParagraphProperties>());
+                    // table width before the cell margins; each cell: its properties, then one styled paragraph
+                    var tbl = main.Document.Body.Elements<Table>().Single();
+                    Assert.IsType<TableWidth>(tbl.GetFirstChild<TableProperties>().FirstChild);
+                    Assert.All(tbl.Descendants<TableCell>(), c =>
+                    {
+                        Assert.IsType<TableCellProperties>(c.FirstChild);
+                        var pPr = c.GetFirstChild<Paragraph>().Elements<ParagraphProperties>().Single();
+                        Assert.Equal("Text", pPr.ParagraphStyleId.Val.Value);
+                    });
+                    // the title page flag follows the header and footer references and the page settings
+                    Assert.IsType<TitlePage>(main.Document.Body.GetFirstChild<SectionProperties>().LastChild);
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }
