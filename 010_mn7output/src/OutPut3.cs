@@ -98,8 +98,8 @@ namespace mn7_output
 			// unchecked to keep the short increment from being checked.
 			checked
 			{
-				short num;
-				short num3 = default(short);
+				short month;
+				short fileNumber = default(short);
 				// Any failure while writing is turned into a new exception that carries only the
 				// message, after the file is closed; the original type and stack trace are not
 				// passed on.
@@ -108,8 +108,8 @@ namespace mn7_output
 					// The file number is taken from the Visual Basic file table and stays valid
 					// until FileClose; the catch block also closes it, so a failed write does not
 					// leave the number held.
-					num3 = (short)FileSystem.FreeFile();
-					FileSystem.FileOpen(num3, monsavename, OpenMode.Output);
+					fileNumber = (short)FileSystem.FreeFile();
+					FileSystem.FileOpen(fileNumber, monsavename, OpenMode.Output);
 					// Must run before any header is printed, because the column names are built
 					// from ColumnPrefix and the suffix fields that this call sets.
 					SetBeginEndSign(stramonindex, shf, shhf, shhif, ghmaxf);
@@ -123,26 +123,26 @@ namespace mn7_output
 							// Gh and Dh columns with different suffixes, then Bn; the unit row
 							// below must keep one unit per header column, with an empty first cell
 							// under the month label.
-							FileSystem.PrintLine((int)num3, globaldefinitions.monname[13], ";", ColumnPrefix + "Gh" + AltHorizontalSuffix, ";", ColumnPrefix + "Dh" + HorizonSuffix2, ";", ColumnPrefix + "Gh" + HorizontalSuffix, ";", ColumnPrefix + "Dh" + HorizontalTag3, ";", ColumnPrefix + "Bn" + HorizontalSuffix, ";", "Ta");
-							FileSystem.PrintLine((int)num3, "", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[C]");
+							FileSystem.PrintLine(fileNumber, globaldefinitions.monname[13], ";", ColumnPrefix + "Gh" + AltHorizontalSuffix, ";", ColumnPrefix + "Dh" + HorizonSuffix2, ";", ColumnPrefix + "Gh" + HorizontalSuffix, ";", ColumnPrefix + "Dh" + HorizontalTag3, ";", ColumnPrefix + "Bn" + HorizontalSuffix, ";", "Ta");
+							FileSystem.PrintLine(fileNumber, "", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[C]");
 						}
 						else
 						{
 							// Without shf only three irradiation columns are written, and the beam
 							// column takes the BmMonth values instead of BmhMonth.
-							FileSystem.PrintLine((int)num3, globaldefinitions.monname[13], ";", ColumnPrefix + "Gh" + AltHorizontalSuffix, ";", ColumnPrefix + "Dh" + HorizonSuffix2, ";", ColumnPrefix + "Bn" + AltHorizontalSuffix, ";", "Ta");
-							FileSystem.PrintLine((int)num3, "", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[C]");
+							FileSystem.PrintLine(fileNumber, globaldefinitions.monname[13], ";", ColumnPrefix + "Gh" + AltHorizontalSuffix, ";", ColumnPrefix + "Dh" + HorizonSuffix2, ";", ColumnPrefix + "Bn" + AltHorizontalSuffix, ";", "Ta");
+							FileSystem.PrintLine(fileNumber, "", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[C]");
 						}
 					}
 					else
 					{
-						FileSystem.PrintLine((int)num3, globaldefinitions.monname[13], ";", ColumnPrefix + "Gh" + AltHorizontalSuffix, ";", ColumnPrefix + "Dh" + HorizonSuffix2, ";", ColumnPrefix + "Gk" + HorizontalSuffix, ";", ColumnPrefix + "Dk" + HorizontalTag3, ";", ColumnPrefix + "Bn" + HorizontalSuffix, ";", "Ta");
-						FileSystem.PrintLine((int)num3, "", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[C]");
+						FileSystem.PrintLine(fileNumber, globaldefinitions.monname[13], ";", ColumnPrefix + "Gh" + AltHorizontalSuffix, ";", ColumnPrefix + "Dh" + HorizonSuffix2, ";", ColumnPrefix + "Gk" + HorizontalSuffix, ";", ColumnPrefix + "Dk" + HorizontalTag3, ";", ColumnPrefix + "Bn" + HorizontalSuffix, ";", "Ta");
+						FileSystem.PrintLine(fileNumber, "", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[C]");
 					}
 					// The month loop writes indices 0 to 11 in order; each value goes through
 					// UniGX with its month index and day count, so a change to this range must
 					// keep every column array at least 13 entries long.
-					num = 0;
+					month = 0;
 					do
 					{
 						// The branch here must match the header branch above so that each data row
@@ -151,52 +151,52 @@ namespace mn7_output
 						{
 							if (shf)
 							{
-								FileSystem.PrintLine(num3, globaldefinitions.monname[(int)num], ";", MathHelpers.UniGX(globaldefinitions.ghi[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.ghhmonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.dhhmonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.BmhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniTX(globaldefinitions.tti[(int)num], tempindex));
+								FileSystem.PrintLine(fileNumber, globaldefinitions.monname[month], ";", MathHelpers.UniGX(globaldefinitions.ghi[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.ghhmonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.dhhmonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.BmhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniTX(globaldefinitions.tti[month], tempindex));
 							}
 							else
 							{
-								FileSystem.PrintLine(num3, globaldefinitions.monname[(int)num], ";", MathHelpers.UniGX(globaldefinitions.ghi[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.BmMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniTX(globaldefinitions.tti[(int)num], tempindex));
+								FileSystem.PrintLine(fileNumber, globaldefinitions.monname[month], ";", MathHelpers.UniGX(globaldefinitions.ghi[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.BmMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniTX(globaldefinitions.tti[month], tempindex));
 							}
 						}
 						else if (shf)
 						{
-							FileSystem.PrintLine(num3, globaldefinitions.monname[(int)num], ";", MathHelpers.UniGX(globaldefinitions.ghi[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.gkmonth[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DkMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.BmhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniTX(globaldefinitions.tti[(int)num], tempindex));
+							FileSystem.PrintLine(fileNumber, globaldefinitions.monname[month], ";", MathHelpers.UniGX(globaldefinitions.ghi[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.gkmonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DkMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.BmhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniTX(globaldefinitions.tti[month], tempindex));
 						}
 						else
 						{
-							FileSystem.PrintLine(num3, globaldefinitions.monname[(int)num], ";", MathHelpers.UniGX(globaldefinitions.ghi[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.gkmonth[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DkMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.BmMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniTX(globaldefinitions.tti[(int)num], tempindex));
+							FileSystem.PrintLine(fileNumber, globaldefinitions.monname[month], ";", MathHelpers.UniGX(globaldefinitions.ghi[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.gkmonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DkMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.BmMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniTX(globaldefinitions.tti[month], tempindex));
 						}
-						num = (short)unchecked((int)(num + 1));
+						month = (short)unchecked((int)(month + 1));
 					}
-					while ((int)num <= 11);
+					while (month <= 11);
 					// Index 12 is the yearly row: the same arrays hold twelve months at 0 to 11
 					// and the year total at 12, so it is written once after the loop with the same
 					// column layout as the months.
-					num = 12;
+					month = 12;
 					if ((double)flneigdeg <= 0.0)
 					{
 						if (shf)
 						{
-							FileSystem.PrintLine((int)num3, globaldefinitions.monname[(int)num], ";", MathHelpers.UniGX(globaldefinitions.ghi[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.ghhmonth[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.dhhmonth[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.BmhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniTX(globaldefinitions.tti[(int)num], tempindex));
+							FileSystem.PrintLine(fileNumber, globaldefinitions.monname[month], ";", MathHelpers.UniGX(globaldefinitions.ghi[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.ghhmonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.dhhmonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.BmhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniTX(globaldefinitions.tti[month], tempindex));
 						}
 						else
 						{
-							FileSystem.PrintLine((int)num3, globaldefinitions.monname[(int)num], ";", MathHelpers.UniGX(globaldefinitions.ghi[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.BmMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniTX(globaldefinitions.tti[(int)num], tempindex));
+							FileSystem.PrintLine(fileNumber, globaldefinitions.monname[month], ";", MathHelpers.UniGX(globaldefinitions.ghi[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.BmMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniTX(globaldefinitions.tti[month], tempindex));
 						}
 					}
 					else if (shf)
 					{
-						FileSystem.PrintLine((int)num3, globaldefinitions.monname[(int)num], ";", MathHelpers.UniGX(globaldefinitions.ghi[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.gkmonth[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DkMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.BmhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniTX(globaldefinitions.tti[(int)num], tempindex));
+						FileSystem.PrintLine(fileNumber, globaldefinitions.monname[month], ";", MathHelpers.UniGX(globaldefinitions.ghi[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.gkmonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DkMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.BmhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniTX(globaldefinitions.tti[month], tempindex));
 					}
 					else
 					{
-						FileSystem.PrintLine((int)num3, globaldefinitions.monname[(int)num], ";", MathHelpers.UniGX(globaldefinitions.ghi[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.gkmonth[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DkMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.BmMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniTX(globaldefinitions.tti[(int)num], tempindex));
+						FileSystem.PrintLine(fileNumber, globaldefinitions.monname[month], ";", MathHelpers.UniGX(globaldefinitions.ghi[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.gkmonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DkMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.BmMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniTX(globaldefinitions.tti[month], tempindex));
 					}
 					// A blank line separates the table from the legend.
-					FileSystem.PrintLine(num3);
+					FileSystem.PrintLine(fileNumber);
 					// Legend texts come from the translation table, so their language follows the
 					// current output language.
-					FileSystem.PrintLine((int)num3, Sprache_output.translateX("Leg_Legende"));
+					FileSystem.PrintLine(fileNumber, Sprache_output.translateX("Leg_Legende"));
 					string text = Sprache_output.translateX("chk_Lufttemp");
 					string text2 = Sprache_output.translateX("Leg_H_Ghhor");
 					string text3 = Sprache_output.translateX("Leg_H_Dhhor");
@@ -211,39 +211,39 @@ namespace mn7_output
 					// The first two legend lines are written in every layout; the rest follow the
 					// same tilt and shf branches as the header, so each printed column gets one
 					// explanation.
-					FileSystem.PrintLine((int)num3, ColumnPrefix + "Gh" + AltHorizontalSuffix + ":", ";", text4);
-					FileSystem.PrintLine((int)num3, ColumnPrefix + "Dh" + HorizonSuffix2 + ":", ";", text5);
+					FileSystem.PrintLine(fileNumber, ColumnPrefix + "Gh" + AltHorizontalSuffix + ":", ";", text4);
+					FileSystem.PrintLine(fileNumber, ColumnPrefix + "Dh" + HorizonSuffix2 + ":", ";", text5);
 					if ((double)flneigdeg <= 0.0)
 					{
 						if (shf)
 						{
-							FileSystem.PrintLine((int)num3, ColumnPrefix + "Gh" + HorizontalSuffix + ":", ";", text2);
-							FileSystem.PrintLine((int)num3, ColumnPrefix + "Dh" + HorizontalTag3 + ":", ";", text3);
-							FileSystem.PrintLine((int)num3, ColumnPrefix + "Bn" + HorizontalSuffix + ":", ";", text6);
+							FileSystem.PrintLine(fileNumber, ColumnPrefix + "Gh" + HorizontalSuffix + ":", ";", text2);
+							FileSystem.PrintLine(fileNumber, ColumnPrefix + "Dh" + HorizontalTag3 + ":", ";", text3);
+							FileSystem.PrintLine(fileNumber, ColumnPrefix + "Bn" + HorizontalSuffix + ":", ";", text6);
 						}
 						else
 						{
-							FileSystem.PrintLine((int)num3, ColumnPrefix + "Bn" + AltHorizontalSuffix + ":", ";", text7);
+							FileSystem.PrintLine(fileNumber, ColumnPrefix + "Bn" + AltHorizontalSuffix + ":", ";", text7);
 						}
 					}
 					else if (shf)
 					{
-						FileSystem.PrintLine((int)num3, ColumnPrefix + "Gk" + HorizontalSuffix + ":", ";", text8);
-						FileSystem.PrintLine((int)num3, ColumnPrefix + "Dk" + HorizontalSuffix + ":", ";", text9);
-						FileSystem.PrintLine((int)num3, ColumnPrefix + "Bn" + HorizontalSuffix + ":", ";", text6);
+						FileSystem.PrintLine(fileNumber, ColumnPrefix + "Gk" + HorizontalSuffix + ":", ";", text8);
+						FileSystem.PrintLine(fileNumber, ColumnPrefix + "Dk" + HorizontalSuffix + ":", ";", text9);
+						FileSystem.PrintLine(fileNumber, ColumnPrefix + "Bn" + HorizontalSuffix + ":", ";", text6);
 					}
 					else
 					{
-						FileSystem.PrintLine((int)num3, ColumnPrefix + "Gk" + HorizontalSuffix + ":", ";", text10);
-						FileSystem.PrintLine((int)num3, ColumnPrefix + "Dk" + HorizontalSuffix + ":", ";", text11);
-						FileSystem.PrintLine((int)num3, ColumnPrefix + "Bn" + HorizontalSuffix + ":", ";", text7);
+						FileSystem.PrintLine(fileNumber, ColumnPrefix + "Gk" + HorizontalSuffix + ":", ";", text10);
+						FileSystem.PrintLine(fileNumber, ColumnPrefix + "Dk" + HorizontalSuffix + ":", ";", text11);
+						FileSystem.PrintLine(fileNumber, ColumnPrefix + "Bn" + HorizontalSuffix + ":", ";", text7);
 					}
 					// Air temperature is always the last column and so always the last legend
 					// line.
-					FileSystem.PrintLine((int)num3, "Ta:", ";", text);
+					FileSystem.PrintLine(fileNumber, "Ta:", ";", text);
 					// The file is closed here on success; on failure the catch block closes it
 					// instead.
-					FileSystem.FileClose(num3);
+					FileSystem.FileClose(fileNumber);
 				}
 				catch (Exception ex)
 				{
@@ -251,7 +251,7 @@ namespace mn7_output
 					// closed and the message is rethrown.
 					ProjectData.SetProjectError(ex);
 					string message = ex.Message;
-					FileSystem.FileClose(num3);
+					FileSystem.FileClose(fileNumber);
 					throw new Exception(message);
 				}
 			}
@@ -267,57 +267,57 @@ namespace mn7_output
 		{
 			checked
 			{
-				short num;
-				short num3 = default(short);
+				short month;
+				short fileNumber = default(short);
 				try
 				{
-					num3 = (short)FileSystem.FreeFile();
-					FileSystem.FileOpen(num3, monsavename, OpenMode.Output);
+					fileNumber = (short)FileSystem.FreeFile();
+					FileSystem.FileOpen(fileNumber, monsavename, OpenMode.Output);
 					SetBeginEndSign(stramonindex, shf, shhf, shhif, ghmaxf);
 					// Only shf chooses between the five and three irradiation column layouts here;
 					// the month rows and legend below follow the same choice.
 					if (shf)
 					{
-						FileSystem.PrintLine((int)num3, globaldefinitions.monname[13], ";", ColumnPrefix + "Gh" + AltHorizontalSuffix, ";", ColumnPrefix + "Dh" + HorizonSuffix2, ";", ColumnPrefix + "Gh" + HorizontalSuffix, ";", ColumnPrefix + "Dh" + HorizontalTag3, ";", ColumnPrefix + "Bn" + HorizontalSuffix, ";", "Ta");
-						FileSystem.PrintLine((int)num3, "", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[C]");
+						FileSystem.PrintLine(fileNumber, globaldefinitions.monname[13], ";", ColumnPrefix + "Gh" + AltHorizontalSuffix, ";", ColumnPrefix + "Dh" + HorizonSuffix2, ";", ColumnPrefix + "Gh" + HorizontalSuffix, ";", ColumnPrefix + "Dh" + HorizontalTag3, ";", ColumnPrefix + "Bn" + HorizontalSuffix, ";", "Ta");
+						FileSystem.PrintLine(fileNumber, "", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[C]");
 					}
 					else
 					{
-						FileSystem.PrintLine((int)num3, globaldefinitions.monname[13], ";", ColumnPrefix + "Gh" + AltHorizontalSuffix, ";", ColumnPrefix + "Dh" + HorizonSuffix2, ";", ColumnPrefix + "Bn" + AltHorizontalSuffix, ";", "Ta");
-						FileSystem.PrintLine((int)num3, "", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[C]");
+						FileSystem.PrintLine(fileNumber, globaldefinitions.monname[13], ";", ColumnPrefix + "Gh" + AltHorizontalSuffix, ";", ColumnPrefix + "Dh" + HorizonSuffix2, ";", ColumnPrefix + "Bn" + AltHorizontalSuffix, ";", "Ta");
+						FileSystem.PrintLine(fileNumber, "", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[C]");
 					}
-					FileSystem.PrintLine((int)num3);
+					FileSystem.PrintLine(fileNumber);
 					// The dash line with its blank lines on either side is part of the investor
 					// layout and comes right after the unit row.
-					FileSystem.PrintLine((int)num3, "-");
-					FileSystem.PrintLine((int)num3);
-					num = 0;
+					FileSystem.PrintLine(fileNumber, "-");
+					FileSystem.PrintLine(fileNumber);
+					month = 0;
 					do
 					{
 						if (shf)
 						{
-							FileSystem.PrintLine(num3, globaldefinitions.monname[(int)num], ";", MathHelpers.UniGX(globaldefinitions.ghi[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.ghhmonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.dhhmonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.BmhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniTX(globaldefinitions.tti[(int)num], tempindex));
+							FileSystem.PrintLine(fileNumber, globaldefinitions.monname[month], ";", MathHelpers.UniGX(globaldefinitions.ghi[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.ghhmonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.dhhmonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.BmhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniTX(globaldefinitions.tti[month], tempindex));
 						}
 						else
 						{
-							FileSystem.PrintLine(num3, globaldefinitions.monname[(int)num], ";", MathHelpers.UniGX(globaldefinitions.ghi[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.BmMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniTX(globaldefinitions.tti[(int)num], tempindex));
+							FileSystem.PrintLine(fileNumber, globaldefinitions.monname[month], ";", MathHelpers.UniGX(globaldefinitions.ghi[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.BmMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniTX(globaldefinitions.tti[month], tempindex));
 						}
-						num = (short)unchecked((int)(num + 1));
+						month = (short)unchecked((int)(month + 1));
 					}
-					while ((int)num <= 11);
+					while (month <= 11);
 					// The yearly row at index 12 is written after the twelve months with the same
 					// columns.
-					num = 12;
+					month = 12;
 					if (shf)
 					{
-						FileSystem.PrintLine((int)num3, globaldefinitions.monname[(int)num], ";", MathHelpers.UniGX(globaldefinitions.ghi[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.ghhmonth[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.dhhmonth[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.BmhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniTX(globaldefinitions.tti[(int)num], tempindex));
+						FileSystem.PrintLine(fileNumber, globaldefinitions.monname[month], ";", MathHelpers.UniGX(globaldefinitions.ghi[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.ghhmonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.dhhmonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.BmhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniTX(globaldefinitions.tti[month], tempindex));
 					}
 					else
 					{
-						FileSystem.PrintLine((int)num3, globaldefinitions.monname[(int)num], ";", MathHelpers.UniGX(globaldefinitions.ghi[(int)num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniGX(globaldefinitions.BmMonth[num], num, stramonindex, (short)mn_output_calc.DaysPM(num)), ";", MathHelpers.UniTX(globaldefinitions.tti[(int)num], tempindex));
+						FileSystem.PrintLine(fileNumber, globaldefinitions.monname[month], ";", MathHelpers.UniGX(globaldefinitions.ghi[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.DhMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniGX(globaldefinitions.BmMonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)), ";", MathHelpers.UniTX(globaldefinitions.tti[month], tempindex));
 					}
-					FileSystem.PrintLine(num3);
-					FileSystem.PrintLine((int)num3, Sprache_output.translateX("Leg_Legende"));
+					FileSystem.PrintLine(fileNumber);
+					FileSystem.PrintLine(fileNumber, Sprache_output.translateX("Leg_Legende"));
 					string text = Sprache_output.translateX("chk_Lufttemp");
 					string text2 = Sprache_output.translateX("Leg_H_Ghhor");
 					string text3 = Sprache_output.translateX("Leg_H_Dhhor");
@@ -325,26 +325,26 @@ namespace mn7_output
 					string text5 = Sprache_output.translateX("Leg_H_Dh");
 					string text6 = Sprache_output.translateX("Leg_H_Bnhor");
 					string text7 = Sprache_output.translateX("Leg_H_Bn");
-					FileSystem.PrintLine((int)num3, ColumnPrefix + "Gh" + AltHorizontalSuffix + ":", ";", text4);
-					FileSystem.PrintLine((int)num3, ColumnPrefix + "Dh" + HorizonSuffix2 + ":", ";", text5);
+					FileSystem.PrintLine(fileNumber, ColumnPrefix + "Gh" + AltHorizontalSuffix + ":", ";", text4);
+					FileSystem.PrintLine(fileNumber, ColumnPrefix + "Dh" + HorizonSuffix2 + ":", ";", text5);
 					if (shf)
 					{
-						FileSystem.PrintLine((int)num3, ColumnPrefix + "Gh" + HorizontalSuffix + ":", ";", text2);
-						FileSystem.PrintLine((int)num3, ColumnPrefix + "Dh" + HorizontalTag3 + ":", ";", text3);
-						FileSystem.PrintLine((int)num3, ColumnPrefix + "Bn" + HorizontalSuffix + ":", ";", text6);
+						FileSystem.PrintLine(fileNumber, ColumnPrefix + "Gh" + HorizontalSuffix + ":", ";", text2);
+						FileSystem.PrintLine(fileNumber, ColumnPrefix + "Dh" + HorizontalTag3 + ":", ";", text3);
+						FileSystem.PrintLine(fileNumber, ColumnPrefix + "Bn" + HorizontalSuffix + ":", ";", text6);
 					}
 					else
 					{
-						FileSystem.PrintLine((int)num3, ColumnPrefix + "Bn" + AltHorizontalSuffix + ":", ";", text7);
+						FileSystem.PrintLine(fileNumber, ColumnPrefix + "Bn" + AltHorizontalSuffix + ":", ";", text7);
 					}
-					FileSystem.PrintLine((int)num3, "Ta:", ";", text);
-					FileSystem.FileClose(num3);
+					FileSystem.PrintLine(fileNumber, "Ta:", ";", text);
+					FileSystem.FileClose(fileNumber);
 				}
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
 					string message = ex.Message;
-					FileSystem.FileClose(num3);
+					FileSystem.FileClose(fileNumber);
 					throw new Exception(message);
 				}
 			}
