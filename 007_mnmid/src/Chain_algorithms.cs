@@ -25,8 +25,8 @@ public sealed partial class Chain_algorithms
 		globaldefinitions.StraMonEinh = "[kWh/m2]";
 		globaldefinitions.TempEinh = "[°C]";
 
-		// num is used only as the row and slot counter of format 5.
-		short num = default(short);
+		// row counts the rows of the user format file and the ParamX slots (format 5 only).
+		short row = default(short);
 		short Formattyp = globaldefinitions.Formattyp;
 		switch (Formattyp)
 		{
@@ -90,57 +90,57 @@ public sealed partial class Chain_algorithms
 						// stored exactly as written between the commas.
 						textFieldParser.TrimWhiteSpace = false;
 
-						num = (short)0;
-						string[] array;
+						row = (short)0;
+						string[] fields;
 
 
 						// Rows 1 to 45 fill ParamX[0] through ParamX[44], and the loop exits when
-						// num reaches 45, so ParamX needs at least 45 slots.
+						// row reaches 45, so ParamX needs at least 45 slots.
 						do
 						{
 							// ReadFields returns null once the file ends, so a user format file
-							// with fewer than 45 rows makes array[0] throw. A non-numeric first
+							// with fewer than 45 rows makes fields[0] throw. A non-numeric first
 							// field makes Conversions.ToInteger throw. Neither is caught here.
 							// Only the first field of each of these rows is used.
-							array = textFieldParser.ReadFields();
-							globaldefinitions.ParamX[(int)num] = Conversions.ToInteger(array[0]);
+							fields = textFieldParser.ReadFields();
+							globaldefinitions.ParamX[row] = Conversions.ToInteger(fields[0]);
 							// checked makes an overflow throw OverflowException instead of
-							// wrapping. num stops at 45, far below the limit of short.
-							checked { num += (short)1; }
+							// wrapping. row stops at 45, far below the limit of short.
+							checked { row += (short)1; }
 						}
-						while ((int)num <= 44);
+						while (row <= 44);
 						// Row 46 must hold at least 13 fields, read by position as index and unit
 						// pairs. Fewer fields throw IndexOutOfRangeException. Rows after it are
 						// ignored.
-						array = textFieldParser.ReadFields();
-						globaldefinitions.TrennIndex = Conversions.ToShort(array[0]);
-						globaldefinitions.Trennz = array[1];
-						globaldefinitions.DruckIndex = Conversions.ToShort(array[2]);
-						globaldefinitions.DruckEinh = array[3];
-						globaldefinitions.StrahlIndex = Conversions.ToShort(array[4]);
-						globaldefinitions.StrahlEinh = array[5];
-						globaldefinitions.StraMonIndex = Conversions.ToShort(array[6]);
-						globaldefinitions.StraMonEinh = array[7];
-						globaldefinitions.TempIndex = Conversions.ToShort(array[8]);
-						globaldefinitions.TempEinh = array[9];
-						globaldefinitions.WindIndex = Conversions.ToShort(array[10]);
-						globaldefinitions.WindEinh = array[11];
-						globaldefinitions.chkKopfzeilen = Conversions.ToShort(array[12]);
+						fields = textFieldParser.ReadFields();
+						globaldefinitions.TrennIndex = Conversions.ToShort(fields[0]);
+						globaldefinitions.Trennz = fields[1];
+						globaldefinitions.DruckIndex = Conversions.ToShort(fields[2]);
+						globaldefinitions.DruckEinh = fields[3];
+						globaldefinitions.StrahlIndex = Conversions.ToShort(fields[4]);
+						globaldefinitions.StrahlEinh = fields[5];
+						globaldefinitions.StraMonIndex = Conversions.ToShort(fields[6]);
+						globaldefinitions.StraMonEinh = fields[7];
+						globaldefinitions.TempIndex = Conversions.ToShort(fields[8]);
+						globaldefinitions.TempEinh = fields[9];
+						globaldefinitions.WindIndex = Conversions.ToShort(fields[10]);
+						globaldefinitions.WindEinh = fields[11];
+						globaldefinitions.chkKopfzeilen = Conversions.ToShort(fields[12]);
 					}
 					// useranz counts the ParamX entries above zero, and the file is already closed
 					// by this point. For example, ParamX values 3, 0 and 7 followed by 42 zeros
 					// give useranz = 2. Zero and negative entries are not counted.
 					globaldefinitions.useranz = 0;
-					num = 0;
+					row = 0;
 					do
 					{
-						if ((int)globaldefinitions.ParamX[(int)num] > 0)
+						if ((int)globaldefinitions.ParamX[row] > 0)
 						{
 							checked { globaldefinitions.useranz += 1; }
 						}
-						checked { num += (short)1; }
+						checked { row += (short)1; }
 					}
-					while ((int)num <= 44);
+					while (row <= 44);
 					break;
 				}
 
