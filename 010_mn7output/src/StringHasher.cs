@@ -8,16 +8,14 @@ internal sealed class StringHasher
 	/// </summary>
 	internal static uint ComputeStringHash(string s)
 	{
-		uint num = 2166136261U;
+		uint hash = 2166136261U;
 		if (s != null)
 		{
-			int num2 = 0;
-			int num3 = s.Length - 1;
-			for (int i = num2; i <= num3; i++)
+			for (int i = 0; i < s.Length; i++)
 			{
-				num = ((uint)s[i] ^ num) * 16777619U;
+				hash = ((uint)s[i] ^ hash) * 16777619U;
 			}
 		}
-		return num;
+		return hash;
 	}
 }
