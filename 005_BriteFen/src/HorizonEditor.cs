@@ -368,7 +368,7 @@ namespace BriteFen
                     Foreground = blueLine,
                     Margin = new Thickness(currentWidth + 3, height - LabelPadding - LabelHeight, 0,
                         height - LabelPadding),
-                    FontSize = HorizontalLabelOhtSize,
+                    FontSize = HorizontalLabelFontSize,
                     VerticalAlignment = VerticalAlignment.Bottom,
                 };
                 DrawOnCanvas(widthLabel);
@@ -1275,7 +1275,7 @@ namespace BriteFen
         private const int LabelPadding = 5;
         private const int LabelHeight = 10;
         private const int VerticalLabelFontSize = 10;
-        private const int HorizontalLabelOhtSize = 10;
+        private const int HorizontalLabelFontSize = 10;
 
         /// <summary>
         /// Azimuth limit; the horizon spans -A180 to A180 and the sun path treats a jump of this
