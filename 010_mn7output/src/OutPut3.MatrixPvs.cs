@@ -22,7 +22,7 @@ internal static partial class OutPut3
 			SetBeginEndSign(stramonindex, shf, shhf, shhif, ghmaxf);
 			// A tilt of zero or less means a horizontal plane, so only Gh columns are written; any
 			// positive tilt switches the second column to the tilted-plane Gk values.
-			if ((double)flneigdeg <= 0.0)
+			if (flneigdeg <= 0.0)
 			{
 				if (shf)
 				{
@@ -56,7 +56,7 @@ internal static partial class OutPut3
 			// formatting as the months; all the monthly arrays must have at least 13 entries.
 			do
 			{
-				if ((double)flneigdeg > 0.0)
+				if (flneigdeg > 0.0)
 				{
 					// Every radiation value goes through UniGX with the month's day count, so the
 					// unit chosen by stramonindex can be scaled per month; temperatures use UniTX
@@ -84,7 +84,7 @@ internal static partial class OutPut3
 			// The Gh legend line is always written, even in the horizontal-only case without shf
 			// where that column does not appear in the table.
 			FileSystem.PrintLine(fileNumber, ColumnPrefix + "Gh" + AltHorizontalSuffix + ":", ";", ghLegend);
-			if ((double)flneigdeg <= 0.0)
+			if (flneigdeg <= 0.0)
 			{
 				if (shf)
 				{
@@ -129,7 +129,7 @@ internal static partial class OutPut3
 			// run settings; the table itself follows below it.
 			SetHorMaxComm(fileNumber, sname, NStatghFlag, NStatTaFlag, NStatTdFlag, NStatRRFlag, NStatFFFlag, NStatSdFlag, NStatRdFlag, flneigdeg, flazideg, nr_cold_days, nr_hot_days, phpp_means_hot, Prn_Strahlungsregion, ta_extra, gh_extra, randomseed, phpp_runs, imp_gh, (short)(globaldefinitions.imp_ta ? (-1) : 0), shf, shhf, shhif, ghmaxf, fix_albedo, formattyp, gen_variante, tempvariante, diffuse_model, styp, period_adaption, period_adaptionR);
 			SetBeginEndSign(stramonindex, shf, shhf, shhif, ghmaxf);
-			if ((double)flneigdeg <= 0.0)
+			if (flneigdeg <= 0.0)
 			{
 				if (shf)
 				{
@@ -162,7 +162,7 @@ internal static partial class OutPut3
 			{
 				checked
 				{
-					if ((double)flneigdeg > 0.0)
+					if (flneigdeg > 0.0)
 					{
 						FileSystem.PrintLine(fileNumber, globaldefinitions.monname[month] + sep + MathHelpers.UniGX(globaldefinitions.ghi[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)) + sep + MathHelpers.UniGX(globaldefinitions.gkmonth[month], month, stramonindex, (short)mn_output_calc.DaysPM(month)) + sep + MathHelpers.UniTX(globaldefinitions.tti[month], tempindex));
 					}
@@ -195,7 +195,7 @@ internal static partial class OutPut3
 			string gkHorLegend = Sprache_output.translateX("Leg_H_Gkhor");
 			string gkLegend = Sprache_output.translateX("Leg_H_Gk");
 			FileSystem.PrintLine(fileNumber, FileSystem.TAB(0), ColumnPrefix + "Gh" + AltHorizontalSuffix + ":", FileSystem.TAB(12), ghLegend);
-			if ((double)flneigdeg <= 0.0)
+			if (flneigdeg <= 0.0)
 			{
 				if (shf)
 				{

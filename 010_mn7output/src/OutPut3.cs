@@ -115,7 +115,7 @@ namespace mn7_output
 					SetBeginEndSign(stramonindex, shf, shhf, shhif, ghmaxf);
 					// A tilt of zero or less picks the horizontal layout; any positive tilt writes
 					// tilted-plane columns (Gk, Dk) in place of the second Gh and Dh pair.
-					if ((double)flneigdeg <= 0.0)
+					if (flneigdeg <= 0.0)
 					{
 						if (shf)
 						{
@@ -147,7 +147,7 @@ namespace mn7_output
 					{
 						// The branch here must match the header branch above so that each data row
 						// has as many fields as the header and unit rows.
-						if ((double)flneigdeg <= 0.0)
+						if (flneigdeg <= 0.0)
 						{
 							if (shf)
 							{
@@ -173,7 +173,7 @@ namespace mn7_output
 					// and the year total at 12, so it is written once after the loop with the same
 					// column layout as the months.
 					month = 12;
-					if ((double)flneigdeg <= 0.0)
+					if (flneigdeg <= 0.0)
 					{
 						if (shf)
 						{
@@ -213,7 +213,7 @@ namespace mn7_output
 					// explanation.
 					FileSystem.PrintLine(fileNumber, ColumnPrefix + "Gh" + AltHorizontalSuffix + ":", ";", text4);
 					FileSystem.PrintLine(fileNumber, ColumnPrefix + "Dh" + HorizonSuffix2 + ":", ";", text5);
-					if ((double)flneigdeg <= 0.0)
+					if (flneigdeg <= 0.0)
 					{
 						if (shf)
 						{
