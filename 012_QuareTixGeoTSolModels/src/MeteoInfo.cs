@@ -42,6 +42,7 @@ namespace QuareTix.GeoTSol.Models
       set
       {
         _werte = value;
+        // Exposes the latitude in radians as an angle shown with 5 decimal places.
         GeoBreite = new ModelValue<Meteo>(_werte, x => x.GeoBreite, (x, y) => x.GeoBreite = y)
         {
           Quantity = Quantity.Winkel,
@@ -58,19 +59,6 @@ namespace QuareTix.GeoTSol.Models
     public MeteoInfo()
     {
       Werte = new Meteo();
-
-      // Exposes the latitude in radians as an angle shown with 5 decimal places.
-      GeoBreite = new ModelValue<Meteo>(Werte, x => x.GeoBreite, (x, y) => x.GeoBreite = y)
-      {
-        Quantity = Quantity.Winkel,
-        Places = 5
-      };
-
-      GeoLaenge = new ModelValue<Meteo>(Werte, x => x.GeoLaenge, (x, y) => x.GeoLaenge = y)
-      {
-        Quantity = Quantity.Winkel,
-        Places = 5
-      };
     }
 
     public MeteoInfo Copy()
