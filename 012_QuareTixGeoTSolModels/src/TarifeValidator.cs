@@ -85,13 +85,13 @@ namespace QuareTix.GeoTSol.Models
         // 21600 − 79200 + 86400 = 28800, which is at least the 7200 that period 1 lasts.
         if (!x.MitSperrzeit2)
           return true;
-        int num;
+        int pause;
         if (x.MitSperrzeit3)
-          num = x.Sperrzeit1Beginn - x.Sperrzeit3Ende + 86400;
+          pause = x.Sperrzeit1Beginn - x.Sperrzeit3Ende + 86400;
         else
-          num = x.Sperrzeit1Beginn - x.Sperrzeit2Ende + 86400;
+          pause = x.Sperrzeit1Beginn - x.Sperrzeit2Ende + 86400;
         // The pause before a period must be at least as long as the period itself.
-        return x.Sperrzeit1Ende - x.Sperrzeit1Beginn <= num;
+        return x.Sperrzeit1Ende - x.Sperrzeit1Beginn <= pause;
       })).WithMessage<Tarife, double>(Resources.RS_Tarife_PauseSperrzeiten);
       ((AbstractValidator<Tarife>) this).RuleFor<double>((Expression<Func<Tarife, double>>) (x => (double) x.Sperrzeit2Beginn)).Must<Tarife, double>((Func<Tarife, double, bool>) ((x, messages) => !x.MitSperrzeit2 || (double) x.Sperrzeit2Beginn < (double) x.Sperrzeit2Ende)).WithMessage<Tarife, double>(Resources.RS_Sperrzeit2BeginnVorEnde).Must<Tarife, double>((Func<Tarife, double, bool>) ((x, messages) => !x.MitSperrzeit2 || (double) (x.Sperrzeit2Ende - x.Sperrzeit2Beginn) <= 7200.0)).WithMessage<Tarife, double>(Resources.RS_SperrzeitenKuerzerAlsZweiStunden).Must<Tarife, double>((Func<Tarife, double, bool>) ((x, messages) =>
       {
@@ -100,8 +100,8 @@ namespace QuareTix.GeoTSol.Models
         // The gap from the end of period 1 to the start of period 2 must cover the length of
         // period 2. Example: period 1 ends at 30000 and period 2 runs 36000–39600, so the gap of
         // 6000 is less than 3600? No: 6000 ≥ 3600, so it passes.
-        int num = x.Sperrzeit2Beginn - x.Sperrzeit1Ende;
-        return x.Sperrzeit2Ende - x.Sperrzeit2Beginn <= num;
+        int pause = x.Sperrzeit2Beginn - x.Sperrzeit1Ende;
+        return x.Sperrzeit2Ende - x.Sperrzeit2Beginn <= pause;
       })).WithMessage<Tarife, double>(Resources.RS_Tarife_PauseSperrzeiten);
       ((AbstractValidator<Tarife>) this).RuleFor<double>((Expression<Func<Tarife, double>>) (x => (double) x.Sperrzeit3Beginn)).Must<Tarife, double>((Func<Tarife, double, bool>) ((x, messages) => !x.MitSperrzeit3 || (double) x.Sperrzeit3Beginn < (double) x.Sperrzeit3Ende)).WithMessage<Tarife, double>(Resources.RS_Sperrzeit3BeginnVorEnde).Must<Tarife, double>((Func<Tarife, double, bool>) ((x, messages) => !x.MitSperrzeit3 || (double) (x.Sperrzeit3Ende - x.Sperrzeit3Beginn) <= 7200.0)).WithMessage<Tarife, double>(Resources.RS_SperrzeitenKuerzerAlsZweiStunden).Must<Tarife, double>((Func<Tarife, double, bool>) ((x, messages) =>
       {
@@ -109,8 +109,8 @@ namespace QuareTix.GeoTSol.Models
           return true;
         // The same rule applies between period 2 and period 3, using the gap after the end of
         // period 2.
-        int num = x.Sperrzeit3Beginn - x.Sperrzeit2Ende;
-        return x.Sperrzeit3Ende - x.Sperrzeit3Beginn <= num;
+        int pause = x.Sperrzeit3Beginn - x.Sperrzeit2Ende;
+        return x.Sperrzeit3Ende - x.Sperrzeit3Beginn <= pause;
       })).WithMessage<Tarife, double>(Resources.RS_Tarife_PauseSperrzeiten);
     }
 
