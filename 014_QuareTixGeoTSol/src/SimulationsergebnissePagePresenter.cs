@@ -95,28 +95,16 @@ namespace QuareTix.GeoTSol
 			View.HideWaermegesetze(false);
 			TSolSimulationOutput tSolSimulationOutput = _model.TSolSimulationOutput;
 			WpAnlageInfo wpAnlageInfo = _model.WpAnlageInfo;
-			_ = _model.WaermepumpeInfo;
 			WaermequelleInfo waermequelleInfo = _model.WaermequelleInfo;
-			double yearlyValue = tSolSimulationOutput.EnergieGeliefertVonWP.YearlyValue;
-			double yearlyValue2 = tSolSimulationOutput.EnergieKessel.YearlyValue;
-			double yearlyValue3 = tSolSimulationOutput.EnergieGeliefertSolarsystem.YearlyValue;
-			double yearlyValue4 = tSolSimulationOutput.EnergieZusatzheizer.YearlyValue;
-			double yearlyValue5 = tSolSimulationOutput.EnergieHKHT.YearlyValue;
-			double yearlyValue6 = tSolSimulationOutput.EnergieHKNT.YearlyValue;
-			double yearlyValue7 = tSolSimulationOutput.EnergieTWW.YearlyValue;
-			double yearlyValue8 = tSolSimulationOutput.EnergieKesselBrennstoff.YearlyValue;
-			double yearlyValue9 = tSolSimulationOutput.EnergieWpElek.YearlyValue;
-			double yearlyValue10 = tSolSimulationOutput.EnergieZusatzheizer.YearlyValue;
-			double yearlyValue11 = tSolSimulationOutput.Quellenpumpen.YearlyValue;
-			double yearlyValue12 = tSolSimulationOutput.EnergieSolarkreisPumpe.YearlyValue;
-			// The three totals are the denominators for the share columns. num is all heat
-			// delivered (heat pump, boiler, solar, auxiliary heater). num2 is all heat used (both
-			// heating circuits plus hot water). num3 is all energy consumed (boiler fuel,
-			// heat-pump electricity, auxiliary heater, source pumps, solar-circuit pump). For
-			// example, 6000 kWh from the heat pump out of num = 8000 kWh is shown as "(75 %)".
-			double num = yearlyValue + yearlyValue2 + yearlyValue3 + yearlyValue4;
-			double num2 = yearlyValue5 + yearlyValue6 + yearlyValue7;
-			double num3 = yearlyValue8 + yearlyValue9 + yearlyValue10 + yearlyValue11 + yearlyValue12;
+			// The three totals are the denominators for the share columns. waermeGeliefert is all
+			// heat delivered (heat pump, boiler, solar, auxiliary heater). waermeGenutzt is all heat
+			// used (both heating circuits plus hot water). energieVerbraucht is all energy consumed
+			// (boiler fuel, heat-pump electricity, auxiliary heater, source pumps, solar-circuit
+			// pump). For example, 6000 kWh from the heat pump out of waermeGeliefert = 8000 kWh is
+			// shown as "(75 %)".
+			double waermeGeliefert = tSolSimulationOutput.EnergieGeliefertVonWP.YearlyValue + tSolSimulationOutput.EnergieKessel.YearlyValue + tSolSimulationOutput.EnergieGeliefertSolarsystem.YearlyValue + tSolSimulationOutput.EnergieZusatzheizer.YearlyValue;
+			double waermeGenutzt = tSolSimulationOutput.EnergieHKHT.YearlyValue + tSolSimulationOutput.EnergieHKNT.YearlyValue + tSolSimulationOutput.EnergieTWW.YearlyValue;
+			double energieVerbraucht = tSolSimulationOutput.EnergieKesselBrennstoff.YearlyValue + tSolSimulationOutput.EnergieWpElek.YearlyValue + tSolSimulationOutput.EnergieZusatzheizer.YearlyValue + tSolSimulationOutput.Quellenpumpen.YearlyValue + tSolSimulationOutput.EnergieSolarkreisPumpe.YearlyValue;
 			// Every optional field is first reset to hyphens, and every share to an empty string.
 			// The conditional blocks below fill in only the fields that apply, so a component
 			// removed since the last run shows hyphens instead of a stale value.
@@ -200,33 +188,33 @@ namespace QuareTix.GeoTSol
 			View.EnergieHeizung = UnitConvert.ToUserValueWithDecimalPlaces(tSolSimulationOutput.EnergieHKHT.YearlyValue + tSolSimulationOutput.EnergieHKNT.YearlyValue, Unit.Kilowattstunde, 0, CultureInfo.CurrentCulture);
 			// Shares are passed as fractions and converted to percent with no decimals, then
 			// wrapped in parentheses to sit next to the kWh value.
-			View.EnergieHeizungAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces((tSolSimulationOutput.EnergieHKHT.YearlyValue + tSolSimulationOutput.EnergieHKNT.YearlyValue) / num2, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
-			View.EnergieGeliefertVonWPAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieGeliefertVonWP.YearlyValue / num, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
-			View.EnergieverbrauchWpAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieWpElek.YearlyValue / num3, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
+			View.EnergieHeizungAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces((tSolSimulationOutput.EnergieHKHT.YearlyValue + tSolSimulationOutput.EnergieHKNT.YearlyValue) / waermeGenutzt, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
+			View.EnergieGeliefertVonWPAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieGeliefertVonWP.YearlyValue / waermeGeliefert, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
+			View.EnergieverbrauchWpAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieWpElek.YearlyValue / energieVerbraucht, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
 			if (_model.WaermequelleInfo.HasAuxiliaryEnergy)
 			{
 				View.EnergieverbrauchQuellenseitigePumpen = UnitConvert.ToUserValueWithDecimalPlaces(tSolSimulationOutput.Quellenpumpen.YearlyValue, Unit.Kilowattstunde, 0, CultureInfo.CurrentCulture);
-				View.EnergieverbrauchQuellenseitigePumpenAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.Quellenpumpen.YearlyValue / num3, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
+				View.EnergieverbrauchQuellenseitigePumpenAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.Quellenpumpen.YearlyValue / energieVerbraucht, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
 			}
 			// A bivalent system shows the boiler. Any other mode except monovalent shows the
 			// auxiliary heater. A monovalent system shows neither, so those fields keep their
 			// hyphens.
 			if (wpAnlageInfo.Werte.Betriebsweise.IsBivalent())
 			{
-				string text = (View.EnergieGeliefertVomKessel = UnitConvert.ToUserValueWithDecimalPlaces(tSolSimulationOutput.EnergieKessel.YearlyValue, Unit.Kilowattstunde, 0, CultureInfo.CurrentCulture));
-				View.EnergieGeliefertVomKesselAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieKessel.YearlyValue / num, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
-				text = (View.EnergieverbrauchKessel = UnitConvert.ToUserValueWithDecimalPlaces(tSolSimulationOutput.EnergieKesselBrennstoff.YearlyValue, Unit.Kilowattstunde, 0, CultureInfo.CurrentCulture));
-				View.EnergieverbrauchKesselAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieKesselBrennstoff.YearlyValue / num3, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
+				View.EnergieGeliefertVomKessel = UnitConvert.ToUserValueWithDecimalPlaces(tSolSimulationOutput.EnergieKessel.YearlyValue, Unit.Kilowattstunde, 0, CultureInfo.CurrentCulture);
+				View.EnergieGeliefertVomKesselAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieKessel.YearlyValue / waermeGeliefert, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
+				View.EnergieverbrauchKessel = UnitConvert.ToUserValueWithDecimalPlaces(tSolSimulationOutput.EnergieKesselBrennstoff.YearlyValue, Unit.Kilowattstunde, 0, CultureInfo.CurrentCulture);
+				View.EnergieverbrauchKesselAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieKesselBrennstoff.YearlyValue / energieVerbraucht, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
 			}
 			else if (wpAnlageInfo.Werte.Betriebsweise != WpBetriebsweise.Monovalent)
 			{
 				// The auxiliary heater's delivered and consumed energy are shown as the same
 				// number. Only the two shares differ, because one is taken against heat delivered
-				// (num) and the other against energy consumed (num3).
+				// (waermeGeliefert) and the other against energy consumed (energieVerbraucht).
 				string text2 = (View.EnergieGeliefertVonZusatzheizer = UnitConvert.ToUserValueWithDecimalPlaces(tSolSimulationOutput.EnergieZusatzheizer.YearlyValue, Unit.Kilowattstunde, 0, CultureInfo.CurrentCulture));
 				View.EnergieverbrauchZusatzheizer = text2;
-				View.EnergieGeliefertHeizstabAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieZusatzheizer.YearlyValue / num, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
-				View.EnergieverbrauchZusatzheizerAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieZusatzheizer.YearlyValue / num3, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
+				View.EnergieGeliefertHeizstabAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieZusatzheizer.YearlyValue / waermeGeliefert, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
+				View.EnergieverbrauchZusatzheizerAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieZusatzheizer.YearlyValue / energieVerbraucht, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
 			}
 			// Circulation losses are shown only when hot water is present and circulation is
 			// switched on.
@@ -236,8 +224,8 @@ namespace QuareTix.GeoTSol
 			}
 			if (wpAnlageInfo.HasDomesticHotWater)
 			{
-				string text = (View.EnergieTWW = UnitConvert.ToUserValueWithDecimalPlaces(tSolSimulationOutput.EnergieTWW.YearlyValue, Unit.Kilowattstunde, 0, CultureInfo.CurrentCulture));
-				View.EnergieTWWAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieTWW.YearlyValue / num2, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
+				View.EnergieTWW = UnitConvert.ToUserValueWithDecimalPlaces(tSolSimulationOutput.EnergieTWW.YearlyValue, Unit.Kilowattstunde, 0, CultureInfo.CurrentCulture);
+				View.EnergieTWWAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieTWW.YearlyValue / waermeGenutzt, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
 			}
 			if (wpAnlageInfo.HasSpeicher)
 			{
@@ -314,8 +302,8 @@ namespace QuareTix.GeoTSol
 				// the solar storage losses of both tanks plus the indoor and outdoor pipe losses.
 				// For example, 3000 + 200 + 100 + 150 + 50 gives 3500 kWh.
 				View.AbgegebeneEnergieKollektoren = UnitConvert.ToUserValueWithDecimalPlaces(tSolSimulationOutput.EnergieGeliefertSolarsystem.YearlyValue + tSolSimulationOutput.VerlusteErsterSpeicherSolar.YearlyValue + tSolSimulationOutput.VerlusteZweiterSpeicherSolar.YearlyValue + tSolSimulationOutput.RohrverlusteAussen.YearlyValue + tSolSimulationOutput.RohrverlusteInnen.YearlyValue, Unit.Kilowattstunde, 0, CultureInfo.CurrentCulture);
-				View.EnergieGeliefertKollektorkreisAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieGeliefertSolarsystem.YearlyValue / num, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
-				View.EnergieverbrauchSolarkreispumpeAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieSolarkreisPumpe.YearlyValue / num3, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
+				View.EnergieGeliefertKollektorkreisAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieGeliefertSolarsystem.YearlyValue / waermeGeliefert, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
+				View.EnergieverbrauchSolarkreispumpeAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(tSolSimulationOutput.EnergieSolarkreisPumpe.YearlyValue / energieVerbraucht, Unit.Prozent, 0, CultureInfo.CurrentCulture)})";
 				// The solar hot-water coverage needs both a collector and hot water.
 				if (wpAnlageInfo.HasDomesticHotWater)
 				{
@@ -342,7 +330,7 @@ namespace QuareTix.GeoTSol
 				View.PvAnQuellenpumpen = UnitConvert.ToUserValueWithDecimalPlaces(_model.PvResults.EnergiePvAnQuellenpumpen, Unit.Kilowattstunde, 0, CultureInfo.CurrentCulture);
 				View.PvAnSolarkreispumpe = UnitConvert.ToUserValueWithDecimalPlaces(_model.PvResults.EnergiePvAnSolarkreispumpe, Unit.Kilowattstunde, 0, CultureInfo.CurrentCulture);
 				// Each PV and grid share is taken against that consumer's own yearly electricity
-				// use, not against num3. For example, 1500 kWh PV out of 4000 kWh heat-pump
+				// use, not against energieVerbraucht. For example, 1500 kWh PV out of 4000 kWh heat-pump
 				// electricity is shown as 37.5 %.
 				View.PvAnWaermepumpeAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(_model.PvResults.EnergiePvAnWp / tSolSimulationOutput.EnergieWpElek.YearlyValue, Unit.Prozent, 1, CultureInfo.CurrentCulture)})";
 				View.PvAnHeizstabAnteil = $"({UnitConvert.ToUserValueAndUnitWithDecimalPlaces(_model.PvResults.EnergiePvAnHeizstab / tSolSimulationOutput.EnergieZusatzheizer.YearlyValue, Unit.Prozent, 1, CultureInfo.CurrentCulture)})";
