@@ -263,9 +263,9 @@ namespace QuareTix.GeoTSol
 			// other sources the unit label is cleared so that no unit sits next to the hyphens.
 			if (waermequelleInfo.QuellenTyp.IsErdreich())
 			{
-				UnitConvert.ToUserValueAndUnitWithDecimalPlaces(_model.TSolSimulationOutput.MainInfo.ThetaScInMin, Quantity.Temperatur, 1, out var tt, out var text3);
-				View.TempScInMin = tt;
-				View.TempScInMin_Unit = text3;
+				UnitConvert.ToUserValueAndUnitWithDecimalPlaces(_model.TSolSimulationOutput.MainInfo.ThetaScInMin, Quantity.Temperatur, 1, out var wert, out var einheit);
+				View.TempScInMin = wert;
+				View.TempScInMin_Unit = einheit;
 			}
 			else
 			{
@@ -353,7 +353,7 @@ namespace QuareTix.GeoTSol
 			}
 			// The usable floor area is compared with the minimum building area before the region
 			// check, and the result is applied only inside the "de-DE" branch.
-			bool flag = _model.HeizungInfo.Werte.BeheizteNutzflaeche >= BerechnungenGEG.MinGebaeudeflaeche;
+			bool mindestflaecheErreicht = _model.HeizungInfo.Werte.BeheizteNutzflaeche >= BerechnungenGEG.MinGebaeudeflaeche;
 			// The heat-law section stays visible only when the localization code is "de-DE". For any
 			// other code it is hidden and the method ends here.
 			View.HideWaermegesetze(!Preferences.Localization.TwoLetterCode.Equals("de-DE"));
@@ -363,8 +363,8 @@ namespace QuareTix.GeoTSol
 			}
 			// Below the minimum floor area the section is disabled and its figures are not
 			// computed, so the hyphens set above remain.
-			View.EnableWaermeGesetze = flag;
-			if (flag)
+			View.EnableWaermeGesetze = mindestflaecheErreicht;
+			if (mindestflaecheErreicht)
 			{
 				UpdateWaermegesetze(vDI4650Berechnungen.JAZ_gesamt);
 			}
@@ -506,9 +506,9 @@ namespace QuareTix.GeoTSol
 			// yield, separated by a comma.
 			if (wpAnlageInfo.HasCollector)
 			{
-				string text = UnitConvert.ToUserValueAndUnitWithDecimalPlaces(bERechnungenEWaermeGBaWu.ErfuellungsgradSolarNachFlaeche, Unit.Prozent, 0);
-				string text2 = UnitConvert.ToUserValueAndUnitWithDecimalPlaces(bERechnungenEWaermeGBaWu.ErfuellungsgradSolarNachErtrag, Unit.Prozent, 0);
-				View.BaWu_ErfuellungsgradeSolarKommentar = $"{text}, {text2}";
+				string nachFlaeche = UnitConvert.ToUserValueAndUnitWithDecimalPlaces(bERechnungenEWaermeGBaWu.ErfuellungsgradSolarNachFlaeche, Unit.Prozent, 0);
+				string nachErtrag = UnitConvert.ToUserValueAndUnitWithDecimalPlaces(bERechnungenEWaermeGBaWu.ErfuellungsgradSolarNachErtrag, Unit.Prozent, 0);
+				View.BaWu_ErfuellungsgradeSolarKommentar = $"{nachFlaeche}, {nachErtrag}";
 			}
 			else
 			{
