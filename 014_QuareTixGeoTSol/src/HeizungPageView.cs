@@ -375,11 +375,11 @@ namespace QuareTix.GeoTSol
                     // Sorting converts every item's Value with Convert.ToInt32, so each entry,
                     // including items from HeizgrenztemperaturenListe, must be an integer string
                     // or this line throws.
-                    var myc = this.comboBoxHeizgrenztemperatur.Items.Cast<ComboboxItemWithValue>().OrderBy(x => Convert.ToInt32(x.Value)).ToList();
+                    var sortedItems = this.comboBoxHeizgrenztemperatur.Items.Cast<ComboboxItemWithValue>().OrderBy(x => Convert.ToInt32(x.Value)).ToList();
                     // The items are cleared and re-added because ComboBox.Items cannot be sorted
                     // in place.
                     this.comboBoxHeizgrenztemperatur.Items.Clear();
-                    this.comboBoxHeizgrenztemperatur.Items.AddRange(myc.ToArray());
+                    this.comboBoxHeizgrenztemperatur.Items.AddRange(sortedItems.ToArray());
                 }
                 // If no item matches, SelectedItem is set to null, which leaves nothing selected.
                 var item = this.comboBoxHeizgrenztemperatur.Items.Cast<ComboboxItemWithValue>().FirstOrDefault(x => (string)x.Value == plainValue);
