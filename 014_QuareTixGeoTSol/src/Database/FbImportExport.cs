@@ -336,7 +336,7 @@ namespace QuareTix.GeoTSol.Database
 		{
 			// Writes the form EncodeDateTimeFromTSql reads back, with no fractional seconds and no
 			// time zone, so an export and a later import give the same value to the second.
-			string s = date.ToString("yyyy-MM-dd") + "T" + date.ToString("HH:mm:ss");
+			string s = date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "T" + date.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
 
 			return s;
 		}
