@@ -152,7 +152,7 @@ namespace QuareTix.GeoTSol.Statistics
             // The diagram counters must be set before they are read into the last two columns.
             GetDiagrammParameter();
             // The time is stored in UTC, formatted as text to the second.
-            TrackingDataList.Add(new TrackingData() { Name = "Time", Type = SqlDbType.DateTime, Value = DateTime.Now.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss") });
+            TrackingDataList.Add(new TrackingData() { Name = "Time", Type = SqlDbType.DateTime, Value = DateTime.Now.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) });
             //User
             TrackingDataList.Add(new TrackingData() { Name = "User", Type = SqlDbType.VarChar, Value = CalculateHash(Environment.UserName + Environment.MachineName) });
             //Language
