@@ -1,11 +1,3 @@
-// SeriesSampler names the sample type SolarData.SolarRecord, SolarPositionCalculator names it
-// SolarRecord through `using NXMNaSrqKr5ihA0k4Mh;`: one type under both names.
-global using SolarRecord = SolarData.SolarRecord;
-
-namespace NXMNaSrqKr5ihA0k4Mh
-{
-}
-
 namespace SolarData
 {
     /// <summary>

@@ -1,5 +1,5 @@
 using TimeSeries.Sampling;
-using NXMNaSrqKr5ihA0k4Mh;
+using SolarData;
 using PVModelling.DiffuseModel;
 using System;
 using Calendar.Position;
