@@ -7,12 +7,12 @@ namespace SolarData
     internal class SolarRecord
     {
         // Sun elevation (rad).
-        public double TfTr8XRq1c { get; set; }
+        public double Elevation { get; set; }
 
         // Sun azimuth (rad).
-        public double TtEr4HMe7x { get; set; }
+        public double Azimuth { get; set; }
 
         // Extraterrestrial irradiance (W/m2).
-        public double uUirLaKvSF { get; set; }
+        public double ExtraterrestrialIrradiance { get; set; }
     }
 }

@@ -63,9 +63,9 @@ namespace SolarIrradianceSimulation
             double azimuth = GetAzimuth(elevation, solarTime, equationOfTime, sinLatitude, cosLatitude, sinDeclination);
             return new SolarRecord
             {
-                TfTr8XRq1c = elevation,
-                TtEr4HMe7x = azimuth,
-                uUirLaKvSF = extraterrestrialIrradiance
+                Elevation = elevation,
+                Azimuth = azimuth,
+                ExtraterrestrialIrradiance = extraterrestrialIrradiance
             };
         }
 

@@ -18,9 +18,9 @@ namespace GeoTSol.Tests.PVModelling
 
             Assert.Equal(8760, samples.Count);
             var noon = samples[171 * 24 + 12];
-            Assert.Equal(66.44, noon.TfTr8XRq1c * 180 / Math.PI, 1);
-            Assert.InRange(noon.TtEr4HMe7x * 180 / Math.PI, 179.0, 180.0);
-            Assert.Equal(1322.6, noon.uUirLaKvSF, 1);
+            Assert.Equal(66.44, noon.Elevation * 180 / Math.PI, 1);
+            Assert.InRange(noon.Azimuth * 180 / Math.PI, 179.0, 180.0);
+            Assert.Equal(1322.6, noon.ExtraterrestrialIrradiance, 1);
         }
     }
 }
