@@ -54,7 +54,7 @@ namespace SolarIrradianceSimulation
             // fills the per-day fields before they are read.
             if (dayOfYear != currentDayOfYear)
             {
-                currentDayOfYear = (double)dayOfYear;
+                currentDayOfYear = dayOfYear;
                 UpdateDay(dayOfYear);
             }
             // Minutes become fractional hours, e.g. 10:30 with timeOffset 0 gives 10.5.
@@ -73,7 +73,7 @@ namespace SolarIrradianceSimulation
         {
             // Irradiance varies by plus or minus 3.3% over the year, e.g. day 0 gives 1367 * 1.033
             // = about 1412.1.
-            extraterrestrialIrradiance = solarConstant * (1.0 + 0.033 * Math.Cos(6.2831853071795862 * (double)dayOfYear / 365.0));
+            extraterrestrialIrradiance = solarConstant * (1.0 + 0.033 * Math.Cos(2.0 * Math.PI * dayOfYear / 365.0));
             double dayAngle;
             declination = GetDeclination(dayOfYear, out dayAngle);
             equationOfTime = GetEquationOfTime(dayAngle);
@@ -84,10 +84,10 @@ namespace SolarIrradianceSimulation
         private double GetDeclination(int dayOfYear, out double dayAngle)
         {
             // Day angle in radians, one full turn per 365 days.
-            dayAngle = (double)dayOfYear * 2.0 * 3.1415926535897931 / 365.0;
+            dayAngle = dayOfYear * 2.0 * Math.PI / 365.0;
             // The sum is in degrees (amplitude about 23.26) and is converted to radians at the
             // end.
-            return (0.3948 - 23.2559 * Math.Cos(dayAngle + 0.158824961931484) - 0.3915 * Math.Cos(2.0 * dayAngle + 0.09424777960769379) - 0.1764 * Math.Cos(3.0 * dayAngle + 0.4537856055185257)) * 3.1415926535897931 / 180.0;
+            return (0.3948 - 23.2559 * Math.Cos(dayAngle + 0.158824961931484) - 0.3915 * Math.Cos(2.0 * dayAngle + 0.09424777960769379) - 0.1764 * Math.Cos(3.0 * dayAngle + 0.4537856055185257)) * Math.PI / 180.0;
         }
 
         private double GetAzimuth(double elevation, double solarTime, double equationOfTime, double sinLatitude, double cosLatitude, double sinDeclination)
@@ -98,11 +98,11 @@ namespace SolarIrradianceSimulation
             // elevation, giving NaN.
             if (solarTime + equationOfTime <= 12.0)
             {
-                result = 3.1415926535897931 - Math.Acos((Math.Sin(elevation) * sinLatitude - sinDeclination) / (Math.Cos(elevation) * cosLatitude));
+                result = Math.PI - Math.Acos((Math.Sin(elevation) * sinLatitude - sinDeclination) / (Math.Cos(elevation) * cosLatitude));
             }
             else
             {
-                result = 3.1415926535897931 + Math.Acos((Math.Sin(elevation) * sinLatitude - sinDeclination) / (Math.Cos(elevation) * cosLatitude));
+                result = Math.PI + Math.Acos((Math.Sin(elevation) * sinLatitude - sinDeclination) / (Math.Cos(elevation) * cosLatitude));
             }
             return result;
         }
@@ -135,7 +135,7 @@ namespace SolarIrradianceSimulation
         {
             // Hour angle is zero at solar noon and changes by pi/12 per hour, e.g. 10.5 gives
             // about 0.393 rad.
-            return (12.0 - (solarTime + equationOfTime)) * 2.0 * 3.1415926535897931 / 24.0;
+            return (12.0 - (solarTime + equationOfTime)) * 2.0 * Math.PI / 24.0;
         }
     }
 }
