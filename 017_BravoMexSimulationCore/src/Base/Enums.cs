@@ -82,4 +82,3 @@ namespace BravoMex.Infrastructure { }
 namespace BravoMex.Infrastructure.Shared { }
 namespace BravoMex.Datatypes { }
 namespace Latino { }
-namespace VS.YourSim.Modules.PVModelling.DiffuseModel { }
