@@ -115,8 +115,8 @@ namespace BravoMex.Simulation.Core
 
             // This relies on points sorted by ascending azimut starting at 0. The sun azimuth is
             // wrapped into [0, 2pi), so a morning (negative) azimuth also finds its point.
-            double azimutSonne = azimutSonneIn.NewValue % (2 * Math.PI);
-            if (azimutSonne < 0) azimutSonne += 2 * Math.PI;
+            double azimutSonne = azimutSonneIn.NewValue % Constants.DoublePI;
+            if (azimutSonne < 0) azimutSonne += Constants.DoublePI;
             bool schatten = horizontPunkte.Last(p => p.azimut <= azimutSonne).faecherAzimut > hoehenWinkelSonneIn.NewValue;
             double nettoEinstrahlung = einstrahlungAnisotropIn.NewValue;
             // Direct radiation is cut off completely when shaded and passed through unchanged

@@ -113,8 +113,8 @@ namespace BravoMex.Simulation.Core
 
             // The sun azimuth is wrapped into [0, 2pi) and the last horizon point whose azimuth
             // does not exceed it is used, so any point spacing is supported.
-            double azimutSonne = azimutSonneIn.NewValue % (2 * Math.PI);
-            if (azimutSonne < 0) azimutSonne += 2 * Math.PI;
+            double azimutSonne = azimutSonneIn.NewValue % Constants.DoublePI;
+            if (azimutSonne < 0) azimutSonne += Constants.DoublePI;
             int idx = 0;
             while (idx + 1 < horizontPunkte.Count && horizontPunkte[idx + 1].azimut <= azimutSonne) idx++;
             bool schatten = horizontPunkte[idx].faecherAzimut > hoehenWinkelSonneIn.NewValue;
