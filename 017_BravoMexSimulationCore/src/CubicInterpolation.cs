@@ -116,13 +116,13 @@ namespace BravoMex.Simulation.Core
         }
 
         public double GetTableValue(double x) {
-            int num = (int)Math.Round(x / this._step);
+            int slot = (int)Math.Round(x / this._step);
             // -1 marks a position outside the table. A real value of -1 cannot be told apart from
             // this marker.
-            if ((num < 0) || (num > 100)) {
+            if ((slot < 0) || (slot > 100)) {
                 return -1.0;
             }
-            return this._table[num];
+            return this._table[slot];
         }
 
         public double InterpolateLinear(double x) {
