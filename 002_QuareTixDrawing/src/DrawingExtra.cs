@@ -10,18 +10,16 @@ namespace QuareTix.Drawing
         public double Y;
         public DrawingPoint()
         {
-            double num = 0.0;
-            double num2 = 0.0;
-            this.X = num;
-            this.Y = num2;
+            this.X = 0.0;
+            this.Y = 0.0;
         }
         /// <summary>
         /// Copies the integer coordinates of a System.Drawing.Point into doubles.
         /// </summary>
         public DrawingPoint(System.Drawing.Point pos)
         {
-            this.X = (double)pos.X;
-            this.Y = (double)pos.Y;
+            this.X = pos.X;
+            this.Y = pos.Y;
         }
         /// <summary>
         /// Copies the values, so later changes to the source point do not affect this one.
@@ -266,10 +264,8 @@ namespace QuareTix.Drawing
         public double CY;
         public DrawingSize()
         {
-            double num = 0.0;
-            double num2 = 0.0;
-            this.CX = num;
-            this.CY = num2;
+            this.CX = 0.0;
+            this.CY = 0.0;
         }
         public DrawingSize(double cx, double cy)
         {
