@@ -81,12 +81,12 @@ namespace QuareTix.Drawing.Diagrams
         /// </summary>
         private int BarCount()
         {
-            bool stackedBarDiagrams = YAchseLinks.Datenreihen.Any(d => d.DiagramType == DiagramType.StackedBar) ? true : false;
-            bool stackedBarDiagrams2 = YAchseRechts.Datenreihen.Any(d => d.DiagramType == DiagramType.StackedBar) ? true : false;
+            bool stackedBarDiagramsLeft = YAchseLinks.Datenreihen.Any(d => d.DiagramType == DiagramType.StackedBar);
+            bool stackedBarDiagramsRight = YAchseRechts.Datenreihen.Any(d => d.DiagramType == DiagramType.StackedBar);
             int barDiagramsLeft = YAchseLinks.Datenreihen.Where(d => d.DiagramType == DiagramType.Bar).Count();
             int barDiagramsRight = YAchseRechts.Datenreihen.Where(d => d.DiagramType == DiagramType.Bar).Count();
 
-            return (stackedBarDiagrams ? 1 : 0) + (stackedBarDiagrams2 ? 1 : 0) + barDiagramsLeft + barDiagramsRight;
+            return (stackedBarDiagramsLeft ? 1 : 0) + (stackedBarDiagramsRight ? 1 : 0) + barDiagramsLeft + barDiagramsRight;
         }
         private void DrawBalkenDiagramme(ModelDrawingContext dc, int colCount, ref int colum)
         {
