@@ -205,8 +205,8 @@ namespace QuareTix.GeoTSol.PV
                 // A single inverter object is reused for every module. Each pass swaps in one MPP
                 // tracker linked to module index wr_Idx and adds the same object again.
                 wrObj.Data.ListOfMppTrackers.Clear();
-                MPPTrackerConfiguration configuration2 = new MPPTrackerConfiguration(1, 1, GetDefaultId(), wrObj.Data.Inverter.Data.DbInverter.Id, isInParallel: false, isCurrentSourced: false);
-                wrObj.Data.ListOfMppTrackers.Add(configuration2);
+                MPPTrackerConfiguration mppTracker = new MPPTrackerConfiguration(1, 1, GetDefaultId(), wrObj.Data.Inverter.Data.DbInverter.Id, isInParallel: false, isCurrentSourced: false);
+                wrObj.Data.ListOfMppTrackers.Add(mppTracker);
                 wrObj.Data.ListOfMppTrackers.Last().Data.RelatedMpps.Add(wr_Idx);
 
                 wrObj.Data.Quantity = 1;
