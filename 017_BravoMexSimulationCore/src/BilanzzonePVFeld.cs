@@ -131,11 +131,11 @@ namespace BravoMex.Simulation.Core
 			// Each curtailment share counts only when its input loss is positive; the ohmic gain
 			// is netted against it, because less current through the cabling lowers the resistive
 			// loss while curtailing.
-			PVAbregelungUnterschreitungPDCStart.Value = EabregelungPdcStartVerlust.NewValueAvailable && EabregelungPdcStartVerlust.NewValue > 0 ? (-EabregelungPdcStartVerlust.NewValue - EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
-			PVAbregelungTrackingbereichVerlust.Value = EabregelungUVerlust.NewValue>0 ? (-EabregelungUVerlust.NewValue - EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
-			PVAbregelungDCStromVerlust.Value = EabregelungIVerlust.NewValue>0 ? (-EabregelungIVerlust.NewValue - EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
-			PVAbregelungDCLeistungVerlust.Value = EabregelungPVerlust.NewValue>0 ? (-EabregelungPVerlust.NewValue - EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
-			PVAbregelungACLeistungVerlust.Value = EabregelungPACVerlust.NewValue>0 ? (-EabregelungPACVerlust.NewValue - EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
+			PVAbregelungUnterschreitungPDCStart.Value = EabregelungPdcStartVerlust.NewValueAvailable && EabregelungPdcStartVerlust.NewValue > 0 ? (-EabregelungPdcStartVerlust.NewValue + EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
+			PVAbregelungTrackingbereichVerlust.Value = EabregelungUVerlust.NewValue>0 ? (-EabregelungUVerlust.NewValue + EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
+			PVAbregelungDCStromVerlust.Value = EabregelungIVerlust.NewValue>0 ? (-EabregelungIVerlust.NewValue + EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
+			PVAbregelungDCLeistungVerlust.Value = EabregelungPVerlust.NewValue>0 ? (-EabregelungPVerlust.NewValue + EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
+			PVAbregelungACLeistungVerlust.Value = EabregelungPACVerlust.NewValue>0 ? (-EabregelungPACVerlust.NewValue + EohmischGewinn.NewValue) * AnzahlWR * stepSize : 0;
 
 			// The DC coupling energies are not multiplied by AnzahlWR, unlike the other port-based
 			// shares, and they count as zero when no value arrived this step.

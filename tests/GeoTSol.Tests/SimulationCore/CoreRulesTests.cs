@@ -201,6 +201,23 @@ namespace GeoTSol.Tests.SimulationCore
         }
 
         [Fact]
+        public void OhmicGainIsNettedAgainstTheCurtailmentLoss()
+        {
+            var info = Info(new TimeController(0, 3600, 3600, 3600, 3600, 0));
+            var zone = new BilanzzonePVFeld(new AusgangGleichEingang("pv", info), "feld");
+            zone.TotalArea.NewValue = new Dictionary<string, double> { { "a", 20 } };
+            zone.STCPower.NewValue = new Dictionary<string, double> { { "a", 4000 } };
+            // 100 W lost by tracking-range curtailment, 10 W less cable loss for it; the inverter sees 90 W.
+            zone.EabregelungUVerlust.NewValue = 100;
+            zone.EohmischGewinn.NewValue = 10;
+            zone.EmismatchVerlust.NewValue = 90;
+            zone.Bilanzieren();
+
+            Assert.Equal(-90 * 3600.0, zone.PVAbregelungTrackingbereichVerlust.Value, 6);
+            Assert.Equal(0, zone.PVMismatchVerschaltungVerlust.Value, 6);
+        }
+
+        [Fact]
         public void MockerReplaysTheEleventhSeriesAndLeavesEmptyOnesOut()
         {
             var info = Info(new TimeController(0, 3600, 3600, 3600, 3600, 0));
