@@ -1,10 +1,14 @@
+using System;
 using System.Configuration;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace Meteonorm.Properties
 {
     /// <summary>
     /// User settings of the program, kept in the user's user.config. databasePassword opens the
-    /// location database (empty: the database has no password).
+    /// location database (empty: the database has no password); proxyPassword is kept protected
+    /// for the current user.
     /// </summary>
     internal sealed class Settings : ApplicationSettingsBase
     {
@@ -150,8 +154,21 @@ namespace Meteonorm.Properties
         [DefaultSettingValue("")]
         public string proxyPassword
         {
-            get => (string) this[nameof(proxyPassword)];
-            set => this[nameof(proxyPassword)] = value;
+            // Stored protected for the current user; the default and a password that older
+            // settings kept in clear do not unprotect and read as they are.
+            get
+            {
+                var stored = (string) this[nameof(proxyPassword)];
+                try
+                {
+                    return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(stored), null, DataProtectionScope.CurrentUser));
+                }
+                catch (Exception)
+                {
+                    return stored;
+                }
+            }
+            set => this[nameof(proxyPassword)] = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser));
         }
 
         [UserScopedSetting]

@@ -44,5 +44,20 @@ namespace Meteonorm.Tests.App
             var bern = new LocationCity { Coordinates = new Coordinates(46.95, 7.44) };
             Assert.Equal("Ispra", AeronetHelper.FindClosestStationTo(bern, aeronet).Name);
         }
+
+        [Fact]
+        public void ProxyPassword_IsStoredProtectedAndReadsBack()
+        {
+            var settings = Properties.Settings.Default;
+            settings.proxyPassword = "secret";
+            Assert.DoesNotContain("secret", (string)settings["proxyPassword"]);
+            Assert.Equal("secret", settings.proxyPassword);
+            // the default and a password that older settings kept in clear read as they are
+            foreach (var stored in new[] { "", "hunter2" })
+            {
+                settings["proxyPassword"] = stored;
+                Assert.Equal(stored, settings.proxyPassword);
+            }
+        }
     }
 }
