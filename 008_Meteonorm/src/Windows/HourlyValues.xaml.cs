@@ -254,20 +254,20 @@ namespace Meteonorm.Windows
             int month = DateTime.Now.Month;
             int day = DateTime.Now.Day;
 
-            // Always picks data one year back. For example, on 5 January 2024 the day is at most
-            // 8, so the month becomes 0, which wraps to December and gives 12/2022; on 20 March
-            // 2024 it gives 3/2023.
-            int selectedYear = year - 1;
-            int selectedMonth = month;
+            // Picks the latest whole month, last month. For example, on 5 January 2024 the day is
+            // at most 8, so the month becomes -1, which wraps to November and gives 11/2023; on
+            // 20 March 2024 it gives 2/2024.
+            int selectedYear = year;
+            int selectedMonth = month - 1;
             if (day <= 8)
             {
                 selectedMonth--; //data is published in the 8th day of the month
-                if (selectedMonth < 1)
-                {
-                    //select data from previous year
-                    selectedYear--;
-                    selectedMonth += 12;
-                }
+            }
+            if (selectedMonth < 1)
+            {
+                //select data from previous year
+                selectedYear--;
+                selectedMonth += 12;
             }
 
             WebserviceYearNumeral.Value = selectedYear;

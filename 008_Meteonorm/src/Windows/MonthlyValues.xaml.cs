@@ -460,10 +460,10 @@ namespace Meteonorm.Windows
             var thisMonth = DateTime.Now.Month;
             var today     = DateTime.Now.Day;
 
-            // The year offered is always at least one year back. For example, in month 1 on day 5,
-            // the month drops to 0, wraps to 12, and the year drops a second time.
-            var maxYear   = thisYear - 1;
-            var maxMonth  = thisMonth;
+            // The latest whole month is last month. For example, on 5 January 2024 the month drops
+            // to -1 and wraps to 11/2023; on 21 March 2024 it is 2/2024.
+            var maxYear   = thisYear;
+            var maxMonth  = thisMonth - 1;
 
             // month data are typically available in the middle of a month. 
             // Respecting that will help ensuring we don't try to reference a month which have not yet been published
@@ -472,11 +472,11 @@ namespace Meteonorm.Windows
             {
                 // we're before the cutoff day of the current month, last month's data should not be expected to be available
                 maxMonth--;
-                if (maxMonth < 1)
-                {
-                    maxYear--;
-                    maxMonth += 12;
-                }
+            }
+            if (maxMonth < 1)
+            {
+                maxYear--;
+                maxMonth += 12;
             }
             WebserviceYearNumeral.Value = maxYear;
             WebserviceMonthSelector.SelectedIndex = maxMonth - 1;
