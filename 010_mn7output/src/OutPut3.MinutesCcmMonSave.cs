@@ -381,12 +381,11 @@ namespace mn7_output
                         FileSystem.PrintLine (s, "");
                     }
 
-                    // With shf set, beam comes from the horizon-based sums ghhmonth - dhhmonth.
-                    // Otherwise it comes from ghi - DhMonth. Both cases use DhMonth for the
-                    // diffuse column.
+                    // With shf set, beam comes from the horizon-based sums ghhmonth - dhhmonth
+                    // and diffuse from dhhmonth. Otherwise they come from ghi - DhMonth and DhMonth.
                     if (shf != false)
 					{
-                        FileSystem.PrintLine (s, monname [v] + Trenn + mn_output_calc.KoTrm (tti [v], 1) + Trenn + mn_output_calc.KoTrm (rhi [v], 1) + Trenn + MathHelpers.UniGX (ghhmonth [v] - dhhmonth [v], v, stramonindex, (short)mn_output_calc.DaysPM (v)) + Trenn + MathHelpers.UniGX (DhMonth [v], v, stramonindex, (short)mn_output_calc.DaysPM (v)) + Trenn + MathHelpers.UniGX (irdmon [v], v, stramonindex, (short)mn_output_calc.DaysPM (v)) + Trenn + MathHelpers.UniGX (irumon [v], v, stramonindex, (short)mn_output_calc.DaysPM (v)));
+                        FileSystem.PrintLine (s, monname [v] + Trenn + mn_output_calc.KoTrm (tti [v], 1) + Trenn + mn_output_calc.KoTrm (rhi [v], 1) + Trenn + MathHelpers.UniGX (ghhmonth [v] - dhhmonth [v], v, stramonindex, (short)mn_output_calc.DaysPM (v)) + Trenn + MathHelpers.UniGX (dhhmonth [v], v, stramonindex, (short)mn_output_calc.DaysPM (v)) + Trenn + MathHelpers.UniGX (irdmon [v], v, stramonindex, (short)mn_output_calc.DaysPM (v)) + Trenn + MathHelpers.UniGX (irumon [v], v, stramonindex, (short)mn_output_calc.DaysPM (v)));
                     }
                     else
 					{

@@ -98,6 +98,29 @@ namespace Meteonorm.Tests.Climate
             Assert.Throws<System.NotSupportedException>(() => DLLAccess.Output(result));
         }
 
+        /// <summary>Calls the OutPut3 writer of that name with the given arguments (the others zero or empty) and reads the file.</summary>
+        private static string[] Write(string writer, string file, params (string Name, object Value)[] given)
+        {
+            var method = System.Type.GetType("mn7_output.OutPut3, mn7output").GetMethod(writer);
+            method.Invoke(null, method.GetParameters().Select(p => p.Name == "monsavename" ? file : given.FirstOrDefault(g => g.Name == p.Name).Value
+                ?? (p.ParameterType == typeof(string) ? "" : System.Activator.CreateInstance(p.ParameterType))).ToArray());
+            return File.ReadAllLines(file);
+        }
+
+        [Fact]
+        public void HorizonMonthlyTablesAndTheWorstCaseTemperatureFileAreWritten()
+        {
+            Save(LegacyAccess.StandardFormat, OutputDataTimeFormatCodes.Month, "bern-mon.txt");
+            ClimateModel.globaldefinitions.ghhmonth[0] = 30;
+            ClimateModel.globaldefinitions.dhhmonth[0] = 10;
+            ClimateModel.globaldefinitions.DhMonth[0] = 20;
+            // with the horizon flag the beam and diffuse columns both come from the horizon sums
+            var ccm = Write("CCM_OutMon", Path.Combine(Root, "out", "ccm.csv"), ("shf", true));
+            Assert.Equal(new[] {"20", "10"}, ccm.First(l => l.StartsWith("Jan")).Split(';').Skip(3).Take(2).Select(c => c.Trim()));
+            var ccmSave = Write("CCM_Monsave", Path.Combine(Root, "out", "ccm.txt"), ("shf", true));
+            Assert.Equal(new[] {"20", "10"}, ccmSave.First(l => l.StartsWith("Jan")).Split('\t').Skip(3).Take(2));
+        }
+
         [Fact]
         public void EveryTimeStepOfTheFormatsFileIsWrittenAsThatStep()
         {
