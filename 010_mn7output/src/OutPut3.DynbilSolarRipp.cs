@@ -30,8 +30,7 @@ namespace mn7_output
 				// array needs at least 14 entries.
 				Microsoft.VisualBasic.FileSystem.PrintLine(h, ClimateModel.globaldefinitions.monname[13], ";", "Ta", ";", "RH", ";", "Ts", ";", "FF", ";", "DD", ";", ColumnPrefix + "Lin", ";", ColumnPrefix + "Dh" + HorizontalTag3, ";", ColumnPrefix + "DirX" + HorizontalSuffix, ";", ColumnPrefix + "DirY" + HorizontalSuffix, ";", ColumnPrefix + "DirZ" + HorizontalSuffix);
 				Microsoft.VisualBasic.FileSystem.PrintLine(h, ClimateModel.globaldefinitions.monname[13], ";", "[C]", ";", "[%]", ";", "[C]", ";", "[m/s]", ";", "[grad]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]", ";", "[kWh/m2]");
-				// shf only changes which diffuse array is printed, and only on the annual row.
-				// Month rows always use DhMonth.
+				// shf only changes which diffuse array is printed: dhhmonth instead of DhMonth.
 				if (shf)
 				{
 					// The loop runs 13 times, for num = 0..12. Index 12 is the annual row, so
@@ -45,13 +44,12 @@ namespace mn7_output
 							// stramonindex and that month's day count. Temperature and wind are
 							// rounded to one decimal by KoTrm. RH and DD are formatted as whole
 							// numbers.
-							Microsoft.VisualBasic.FileSystem.PrintLine(h, ClimateModel.globaldefinitions.monname[num], ";", mn_output_calc.KoTrm(ClimateModel.globaldefinitions.tti[(int)num], 1), ";", Microsoft.VisualBasic.Strings.Format(ClimateModel.globaldefinitions.rhi[(int)num], "0"), ";", mn_output_calc.KoTrm(ClimateModel.globaldefinitions.tsi[(int)num], 1), ";", mn_output_calc.KoTrm(ClimateModel.globaldefinitions.ffi[(int)num], 1), ";", Microsoft.VisualBasic.Strings.Format(ClimateModel.globaldefinitions.ddi[(int)num], "0"), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.irdmon[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.DhMonth[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.bm_dirx[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.bm_diry[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.bm_dirz[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))));
+							Microsoft.VisualBasic.FileSystem.PrintLine(h, ClimateModel.globaldefinitions.monname[num], ";", mn_output_calc.KoTrm(ClimateModel.globaldefinitions.tti[(int)num], 1), ";", Microsoft.VisualBasic.Strings.Format(ClimateModel.globaldefinitions.rhi[(int)num], "0"), ";", mn_output_calc.KoTrm(ClimateModel.globaldefinitions.tsi[(int)num], 1), ";", mn_output_calc.KoTrm(ClimateModel.globaldefinitions.ffi[(int)num], 1), ";", Microsoft.VisualBasic.Strings.Format(ClimateModel.globaldefinitions.ddi[(int)num], "0"), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.irdmon[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.dhhmonth[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.bm_dirx[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.bm_diry[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.bm_dirz[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))));
 						}
 						else
 						{
-							// The annual row differs from the month rows in two ways. DD is
-							// written with two decimals ("0.00"), and diffuse comes from dhhmonth
-							// instead of DhMonth.
+							// The annual row differs from the month rows in one way. DD is
+							// written with two decimals ("0.00").
 							Microsoft.VisualBasic.FileSystem.PrintLine(h, ClimateModel.globaldefinitions.monname[num], ";", mn_output_calc.KoTrm(ClimateModel.globaldefinitions.tti[(int)num], 1), ";", Microsoft.VisualBasic.Strings.Format(ClimateModel.globaldefinitions.rhi[(int)num], "0"), ";", mn_output_calc.KoTrm(ClimateModel.globaldefinitions.tsi[(int)num], 1), ";", mn_output_calc.KoTrm(ClimateModel.globaldefinitions.ffi[(int)num], 1), ";", Microsoft.VisualBasic.Strings.Format(ClimateModel.globaldefinitions.ddi[(int)num], "0.00"), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.irdmon[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.dhhmonth[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.bm_dirx[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.bm_diry[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))), ";", ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.bm_dirz[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))));
 						}
 						// num stays within 0..13, so the checked short increment cannot overflow
@@ -169,8 +167,8 @@ namespace mn7_output
 						{
 							Microsoft.VisualBasic.FileSystem.PrintLine(h);
 						}
-						// With shf on, the annual row takes diffuse from dhhmonth. Month rows in
-						// this branch read dhhmonth as well, unlike DYNBILOutMon.
+						// With shf on, the month rows and the annual row take diffuse from
+						// dhhmonth.
 						Microsoft.VisualBasic.FileSystem.PrintLine(h, ClimateModel.globaldefinitions.monname[num] + s + mn_output_calc.KoTrm(ClimateModel.globaldefinitions.tti[(int)num], 1) + s + Microsoft.VisualBasic.Strings.Format(ClimateModel.globaldefinitions.rhi[(int)num], "0") + s + mn_output_calc.KoTrm(ClimateModel.globaldefinitions.tsi[(int)num], 1) + s + mn_output_calc.KoTrm(ClimateModel.globaldefinitions.ffi[(int)num], 1) + s + Microsoft.VisualBasic.Strings.Format(ClimateModel.globaldefinitions.ddi[(int)num], "0") + s + ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.irdmon[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))) + s + ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.dhhmonth[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))) + s + ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.bm_dirx[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))) + s + ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.bm_diry[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))) + s + ClimateModel.MathHelpers.UniGX(ClimateModel.globaldefinitions.bm_dirz[(int)num], num, stramonindex, checked((short)mn_output_calc.DaysPM(num))));
 						// The exit check comes after printing, so index 12 is printed before the
 						// loop leaves.

@@ -119,6 +119,8 @@ namespace Meteonorm.Tests.Climate
             Assert.Equal(new[] {"20", "10"}, ccm.First(l => l.StartsWith("Jan")).Split(';').Skip(3).Take(2).Select(c => c.Trim()));
             var ccmSave = Write("CCM_Monsave", Path.Combine(Root, "out", "ccm.txt"), ("shf", true));
             Assert.Equal(new[] {"20", "10"}, ccmSave.First(l => l.StartsWith("Jan")).Split('\t').Skip(3).Take(2));
+            var dynbil = Write("DYNBILOutMon", Path.Combine(Root, "out", "dynbil.csv"), ("shf", true));
+            Assert.Equal("10", dynbil.First(l => l.StartsWith("Jan")).Split(';')[7].Trim());
         }
 
         [Fact]
