@@ -31,13 +31,6 @@ namespace mn7_output
                     // get a free filenumber
                     pFileNum = (short)FileSystem.FreeFile();
 
-                    // With Ta_year 1 and Ta_extr 3 the method returns before any file is opened,
-                    // so montemp.prn is neither created nor overwritten in that case.
-                    if ((ClimateModel.globaldefinitions.Ta_year == 1) & (Ta_extr == 3))
-                    {
-                        return;
-                    }
-
                     FileSystem.FileOpen(pFileNum, ClimateModel.globaldefinitions.outputdir + "montemp.prn", OpenMode.Output);
                     // The header below reads ColumnPrefix, HorizontalSuffix and HorizontalTag3
                     // only after this call, so keep the call ahead of any header line.

@@ -121,6 +121,19 @@ namespace Meteonorm.Tests.Climate
             Assert.Equal(new[] {"20", "10"}, ccmSave.First(l => l.StartsWith("Jan")).Split('\t').Skip(3).Take(2));
             var dynbil = Write("DYNBILOutMon", Path.Combine(Root, "out", "dynbil.csv"), ("shf", true));
             Assert.Equal("10", dynbil.First(l => l.StartsWith("Jan")).Split(';')[7].Trim());
+
+            // worst-case temperatures: montemp.prn under its label
+            ClimateModel.globaldefinitions.Ta_year = 1;
+            try
+            {
+                var montemp = Write("phppOutMon3l", ClimateModel.globaldefinitions.outputdir + "montemp.prn", ("Ta_extr", (short) 3));
+                Assert.Equal("Worst case", montemp[1].Trim());
+                Assert.StartsWith("Jan", montemp[4]);
+            }
+            finally
+            {
+                ClimateModel.globaldefinitions.Ta_year = 0;
+            }
         }
 
         [Fact]
