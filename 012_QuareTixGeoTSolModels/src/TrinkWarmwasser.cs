@@ -113,10 +113,9 @@ namespace QuareTix.GeoTSol.Models
             set => tageSangabe = value;
         }
         /// <summary>
-        /// Also not serialized; the ambient temperature for loop losses always comes back as the
-        /// default 20 °C (293.15 K) on load.
+        /// Ambient temperature for loop losses; a file without it loads the default 20 °C
+        /// (293.15 K).
         /// </summary>
-        [XmlIgnore]
         public double T_Umgebung
         {
             get => t_Umgebung;

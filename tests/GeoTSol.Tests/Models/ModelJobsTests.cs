@@ -66,6 +66,22 @@ namespace GeoTSol.Tests.Models
         }
 
         [Fact]
+        public void HotWaterAmbientTemperatureEnteredInCelsiusReadsBackFromXml()
+        {
+            var model = NewModel();
+            model.TrinkWarmwasserInfo = new TrinkWarmwasserInfo();
+            model.TrinkWarmwasserInfo.T_Umgebung.SetUserValue("15");
+            var serializer = new XmlSerializer(typeof(Model));
+            var text = new StringWriter();
+            serializer.Serialize(text, model);
+
+            var loaded = (Model)serializer.Deserialize(new StringReader(text.ToString()));
+
+            Assert.Equal(K0 + 15, loaded.TrinkWarmwasserInfo.Werte.T_Umgebung, 9);
+            Assert.False(model.IsUnsaved(loaded));
+        }
+
+        [Fact]
         public void OutOfRangeValueGivesThePageMessage()
         {
             var model = NewModel();
