@@ -46,9 +46,8 @@ namespace QuareTix.GeoTSol.ModelConversion
 
         private static void AddImprovedPlanarDesigns(XmlDocument xmlDoc)
         {
-            XmlNode modelRoot = xmlDoc.DocumentElement.SelectSingleNode("PlanarEarthHEXList");
-            // Same node as modelRoot, so PlanarEarthHEXList receives two default entries while
-            // PlanarHEXList receives one.
+            XmlNode modelRoot = xmlDoc.DocumentElement.SelectSingleNode("Model");
+            // Model, PlanarEarthHEXList and PlanarHEXList each receive one default entry.
             XmlNode root = xmlDoc.DocumentElement.SelectSingleNode("PlanarEarthHEXList");
             XmlNode subroot = xmlDoc.DocumentElement.SelectSingleNode("PlanarHEXList");
             // Each list gets its own freshly built fragment, because a node imported and appended
