@@ -108,7 +108,7 @@ namespace QuareTix.GeoTSol.ModelConversion
                     break;
 
                 case "Normal":
-                    absorption = 0.0;
+                    absorption = 0.9;
                     break;
 
                 case "Low":

@@ -142,6 +142,28 @@ namespace GeoTSol.Tests.Program
     
 
         [Fact]
+        public void OldModelStepsFillEachPlanarListOnceAndPutNormalAbsorptionBetweenLowAndHigh()
+        {
+            var xml = new XmlDocument();
+            xml.LoadXml("<Model Version=\"4\"><Model /><PlanarEarthHEXList /><PlanarHEXList /></Model>");
+            ModelConvert_4_to_5.Convert(xml);
+            Assert.Equal(new[] { 1, 1, 1 }, new[] { "Model", "PlanarEarthHEXList", "PlanarHEXList" }.Select(n => xml.DocumentElement.SelectNodes(n + "/index").Count));
+
+            // version 1: the weather file named in the model is taken in
+            var weather = TempFile("Wetter.xml");
+            File.WriteAllText(weather, "<Wetter />");
+            double Absorption(string level)
+            {
+                xml.LoadXml("<Model><ModelSettings /><Profiles /><UvwSimulation><SurfaceInclination>" + level
+                    + "</SurfaceInclination></UvwSimulation><Meteo><WeatherPath>" + weather + "</WeatherPath></Meteo></Model>");
+                ModelConvert_1_to_2.Convert(xml);
+                return double.Parse(xml.DocumentElement.SelectSingleNode("UvwSimulation/SurfaceInclination").InnerText, System.Globalization.CultureInfo.InvariantCulture);
+            }
+            double low = Absorption("Low"), normal = Absorption("Normal"), high = Absorption("High");
+            Assert.True(low < normal && normal < high, $"{low} {normal} {high}");
+        }
+
+        [Fact]
         public void SavesANewProjectUnderANameThenSavesAndOverwritesAndReopensItEqual()
         {
             NewProject(_program);
