@@ -303,7 +303,7 @@ namespace QuareTix.GeoTSol
                 // the day label of the view asks for hours
                 case Intervall.Stunde:
                 case Intervall.StundenViertel:
-                    tooltipText = TimeHelper.ToString(pointInTime, "d");
+                    tooltipText = TimeHelper.ToString(pointInTime, "M") + " " + TimeHelper.ToString(pointInTime, "HH:mm");
                     break;
                 case Intervall.Tag:
                     tooltipText = TimeHelper.ToString(pointInTime, "M");
@@ -315,7 +315,7 @@ namespace QuareTix.GeoTSol
                     tooltipText = week.ToString() + ". " + Deklarationen.Properties.Resources.RS_Woche;
                     break;
                 case Intervall.Monat:
-                    tooltipText = TimeHelper.ToString(pointInTime, "HH:mm");
+                    tooltipText = TimeHelper.ToString(pointInTime, "MMMM");
                     break;
                 default:
                     // Any resolution not listed above is not expected here and stops the tooltip

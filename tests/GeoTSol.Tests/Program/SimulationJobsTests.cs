@@ -1,9 +1,13 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
+using QuareTix.Common;
 using QuareTix.Common.UnitConversion;
+using QuareTix.Drawing.DiagramBuilder;
 using QuareTix.GeoTSol;
 using QuareTix.GeoTSol.Deklarationen;
 using QuareTix.GeoTSol.Deklarationen.Properties;
@@ -89,6 +93,31 @@ namespace GeoTSol.Tests.Program
             finally
             {
                 _program.Presenter.ChangeLanguageRequest(language);
+            }
+        }
+
+        [Fact]
+        public void ResultGraphTooltipShowsTheMonthOrTheTimeOfDayOfItsResolution()
+        {
+            ProjectFileTests.NewProject(_program);
+            var graphs = _program.Pages.OfType<GraphViewerPagePresenter>().Single();
+            _program.Presenter.GoToPage(_program.Pages.IndexOf(graphs));
+            var picture = Field<PictureBox>(graphs.View, "_pictureBox");
+            var middle = new Point(picture.Width / 2, picture.Height / 3);
+            DateTime At() => new DateTime(2001, 1, 1).AddSeconds(Field<DiagramBuilder>(graphs, "_db").GetTime(middle.X));
+            string Time() => graphs.GetTooltipTextRequest(middle).Split('\n')[0].TrimEnd();
+
+            // a year by months names the month
+            graphs.SetAnzeigebereichRequest(Intervall.Jahr);
+            graphs.SetAufloesungRequest(Intervall.Monat);
+            Assert.Equal(At().ToString("MMMM"), Time());
+            // a day by quarter hours and by hours names the day and the time of day
+            graphs.SetAnzeigebereichRequest(Intervall.Tag);
+            graphs.StartTimeChangedRequest(40 * 86400);
+            foreach (var aufloesung in new[] { Intervall.StundenViertel, Intervall.Stunde })
+            {
+                graphs.SetAufloesungRequest(aufloesung);
+                Assert.Equal(At().ToString("M") + " " + At().ToString("HH:mm"), Time());
             }
         }
 
