@@ -150,10 +150,11 @@ namespace QuareTix.GeoTSol
 
         private void _dataGridView_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            // RowIndex is -1 for the header row; an index past the stored messages is ignored.
-            if (e.RowIndex > _messages.Count)
-                return;
+            // RowIndex is -1 for the header row, which is clickable before any message is shown;
+            // an index past the stored messages is ignored.
             if (e.RowIndex == -1)
+                return;
+            if (e.RowIndex > _messages.Count)
                 return;
             // A click on a message without a page does nothing, even when it is drawn as plain
             // text.

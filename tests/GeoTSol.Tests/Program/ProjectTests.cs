@@ -1,4 +1,5 @@
 using System.Reflection;
+using System.Windows.Forms;
 using QuareTix.GeoTSol;
 using Xunit;
 
@@ -22,6 +23,18 @@ namespace GeoTSol.Tests.Program
             var project = _program.Project;
             Assert.NotNull(project.Model.WpAnlageInfo.TsolTemplate);
             Assert.Equal(1, Field<int>(_program.Presenter, "_currentPage"));
+        }
+
+        [Fact]
+        public void StatusBarHeaderClickBeforeAnyMessageDoesNothing()
+        {
+            // the handler as the Windows grid calls it for a header click (Mono's grid throws on row -1 itself)
+            using (var bar = new StatusBarView())
+            {
+                var headerClick = new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                typeof(StatusBarView).GetMethod("_dataGridView_CellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(bar, new object[] { Field<DataGridView>(bar, "_dataGridView"), headerClick });
+            }
         }
     }
 }
