@@ -242,48 +242,14 @@ namespace QuareTix.GeoTSol.Database
 
     public override int GetHashCode()
     {
+      // Only the fields that Equals compares exactly are hashed. Equals compares the doubles with
+      // a tolerance and ignores the base fields, so neither can go into the hash.
       int hashCode = 1796759165;
-      hashCode = hashCode * -1521134295 + ID.GetHashCode();
-      hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Name);
-      hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Description);
-      hashCode = hashCode * -1521134295 + UserDefined.GetHashCode();
-      hashCode = hashCode * -1521134295 + CreatedAt.GetHashCode();
-      hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(CreatedBy);
-      hashCode = hashCode * -1521134295 + UpdatedAt.GetHashCode();
-      hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(UpdatedBy);
-      hashCode = hashCode * -1521134295 + CompanyID.GetHashCode();
-      hashCode = hashCode * -1521134295 + ProductClass.GetHashCode();
-      hashCode = hashCode * -1521134295 + Visible.GetHashCode();
-      hashCode = hashCode * -1521134295 + Datasource.GetHashCode();
-      hashCode = hashCode * -1521134295 + DateOfDatasource.GetHashCode();
-      hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(PictureFilename);
-      hashCode = hashCode * -1521134295 + IsStandard.GetHashCode();
-      // Equals compares doubles with a tolerance, but here each double's exact bits are hashed,
-      // and base fields that Equals ignores are included too. Objects that Equals treats as equal
-      // can therefore get different hash codes, so hash-based collections may not find them.
-      hashCode = hashCode * -1521134295 + Nennleistung.GetHashCode();
       hashCode = hashCode * -1521134295 + NachheizungsKennung.GetHashCode();
       hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(NachheizungsName);
       hashCode = hashCode * -1521134295 + ModulierungsartKennung.GetHashCode();
       hashCode = hashCode * -1521134295 + BrennstoffNr.GetHashCode();
-      hashCode = hashCode * -1521134295 + SpreizungNenn.GetHashCode();
-      hashCode = hashCode * -1521134295 + SpreizungMin.GetHashCode();
-      hashCode = hashCode * -1521134295 + SpreizungMax.GetHashCode();
-      hashCode = hashCode * -1521134295 + ErsteStufeLeistung.GetHashCode();
-      hashCode = hashCode * -1521134295 + ErsteStufeSpreizung.GetHashCode();
-      hashCode = hashCode * -1521134295 + Nutzungsgrad_WW_HO.GetHashCode();
-      hashCode = hashCode * -1521134295 + Nutzungsgrad_WW.GetHashCode();
-      hashCode = hashCode * -1521134295 + Ruecklauf_T_Min.GetHashCode();
-      hashCode = hashCode * -1521134295 + Ruecklauf_T_High.GetHashCode();
-      hashCode = hashCode * -1521134295 + Ruecklauf_T_High_eta.GetHashCode();
-      hashCode = hashCode * -1521134295 + Ruecklauf_T_High_eta_HO.GetHashCode();
-      hashCode = hashCode * -1521134295 + Ruecklauf_T_Low.GetHashCode();
-      hashCode = hashCode * -1521134295 + Ruecklauf_T_Low_eta.GetHashCode();
-      hashCode = hashCode * -1521134295 + Ruecklauf_T_Low_eta_HO.GetHashCode();
       hashCode = hashCode * -1521134295 + Ruecklaufbeimischung.GetHashCode();
-      // This indexes _productTypeMap directly, so a NachheizungsKennung outside 1..13 throws
-      // KeyNotFoundException here as well as in the property.
-      hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(NachheizungsKennungNotTranslated);
       return hashCode;
     }
 

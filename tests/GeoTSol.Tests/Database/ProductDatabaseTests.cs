@@ -22,6 +22,15 @@ namespace GeoTSol.Tests.Database
         }
 
         [Fact]
+        public void EqualBoilersShareAHashCode()
+        {
+            var kessel = new FbKessel();
+            var andererKessel = new FbKessel { ID = Guid.NewGuid(), Nennleistung = 1e-12 };
+            Assert.Equal(kessel, andererKessel);
+            Assert.Equal(kessel.GetHashCode(), andererKessel.GetHashCode());
+        }
+
+        [Fact]
         public void ReadsWhatTheProgramNeedsAtStart()
         {
             Assert.Equal(7, FbDataModule.GetVersion());
