@@ -361,25 +361,9 @@ namespace QuareTix.GeoTSol.Database
     /// <returns>A hash code for the current <see cref="T:System.Object" />.</returns>
     public override int GetHashCode()
     {
-      // This hash also covers base fields and array references, which Equals does not compare, so
-      // equal objects can get different hash codes.
+      // Only the fields that Equals compares go into the hash; the IAM arrays, which Equals
+      // compares by content, are left out.
       var hashCode = 1327106177;
-      hashCode = hashCode * -1521134295 + ID.GetHashCode();
-      hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Name);
-      hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Description);
-      hashCode = hashCode * -1521134295 + UserDefined.GetHashCode();
-      hashCode = hashCode * -1521134295 + CreatedAt.GetHashCode();
-      hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(CreatedBy);
-      hashCode = hashCode * -1521134295 + UpdatedAt.GetHashCode();
-      hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(UpdatedBy);
-      hashCode = hashCode * -1521134295 + CompanyID.GetHashCode();
-      hashCode = hashCode * -1521134295 + Datasource.GetHashCode();
-      hashCode = hashCode * -1521134295 + DateOfDatasource.GetHashCode();
-      hashCode = hashCode * -1521134295 + ProductClass.GetHashCode();
-      hashCode = hashCode * -1521134295 + Visible.GetHashCode();
-      hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(PictureFilename);
-      hashCode = hashCode * -1521134295 + IsStandard.GetHashCode();
-
       hashCode = hashCode * -1521134295 + Bruttoflaeche.GetHashCode();
       hashCode = hashCode * -1521134295 + Bezugsflaeche.GetHashCode();
       hashCode = hashCode * -1521134295 + BezugsflaechenartID.GetHashCode();
@@ -409,8 +393,6 @@ namespace QuareTix.GeoTSol.Database
 
       hashCode = hashCode * -1521134295 + IAM_Diffus.GetHashCode();
       hashCode = hashCode * -1521134295 + IAM_50.GetHashCode();
-      hashCode = hashCode * -1521134295 + EqualityComparer<double[]>.Default.GetHashCode(IAML);
-      hashCode = hashCode * -1521134295 + EqualityComparer<double[]>.Default.GetHashCode(IAMQ);
       hashCode = hashCode * -1521134295 + AnzahlRoehren.GetHashCode();
       return hashCode;
     }

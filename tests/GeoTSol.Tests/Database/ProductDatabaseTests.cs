@@ -22,12 +22,17 @@ namespace GeoTSol.Tests.Database
         }
 
         [Fact]
-        public void EqualBoilersShareAHashCode()
+        public void EqualBoilersAndCollectorsShareAHashCode()
         {
             var kessel = new FbKessel();
             var andererKessel = new FbKessel { ID = Guid.NewGuid(), Nennleistung = 1e-12 };
             Assert.Equal(kessel, andererKessel);
             Assert.Equal(kessel.GetHashCode(), andererKessel.GetHashCode());
+            var kollektor = new FbKollektor { ID = Guid.NewGuid(), Name = "A", Koeff_a1 = 3.5 };
+            var kopie = (FbKollektor)kollektor.Copy();
+            kopie.ID = Guid.NewGuid();
+            Assert.Equal(kollektor, kopie);
+            Assert.Equal(kollektor.GetHashCode(), kopie.GetHashCode());
         }
 
         [Fact]
