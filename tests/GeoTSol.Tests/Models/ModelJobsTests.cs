@@ -50,15 +50,20 @@ namespace GeoTSol.Tests.Models
                 Max = nenn.Skalieren(FbWaermepumpe.STANDARD_CD, FbWaermepumpe.MAX_LEISTUNG) };
         }
 
+        /// <summary>The model written as the project file's XML and read back.</summary>
+        static Model SavedAndReadBack(Model model)
+        {
+            var serializer = new XmlSerializer(typeof(Model));
+            var text = new StringWriter();
+            serializer.Serialize(text, model);
+            return (Model)serializer.Deserialize(new StringReader(text.ToString()));
+        }
+
         [Fact]
         public void DefaultModelSavedAsXmlReadsBackEqual()
         {
             var model = NewModel();
-            var serializer = new XmlSerializer(typeof(Model));
-            var text = new StringWriter();
-            serializer.Serialize(text, model);
-
-            var loaded = (Model)serializer.Deserialize(new StringReader(text.ToString()));
+            var loaded = SavedAndReadBack(model);
 
             Assert.False(model.IsUnsaved(loaded));
             loaded.HeizungInfo.Werte.Heizlast += 1000;
@@ -71,11 +76,7 @@ namespace GeoTSol.Tests.Models
             var model = NewModel();
             model.TrinkWarmwasserInfo = new TrinkWarmwasserInfo();
             model.TrinkWarmwasserInfo.T_Umgebung.SetUserValue("15");
-            var serializer = new XmlSerializer(typeof(Model));
-            var text = new StringWriter();
-            serializer.Serialize(text, model);
-
-            var loaded = (Model)serializer.Deserialize(new StringReader(text.ToString()));
+            var loaded = SavedAndReadBack(model);
 
             Assert.Equal(K0 + 15, loaded.TrinkWarmwasserInfo.Werte.T_Umgebung, 9);
             Assert.False(model.IsUnsaved(loaded));
