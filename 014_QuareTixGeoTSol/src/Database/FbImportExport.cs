@@ -581,7 +581,7 @@ namespace QuareTix.GeoTSol.Database
 			item.AppendChild(item.OwnerDocument.CreateElement("KALZweitemperatur")).InnerText = KOL.Umschalttemperatur.ToString("0.00", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("WirkungsgradEta0Brutto")).InnerText = KOL.Wirkungsgrad.ToString("0.00", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("KALa1_Flk_max")).InnerText = KOL.Koeff_a1.ToString("0.00", CultureInfo.InvariantCulture);
-			item.AppendChild(item.OwnerDocument.CreateElement("KALa2_Flk_max")).InnerText = KOL.Koeff_a2.ToString("0.00", CultureInfo.InvariantCulture);
+			item.AppendChild(item.OwnerDocument.CreateElement("KALa2_Flk_max")).InnerText = KOL.Koeff_a2.ToString("0.0000", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("KALb1_Flk_max")).InnerText = KOL.Wirkungsgrad_b.ToString("0.00", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("KALb51")).InnerText = KOL.Koeff_b1.ToString("0.00", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("KALb52")).InnerText = KOL.Koeff_b2.ToString("0.00", CultureInfo.InvariantCulture);
@@ -613,7 +613,7 @@ namespace QuareTix.GeoTSol.Database
 			item.AppendChild(item.OwnerDocument.CreateElement("KALZweitemperatur")).InnerText = KOL.Umschalttemperatur.ToString("0.00", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("WirkungsgradEta0Brutto")).InnerText = KOL.Wirkungsgrad.ToString("0.00", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("KALa1_Flk_max")).InnerText = KOL.Koeff_a1.ToString("0.00", CultureInfo.InvariantCulture);
-			item.AppendChild(item.OwnerDocument.CreateElement("KALa2_Flk_max")).InnerText = KOL.Koeff_a2.ToString("0.00", CultureInfo.InvariantCulture);
+			item.AppendChild(item.OwnerDocument.CreateElement("KALa2_Flk_max")).InnerText = KOL.Koeff_a2.ToString("0.0000", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("KALb1_Flk_max")).InnerText = KOL.Wirkungsgrad_b.ToString("0.00", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("KALb51")).InnerText = KOL.Koeff_b1.ToString("0.00", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("KALb52")).InnerText = KOL.Koeff_b2.ToString("0.00", CultureInfo.InvariantCulture);
@@ -660,7 +660,7 @@ namespace QuareTix.GeoTSol.Database
 			item.AppendChild(item.OwnerDocument.CreateElement("KALZweitemperatur")).InnerText = KOL.Umschalttemperatur.ToString("0.00", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("WirkungsgradEta0Brutto")).InnerText = KOL.Wirkungsgrad.ToString("0.00", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("KALa1_Flk_max")).InnerText = KOL.Koeff_a1.ToString("0.00", CultureInfo.InvariantCulture);
-			item.AppendChild(item.OwnerDocument.CreateElement("KALa2_Flk_max")).InnerText = KOL.Koeff_a2.ToString("0.00", CultureInfo.InvariantCulture);
+			item.AppendChild(item.OwnerDocument.CreateElement("KALa2_Flk_max")).InnerText = KOL.Koeff_a2.ToString("0.0000", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("KALb1_Flk_max")).InnerText = KOL.Wirkungsgrad_b.ToString("0.00", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("KALb51")).InnerText = KOL.Koeff_b1.ToString("0.00", CultureInfo.InvariantCulture);
 			item.AppendChild(item.OwnerDocument.CreateElement("KALb52")).InnerText = KOL.Koeff_b2.ToString("0.00", CultureInfo.InvariantCulture);

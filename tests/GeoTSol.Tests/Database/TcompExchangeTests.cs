@@ -36,5 +36,21 @@ namespace GeoTSol.Tests.Database
             Assert.Equal(original.Nennheizleistung, imported.Nennheizleistung, 1);
             Assert.Equal(original.GetPruefpunkt("A-7/W55").COP, imported.GetPruefpunkt("A-7/W55").COP, 2);
         }
+
+        [Fact]
+        public void ExportsACollectorsSmallA2CoefficientUnrounded()
+        {
+            var copy = FbDataModule.CopyProduct(FbDataModule.GetProductIdByNameAndCompanyName("Sola Pool", "Solaris Technik"), true);
+            var absorber = FbDataModule.GetProduct<FbKollektor>(copy.ID);
+            absorber.Koeff_a2 = 0.0087;
+            FbDataModule.UpdateProduct(absorber, false);
+            var file = Path.Combine(_db.Folder, "absorber.tcomp");
+
+            Assert.True(FbImportExport.ExportToTCOMP(new[] { copy.ID }, file));
+            FbDataModule.DeleteProduct(copy.ID);
+            Assert.True(FbImportExport.ImportFromTCOMP(file));
+
+            Assert.Equal(0.0087, FbDataModule.GetProduct<FbKollektor>(copy.ID).Koeff_a2, 6);
+        }
     }
 }
